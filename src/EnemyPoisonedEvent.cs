@@ -1,0 +1,21 @@
+using Common;
+
+/// <summary>
+/// Stored by default; ToString reads enemy name and level.
+/// </summary>
+public class EnemyPoisonedEvent : GameEvent
+{
+	public PlayerObject player;
+	public EnemyBase enemy;
+	
+	public EnemyPoisonedEvent(PlayerObject _player, EnemyBase _enemy)
+	{
+		player = _player;
+		enemy = _enemy;
+	}
+	
+	public override string ToString()
+	{
+		return base.ToString() + " Enemy '" + enemy.Name + "' of level " + enemy.Level + " poisoned.";
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Sets nothing, so storeEvent keeps the base default of true.
+/// </summary>
+public class RefreshExplorersGuildEvent : GameEvent
+{
+    public RefreshExplorersGuildEvent()
+    {
+    }
+}
