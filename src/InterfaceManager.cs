@@ -860,7 +860,7 @@ public class InterfaceManager : MonoBehaviour
     #region Public Helper Functions
     public GridPos GetCurrentMouseGridPos()
     {
-        Vector3 sPos = Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 sPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         int x = (int)Math.Floor((sPos.x - GameManager.gridManager.CurrentGrid.transform.position.x));
         int y = (int)Math.Floor(sPos.y - GameManager.gridManager.CurrentGrid.transform.position.y);
         return new GridPos(x, y);

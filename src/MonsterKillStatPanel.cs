@@ -394,7 +394,7 @@ public class MonsterKillStatPanel : InfoPanelBase {
         // 8.9 scrolls half the overflow.
         if(Height > smallHeight) {
             float emptyHeight = Height - smallHeight;
-            float worldMouse = Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition).y;
+            float worldMouse = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
             worldMouse = Mathf.Max(0, worldMouse);
             worldMouse = Mathf.Min(10 * 1.78f, worldMouse);
             this.transform.localPosition = new Vector3(0, -(emptyHeight / 17.8f * worldMouse), 0);

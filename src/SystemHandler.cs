@@ -10,7 +10,7 @@ public class SystemHandler : GameEventHandler
 {
 	public bool switchInitiated;
 
-	private const ulong SOUNDTRACK_APP_ID = 0;
+	private const uint SOUNDTRACK_APP_ID = 0;
 	
 	#region Constructors
 
