@@ -349,7 +349,7 @@ public class ButtonBase : DDGameObject {
 	/// <param name="_inputEvent">The <code>InputEventType</code> of the event to be sent</param>
 	/// <param name="_eventType">The <code>type</code> of the event to be sent</param>
 	/// <param name="_arguments">The event parameters</param>
-	public void AddEvent(InputEventType _inputEvent, Type _eventType, object[] _arguments = null) {
+	public void AddEvent(InputEventType _inputEvent, Type _eventType, params object[] _arguments) {
 		// An empty array makes FireEvent look up the event type's parameterless constructor.
 		if (_arguments == null) {
 			_arguments = new object[0];
@@ -733,8 +733,8 @@ public class ButtonBase : DDGameObject {
 	public static ButtonBase CreateNew(float _width, 
 	                                   float _height, 
 	                                   SpriteBase _normalSprite, 
-	                                   SpriteBase _mouseOverSprite,
-	                                   SpriteBase _clickedSprite) {
+	                                   SpriteBase _mouseOverSprite = null,
+	                                   SpriteBase _clickedSprite = null) {
 		// No disabled sprite is passed, so a grey-tinted clone of the normal sprite is used.
 		return ButtonBase.CreateNew (_width, _height, _normalSprite, _mouseOverSprite, _clickedSprite, null);
 		

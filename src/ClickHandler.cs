@@ -398,7 +398,7 @@ public class ClickHandler : GameEventHandler
 	{
 		// Only one radial menu may exist at a time, and only in long-press-and-drag mode, on a
 		// revealed in-bounds tile.
-		if(EventManager.GetHandlerByType(typeof(RadialSelectionHandler)) == null && InfoCarrier.GetInfoCarrier().RadialMenuMode == RadialMenuModeEnum.LongPressAndDrag &&
+		if(EventManager.GetHandlerByType(typeof(RadialSelectionHandler)) == null && InfoCarrier.GetInfoCarrier().RadialMenuMode == RadialModeEnum.LongPressAndDrag &&
 			GameManager.gridManager.CurrentGrid.InBounds(gridPos) &&
 			GameManager.gridManager.CurrentGrid.IsRevealed(gridPos.x, gridPos.y))
 		{

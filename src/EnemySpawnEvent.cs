@@ -12,7 +12,7 @@ public class EnemySpawnEvent : GameEvent
 	public InventoryItem dropItem;
     public GridLevel parentLevel;
 
-	public EnemySpawnEvent(Type _type, int _level, GridLevel _parentLevel, GridPos _gridPos, InventoryItem _dropItem)
+	public EnemySpawnEvent(Type _type, int _level, GridLevel _parentLevel, GridPos _gridPos, InventoryItem _dropItem = null)
 	{
 		enemyType = _type;
 		level = _level;

@@ -583,7 +583,7 @@ public class AudioMightCastEvent : GameEvent {
 }
 public class AudioPaperClickEvent : GameEvent {
 	public float delay;
-	public AudioPaperClickEvent (float _delay) {
+	public AudioPaperClickEvent (float _delay = 0f) {
 		delay = _delay;
 		storeEvent=false;
 	}

@@ -16,7 +16,7 @@ public class MainStatPanel : InfoPanelBase
         base.SetupDDGameObject();
         // The summary stays up until code closes it explicitly, instead of going away on the base
         // class's usual triggers.
-        RemoveOn = InfoPanelBase.RemoveOnEnum.Never;
+        RemoveOn = RemoveOnEnum.Never;
     }
 
     /// <summary>

@@ -87,7 +87,7 @@ public class PaperTextButton : ButtonBase
 		get { return variation; }
 	}
 	
-	public static PaperTextButton CreateNew(float _width, float _height, string _text, int _variation)
+	public static PaperTextButton CreateNew(float _width, float _height, string _text, int _variation = 0)
 	{
 		return CreateNew(_width, _height, _text, _variation, "fonts/DDCalli_24");
 	}

@@ -98,6 +98,14 @@ namespace UnityEngine
             }
         }
 
+        public void StopCoroutine(Coroutine routine)
+        {
+            if (routine != null)
+            {
+                routine.finished = true;
+            }
+        }
+
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in coroutines)

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Not stored for replay; plays the building construction animation at the named layer button
+/// of the panel.
+/// </summary>
+public class AnimBuildingBuildEvent : GameEvent
+{
+	public float delay;
+	public LayerPanelBase panel;
+	public string layerButtonName;
+	public Vector3 localPosition;
+
+	public AnimBuildingBuildEvent(float _delay, LayerPanelBase _panel, string _layerButtonName, Vector3 _localPosition)
+	{
+		delay = _delay;
+		panel = _panel;
+		layerButtonName = _layerButtonName;
+		localPosition = _localPosition;
+		storeEvent = false;
+	}
+}

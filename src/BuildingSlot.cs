@@ -1,0 +1,93 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// One preparation slot of a building. A plain BuildingSlot is an unbought placeholder that a
+/// SlotPurchaseEvent replaces; OccupiedSlot and its kinds are what a player can prepare. A slot that
+/// holds an item shows the item's sprite, name and description.
+/// </summary>
+public class BuildingSlot
+{
+	protected string		name			= "BuildingSlot";	// text key prefix: name + "_Name", name + "_ToolTip"
+	protected int			cost;
+	protected int			spriteNumber	= -1;
+	protected float			hueShift;
+	protected string		spritePath		= string.Empty;
+	protected bool			removable		= true;
+	protected InventoryItem	item;
+
+	public bool	faded;
+
+	public BuildingSlot()
+	{
+	}
+
+	public virtual int Cost		{ get{ return cost; } }
+	public bool Removable		{ get{ return removable; } }
+	public InventoryItem Item	{ get{ return item; } set{ item = value; } }
+
+	public virtual string ListText
+	{
+		get
+		{
+			if( item != null )
+				return item.Name;
+			return TextManager.getTextManager().GetText( name + "_Name" );
+		}
+	}
+
+	public virtual string ToolTip
+	{
+		get
+		{
+			if( item != null )
+				return item.Description;
+			return TextManager.getTextManager().GetText( name + "_ToolTip" );
+		}
+	}
+
+	public virtual int GetSpriteNumber()
+	{
+		if( item != null )
+			return item.SpriteNumber;
+		return spriteNumber;
+	}
+
+	public virtual float GetHueShift()
+	{
+		if( item != null )
+			return item.HueShift;
+		return hueShift;
+	}
+
+	/// <summary>
+	/// An empty path means the sprite number is used instead.
+	/// </summary>
+	public virtual string GetSpritePath()
+	{
+		return spritePath;
+	}
+
+	/// <summary>
+	/// Runs when the slot is clicked in its building. A placeholder holds nothing to prepare, so
+	/// only the slot kinds override this.
+	/// </summary>
+	public virtual void Activate( BuildingBase _building, InfoPanelBase _panel )
+	{
+	}
+
+	/// <summary>
+	/// Runs for each chosen preparation while the root dungeon generates its pickups. Slots with
+	/// an effect on the dungeon override this.
+	/// </summary>
+	public virtual void PickupGeneration( DungeonBuilderBase _builder )
+	{
+	}
+
+	/// <summary>
+	/// Runs for each chosen preparation once the root dungeon's pickups are placed.
+	/// </summary>
+	public virtual void PostPlacementEffect( DungeonBuilderBase _builder )
+	{
+	}
+}

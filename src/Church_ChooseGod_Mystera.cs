@@ -1,0 +1,19 @@
+using System;
+
+/// <summary>
+/// The Church points the hero to one god's altar (Mystera).
+/// </summary>
+public class Church_ChooseGod_Mystera : OccupiedSlot
+{
+	public Church_ChooseGod_Mystera()
+	{
+		name			= "Church_ChooseGod_Mystera";
+		cost			= 50;
+		spriteNumber	= 51223;
+	}
+
+	public override void PickupGeneration( DungeonBuilderBase _builder )
+	{
+		throw new NotImplementedException( "J35" );
+	}
+}

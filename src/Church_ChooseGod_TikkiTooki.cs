@@ -1,0 +1,19 @@
+using System;
+
+/// <summary>
+/// The Church points the hero to one god's altar (TikkiTooki).
+/// </summary>
+public class Church_ChooseGod_TikkiTooki : OccupiedSlot
+{
+	public Church_ChooseGod_TikkiTooki()
+	{
+		name			= "Church_ChooseGod_TikkiTooki";
+		cost			= 50;
+		spriteNumber	= 51225;
+	}
+
+	public override void PickupGeneration( DungeonBuilderBase _builder )
+	{
+		throw new NotImplementedException( "J35" );
+	}
+}

@@ -1,0 +1,7 @@
+public class ClassAssassin : PlayerClass
+{
+	public ClassAssassin()
+		: base("Assassin", 22565, 53267)
+	{
+	}
+}

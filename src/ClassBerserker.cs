@@ -1,0 +1,7 @@
+public class ClassBerserker : PlayerClass
+{
+	public ClassBerserker()
+		: base("Berserker", 22563, 53265)
+	{
+	}
+}

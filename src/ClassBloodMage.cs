@@ -1,0 +1,7 @@
+public class ClassBloodMage : PlayerClass
+{
+	public ClassBloodMage()
+		: base("BloodMage", 22562, 53264)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class ClassCrusader : PlayerClass
+{
+	public ClassCrusader()
+		: base("Crusader", 22572, 53273)
+	{
+	}
+}

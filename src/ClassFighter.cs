@@ -1,0 +1,8 @@
+public class ClassFighter : PlayerClass
+{
+	public ClassFighter()
+		: base("Fighter", 22560, 53256)
+	{
+		traits.Add(typeof(DeathProtectionEffect));
+	}
+}

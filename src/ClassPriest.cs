@@ -1,0 +1,7 @@
+public class ClassPriest : PlayerClass
+{
+	public ClassPriest()
+		: base("Priest", 22566, 53268)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class ClassRogue : PlayerClass
+{
+	public ClassRogue()
+		: base("Rogue", 22564, 53266)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class ClassSorcerer : PlayerClass
+{
+	public ClassSorcerer()
+		: base("Sorcerer", 22570, 53271)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class ClassThief : PlayerClass
+{
+	public ClassThief()
+		: base("Thief", 22569, 53270)
+	{
+	}
+}

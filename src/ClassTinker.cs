@@ -1,0 +1,7 @@
+public class ClassTinker : PlayerClass
+{
+	public ClassTinker()
+		: base("Tinker", 22574, 53275)
+	{
+	}
+}

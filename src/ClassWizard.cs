@@ -1,0 +1,7 @@
+public class ClassWizard : PlayerClass
+{
+	public ClassWizard()
+		: base("Wizard", 22568, 53269)
+	{
+	}
+}

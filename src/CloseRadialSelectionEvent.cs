@@ -1,0 +1,10 @@
+/// <summary>
+/// Not stored for replay; closes the radial selection menu.
+/// </summary>
+public class CloseRadialSelectionEvent : GameEvent
+{
+	public CloseRadialSelectionEvent()
+	{
+		storeEvent = false;
+	}
+}

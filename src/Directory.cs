@@ -1,0 +1,7 @@
+/// <summary>
+/// Resource folders of the interface art, ending in '/'.
+/// </summary>
+public static class Directory
+{
+	public const string UIpanels = "textures/UI/panels/";
+}

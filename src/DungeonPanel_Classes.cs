@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Building sub-panel showing the classes that have won the dungeon; a single shared instance is reused between openings.
+/// </summary>
+public class DungeonPanel_Classes : BuildingSubPanel_Base
+{
+	protected TextMeshBase titleText;
+
+	private static DungeonPanel_Classes myPanel;
+
+	/// <summary>
+	/// Only the first call builds the panel; it is parked at -100,-100 until a parent panel
+	/// places and refreshes it.
+	/// </summary>
+	public static DungeonPanel_Classes CreateNew()
+	{
+		if (myPanel == null)
+		{
+			GameObject go = new GameObject();
+			myPanel = (DungeonPanel_Classes)go.AddComponent(typeof(DungeonPanel_Classes));
+			myPanel.PopulatePanel();
+		}
+		myPanel.transform.localPosition = new Vector3(-100, -100, 0);
+		return myPanel;
+	}
+
+	protected override void PopulatePanel()
+	{
+		titleText = TextMeshBase.CreateNew("fonts/PortCred_20");
+		AddChild(titleText);
+		titleText.DefaultColor = Color.black;
+		titleText.Text = textManager.GetText("DungeonPanel_Classes_title");
+		titleText.Width = 5f;
+
+		base.PopulatePanel();
+	}
+
+	public override void RefreshPanel()
+	{
+		throw new NotImplementedException("J23");
+	}
+}

@@ -1,0 +1,5 @@
+public enum EasingType
+{
+	ExponentialOut,
+	BounceOut
+}

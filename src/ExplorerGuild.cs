@@ -1,0 +1,39 @@
+/// <summary>
+/// The Explorers' Guild collects puzzle pieces from the dungeons; its panel shows puzzles instead
+/// of preparations.
+/// </summary>
+public class ExplorerGuild : BuildingBase
+{
+	protected PuzzleBase	displayedPuzzle;
+
+	public ExplorerGuild() : base( KingdomManager.interfaceManager.KingdomPanel )
+	{
+		name				= "ExplorerGuild";
+		layerButtonName		= "ExplorerGuild";
+		level				= 1;
+		upgradeCost			= 2000;
+		seriesBuildings.Add( typeof( ExplorerGuild_lvl2 ) );
+	}
+
+	/// <summary>
+	/// The puzzle the Puzzles sub-panel opens on; null shows the guild's first puzzle.
+	/// </summary>
+	public PuzzleBase DisplayedPuzzle	{ get{ return displayedPuzzle; } }
+
+	/// <summary>
+	/// Opens the guild's panel on the puzzle that just gained a piece.
+	/// </summary>
+	public void ShowBuildingPanel( PuzzleBase _puzzle )
+	{
+		displayedPuzzle = _puzzle;
+		ShowBuildingPanel( true );
+	}
+
+	public override void Upgrade()
+	{
+		base.Upgrade();
+		// The level 2 guild is the last level.
+		if( GetType() == typeof( ExplorerGuild ) )
+			EventManager.AddEvent( new BuildingSpawnEvent( typeof( ExplorerGuild_lvl2 ) ) );
+	}
+}

@@ -1,0 +1,7 @@
+public class Golem : EnemyBase
+{
+	public Golem(int _level)
+		: base(_level, "Golem", 8192 | 10, 1.0f, 1.0f)
+	{
+	}
+}

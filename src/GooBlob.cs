@@ -1,0 +1,7 @@
+public class GooBlob : EnemyBase
+{
+	public GooBlob(int _level)
+		: base(_level, "GooBlob", 8192 | 5, 1.0f, 1.0f)
+	{
+	}
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Unlocks the half-dragon race-class.
+/// </summary>
+public class HalfDragonQuest : QuestBase
+{
+	public HalfDragonQuest()
+		: base("HalfDragonQuest")
+	{
+		reward = 100;
+	}
+}

@@ -1,0 +1,5 @@
+public enum HorizontalAlignment {
+	Left,
+	Center,
+	Right
+}

@@ -1,0 +1,4 @@
+public enum ImageAlign {
+	left,
+	right
+}

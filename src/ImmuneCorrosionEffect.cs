@@ -1,0 +1,7 @@
+public class ImmuneCorrosionEffect : AppliedEffect
+{
+	public ImmuneCorrosionEffect(EffectManager _manager)
+		: base(_manager, 1, 12288 | 21)
+	{
+	}
+}

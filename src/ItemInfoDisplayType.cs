@@ -1,0 +1,10 @@
+public enum ItemInfoDisplayType
+{
+    simple,
+    full,
+    inventory,
+    inventory_use,
+    shop_full,
+    shop_top,
+    codex
+}

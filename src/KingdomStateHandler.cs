@@ -1,0 +1,29 @@
+/// <summary>
+/// Answers questions about the state of the kingdom for the kingdom's panels.
+/// </summary>
+public class KingdomStateHandler : GameEventHandler
+{
+	public KingdomStateHandler()
+		: base(1)
+	{
+	}
+
+	/// <summary>
+	/// True when the kingdom holds a building of exactly this type; false outside the kingdom.
+	/// </summary>
+	public static bool BuildingExists(System.Type _buildingType)
+	{
+		if (KingdomManager.kingdom == null)
+		{
+			return false;
+		}
+		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
+		{
+			if (building != null && building.GetType() == _buildingType)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class ManaPotionItem : PotionBaseItem
+{
+    public ManaPotionItem () 
+        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_ManaPotion"), "textures/ManaPotion", InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.PlayerInitialized)
+    {
+        this.description = TextManager.getTextManager().GetText("InvItemDescription_ManaPotion");
+        this.SetAllSpriteNumbers(17409);
+
+        this.usable = true;
+        this.Charges = 1;
+        this.ConvertPerCharge = true;
+        this.valuePerCharge = this.val;
+
+        this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
+    }
+
+    public override void UseItem () {
+        this.SpendCharge();
+
+        EventManager.AddEvent(new QuaffManaPotionEvent(owner, 1));
+        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
+
+        base.UseItem();
+    }
+
+    public override void MouseOverItem () {
+        base.MouseOverItem();
+
+        EventManager.AddSimulatedEvent(new QuaffManaPotionEvent(owner, 1));
+    }
+}

@@ -1,0 +1,7 @@
+public class MeatMan : EnemyBase
+{
+	public MeatMan(int _level)
+		: base(_level, "MeatMan", 8192, 1.0f, 1.0f)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Blending used by a particle effect.
+/// </summary>
+public enum ParticleShaderEnum
+{
+	additive,
+	alpha_blended
+}

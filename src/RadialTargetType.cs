@@ -1,0 +1,10 @@
+/// <summary>
+/// What the radial menu was opened on.
+/// </summary>
+public enum RadialTargetType
+{
+	Enemy,
+	Player,
+	Shop,
+	Wall
+}

@@ -1,0 +1,7 @@
+public class Serpent : EnemyBase
+{
+	public Serpent(int _level)
+		: base(_level, "Serpent", 8192 | 6, 1.0f, 1.0f)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Where a score can be shared.
+/// </summary>
+public enum SharePlatform
+{
+	Facebook,
+	Twitter
+}

@@ -1,0 +1,5 @@
+public enum SpeechBubbleType {
+	none,
+	speech,
+	game_event
+}

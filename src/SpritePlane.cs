@@ -1,0 +1,6 @@
+/// <summary>
+/// Paper variations of SpriteLoader.CreatePaperSprite.
+/// </summary>
+public static class SpritePlane {
+	public const int Middle = 1;
+}

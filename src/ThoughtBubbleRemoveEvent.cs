@@ -1,0 +1,12 @@
+using Common;
+
+/// <summary>
+/// Hides the thought bubble.
+/// </summary>
+public class ThoughtBubbleRemoveEvent : GameEvent
+{
+	public ThoughtBubbleRemoveEvent()
+	{
+		storeEvent = false;
+	}
+}

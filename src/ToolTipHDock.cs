@@ -1,0 +1,4 @@
+public enum ToolTipHDock {
+	None,
+	LeftIn
+}

@@ -1,0 +1,5 @@
+public enum ToolTipVDock {
+	None,
+	Top,
+	Bottom
+}

@@ -1,0 +1,7 @@
+public class TutorialDungeonLiveFire : DungeonBuilderBase
+{
+	public TutorialDungeonLiveFire()
+		: base("TutorialDungeonLiveFire", 20, 20, 10f, false)
+	{
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Not stored for replay; hides the boon info panel.
+/// </summary>
+public class UIHideBoonInfoPanel : GameEvent
+{
+	public UIHideBoonInfoPanel()
+	{
+		storeEvent = false;
+	}
+}

@@ -1,0 +1,12 @@
+using Common;
+
+/// <summary>
+/// Hides the waiting panel.
+/// </summary>
+public class UIHideWaitingPanelEvent : GameEvent
+{
+	public UIHideWaitingPanelEvent()
+	{
+		storeEvent = false;
+	}
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Unlocks the vampire race-class.
+/// </summary>
+public class VampireClassQuest : QuestBase
+{
+	public VampireClassQuest()
+		: base("VampireClassQuest")
+	{
+		reward = 100;
+	}
+}

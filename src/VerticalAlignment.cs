@@ -1,0 +1,5 @@
+public enum VerticalAlignment {
+	Top,
+	Center,
+	Bottom
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Worn pendant: +5 max health and +1 max mana.
+/// </summary>
+public class WitchPendantItem : InventoryItem
+{
+    public WitchPendantItem ()
+        : base(20, 45, TextManager.getTextManager().GetText("InvItemName_WitchPendant"), "textures/Bang", InventoryItemType.Physical)
+    {
+        this.itemType |= InventoryItemType.Lockerable;
+        this.description = TextManager.getTextManager().GetText("InvItemDescription_WitchPendant");
+        this.explanation = TextManager.getTextManager().GetText("InvItemExplanation_WitchPendant");
+        this.SetAllSpriteNumbers(9242);
+    }
+
+    public override void AddedToInventory(PlayerObject _player) {
+        _player.HealthMax += 5;
+        _player.ManaMax += 1;
+        base.AddedToInventory(_player);
+    }
+
+    public override void RemovedFromInventory(PlayerObject _player) {
+        _player.HealthMax -= 5;
+        _player.ManaMax -= 1;
+        if (_player.Health > _player.HealthMax)
+            _player.Health = _player.HealthMax;
+        if (_player.Mana > _player.ManaMax)
+            _player.Mana = _player.ManaMax;
+        base.RemovedFromInventory(_player);
+    }
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// The Witch brews potions; any number of them can be taken on a run, chosen in the WitchPanel.
+/// </summary>
+public class Witch_lvl3 : BuildingBase
+{
+	public Witch_lvl3() : base( KingdomManager.interfaceManager.KingdomPanel )
+	{
+		name				= "Witch_lvl3";
+		layerButtonName		= "Witch";
+		level				= 3;
+		slots.Add( new Witch_Potion( typeof( DodgePotionItem ), 60 ) );
+		slots.Add( new Witch_Potion( typeof( ReflexPotionItem ), 60 ) );
+		slots.Add( new Witch_Potion( typeof( StrengthPotionItem ), 80 ) );
+		slots.Add( new Witch_Potion( typeof( CrushingPotionItem ), 80 ) );
+		slots.Add( new Witch_Potion( typeof( AntidotePotionItem ), 40 ) );
+		slots.Add( new Witch_Potion( typeof( DamageToManaPotionItem ), 100 ) );
+		slots.Add( new Witch_Potion( typeof( ManaFortitudePotionItem ), 100 ) );
+	}
+}

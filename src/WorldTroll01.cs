@@ -1,0 +1,7 @@
+public class WorldTroll01 : EnemyBase
+{
+	public WorldTroll01(int _level)
+		: base(_level, "WorldTroll01", 8192 | 16, 1.0f, 1.0f)
+	{
+	}
+}

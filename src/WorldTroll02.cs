@@ -1,0 +1,7 @@
+public class WorldTroll02 : EnemyBase
+{
+	public WorldTroll02(int _level)
+		: base(_level, "WorldTroll02", 8192 | 17, 1.0f, 1.0f)
+	{
+	}
+}
