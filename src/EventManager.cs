@@ -27,10 +27,6 @@ public class EventManager : MonoBehaviour
 	private static Dictionary<KeyValuePair<Type, Type>, MethodInfo> processMethods = new Dictionary<KeyValuePair<Type, Type>, MethodInfo>();
 	private static Dictionary<KeyValuePair<Type, Type>, MethodInfo> simulatedMethods = new Dictionary<KeyValuePair<Type, Type>, MethodInfo>();
 
-	// events that keep raising each other must not freeze the frame: past this many, the rest
-	// wait for the next frame
-	private const int MaxEventsPerFrame = 10000;
-
 	/// <summary>
 	/// A new scene's EventManager starts with no events and no handlers.
 	/// </summary>
@@ -51,14 +47,8 @@ public class EventManager : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		int processed = 0;
 		while (eventQueue.Count > 0 || endOfQueue.Count > 0)
 		{
-			if (++processed > MaxEventsPerFrame)
-			{
-				Debug.LogWarning("EventManager: more than " + MaxEventsPerFrame + " events in one frame; the rest wait for the next frame");
-				return;
-			}
 			if (eventQueue.Count == 0)
 			{
 				foreach (GameEvent ev in endOfQueue)
