@@ -22,6 +22,9 @@ public class DailyLeaderboardOverallPanel : DailyLeaderboardPanel
 	{
 		base.PopulatePanel();
 		headerText.Text = TextManager.Text("Leaderboard_OverallHeader");
+		AddSortButton(DailyLeaderboardHandler.currentStreakColumnName, 10f);
+		AddSortButton(DailyLeaderboardHandler.bestStreakColumnName, 14f);
+		AddSortButton(DailyLeaderboardHandler.totalWinsColumnName, 18f);
 
 		entries = new List<OverallLeaderboardEntry>();
 		for (int i = 0; i < numRows; i++)

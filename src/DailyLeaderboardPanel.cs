@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
@@ -45,6 +46,7 @@ public class DailyLeaderboardPanel : InfoPanelBase
 	private TextMeshBase sentanceMiddle;
 	private TextMeshBase sentanceEnd;
 	protected DailyLeaderBoardErrorPanel errorPanel;
+	protected Dictionary<string, ColumnSortButton> sortButtons = new Dictionary<string, ColumnSortButton>();
 		
 	protected override void PopulatePanel ()
 	{
@@ -152,9 +154,26 @@ public class DailyLeaderboardPanel : InfoPanelBase
 		myPositionIndicator.NormalisePosition();
 	}
 	
+	/// <summary>
+	/// A button above the table's column at _x that sorts the board by _column.
+	/// </summary>
+	protected void AddSortButton(string _column, float _x)
+	{
+		ColumnSortButton button = ColumnSortButton.CreateNew(2f, 0.8f, 3073, 0.6f, 0.6f);
+		AddChild(button);
+		button.LocalPosition = new Vector3(tableX + _x, tableY + 0.1f, -0.3f);
+		button.AddEvent(InputEventType.MouseRelease, typeof(SortLeaderboardEvent), _column);
+		sortButtons[_column] = button;
+	}
+
 	public override void RefreshPanel ()
 	{
 		base.RefreshPanel ();
+
+		foreach (var sortButton in sortButtons)
+		{
+			sortButton.Value.ToggledOn = sortButton.Key == sortColumn;
+		}
 		
 		headerText.transform.localPosition = new Vector3(HalfWidth - headerText.HalfWidth, headerSprite.LocalPosition.y + 3, -0.2f);
 

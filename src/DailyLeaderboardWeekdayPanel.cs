@@ -26,6 +26,10 @@ public class DailyLeaderboardWeekdayPanel : DailyLeaderboardPanel
 	protected override void PopulatePanel()
 	{
 		base.PopulatePanel();
+		AddSortButton(DailyLeaderboardHandler.damageColumnName, 13.25f);
+		AddSortButton(DailyLeaderboardHandler.xpColumnName, 15.75f);
+		AddSortButton(DailyLeaderboardHandler.pietyColumnName, 18.25f);
+		AddSortButton(DailyLeaderboardHandler.timeColumnName, 20.75f);
 
 		entries = new List<WeekdayLeaderboardEntry>();
 		for (int i = 0; i < numRows; i++)

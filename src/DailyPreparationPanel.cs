@@ -21,6 +21,10 @@ public class DailyPreparationPanel : InfoPanelBase
 	protected TextMeshBase statusText;
 	protected PaperTextButton startButton;
 	protected PaperTextButton cancelButton;
+	protected TextMeshBase nameText;
+	protected PaperTextButton setNameButton;
+	protected bool askingName;
+	protected string typedName = string.Empty;
 
 	public static DailyPreparationPanel CreateNew()
 	{
@@ -66,6 +70,31 @@ public class DailyPreparationPanel : InfoPanelBase
 		AddChild(cancelButton);
 		cancelButton.transform.localPosition = new Vector3(0.5f, 0.5f, -0.2f);
 		cancelButton.AddEvent(InputEventType.MouseRelease, typeof(CancelDailyPrepEvent));
+
+		nameText = CreateLine(1.75f, textColour);
+		setNameButton = PaperTextButton.CreateNew(4f, 1f, textManager.GetText("DailyPrep_SetName"));
+		AddChild(setNameButton);
+		setNameButton.LocalPosition = new Vector3(-100f, -100f, 0f);
+	}
+
+	/// <summary>
+	/// While a leaderboard name is asked for, typed text edits it (backspace deletes) and the set
+	/// button sends what is typed.
+	/// </summary>
+	public override void Update()
+	{
+		base.Update();
+		if (!askingName || Input.inputString.Length == 0)
+		{
+			return;
+		}
+		foreach (char c in Input.inputString)
+		{
+			typedName = c == '\b' ? typedName.Substring(0, Math.Max(typedName.Length - 1, 0)) : typedName + c;
+		}
+		nameText.Text = textManager.GetText("DailyPrep_Name") + typedName;
+		setNameButton.ClearAllEvents();
+		setNameButton.AddEvent(InputEventType.MouseRelease, typeof(SetLeaderboardNameEvent), typedName);
 	}
 
 	TextMeshBase CreateLine(float _y, Color _colour)
@@ -195,16 +224,17 @@ public class DailyPreparationPanel : InfoPanelBase
 	}
 
 	/// <summary>
-	/// _canStart enables the start button; _showStatus shows _message; _askName asks for a
-	/// leaderboard name.
+	/// _canStart enables the start button; _showStatus shows _message; _askName shows the name
+	/// being typed and the button that sets it as the leaderboard name.
 	/// </summary>
 	public void SetDailyStatus(bool _canStart, bool _showStatus, bool _askName, string _message)
 	{
 		startButton.ButtonEnabled = _canStart;
 		statusText.Text = _showStatus ? _message : string.Empty;
-		if (_askName)
-		{
-			throw new NotImplementedException("J31");
-		}
+		askingName = _askName;
+		nameText.Text = _askName ? textManager.GetText("DailyPrep_Name") + typedName : string.Empty;
+		setNameButton.LocalPosition = _askName ? new Vector3(7.5f, 1.5f, -0.2f) : new Vector3(-100f, -100f, 0f);
+		setNameButton.ClearAllEvents();
+		setNameButton.AddEvent(InputEventType.MouseRelease, typeof(SetLeaderboardNameEvent), typedName);
 	}
 }

@@ -42,7 +42,7 @@ public class KingdomInterfaceManager : MonoBehaviour
 		get
 		{
 			if( dailyLeaderboardPanel == null )
-				dailyLeaderboardPanel = new GameObject( "DailyLeaderboardOverallPanel" ).AddComponent<DailyLeaderboardOverallPanel>();
+				dailyLeaderboardPanel = DailyLeaderboardOverallPanel.CreateNew();
 			return dailyLeaderboardPanel;
 		}
 	}
@@ -52,7 +52,7 @@ public class KingdomInterfaceManager : MonoBehaviour
 		get
 		{
 			if( weekdayLeaderboardPanel == null )
-				weekdayLeaderboardPanel = new GameObject( "DailyLeaderboardWeekdayPanel" ).AddComponent<DailyLeaderboardWeekdayPanel>();
+				weekdayLeaderboardPanel = DailyLeaderboardWeekdayPanel.CreateNew();
 			return weekdayLeaderboardPanel;
 		}
 	}
@@ -62,7 +62,7 @@ public class KingdomInterfaceManager : MonoBehaviour
 		get
 		{
 			if( dailyPreparationPanel == null )
-				dailyPreparationPanel = new GameObject( "DailyPreparationPanel" ).AddComponent<DailyPreparationPanel>();
+				dailyPreparationPanel = DailyPreparationPanel.CreateNew();
 			return dailyPreparationPanel;
 		}
 	}

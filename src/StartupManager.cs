@@ -29,6 +29,8 @@ public class StartupManager : MonoBehaviour
 		EventManager.AddHandler(new DailyRunHandler());
 		EventManager.AddHandler(new SaveLoadHandler());
 
+		dailyPreparationPanel = DailyPreparationPanel.CreateNew();
+
 		EventManager.AddEvent(new CleanInfoCarrierEvent());
 		EventManager.AddEvent(new CheckSavedLoginEvent());
 		EventManager.AddEvent(new SetStartupStateEvent(StartupScreenStates.entry));

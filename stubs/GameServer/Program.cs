@@ -94,7 +94,10 @@ static class Program
         foreach (string pair in body.Split('&', StringSplitOptions.RemoveEmptyEntries))
         {
             string[] parts = pair.Split('=', 2);
-            form[WebUtility.UrlDecode(parts[0])] = parts.Length > 1 ? WebUtility.UrlDecode(parts[1]) : string.Empty;
+            string key = WebUtility.UrlDecode(parts[0]);
+            string value = parts.Length > 1 ? WebUtility.UrlDecode(parts[1]) : string.Empty;
+            // A field sent more than once (name[]) keeps every value, joined by commas.
+            form[key] = form.ContainsKey(key) && key.EndsWith("[]") ? form[key] + "," + value : value;
         }
         return form;
     }
