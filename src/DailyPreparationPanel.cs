@@ -149,7 +149,8 @@ public class DailyPreparationPanel : InfoPanelBase
 	}
 
 	/// <summary>
-	/// Fills the pools in order, three slot types each; a click picks or drops the slot.
+	/// Fills the pools in order, three slot types (or shop items) each; a click picks or drops the
+	/// slot.
 	/// </summary>
 	public void SetPreparationChoices(List<Type> _slotTypes)
 	{
@@ -168,7 +169,17 @@ public class DailyPreparationPanel : InfoPanelBase
 					button.ButtonEnabled = false;
 					continue;
 				}
-				BuildingSlot slot = (BuildingSlot)InstanceBuilder.Build(_slotTypes[index]);
+				BuildingSlot slot;
+				// A shop item is offered in a locker slot, which gives it a sprite and tooltip.
+				if (typeof(InventoryItem).IsAssignableFrom(_slotTypes[index]))
+				{
+					slot = (LockerSlot)InstanceBuilder.Build(typeof(LockerSlot));
+					(slot as LockerSlot).Item = (InventoryItem)InstanceBuilder.Build(_slotTypes[index]);
+				}
+				else
+				{
+					slot = (BuildingSlot)InstanceBuilder.Build(_slotTypes[index]);
+				}
 				slots[index] = slot;
 				button.slotType = slot.GetType();
 				button.ButtonEnabled = true;

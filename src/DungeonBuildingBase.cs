@@ -24,7 +24,8 @@ public class DungeonBuildingBase
 
 	public DungeonBuildingBase()
 	{
-		parentPanel	= KingdomManager.interfaceManager.MainMapPanel;
+		// The startup screen's daily builds its dungeon with no kingdom map to sit on.
+		parentPanel	= KingdomManager.KingdomExists ? KingdomManager.interfaceManager.MainMapPanel : null;
 		dungeonRuns	= new List<DungeonRunSaveData>();
 	}
 
