@@ -92,6 +92,14 @@ public class DungeonBuilderBase
 		}
 	}
 
+	/// <summary>
+	/// Adds the dungeon's own encounter to _level once it is built and entered: its handlers and its
+	/// fixed speakers and triggers. A plain dungeon has none.
+	/// </summary>
+	public virtual void AddEncounter(GridLevel _level)
+	{
+	}
+
 	public virtual void PlaceShops()
 	{
 		throw new NotImplementedException("J35");
