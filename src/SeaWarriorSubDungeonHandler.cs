@@ -59,6 +59,7 @@ public class SeaWarriorSubDungeonHandler : GameEventHandler
         {
             if(_event.enemy.GetType() == typeof(SeaWarrior))
             {
+                EventManager.AddEvent(new SeaWarriorReactEvent(_event.enemy));
             }
         }
     }
@@ -68,6 +69,7 @@ public class SeaWarriorSubDungeonHandler : GameEventHandler
         {
             if(_event.enemy.GetType() == typeof(SeaWarrior))
             {
+                EventManager.AddEvent(new SeaWarriorReactEvent(_event.enemy));
             }
         }
     }
@@ -77,6 +79,7 @@ public class SeaWarriorSubDungeonHandler : GameEventHandler
         {
             if(_event.enemy.GetType() == typeof(SeaWarrior))
             {
+                EventManager.AddEvent(new SeaWarriorReactEvent(_event.enemy));
             }
         }
     }

@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Keeps every event of the listed types that reaches it, to see what an encounter raised.
+public class SeenHandler : GameEventHandler
+{
+    public readonly List<GameEvent> seen = new List<GameEvent>();
+
+    public SeenHandler(params Type[] _types) : base(1000)
+    {
+        typeList.AddRange(_types);
+    }
+
+    public override void ProcessGameEvent(GameEvent _event)
+    {
+        seen.Add(_event);
+    }
+
+    public List<T> Of<T>() where T : GameEvent
+    {
+        return seen.OfType<T>().ToList();
+    }
+}
+
+// An encounter level entered as the run enters it: floor everywhere, the player at (0,0), the
+// spawn and click handlers of the gameplay scene, and the dungeon's AddEncounter.
+public class EncounterTests
+{
+    readonly GridLevel level;
+    readonly PlayerObject player;
+    readonly SeenHandler seen = new SeenHandler(typeof(UIRegisterPopupPanelEvent), typeof(SpendGoldEvent), typeof(EarnGoldEvent),
+        typeof(ExperienceEvent), typeof(InventoryAddItemEvent), typeof(InventoryRemoveItemEvent), typeof(ItemSpawnEvent),
+        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent));
+
+    public EncounterTests()
+    {
+        new GameObject("EventManager").AddComponent<EventManager>();
+        if (InfoCarrier.GetInfoCarrier() == null)
+        {
+            new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
+        }
+        player = GameManager.player = new PlayerObject(new ClassFighter(), new RaceHuman(false));
+        GameManager.gridManager = new GridManager(new SimpleDungeon01());
+        level = GridLevel.CreateNew(15, 10, true, null);
+        foreach (GridBlock block in level.terrain)
+        {
+            block.Flags = GridFlags.Passable;
+        }
+        GameManager.gridManager.SetCurrentGrid(level);
+        player.PlaceInGrid(level, 0, 0);
+        player.Inventory.AddSlot(new InventorySlot((InventoryItemType)~0, 4));
+        EventManager.AddHandler(new EnemySpawnHandler());
+        EventManager.AddHandler(new ClickHandler());
+        EventManager.AddHandler(seen);
+    }
+
+    void Enter(DungeonBuilderBase _dungeon)
+    {
+        _dungeon.AddEncounter(level);
+        Engine.Frame();
+    }
+
+    // Attacks a speaker as the click handler does, and returns the bubble it opens.
+    SpeechBubblePanel Talk(int _x, int _y)
+    {
+        EventManager.AddEvent(new PlayerInteractWithEnemyEvent(player, level.GetEnemy(_x, _y)));
+        Engine.Frame();
+        return LastBubble();
+    }
+
+    SpeechBubblePanel LastBubble()
+    {
+        return (SpeechBubblePanel)seen.Of<UIRegisterPopupPanelEvent>().Last().panel;
+    }
+
+    static PaperTextButton[] Buttons(SpeechBubblePanel _panel)
+    {
+        return _panel.GetComponentsInChildren<PaperTextButton>();
+    }
+
+    void Press(PaperTextButton _button)
+    {
+        _button.FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
+    }
+
+    // Opens a trigger for the first time: its quest event, built as the interface handler builds it.
+    SpeechBubblePanel Open(int _x, int _y)
+    {
+        QuestTrigger trigger = (QuestTrigger)level.GetPickupList(_x, _y)[0];
+        EventManager.AddEvent((GameEvent)Activator.CreateInstance(trigger.questEventType, trigger));
+        Engine.Frame();
+        return LastBubble();
+    }
+
+    List<T> Enemies<T>() where T : EnemyBase
+    {
+        List<T> found = new List<T>();
+        for (int i = 0; i < level.xBlocks; i++)
+            for (int j = 0; j < level.yBlocks; j++)
+                if (level.GetEnemy(i, j) is T enemy)
+                    found.Add(enemy);
+        return found;
+    }
+
+    void Raise(GameEvent _event)
+    {
+        EventManager.AddEvent(_event);
+        Engine.Frame();
+    }
+
+    [Fact]
+    public void J65_GroveOffersOnlyTheDonationsTheGoldCoversAndTradesGoldForExperience()
+    {
+        Enter(new KnowledgeGroveSubDungeon());
+        player.Gold = 20;
+        Assert.Equal(3, Buttons(Talk(2, 3)).Length);
+        player.Gold = 40;
+        Press(Buttons(Talk(2, 3)).Last());
+        Assert.Equal(35, seen.Of<SpendGoldEvent>().Single().amount);
+        Assert.Equal(50, seen.Of<ExperienceEvent>().Single().experience);
+        int bubbles = seen.Of<UIRegisterPopupPanelEvent>().Count;
+        Talk(2, 3);
+        Assert.Equal(bubbles, seen.Of<UIRegisterPopupPanelEvent>().Count);
+    }
+
+    [Fact]
+    public void J66_SolitudeSellsARevealGlyphOnlyForTwentyFiveGoldAndOnce()
+    {
+        Enter(new SolitudeSubDungeon());
+        player.Gold = 24;
+        Assert.Single(Buttons(Talk(2, 3)));
+        player.Gold = 25;
+        Press(Buttons(Talk(2, 3)).Last());
+        Assert.Equal(25, seen.Of<SpendGoldEvent>().Single().amount);
+        Assert.IsType<RevealGlyph>(seen.Of<InventoryAddItemEvent>().Single().item);
+        Assert.Empty(Buttons(Talk(2, 3)));
+    }
+
+    [Fact]
+    public void J67_MonsterShopSellsAMonsterForThreeGoldAndRefusesWithout()
+    {
+        Enter(new MonsterShopSubDungeon());
+        player.Gold = 2;
+        Assert.Single(Buttons(Open(2, 3)));
+        player.Gold = 3;
+        Press(Buttons(Open(2, 3)).Last());
+        Assert.Equal(3, seen.Of<SpendGoldEvent>().Single().amount);
+        Assert.NotNull(level.GetEnemy(2, 1));
+        int bubbles = seen.Of<UIRegisterPopupPanelEvent>().Count;
+        Open(2, 3);
+        Assert.Equal(bubbles, seen.Of<UIRegisterPopupPanelEvent>().Count);
+    }
+
+    [Fact]
+    public void J68_ArenaRunsThreeRoundsPayingFiveTenAndFifteen()
+    {
+        Enter(new HitBallSubDungeon());
+        foreach (Type baller in new[] { typeof(HitBaller1), typeof(HitBaller2), typeof(HitBaller3) })
+        {
+            Press(Buttons(Talk(1, 8)).Last());
+            EnemyBase enemy = Enemies<EnemyBase>().Single(e => e.GetType() == baller);
+            Raise(new EnemyDeathEvent(player, enemy));
+            Raise(new EnemyQuietRemoveEvent(enemy));
+        }
+        Assert.Equal(new[] { 5, 10, 15 }, seen.Of<EarnGoldEvent>().Select(e => e.amount));
+        Assert.Empty(Buttons(Talk(1, 8)));
+    }
+
+    [Fact]
+    public void J69_WizardTradesASummonGlyphForTwoWhistlesThatCallTheNearestEnemy()
+    {
+        Enter(new WizardExeSubDungeon());
+        Press(Buttons(Talk(2, 3)).Last());
+        Assert.Empty(Buttons(LastBubble()));
+        SummonGlyph glyph = new SummonGlyph();
+        player.Inventory.AddItem(glyph);
+        Press(Buttons(Talk(2, 3)).Last());
+        Press(Buttons(LastBubble()).Last());
+        Assert.Same(glyph, seen.Of<InventoryRemoveItemEvent>().Single().item);
+        List<WhistleItem> whistles = seen.Of<InventoryAddItemEvent>().Select(e => e.item).OfType<WhistleItem>().ToList();
+        Assert.Equal(2, whistles.Count);
+        player.Inventory.AddItem(whistles[0]);
+        whistles[0].UseItem();
+        Engine.Frame();
+        Assert.Same(level.GetEnemy(2, 3), seen.Of<EnemyBlinkEvent>().Single().enemy);
+    }
+}
