@@ -33,7 +33,7 @@ public class EncounterTests
     readonly PlayerObject player;
     readonly SeenHandler seen = new SeenHandler(typeof(UIRegisterPopupPanelEvent), typeof(SpendGoldEvent), typeof(EarnGoldEvent),
         typeof(ExperienceEvent), typeof(InventoryAddItemEvent), typeof(InventoryRemoveItemEvent), typeof(ItemSpawnEvent),
-        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent));
+        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent), typeof(SeaWarriorReactEvent));
 
     public EncounterTests()
     {
@@ -187,5 +187,103 @@ public class EncounterTests
         whistles[0].UseItem();
         Engine.Frame();
         Assert.Same(level.GetEnemy(2, 3), seen.Of<EnemyBlinkEvent>().Single().enemy);
+    }
+
+    [Fact]
+    public void J70_PenMageDragonGivesAKnockBackGlyphAtTheFirstMeetingOnly()
+    {
+        Enter(new PenMageSubDungeon());
+        Talk(2, 3);
+        Talk(2, 3);
+        Assert.IsType<KnockBackGlyph>(seen.Of<InventoryAddItemEvent>().Single().item);
+    }
+
+    [Fact]
+    public void J71_SeaWarriorSpeaksOnceWhenRevealedAndReactsToDamage()
+    {
+        Enter(new SeaWarriorSubDungeon());
+        EnemyBase warrior = level.GetEnemy(7, 7);
+        Raise(new RevealEvent(level, 7, 7, false));
+        Raise(new RevealEvent(level, 7, 7, false));
+        Assert.Single(seen.Of<UIRegisterPopupPanelEvent>());
+        Raise(new PlayerDealMeleeDamageEvent(player, warrior, 1, false, 0f, null));
+        Assert.Same(warrior, seen.Of<SeaWarriorReactEvent>().Single().actor);
+        Assert.Contains(seen.Of<EnemyBlinkEvent>(), e => e.enemy == warrior);
+    }
+
+    [Fact]
+    public void J72_TrollsInOrderOnTheirCellsOpenTheFloor()
+    {
+        Enter(new NewWorldSubDungeon());
+        List<EnemyBase> trolls = new List<EnemyBase> { Enemies<WorldTroll02>()[0], Enemies<WorldTroll01>()[0], Enemies<WorldTroll03>()[0] };
+        for (int i = 0; i < 3; i++)
+        {
+            level.RemoveEnemy(trolls[i].GridPosX, trolls[i].GridPosY);
+            trolls[i].PlaceInGrid(level, 6 + i, 8);
+        }
+        Raise(new EnemyBlinkEvent(trolls[0], new GridPos(6, 8), true));
+        Assert.Empty(seen.Of<FloorAddEvent>());
+        level.SetEnemy(6, 8, trolls[1]);
+        level.SetEnemy(7, 8, trolls[0]);
+        Raise(new EnemyBlinkEvent(trolls[0], new GridPos(7, 8), true));
+        Assert.Equal(new GridPos(7, 5), seen.Of<FloorAddEvent>().Single().pos);
+        Assert.False(level.IsEnemy(8, 8));
+    }
+
+    [Fact]
+    public void J73_CryptFogsTheVampiresOutOfReachWhenTheBossBlinks()
+    {
+        Enter(new VampireCryptDungeon());
+        foreach (GridBlock block in level.terrain)
+        {
+            block.RevealLevel = 2;
+        }
+        Raise(new EnemyBlinkEvent(Enemies<VampireBoss>().Single(), new GridPos(), true));
+        List<EnemyBase> far = Enemies<EnemyBase>().Where(v => v.GridPosX >= 2 || v.GridPosY >= 2).ToList();
+        Assert.All(Enemies<EnemyBase>(), v => Assert.Equal(far.Contains(v) ? 1 : 2, level.terrain[v.GridPosX, v.GridPosY].RevealLevel));
+        Assert.Equal(far.Count, seen.Of<AnimConcealEvent>().Count);
+    }
+
+    [Fact]
+    public void J74_MarwoodSpeaksWhenTheLabyrinthIsEntered()
+    {
+        Enter(new PanLabyrinthSubDungeon());
+        Assert.IsType<Marwood>(level.GetEnemy(5, 5));
+        Assert.Single(seen.Of<UIRegisterPopupPanelEvent>());
+    }
+
+    [Fact]
+    public void J75_SignDropsItsLootOnceAndReadingItExplodes()
+    {
+        Enter(new ExplodingSignSubDungeon());
+        player.Health = 10;
+        Press(Buttons(Open(2, 2)).Single());
+        Assert.Equal(1, player.Health);
+        Open(2, 2);
+        Assert.Equal(2, seen.Of<ItemSpawnEvent>().Count);
+    }
+
+    [Fact]
+    public void J76_GoatGodSpawnsEightGoatsOnceAndPaysPietyForTheirDeaths()
+    {
+        Enter(new GoatGodSubDungeon());
+        Open(2, 2);
+        Open(2, 2);
+        Assert.Equal(8, Enemies<LekonGoat>().Count);
+        Assert.True(player.Effects.CheckEffect(typeof(GoatKillEffect)));
+        Raise(new EnemyDeathEvent(player, Enemies<LekonGoat>()[0]));
+        Assert.Equal(2, seen.Of<PlayerPietyEvent>().Single().pietyChange);
+    }
+
+    [Fact]
+    public void J77_TakingTheHeartSpawnsTheDragonAndConvertingItKillsIt()
+    {
+        Enter(new DragonHeartSubDungeon());
+        InventoryItem heart = seen.Of<ItemSpawnEvent>().Single().item;
+        Raise(new InventoryAddItemEvent(player, heart));
+        EnemyBase dragon = level.GetEnemy(2, 2);
+        Assert.IsType<DragonHeartEnemy>(dragon);
+        Raise(new PlayerConvertItemEvent(player, heart, 0));
+        Assert.Equal(0, dragon.Health);
     }
 }
