@@ -286,4 +286,115 @@ public class EncounterTests
         Raise(new PlayerConvertItemEvent(player, heart, 0));
         Assert.Equal(0, dragon.Health);
     }
+
+    // J78: the encounters the first commit held only as events.
+    static string Said(SpeechBubblePanel _panel)
+    {
+        return _panel.GetComponentsInChildren<TextMeshBase>()[0].Text;
+    }
+
+    [Fact]
+    public void J78_BloodFountainTradesHealthForExperienceAndResets()
+    {
+        Enter(new BloodFountainSubDungeon());
+        player.Health = 10;
+        PaperTextButton give = Buttons(Open(2, 2)).Last();
+        QuestTrigger fountain = (QuestTrigger)level.GetPickupList(2, 2)[0];
+        fountain.firstTime = false;
+        Press(give);
+        Assert.Equal(5, player.Health);
+        Assert.Equal(10, seen.Of<ExperienceEvent>().Single().experience);
+        Assert.True(fountain.firstTime);
+    }
+
+    [Fact]
+    public void J78_DesertDragonCursesAndSpawnsItsPlantsOnce()
+    {
+        Enter(new DesertDragonSubDungeon());
+        Talk(2, 3);
+        Talk(2, 3);
+        Assert.True(player.Effects.CheckEffect(typeof(CursedEffect)));
+        Assert.Equal(3, Enemies<DesertPlant>().Count);
+    }
+
+    [Fact]
+    public void J78_BankPaysATenthOfTheGoldOnce()
+    {
+        Enter(new BankSubDungeon());
+        player.Gold = 50;
+        Talk(2, 3);
+        Talk(2, 3);
+        Assert.Equal(5, seen.Of<EarnGoldEvent>().Single().amount);
+    }
+
+    [Fact]
+    public void J78_EachGraveStoneReadsItsOwnEpitaph()
+    {
+        Enter(new GraveStoneSubDungeon());
+        Assert.NotEqual(Said(Open(1, 2)), Said(Open(3, 2)));
+    }
+
+    [Fact]
+    public void J78_SpiderTemplePaysWhenTheLastWokenSpiderDies()
+    {
+        Enter(new SpiderTempleSubDungeon());
+        Press(Buttons(Open(2, 2)).Last());
+        List<Spider> spiders = Enemies<Spider>();
+        Assert.Equal(3, spiders.Count);
+        Raise(new EnemyDeathEvent(player, spiders[0]));
+        Raise(new EnemyDeathEvent(player, spiders[1]));
+        Assert.Empty(seen.Of<EarnGoldEvent>());
+        Raise(new EnemyDeathEvent(player, spiders[2]));
+        Assert.Equal(20, seen.Of<EarnGoldEvent>().Single().amount);
+    }
+
+    [Fact]
+    public void J78_SplosionExplodesWhenLitAndLeavesGold()
+    {
+        Enter(new SplosionSubDungeon());
+        Press(Buttons(Talk(2, 3)).Last());
+        Assert.False(level.IsEnemy(2, 3));
+        Assert.Equal(10, seen.Of<EarnGoldEvent>().Single().amount);
+    }
+
+    [Fact]
+    public void J78_VenusGivesTheChosenGiftOnly()
+    {
+        Enter(new VenusSubDungeon());
+        Press(Buttons(Talk(2, 3))[1]);
+        Assert.Equal(10, seen.Of<ExperienceEvent>().Single().experience);
+        Assert.Empty(seen.Of<EarnGoldEvent>());
+        int bubbles = seen.Of<UIRegisterPopupPanelEvent>().Count;
+        Talk(2, 3);
+        Assert.Equal(bubbles, seen.Of<UIRegisterPopupPanelEvent>().Count);
+    }
+
+    [Fact]
+    public void J78_SorcererSellsAFireballGlyphOnlyForTwentyGold()
+    {
+        Enter(new SorcererSubDungeon());
+        player.Gold = 19;
+        Assert.Single(Buttons(Talk(2, 3)));
+        player.Gold = 20;
+        Press(Buttons(Talk(2, 3)).Last());
+        Assert.Equal(20, seen.Of<SpendGoldEvent>().Single().amount);
+        Assert.IsType<FireballGlyph>(seen.Of<InventoryAddItemEvent>().Single().item);
+    }
+
+    [Fact]
+    public void J78_YingYangSetsHealthAndManaToHalf()
+    {
+        Enter(new YingYangSubDungeon());
+        player.Health = 1;
+        Open(2, 2);
+        Assert.Equal(player.HealthMax / 2, player.Health);
+        Assert.Equal(player.ManaMax / 2, player.Mana);
+    }
+
+    [Fact]
+    public void J78_WizardQuestSpeakersEachSayTheirOwnLine()
+    {
+        Enter(new WizardQuestSubDungeon());
+        Assert.Equal(5, Enumerable.Range(0, 5).Select(x => Said(Talk(x, 4))).Distinct().Count());
+    }
 }
