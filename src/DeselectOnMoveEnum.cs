@@ -3,5 +3,6 @@
 /// </summary>
 public enum DeselectOnMoveEnum {
 	Reset = -1,
-	KeepSelected
+	KeepSelected,
+	Deselect
 }

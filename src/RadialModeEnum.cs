@@ -3,5 +3,6 @@
 /// </summary>
 public enum RadialModeEnum {
 	Reset = -1,
-	LongPressAndDrag
+	LongPressAndDrag,
+	Disabled
 }

@@ -5,10 +5,13 @@
 public class SaveLoadHandler : GameEventHandler
 {
 	private int savingNum;
+	private FileIO fileIO = new FileIO();
 
 	public SaveLoadHandler() : base(1)
 	{
 		typeList.Add(typeof(LoadProfileEvent));
+		typeList.Add(typeof(CreateProfileEvent));
+		typeList.Add(typeof(DeleteProfileEvent));
 		typeList.Add(typeof(SaveKingdomEvent));
 		typeList.Add(typeof(SaveKingdomOutOfOrderEvent));
 		typeList.Add(typeof(SaveRunRestartEvent));
@@ -22,9 +25,52 @@ public class SaveLoadHandler : GameEventHandler
 		get { return savingNum; }
 	}
 
+	/// <summary>
+	/// Puts the profile's save (a new one if it has none) into the InfoCarrier and goes to the
+	/// kingdom. Logged in with no profile chosen yet, the player picks one first.
+	/// </summary>
 	public virtual void ProcessGameEvent(LoadProfileEvent _event)
 	{
-		throw new System.NotImplementedException("J05");
+		if (string.IsNullOrEmpty(_event.profileName))
+		{
+			EventManager.AddEvent(new UILoadProfilePanelEvent());
+			return;
+		}
+		SaveData data = fileIO.LoadProfile(_event.profileName);
+		if (data == null)
+		{
+			data = NewProfile(_event.profileName);
+		}
+		InfoCarrier.GetInfoCarrier().ProfileName = data.ProfileName;
+		InfoCarrier.GetInfoCarrier().SaveData = data;
+		EventManager.AddEvent(new SwitchSceneEvent("KingdomScene"));
+	}
+
+	public virtual void ProcessGameEvent(CreateProfileEvent _event)
+	{
+		if (FileIO.IsValidFilename(_event.profileName) && fileIO.LoadProfile(_event.profileName) == null)
+		{
+			NewProfile(_event.profileName);
+		}
+		EventManager.AddEvent(new UILoadProfilePanelEvent());
+	}
+
+	public virtual void ProcessGameEvent(DeleteProfileEvent _event)
+	{
+		fileIO.DeleteProfile(_event.profileName);
+		EventManager.AddEvent(new UILoadProfilePanelEvent());
+	}
+
+	/// <summary>
+	/// The kingdom load that follows skips the theme intro.
+	/// </summary>
+	private SaveData NewProfile(string _profileName)
+	{
+		SaveData data = new SaveData();
+		data.profileName = _profileName;
+		fileIO.SaveProfile(data);
+		MusicManager.GetMusicManager().createNewProfile = true;
+		return data;
 	}
 
 	public virtual void ProcessGameEvent(SaveKingdomEvent _event)

@@ -36,12 +36,14 @@ public class StartupChooseProfilePanel : InfoPanelBase {
 		for (int i = 0; i < profileList.Count; i++) {
 			float y = Height - (i + 1) * RowHeight;
 			PaperTextButton loadButton = PaperTextButton.CreateNew(7f, 1f, profileList[i], i);
+			loadButton.name = "Profile " + profileList[i];
 			loadButton.AddEvent(InputEventType.MouseRelease, typeof(LoadProfileEvent), profileList[i]);
 			AddChild(loadButton);
 			loadButton.LocalPosition = new Vector3(0.2f, y, -0.1f);
 			rowButtons.Add(loadButton);
 
 			PaperTextButton deleteButton = PaperTextButton.CreateNew(2.4f, 1f, "X", i + 1);
+			deleteButton.name = "Delete " + profileList[i];
 			deleteButton.AddEvent(InputEventType.MouseRelease, typeof(UIConfirmProfileDelete), profileList[i]);
 			AddChild(deleteButton);
 			deleteButton.LocalPosition = new Vector3(7.4f, y, -0.1f);

@@ -15,6 +15,7 @@ public class StartupInterfaceHandler : GameEventHandler
 		typeList.Add(typeof(SetStartupStateEvent));
 		typeList.Add(typeof(UIProfileListErrorEvent));
 		typeList.Add(typeof(UIClosePanelEvent));
+		typeList.Add(typeof(UIOpenSettingsPanel));
 		
 		fileIO	= new FileIO();
 	}
@@ -42,6 +43,11 @@ public class StartupInterfaceHandler : GameEventHandler
 	public void ProcessGameEvent(SetStartupStateEvent _event)
 	{
 		StartupManager.SetState(_event.state);
+	}
+	
+	public void ProcessGameEvent(UIOpenSettingsPanel _event)
+	{
+		SettingsPanel.CreateNew();
 	}
 	
 	public void ProcessGameEvent(UIClosePanelEvent _event)

@@ -13,6 +13,7 @@ static class Scenes
         {
             ("Main Camera", new[] { "Camera", "MainCameraAttach" }),
             ("InfoCarrier", new[] { "InfoCarrier" }),
+            ("DebugConsole", new[] { "DebugConsole" }),
             ("PlayPanel", new[] { "StartupPlayPanel" }),
             ("ChooseProfilePanel", new[] { "StartupChooseProfilePanel" }),
             ("DeleteProfilePanel", new[] { "StartupDeleteProfilePanel" }),

@@ -21,6 +21,12 @@ namespace UnityEngine
             }
         }
 
+        // The folder the game keeps its own files in: the PlayerPrefs file's folder (the setting UNITY_PREFS_DIR).
+        public static string persistentDataPath
+        {
+            get { return Path.GetDirectoryName(PlayerPrefs.FilePath); }
+        }
+
         public static string loadedLevelName
         {
             get { return Engine.sceneName; }

@@ -21,6 +21,8 @@ namespace UnityEngine
         internal static string sceneName = string.Empty;
         internal static Action<string> sceneLoader;
         internal static bool quitRequested;
+        private static GameObject mouseOver;
+        private static GameObject mouseDownOn;
 
         internal static void Register(GameObject go)
         {
@@ -119,6 +121,7 @@ namespace UnityEngine
                     Send(mb, "Start");
                 }
             }
+            SendMouseEvents();
             foreach (MonoBehaviour mb in LiveBehaviours())
             {
                 if (mb.started)
@@ -177,6 +180,84 @@ namespace UnityEngine
                 pendingLoad = null;
                 LoadNow(name);
                 op.done = true;
+            }
+        }
+
+        // The OnMouse messages, before Update as the engine sends them: to the behaviours of the nearest active collider
+        // under the mouse (the camera looks along +z), and of the one the left button went down on.
+        private static void SendMouseEvents()
+        {
+            GameObject hit = null;
+            Camera cam = Camera.main;
+            if (cam != null)
+            {
+                Vector3 p = cam.ScreenToWorldPoint(Input.mousePosition);
+                float nearest = float.MaxValue;
+                foreach (GameObject go in objects)
+                {
+                    Collider c = go.GetComponent<Collider>();
+                    if (c == null || !c.enabled || !go.activeInHierarchy)
+                    {
+                        continue;
+                    }
+                    Bounds b = c.bounds;
+                    Vector3 min = b.center - b.extents;
+                    Vector3 max = b.center + b.extents;
+                    if (p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && min.z < nearest)
+                    {
+                        hit = go;
+                        nearest = min.z;
+                    }
+                }
+            }
+            if (mouseOver != hit)
+            {
+                if (mouseOver != null && !mouseOver.destroyed)
+                {
+                    SendAll(mouseOver, "OnMouseExit");
+                }
+                mouseOver = hit;
+                if (hit != null)
+                {
+                    SendAll(hit, "OnMouseEnter");
+                }
+            }
+            if (hit != null)
+            {
+                SendAll(hit, "OnMouseOver");
+            }
+            if (Input.GetMouseButtonDown(0) && hit != null)
+            {
+                mouseDownOn = hit;
+                SendAll(hit, "OnMouseDown");
+            }
+            else if (Input.GetMouseButton(0) && mouseDownOn != null && !mouseDownOn.destroyed)
+            {
+                SendAll(mouseDownOn, "OnMouseDrag");
+            }
+            if (Input.GetMouseButtonUp(0) && mouseDownOn != null)
+            {
+                GameObject down = mouseDownOn;
+                mouseDownOn = null;
+                if (!down.destroyed)
+                {
+                    SendAll(down, "OnMouseUp");
+                    if (down == hit)
+                    {
+                        SendAll(down, "OnMouseUpAsButton");
+                    }
+                }
+            }
+        }
+
+        private static void SendAll(GameObject go, string message)
+        {
+            foreach (Component c in go.components.ToArray())
+            {
+                if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed)
+                {
+                    Send(mb, message);
+                }
             }
         }
 
@@ -267,6 +348,8 @@ namespace UnityEngine
             }
             if (!Application.quitCancelled)
             {
+                // As the engine does, the preferences are written when the player quits.
+                PlayerPrefs.Save();
                 quitRequested = true;
             }
         }

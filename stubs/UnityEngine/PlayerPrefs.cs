@@ -26,7 +26,7 @@ namespace UnityEngine
             }
         }
 
-        private static string FilePath
+        internal static string FilePath
         {
             get
             {
