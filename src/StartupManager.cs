@@ -112,13 +112,14 @@ public class StartupManager : MonoBehaviour
 		Place(chooseProfilePanel, state == StartupScreenStates.profile_choose, new Vector3(0f, -4.5f, -1f));
 		Place(deleteProfilePanel, state == StartupScreenStates.profile_delete, new Vector3(0f, 0f, -1f));
 		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		bool loggedIn = carrier.username != string.Empty && carrier.passwordHash != string.Empty;
 		switch (state)
 		{
 		case StartupScreenStates.entry:
 			statePanel = NewPanel("EntryPanel", null,
 				"Startup_Play", typeof(LoginAttemptEvent), new object[] { string.Empty, string.Empty, false },
 				"Startup_Profiles", typeof(UILoadProfilePanelEvent), null,
-				carrier.TestOnline ? "System_Logout" : "Codex_Settings_Button_LogIn", carrier.TestOnline ? typeof(LogoutGameEvent) : typeof(LoginAttemptEvent), carrier.TestOnline ? null : new object[] { string.Empty, string.Empty, false, true },
+				loggedIn ? "System_Logout" : "Codex_Settings_Button_LogIn", loggedIn ? typeof(LogoutGameEvent) : typeof(LoginAttemptEvent), loggedIn ? null : new object[] { string.Empty, string.Empty, false, true },
 				"Codex_Header_Settings", typeof(UIOpenSettingsPanel), null,
 				"Startup_Soundtrack", typeof(FindSoundTrackEvent), null,
 				"Startup_LinkAndroid", typeof(LinkAndroidAttemptEvent), null,

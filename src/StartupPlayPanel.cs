@@ -40,10 +40,12 @@ public class StartupPlayPanel : InfoPanelBase {
 		Width = 8f;
 		Height = 3f;
 		dailyButton = PaperTextButton.CreateNew(6f, 1f, TextManager.getTextManager().GetText("TownCrier_DailyRun_StartDailyButton"), 0);
+		dailyButton.name = "DailyButton";
 		AddChild(dailyButton);
 		dailyButton.LocalPosition = new Vector3(1f, 1.7f, -0.1f);
 		dailyButton.ButtonEnabled = false;
 		updateButton = PaperTextButton.CreateNew(6f, 1f, updateButtonText, 1);
+		updateButton.name = "UpdateButton";
 		AddChild(updateButton);
 		updateButton.LocalPosition = new Vector3(1f, 0.3f, -0.1f);
 		updateButton.ButtonEnabled = false;

@@ -110,6 +110,7 @@ namespace UnityEngine
         // One frame: Start, Update, coroutines, invokes, LateUpdate, camera messages, OnGUI, then destruction and scene loads.
         internal static void Frame()
         {
+            WWW.PaceFrame(Time.step);
             Time.frame++;
             Time.now += Time.step;
             Time.real += Time.step;

@@ -28,6 +28,28 @@ namespace UnityEngine
             }
             List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>(form.fields);
             Request = Task.Run(() => Post(url, server, fields));
+            lock (pending)
+            {
+                pending.Add(Request);
+            }
+        }
+
+        private static readonly List<Task> pending = new List<Task>();
+
+        // Called at each frame's start: while requests are out, a frame lasts up to its real time, so game time
+        // (and a game's own timeouts) do not run ahead of the network as frames without drawing would.
+        internal static void PaceFrame(float seconds)
+        {
+            Task[] open;
+            lock (pending)
+            {
+                pending.RemoveAll(t => t.IsCompleted);
+                open = pending.ToArray();
+            }
+            if (open.Length > 0)
+            {
+                Task.WaitAll(open, (int)(seconds * 1000));
+            }
         }
 
         public bool isDone => done;
