@@ -246,7 +246,7 @@ public class StartupSystemHandler : GameEventHandler
 		InfoCarrier.GetInfoCarrier().TestOnline = false;
 		InfoCarrier.GetInfoCarrier().username = string.Empty;
 		InfoCarrier.GetInfoCarrier().passwordHash = string.Empty;
-		InfoCarrier.GetInfoCarrier().SpecialEdition = true;
+		InfoCarrier.GetInfoCarrier().SpecialEdition = false;
 		
 		if(PlayerPrefs.HasKey("dd_user_email") && PlayerPrefs.HasKey("dd_user_valid_01") && PlayerPrefs.HasKey("dd_user_valid_02"))
 		{
