@@ -46,6 +46,8 @@ public class DailyTests : IClassFixture<DailyServer>, IDisposable
             new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
         }
         playPanel = new GameObject("PlayPanel").AddComponent<StartupPlayPanel>();
+        new GameObject("ChooseProfilePanel").AddComponent<StartupChooseProfilePanel>();
+        new GameObject("DeleteProfilePanel").AddComponent<StartupDeleteProfilePanel>();
         new GameObject("StartupManager").AddComponent<StartupManager>();
         Engine.Frame();
     }
