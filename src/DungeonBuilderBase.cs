@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Builds a dungeon level: the grid, then the list of pickup spawns that ItemGenerationEvent and
@@ -21,6 +22,7 @@ public class DungeonBuilderBase
 	protected float maxDistance;
 	protected GridLevel myGrid;
 	protected List<SpawnPickupEventBase> itemList;
+	protected Type[] enemyKinds = { typeof(Goblin), typeof(Zombie), typeof(Serpent), typeof(Bandit), typeof(GooBlob), typeof(Warlock), typeof(Wraith), typeof(Golem), typeof(Gorgon) };
 
 	public DungeonBuilderBase(string _nameKey, int _xBlocks, int _yBlocks, float _bossLevel, bool _allowClassBonus)
 	{
@@ -92,13 +94,99 @@ public class DungeonBuilderBase
 		}
 	}
 
-	public virtual void PlaceShops()
+	/// <summary>
+	/// Lays out the level: walls on a quarter of the blocks, floor elsewhere, the player's start
+	/// cleared around and revealed, and each block's PlacementLevel as its distance from the start.
+	/// </summary>
+	public virtual GridLevel BuildLevel()
 	{
-		throw new NotImplementedException("J35");
+		myGrid = GridLevel.CreateNew(xBlocks, yBlocks, isRoot, new Tileset(nameKey));
+		GridPos start = new GridPos(Recipe.Range(1, xBlocks - 1, RandomType.Random), Recipe.Range(1, yBlocks - 1, RandomType.Random));
+		for (int i = 0; i < xBlocks; i++)
+		{
+			for (int j = 0; j < yBlocks; j++)
+			{
+				int distance = System.Math.Max(System.Math.Abs(i - start.x), System.Math.Abs(j - start.y));
+				bool wall = distance > 1 && Recipe.Range(0, 4, RandomType.Random) == 0;
+				myGrid.terrain[i, j].Flags = wall ? GridFlags.Destructible : GridFlags.Passable;
+				myGrid.terrain[i, j].PlacementLevel = distance;
+				maxDistance = Mathf.Max(maxDistance, distance);
+			}
+		}
+		GameManager.player.PlaceInGrid(myGrid, start.x, start.y);
+		MoveHandler.Reveal(myGrid, start.x, start.y, false);
+		myGrid.RenderTextures();
+		return myGrid;
 	}
 
+	/// <summary>
+	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
+	/// pickups and auras.
+	/// </summary>
+	public virtual void Populate()
+	{
+		for (int level = 1; level < bossLevel; level++)
+		{
+			for (int count = Mathf.Max(1, ((int)bossLevel - level) / 2); count > 0; count--)
+			{
+				Type kind = enemyKinds[Recipe.Range(0, enemyKinds.Length, RandomType.EnemyChoice)];
+				EventManager.AddEvent(new EnemySpawnEvent(kind, level, myGrid, GetSpawnPos(level / bossLevel)));
+			}
+		}
+		EventManager.AddEvent(new EnemySpawnEvent(typeof(GoblinBoss), (int)bossLevel, myGrid, GetSpawnPos(1f)));
+
+		for (int i = 0; i < 3; i++)
+		{
+			AddItemEvent(typeof(ItemSpawnEvent), new object[] { new HealthPotionItem() }, new GridPos());
+			AddItemEvent(typeof(ItemSpawnEvent), new object[] { new ManaPotionItem() }, new GridPos());
+		}
+		for (int i = 0; i < 5; i++)
+			AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
+		EventManager.AddEvent(new ItemGenerationEvent(this));
+		EventManager.AddEvent(new ItemPlacementEvent(this));
+		EventManager.AddEvent(new GenerateAurasEvent(myGrid));
+	}
+
+	/// <summary>
+	/// A clear block at the given fraction of the way from the start to the furthest block.
+	/// </summary>
+	protected GridPos GetSpawnPos(float _fraction)
+	{
+		int wanted = Mathf.Max(2, Mathf.RoundToInt(_fraction * maxDistance));
+		GridPos pos = myGrid.GetRandomClearGridPos(RandomType.EnemyPlacement);
+		for (int tries = 0; tries < 100 && pos.x != -1 && myGrid.terrain[pos.x, pos.y].PlacementLevel != wanted; tries++)
+			pos = myGrid.GetRandomClearGridPos(RandomType.EnemyPlacement);
+		return pos;
+	}
+
+	/// <summary>
+	/// Two shops, each selling a potion for its value.
+	/// </summary>
+	public virtual void PlaceShops()
+	{
+		for (int i = 0; i < 2; i++)
+		{
+			InventoryItem item = i == 0 ? (InventoryItem)new HealthPotionItem() : new ManaPotionItem();
+			GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
+			new ShopInteraction(item, item.Value, item.droppedSpriteNumber).PlaceInGrid(myGrid, pos.x, pos.y);
+		}
+	}
+
+	/// <summary>
+	/// Raises each spawn of the item list; one still without a block is given a clear one.
+	/// </summary>
 	public virtual void PlacePickups()
 	{
-		throw new NotImplementedException("J35");
+		foreach (SpawnPickupEventBase spawn in itemList)
+		{
+			if (spawn.gridX == -1)
+			{
+				GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
+				spawn.gridX = pos.x;
+				spawn.gridY = pos.y;
+			}
+			EventManager.AddEvent(spawn);
+		}
+		itemList.Clear();
 	}
 }

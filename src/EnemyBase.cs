@@ -120,7 +120,8 @@ public class EnemyBase
 	}
 
 	/// <summary>
-	/// Puts the enemy on a block, draws it there and gives it the standard regeneration handler.
+	/// Puts the enemy on a block, draws it there, gives it the standard regeneration handler and
+	/// has its hidden-enemy indicator evaluated.
 	/// </summary>
 	public void PlaceInGrid(GridLevel _level, int _x, int _y)
 	{
@@ -136,6 +137,7 @@ public class EnemyBase
 
 		regenHandler = new EnemyRegenHandler(this);
 		EventManager.AddHandler(regenHandler);
+		EventManager.AddEvent(new EnemyEvaluateIndicatorEvent(this));
 	}
 
 	public void AddHealth(int _amount)

@@ -21,7 +21,7 @@ public class GameManager : MonoBehaviour
 		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
 		dungeon = (DungeonBuilderBase)InstanceBuilder.Build(carrier.Dungeon);
 		gridManager = new GridManager(dungeon);
-		player = new PlayerObject((PlayerClass)InstanceBuilder.Build(carrier.ClassChoice), (PlayerRace)InstanceBuilder.Build(carrier.RaceChoice));
+		player = new PlayerObject((PlayerClass)InstanceBuilder.Build(carrier.ClassChoice), (PlayerRace)InstanceBuilder.Build(carrier.RaceChoice, carrier.ForceFemale));
 		SetupScene();
 	}
 
@@ -30,6 +30,36 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	protected void SetupScene()
 	{
-		throw new System.NotImplementedException("J35");
+		new GameObject("RenderManager").AddComponent<RenderManager>();
+		new GameObject("EventManager").AddComponent<EventManager>();
+		new GameObject("Animation Manager").AddComponent<AnimationManager>();
+		new GameObject("Sound Manager").AddComponent<SoundManager>();
+		questManager = new GameObject("QuestManager").AddComponent<QuestManager>();
+
+		gridManager.SetCurrentGrid(dungeon.BuildLevel());
+		AddGameHandlers();
+		interfaceManager = new GameObject("InterfaceManager").AddComponent<InterfaceManager>();
+		dungeon.Populate();
+	}
+
+	/// <summary>
+	/// The handlers of a run; classes, items, gods and dungeons add their own.
+	/// </summary>
+	protected void AddGameHandlers()
+	{
+		EventManager.AddHandler(new SystemHandler());
+		EventManager.AddHandler(new GameHandler());
+		EventManager.AddHandler(new CodexHandler());
+		EventManager.AddHandler(new SteamAchievementHandler());
+		EventManager.AddHandler(new ClickHandler());
+		EventManager.AddHandler(new MoveHandler());
+		EventManager.AddHandler(new AttackHandler());
+		EventManager.AddHandler(new PickupHandler());
+		EventManager.AddHandler(new InventoryHandler());
+		EventManager.AddHandler(new BaseItemGenerationHandler());
+		EventManager.AddHandler(new EnemySpawnHandler());
+		EventManager.AddHandler(new AuraHandler());
+		EventManager.AddHandler(new TerrainChangeHandler());
+		EventManager.AddHandler(new ThoughtBubbleHandler());
 	}
 }

@@ -17,6 +17,7 @@ public class GenericEnemyIndicator {
 		sprite = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/enemyIndicator", 30, 30, 1f, 1f);
 		sprite.transform.parent = _parentLevel.transform;
 		sprite.transform.localPosition = new Vector3(_gridPosX, _gridPosY, -0.4f);
+		EventManager.AddHandler(new GenericEnemyIndicatorRevealHandler(this));
 	}
 
 	public GridLevel ParentLevel {

@@ -1,7 +1,8 @@
 using System;
 
 /// <summary>
-/// Picks up items and buys from shops; counts the trophies spawned on the level.
+/// Places the pickups spawned on a level, picks up items, buys from shops and keeps the player's
+/// gold; counts the trophies spawned on the level.
 /// </summary>
 public class PickupHandler : GameEventHandler
 {
@@ -14,17 +15,60 @@ public class PickupHandler : GameEventHandler
 	public PickupHandler()
 		: base(2)
 	{
+		typeList.Add(typeof(ItemSpawnEvent));
+		typeList.Add(typeof(GoldSpawnEvent));
 		typeList.Add(typeof(ItemPickupEvent));
 		typeList.Add(typeof(ShopPickupEvent));
+		typeList.Add(typeof(EarnGoldEvent));
+		typeList.Add(typeof(SpendGoldEvent));
 	}
 
+	public virtual void ProcessGameEvent(ItemSpawnEvent _event)
+	{
+		new PickupInteraction(_event.item).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+	}
+
+	public virtual void ProcessGameEvent(GoldSpawnEvent _event)
+	{
+		new GoldPickup(_event.amount).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+	}
+
+	/// <summary>
+	/// The item goes into the inventory and its pickup off the grid.
+	/// </summary>
 	public virtual void ProcessGameEvent(ItemPickupEvent _event)
 	{
-		throw new NotImplementedException("J40");
+		if (GameManager.player.Inventory.AddItem(_event.item))
+		{
+			_event.pickup.Kill();
+			_event.pickup.ParentLevel.RemovePickup(_event.pickup.gridX, _event.pickup.gridY, _event.pickup);
+			EventManager.AddEvent(new PickupRefreshEvent());
+		}
 	}
 
+	/// <summary>
+	/// A shop sells its item once, for its price; without the gold nothing happens.
+	/// </summary>
 	public virtual void ProcessGameEvent(ShopPickupEvent _event)
 	{
-		throw new NotImplementedException("J40");
+		ShopInteraction shop = _event.shop;
+		if (shop.spent || GameManager.player.Gold < shop.price || !GameManager.player.Inventory.CanAddItem(shop.item))
+			return;
+		shop.spent = true;
+		EventManager.AddEvent(new SpendGoldEvent(GameManager.player, shop.price));
+		GameManager.player.Inventory.AddItem(shop.item);
+		shop.Kill();
+		shop.ParentLevel.RemovePickup(shop.gridX, shop.gridY, shop);
+		EventManager.AddEvent(new PickupRefreshEvent());
+	}
+
+	public virtual void ProcessGameEvent(EarnGoldEvent _event)
+	{
+		_event.player.Gold += _event.amount;
+	}
+
+	public virtual void ProcessGameEvent(SpendGoldEvent _event)
+	{
+		_event.player.Gold -= _event.amount;
 	}
 }

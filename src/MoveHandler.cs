@@ -1,0 +1,80 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Walks the player along the path to a MoveEvent's block, revealing the blocks around each step,
+/// picks up the gold where the player stops and shows the panels of what else lies there. Each
+/// block revealed on the way regenerates the player's health (per level) and mana.
+/// </summary>
+public class MoveHandler : GameEventHandler
+{
+	public MoveHandler() : base(1)
+	{
+		typeList.Add(typeof(MoveEvent));
+		typeList.Add(typeof(RevealEvent));
+	}
+
+	/// <summary>
+	/// Reveals the blocks around (_x, _y) that were not yet revealed, raising a RevealEvent for each.
+	/// </summary>
+	public static void Reveal(GridLevel _level, int _x, int _y, bool _regen)
+	{
+		for (int i = _x - 1; i <= _x + 1; i++)
+		{
+			for (int j = _y - 1; j <= _y + 1; j++)
+			{
+				if (_level.InBounds(i, j) && !_level.IsRevealed(i, j))
+				{
+					_level.terrain[i, j].RevealLevel = 2;
+					EventManager.AddEvent(new RevealEvent(_level, i, j, _regen));
+				}
+			}
+		}
+	}
+
+	public virtual void ProcessGameEvent(MoveEvent _event)
+	{
+		GridLevel level = GameManager.gridManager.CurrentGrid;
+		PlayerObject player = GameManager.player;
+		List<GridBlock> path = null;
+		if (_event.teleport)
+			path = new List<GridBlock> { level.terrain[_event.xGridPos, _event.yGridPos] };
+		else if (level.InBounds(player.GridPosX, player.GridPosY))
+			path = AStar.Search(level, level.terrain[player.GridPosX, player.GridPosY], level.terrain[_event.xGridPos, _event.yGridPos]);
+		if (path == null)
+			return;
+
+		// The walk stops before a block it cannot enter.
+		foreach (GridBlock block in path)
+		{
+			if (!level.IsPassable(block.x, block.y) || level.IsEnemy(block.x, block.y))
+				break;
+			player.PlaceInGrid(level, block.x, block.y);
+			Reveal(level, block.x, block.y, true);
+		}
+
+		foreach (PickupBase pickup in level.GetPickupList(player.GridPosX, player.GridPosY).ToArray())
+		{
+			GoldPickup gold = pickup as GoldPickup;
+			if (gold != null)
+			{
+				gold.Kill();
+				level.RemovePickup(gold.gridX, gold.gridY, gold);
+				EventManager.AddEvent(new EarnGoldEvent(player, gold.amount));
+			}
+			else if (pickup.pickupEventType != null)
+			{
+				EventManager.AddEvent((GameEvent)pickup.pickupEventType.GetConstructors()[0].Invoke(new object[] { pickup }));
+			}
+		}
+	}
+
+	public virtual void ProcessGameEvent(RevealEvent _event)
+	{
+		if (!_event.regenEnemy)
+			return;
+		PlayerObject player = GameManager.player;
+		player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
+		player.AddMana(player.ManaRegen);
+	}
+}
