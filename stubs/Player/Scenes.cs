@@ -58,7 +58,8 @@ static class Scenes
             GameObject go = new GameObject(name);
             if (name == "Main Camera")
             {
-                go.transform.position = new Vector3(0f, 0f, -10f);
+                // The dungeon's camera frames the grid (0..20 by 0..20) with the HUD to its right.
+                go.transform.position = scene == "GameplayScene" ? new Vector3(14f, 10f, -10f) : new Vector3(0f, 0f, -10f);
             }
             foreach (string className in components)
             {
@@ -67,6 +68,10 @@ static class Scenes
                 {
                     go.AddComponent(type);
                 }
+            }
+            if (name == "Main Camera" && scene == "GameplayScene")
+            {
+                go.GetComponent<Camera>().orthographicSize = 10f;
             }
         }
     }

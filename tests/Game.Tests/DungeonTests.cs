@@ -10,8 +10,8 @@ public class DungeonTests
     {
         Engine.LoadNow("");
         GameObject cam = new GameObject("Main Camera");
-        cam.transform.position = new Vector3(0f, 0f, -10f);
-        cam.AddComponent<Camera>();
+        cam.transform.position = new Vector3(14f, 10f, -10f);
+        cam.AddComponent<Camera>().orthographicSize = 10f;
         cam.AddComponent<MainCameraAttach>();
         InfoCarrier carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
         carrier.Dungeon = typeof(StartingDungeon01);
@@ -45,5 +45,70 @@ public class DungeonTests
         Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is GoldPickup)));
         Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is ShopInteraction)));
         Assert.NotNull(GameObject.Find("InterfaceManager"));
+    }
+
+    static void Frame()
+    {
+        Engine.Frame();
+        Input.EndFrame();
+    }
+
+    static void Click(int _x, int _y)
+    {
+        Input.mouse = Camera.main.WorldToScreenPoint(new Vector3(_x + 0.5f, _y + 0.5f, 0f));
+        Frame();
+        Input.SetButton(0, true);
+        Frame();
+        Input.SetButton(0, false);
+        Frame();
+        Frame();
+    }
+
+    static void Key(KeyCode _key)
+    {
+        Input.SetKey(_key, true);
+        Frame();
+        Input.SetKey(_key, false);
+        Frame();
+        Frame();
+    }
+
+    // J36: a click on a floor tile walks there; an arrow key steps; a wall is not walked into.
+    [Fact]
+    public void ClicksAndArrowsMoveThePlayerButNotIntoAWall()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        PlayerObject player = GameManager.player;
+        int x = player.GridPosX, y = player.GridPosY;
+        grid.SetEnemy(x + 1, y, null);
+        Click(x + 1, y);
+        Assert.Equal((x + 1, y), (player.GridPosX, player.GridPosY));
+        Key(KeyCode.LeftArrow);
+        Assert.Equal((x, y), (player.GridPosX, player.GridPosY));
+        grid.terrain[x, y + 1].Flags = GridFlags.Destructible;
+        Key(KeyCode.UpArrow);
+        Assert.Equal((x, y), (player.GridPosX, player.GridPosY));
+    }
+
+    // J39: a step reveals the tiles around it; each revealed tile regenerates the player and wounded enemies, and an enemy's indicator goes when its tile is revealed.
+    [Fact]
+    public void MovingRevealsTilesRegeneratesAndRemovesIndicators()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        PlayerObject player = GameManager.player;
+        EnemyBase enemy = All((g, i, j) => g.GetEnemy(i, j)).Find(e => e.GridPosX > 0 && !grid.IsRevealed(e.GridPosX, e.GridPosY));
+        int x = enemy.GridPosX - 1, y = enemy.GridPosY;
+        Func<int> indicators = () => Engine.objects.FindAll(o => o.name == "textures/UI/enemyIndicator").Count;
+        int before = indicators();
+        enemy.TakeDamage(2, false);
+        player.Health = 1;
+        grid.terrain[x, y].Flags = GridFlags.Passable;
+        grid.SetEnemy(x, y, null);
+        EventManager.AddEvent(new MoveEvent(x, y, true));
+        Frame();
+        Assert.True(grid.IsRevealed(enemy.GridPosX, enemy.GridPosY));
+        Assert.True(indicators() < before);
+        Assert.Equal(enemy.HealthMax, enemy.Health);
+        Assert.True(player.Health > 1);
     }
 }
