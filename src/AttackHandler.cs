@@ -1,7 +1,9 @@
-using System;
+using UnityEngine;
 
 /// <summary>
-/// The standard melee attack: resolves an AttackEvent into strikes, retaliation and death.
+/// The standard melee attack: resolves an AttackEvent into strikes, retaliation and death. Who
+/// strikes first comes from the attack info; the one struck back at only if still alive. A slain
+/// enemy leaves the grid, drops its item and gives its level in experience.
 /// </summary>
 public class AttackHandler : GameEventHandler
 {
@@ -9,16 +11,116 @@ public class AttackHandler : GameEventHandler
 		: base(1)
 	{
 		typeList.Add(typeof(AttackEvent));
+		typeList.Add(typeof(PlayerDealMeleeDamageEvent));
+		typeList.Add(typeof(EnemyAttemptMeleeDamageEvent));
+		typeList.Add(typeof(EnemyDealMeleeDamageEvent));
+		typeList.Add(typeof(EnemyDeathEvent));
+		typeList.Add(typeof(SimulateNextAttackEvent));
 		simulatedTypeList.Add(typeof(AttackEvent));
+	}
+
+	/// <summary>
+	/// (base + extra) raised by the bonus percentage, less the enemy's physical resistance.
+	/// </summary>
+	protected int PlayerDamage(AttackInfoObject _info)
+	{
+		float damage = (_info.playerBaseDamage + _info.playerExtraDamage) * (100 + _info.playerBonusDamage) / 100f;
+		return Mathf.Max(0, Mathf.FloorToInt(damage * (100 - _info.enemyPhysicalResist) / 100f));
+	}
+
+	/// <summary>
+	/// The enemy's damage, less the player's capped physical resistance and damage reduction.
+	/// </summary>
+	protected int EnemyDamage(AttackInfoObject _info)
+	{
+		float damage = (_info.enemyBaseDamage + _info.enemyExtraDamage) * (100 + _info.enemyBonusDamage) / 100f;
+		int resist = _info.playerPhysicalResistCap > 0 ? Mathf.Min(_info.playerPhysicalResist, _info.playerPhysicalResistCap) : _info.playerPhysicalResist;
+		return Mathf.Max(0, Mathf.FloorToInt(damage * (100 - resist) / 100f) - _info.playerDamageReduction);
 	}
 
 	public virtual void ProcessGameEvent(AttackEvent _event)
 	{
-		throw new NotImplementedException("J38");
+		// Melee reaches only the eight neighbours.
+		if (Mathf.Abs(_event.enemy.GridPosX - _event.player.GridPosX) > 1 || Mathf.Abs(_event.enemy.GridPosY - _event.player.GridPosY) > 1)
+			return;
+		if (_event.attackInfo.playerStrikesFirst)
+			EventManager.AddEvent(new PlayerDealMeleeDamageEvent(_event.player, _event.enemy, PlayerDamage(_event.attackInfo), true, 0f, _event.attackInfo));
+		else
+			EventManager.AddEvent(new EnemyAttemptMeleeDamageEvent(_event.player, _event.enemy, EnemyDamage(_event.attackInfo), true, 0f, _event.attackInfo));
 	}
 
+	public virtual void ProcessGameEvent(PlayerDealMeleeDamageEvent _event)
+	{
+		_event.enemy.TakeDamage(_event.damage);
+		_event.attackInfo.enemyHealthEnd = _event.enemy.Health;
+		if (_event.enemy.Health > 0 && _event.allowRetaliation)
+			EventManager.AddEvent(new EnemyAttemptMeleeDamageEvent(_event.player, _event.enemy, EnemyDamage(_event.attackInfo), false, 0f, _event.attackInfo));
+	}
+
+	public virtual void ProcessGameEvent(EnemyAttemptMeleeDamageEvent _event)
+	{
+		EventManager.AddEvent(new EnemyDealMeleeDamageEvent(_event.player, _event.enemy, _event.damage, _event.allowRetaliation, _event.delay, true, _event.attackInfo));
+	}
+
+	public virtual void ProcessGameEvent(EnemyDealMeleeDamageEvent _event)
+	{
+		if (_event.dealsDamage)
+			_event.player.Health = Mathf.Max(0, _event.player.Health - _event.damage);
+		_event.attackInfo.playerHealthEnd = _event.player.Health;
+		if (_event.player.Health == 0)
+		{
+			_event.attackInfo.playerDied = true;
+			EventManager.AddEvent(new PlayerDeathEvent(_event.player));
+		}
+		else if (_event.allowRetaliation)
+		{
+			EventManager.AddEvent(new PlayerDealMeleeDamageEvent(_event.player, _event.enemy, PlayerDamage(_event.attackInfo), false, 0f, _event.attackInfo));
+		}
+	}
+
+	public virtual void ProcessGameEvent(EnemyDeathEvent _event)
+	{
+		EnemyBase enemy = _event.enemy;
+		enemy.Kill();
+		enemy.ParentLevel.RemoveEnemy(enemy.GridPosX, enemy.GridPosY);
+		if (enemy.DropItem != null)
+			EventManager.AddEvent(new ItemSpawnEvent(enemy.ParentLevel, new GridPos(enemy.GridPosX, enemy.GridPosY), enemy.DropItem));
+		if (!enemy.Effects.CheckEffect(typeof(NoExperienceEffect)))
+		{
+			EventManager.AddEvent(new EnemyXPDeathEvent(_event.player, enemy));
+			_event.player.AddExperience(enemy.Level);
+		}
+	}
+
+	/// <summary>
+	/// Shows the predicted outcome of the next attack in the player's thought bubble.
+	/// </summary>
+	public virtual void ProcessGameEvent(SimulateNextAttackEvent _event)
+	{
+		if (_event.attackInfo.playerDied)
+			EventManager.AddEvent(new ThoughtBubbleDeathEvent(_event.player, _event.enemy));
+		else if (_event.attackInfo.enemyHealthEnd == 0)
+			EventManager.AddEvent(new ThoughtBubbleVictoryEvent(_event.player, _event.enemy));
+		else
+			EventManager.AddEvent(new ThoughtBubbleSafeEvent(_event.player, _event.enemy));
+	}
+
+	/// <summary>
+	/// Predicts the strikes into the attack info, changing nothing.
+	/// </summary>
 	public virtual void ProcessSimulatedGameEvent(AttackEvent _event)
 	{
-		throw new NotImplementedException("J38");
+		AttackInfoObject info = _event.attackInfo;
+		int playerDamage = PlayerDamage(info);
+		int enemyDamage = EnemyDamage(info);
+		if (info.playerStrikesFirst)
+			info.enemyHealthEnd = Mathf.Max(0, info.enemyHealthStart - playerDamage);
+		if (info.enemyHealthEnd > 0)
+			info.playerHealthEnd = Mathf.Max(0, info.playerHealthStart - enemyDamage);
+		if (!info.playerStrikesFirst && info.playerHealthEnd > 0)
+			info.enemyHealthEnd = Mathf.Max(0, info.enemyHealthStart - playerDamage);
+		info.playerDied = info.playerHealthEnd == 0;
+		if (info.enemyHealthEnd == 0)
+			EventManager.AddSimulatedEvent(new EnemyDeathEvent(_event.player, _event.enemy));
 	}
 }

@@ -197,8 +197,11 @@ public class EnemyBase
 		return SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(spriteNum, _width, _height);
 	}
 
-	public InfoPanelBase CreateInfoPanel(bool _selected)
+	/// <summary>
+	/// The hover panel, or the panel of the selected enemy.
+	/// </summary>
+	public InfoPanelBase CreateInfoPanel(bool _hoverPanel)
 	{
-		throw new System.NotImplementedException("J37");
+		return _hoverPanel ? EnemyInfoPanel.CreateNew(this) : EnemySelectedInfoPanel.CreateNew(this);
 	}
 }

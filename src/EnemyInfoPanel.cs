@@ -7,6 +7,9 @@ using System;
 /// </summary>
 public class EnemyInfoPanel : InfoPanelBase {
 	protected EnemyBase enemy;
+	protected TextMeshBase nameText;
+	protected TextMeshBase healthText;
+	protected TextMeshBase damageText;
 
 	public EnemyInfoPanel() : base() {}
 
@@ -23,6 +26,28 @@ public class EnemyInfoPanel : InfoPanelBase {
 	}
 
 	protected override void PopulatePanel() {
-		throw new NotImplementedException("J37");
+		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(6.6666665f, 3f, 1));
+		SpriteBase portrait = enemy.GetPortrait(2f, 2f);
+		AddChild(portrait);
+		portrait.LocalPosition = new Vector3(0.4f, 0.5f, -0.1f);
+
+		nameText = AddLine(0);
+		healthText = AddLine(1);
+		damageText = AddLine(2);
+		RefreshPanel();
+	}
+
+	protected TextMeshBase AddLine(int _line) {
+		TextMeshBase line = TextMeshBase.CreateNew("fonts/DDcalli_18", TextManager.DefaultTextColour);
+		AddChild(line);
+		line.LocalPosition = new Vector3(2.8f, Height - 0.3f - _line * 0.6f, -0.1f);
+		return line;
+	}
+
+	public override void RefreshPanel() {
+		nameText.Text = enemy.Name + " (level " + enemy.Level + ")";
+		healthText.Text = "HP " + enemy.Health + "/" + enemy.HealthMax;
+		damageText.Text = "Damage " + enemy.Damage;
+		base.RefreshPanel();
 	}
 }

@@ -12,6 +12,7 @@ public class PlayerObject
 	protected EffectManager effects;
 	protected Inventory inventory;
 	protected int level;
+	protected int experience;
 	protected int health;
 	protected int healthMax;
 	protected float healthRegen;
@@ -76,6 +77,13 @@ public class PlayerObject
 		get { return level; }
 		set { level = value; }
 	}
+
+	/// <summary>
+	/// Experience towards the next level, which takes 5 per level.
+	/// </summary>
+	public int Experience { get { return experience; } }
+
+	public int ExperienceMax { get { return 5 * level; } }
 
 	public int Health
 	{
@@ -182,6 +190,25 @@ public class PlayerObject
 	public void AddChild(MonoBehaviour _child)
 	{
 		inGameObject.AddChild(_child);
+	}
+
+	/// <summary>
+	/// Each full bar of experience is a level: health max +10 and base damage +5, as a new player
+	/// starts with, then full health and mana.
+	/// </summary>
+	public void AddExperience(int _amount)
+	{
+		experience += _amount;
+		while (experience >= ExperienceMax)
+		{
+			experience -= ExperienceMax;
+			level++;
+			healthMax += 10;
+			baseDamage += 5;
+			health = healthMax;
+			mana = manaMax;
+			EventManager.AddEvent(new LevelUpEvent(this, level));
+		}
 	}
 
 	public void AddMana(int _amount)

@@ -111,4 +111,48 @@ public class DungeonTests
         Assert.Equal(enemy.HealthMax, enemy.Health);
         Assert.True(player.Health > 1);
     }
+
+    // A goblin next to the player, on revealed floor; at level 1 it has 6 health and 3 damage, at 3 it has 26 and 12.
+    static EnemyBase GoblinBesideThePlayer(int _level = 1)
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        EnemyBase goblin = new Goblin(_level);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, GameManager.player.GridPosX + 1, GameManager.player.GridPosY);
+        Frame();
+        return goblin;
+    }
+
+    // J37: hovering an enemy shows its panel and the predicted outcome, and the prediction changes nothing.
+    [Fact]
+    public void HoveringAnEnemyShowsItsPanelAndPredictsWithoutChangingAnything()
+    {
+        EnemyBase goblin = GoblinBesideThePlayer();
+        Input.mouse = Camera.main.WorldToScreenPoint(new Vector3(goblin.GridPosX + 0.5f, goblin.GridPosY + 0.5f, 0f));
+        Frame();
+        Frame();
+        Assert.Same(goblin, ((EnemyInfoPanel)GameManager.interfaceManager.PanelStack.CurrentPanel).Enemy);
+        Assert.Equal((6, 10), (goblin.Health, GameManager.player.Health));
+        Assert.NotNull(GameObject.Find("ThoughtBubble"));
+    }
+
+    // J38: the enemy strikes first at equal level, the player strikes back; the kill gives XP and a level-up, and 0 health is death.
+    [Fact]
+    public void ClickingAnAdjacentEnemyFightsItToDeathAndLevelsUp()
+    {
+        PlayerObject player = GameManager.player;
+        EnemyBase goblin = GoblinBesideThePlayer();
+        Click(goblin.GridPosX, goblin.GridPosY);
+        Assert.Equal((1, 7), (goblin.Health, player.Health));
+        player.AddExperience(4);
+        Click(goblin.GridPosX, goblin.GridPosY);
+        Assert.Null(GameManager.gridManager.CurrentGrid.GetEnemy(goblin.GridPosX, goblin.GridPosY));
+        Assert.Equal((2, 20, 10), (player.Level, player.Health, player.BaseDamage));
+
+        player.Health = 2;
+        EnemyBase next = GoblinBesideThePlayer(3);
+        EventManager.AddEvent(new AttackEvent(player, next, new AttackInfoObject(player, next)));
+        Frame();
+        Assert.Equal((0, 26), (player.Health, next.Health));
+    }
 }
