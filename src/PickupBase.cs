@@ -64,6 +64,6 @@ public class PickupBase
 
 	public virtual InfoPanelBase CreateInfoPanel()
 	{
-		throw new NotImplementedException("J40");
+		return PickupInfoPanel.CreateNew(this);
 	}
 }

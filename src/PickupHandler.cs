@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Places the pickups spawned on a level, picks up items, buys from shops and keeps the player's
-/// gold; counts the trophies spawned on the level.
+/// Places the pickups spawned on a level, picks up items, buys from shops, opens chests, takes
+/// stairs and keeps the player's gold; counts the trophies spawned on the level.
 /// </summary>
 public class PickupHandler : GameEventHandler
 {
@@ -21,6 +21,29 @@ public class PickupHandler : GameEventHandler
 		typeList.Add(typeof(ShopPickupEvent));
 		typeList.Add(typeof(EarnGoldEvent));
 		typeList.Add(typeof(SpendGoldEvent));
+		typeList.Add(typeof(ChestOpenEvent));
+		typeList.Add(typeof(DungeonStairsEvent));
+	}
+
+	/// <summary>
+	/// The chest goes and its item lies in its place.
+	/// </summary>
+	public virtual void ProcessGameEvent(ChestOpenEvent _event)
+	{
+		ChestInteraction chest = _event.chest;
+		chest.Kill();
+		chest.ParentLevel.RemovePickup(chest.gridX, chest.gridY, chest);
+		EventManager.AddEvent(new ItemSpawnEvent(chest.ParentLevel, new GridPos(chest.gridX, chest.gridY), chest.item));
+	}
+
+	/// <summary>
+	/// The stairs' dungeon is built as the next level down and the player starts on it.
+	/// </summary>
+	public virtual void ProcessGameEvent(DungeonStairsEvent _event)
+	{
+		GameManager.gridManager.CurrentGrid.gameObject.SetActive(false);
+		GameManager.gridManager.SetCurrentGrid(_event.stairs.subDungeon.BuildLevel());
+		_event.stairs.subDungeon.Populate();
 	}
 
 	public virtual void ProcessGameEvent(ItemSpawnEvent _event)

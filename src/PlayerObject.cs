@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The player in the dungeon: stats, effects, inventory and position. A new player starts at
-/// level 1 with 10 health, 10 mana and 5 base damage; class and race changes are applied by
-/// their own code.
+/// level 1 with 10 health, 10 mana, 5 base damage and ten one-item inventory slots; class and
+/// race changes are applied by their own code.
 /// </summary>
 public class PlayerObject
 {
@@ -35,6 +35,8 @@ public class PlayerObject
 		race = _race;
 		effects = new EffectManager(this);
 		inventory = new Inventory(this);
+		for (int i = 0; i < 10; i++)
+			inventory.AddSlot(new InventorySlot(InventoryItemType.Physical | InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.PlayerInitialized, 1));
 		level = 1;
 		healthMax = 10;
 		health = healthMax;

@@ -155,4 +155,46 @@ public class DungeonTests
         Frame();
         Assert.Equal((0, 26), (player.Health, next.Health));
     }
+
+    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; stairs lead down.
+    [Fact]
+    public void PickupsShopsChestsAndStairs()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        PlayerObject player = GameManager.player;
+        int x = player.GridPosX, y = player.GridPosY;
+        new PickupInteraction(new StrengthPotionItem()).PlaceInGrid(grid, x, y);
+        new GoldPickup(7).PlaceInGrid(grid, x + 1, y);
+        grid.terrain[x + 1, y].Flags = GridFlags.Passable;
+        grid.SetEnemy(x + 1, y, null);
+        Click(x, y);
+        Click(x, y);
+        Assert.True(player.Inventory.HasItemType(typeof(StrengthPotionItem)));
+        EventManager.AddEvent(new MoveEvent(x + 1, y, false));
+        Frame();
+        Assert.Equal(7, player.Gold);
+
+        ShopInteraction shop = new ShopInteraction(new ReflexPotionItem(), 8, 0);
+        shop.PlaceInGrid(grid, x, y);
+        EventManager.AddEvent(new ShopPickupEvent(shop));
+        Frame();
+        Assert.False(player.Inventory.HasItemType(typeof(ReflexPotionItem)));
+        player.Gold = 9;
+        EventManager.AddEvent(new ShopPickupEvent(shop));
+        Frame();
+        Assert.Equal(1, player.Gold);
+        Assert.True(player.Inventory.HasItemType(typeof(ReflexPotionItem)));
+
+        ChestInteraction chest = new ChestInteraction(new DodgePotionItem(), 0);
+        chest.PlaceInGrid(grid, x, y);
+        EventManager.AddEvent(new ChestOpenEvent(chest));
+        Frame();
+        Assert.IsType<DodgePotionItem>(((PickupInteraction)grid.GetPickupList(x, y).Find(p => p is PickupInteraction)).item);
+
+        EventManager.AddEvent(new DungeonStairsEvent(new DungeonStairsInteraction(new SimpleDungeon01(), 0)));
+        Frame();
+        Assert.NotSame(grid, GameManager.gridManager.CurrentGrid);
+        Assert.Equal(2, GameManager.gridManager.GridStack.Count);
+        Assert.True(GameManager.gridManager.CurrentGrid.IsRevealed(player.GridPosX, player.GridPosY));
+    }
 }
