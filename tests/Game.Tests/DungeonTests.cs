@@ -197,4 +197,16 @@ public class DungeonTests
         Assert.Equal(2, GameManager.gridManager.GridStack.Count);
         Assert.True(GameManager.gridManager.CurrentGrid.IsRevealed(player.GridPosX, player.GridPosY));
     }
+
+    // J41 (use and hotkey): the "p" hotkey uses the health potion, whose last charge leaves the inventory.
+    [Fact]
+    public void TheHotkeyUsesAnItemFromTheInventory()
+    {
+        PlayerObject player = GameManager.player;
+        player.Inventory.AddItem(new HealthPotionItem());
+        Input.typed = "p";
+        Frame();
+        Frame();
+        Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
+    }
 }
