@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class DungeonTests
+{
+    // GameplayScene as the Player builds it, entered the way the kingdom does.
+    public DungeonTests()
+    {
+        Engine.LoadNow("");
+        GameObject cam = new GameObject("Main Camera");
+        cam.transform.position = new Vector3(14f, 10f, -10f);
+        cam.AddComponent<Camera>().orthographicSize = 10f;
+        cam.AddComponent<MainCameraAttach>();
+        InfoCarrier carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
+        carrier.Dungeon = typeof(StartingDungeon01);
+        carrier.ClassChoice = typeof(ClassFighter);
+        carrier.RaceChoice = typeof(RaceHuman);
+        new GameObject("GameManager").AddComponent<GameManager>();
+        Engine.Frame();
+    }
+
+    static List<T> All<T>(Func<GridLevel, int, int, T> _at)
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        List<T> found = new List<T>();
+        for (int i = 0; i < grid.xBlocks; i++)
+            for (int j = 0; j < grid.yBlocks; j++)
+                if (_at(grid, i, j) != null)
+                    found.Add(_at(grid, i, j));
+        return found;
+    }
+
+    // J35: the scene builds the level, the player stands on revealed floor, the spawn handlers placed enemies, boss and pickups.
+    [Fact]
+    public void EnteringTheDungeonBuildsTheLevelWithPlayerEnemiesAndPickups()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        PlayerObject player = GameManager.player;
+        Assert.True(grid.IsPassable(player.GridPosX, player.GridPosY) && grid.IsRevealed(player.GridPosX, player.GridPosY));
+        List<EnemyBase> enemies = All((g, x, y) => g.GetEnemy(x, y));
+        Assert.Contains(enemies, e => e.IsBoss && e.Level == 10);
+        Assert.Contains(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is PickupInteraction)), p => ((PickupInteraction)p).item is HealthPotionItem);
+        Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is GoldPickup)));
+        Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is ShopInteraction)));
+        Assert.NotNull(GameObject.Find("InterfaceManager"));
+    }
+
+    static void Frame()
+    {
+        Engine.Frame();
+        Input.EndFrame();
+    }
+
+    static void Click(int _x, int _y)
+    {
+        Input.mouse = Camera.main.WorldToScreenPoint(new Vector3(_x + 0.5f, _y + 0.5f, 0f));
+        Frame();
+        Input.SetButton(0, true);
+        Frame();
+        Input.SetButton(0, false);
+        Frame();
+        Frame();
+    }
+
+    static void Key(KeyCode _key)
+    {
+        Input.SetKey(_key, true);
+        Frame();
+        Input.SetKey(_key, false);
+        Frame();
+        Frame();
+    }
+
+    // J36: a click on a floor tile walks there; an arrow key steps; a wall is not walked into.
+    [Fact]
+    public void ClicksAndArrowsMoveThePlayerButNotIntoAWall()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        PlayerObject player = GameManager.player;
+        int x = player.GridPosX, y = player.GridPosY;
+        grid.SetEnemy(x + 1, y, null);
+        Click(x + 1, y);
+        Assert.Equal((x + 1, y), (player.GridPosX, player.GridPosY));
+        Key(KeyCode.LeftArrow);
+        Assert.Equal((x, y), (player.GridPosX, player.GridPosY));
+        grid.terrain[x, y + 1].Flags = GridFlags.Destructible;
+        Key(KeyCode.UpArrow);
+        Assert.Equal((x, y), (player.GridPosX, player.GridPosY));
+    }
+
+    // J39: a step reveals the tiles around it; each revealed tile regenerates the player and wounded enemies, and an enemy's indicator goes when its tile is revealed.
+    [Fact]
+    public void MovingRevealsTilesRegeneratesAndRemovesIndicators()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        PlayerObject player = GameManager.player;
+        EnemyBase enemy = All((g, i, j) => g.GetEnemy(i, j)).Find(e => e.GridPosX > 0 && !grid.IsRevealed(e.GridPosX, e.GridPosY));
+        int x = enemy.GridPosX - 1, y = enemy.GridPosY;
+        Func<int> indicators = () => Engine.objects.FindAll(o => o.name == "textures/UI/enemyIndicator").Count;
+        int before = indicators();
+        enemy.TakeDamage(2, false);
+        player.Health = 1;
+        grid.terrain[x, y].Flags = GridFlags.Passable;
+        grid.SetEnemy(x, y, null);
+        EventManager.AddEvent(new MoveEvent(x, y, true));
+        Frame();
+        Assert.True(grid.IsRevealed(enemy.GridPosX, enemy.GridPosY));
+        Assert.True(indicators() < before);
+        Assert.Equal(enemy.HealthMax, enemy.Health);
+        Assert.True(player.Health > 1);
+    }
+
+    // A goblin next to the player, on revealed floor; at level 1 it has 6 health and 3 damage, at 3 it has 26 and 12.
+    static EnemyBase GoblinBesideThePlayer(int _level = 1)
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        EnemyBase goblin = new Goblin(_level);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, GameManager.player.GridPosX + 1, GameManager.player.GridPosY);
+        Frame();
+        return goblin;
+    }
+
+    // J37: hovering an enemy shows its panel and the predicted outcome, and the prediction changes nothing.
+    [Fact]
+    public void HoveringAnEnemyShowsItsPanelAndPredictsWithoutChangingAnything()
+    {
+        EnemyBase goblin = GoblinBesideThePlayer();
+        Input.mouse = Camera.main.WorldToScreenPoint(new Vector3(goblin.GridPosX + 0.5f, goblin.GridPosY + 0.5f, 0f));
+        Frame();
+        Frame();
+        Assert.Same(goblin, ((EnemyInfoPanel)GameManager.interfaceManager.PanelStack.CurrentPanel).Enemy);
+        Assert.Equal((6, 10), (goblin.Health, GameManager.player.Health));
+        Assert.NotNull(GameObject.Find("ThoughtBubble"));
+    }
+
+    // J38: the enemy strikes first at equal level, the player strikes back; the kill gives XP and a level-up, and 0 health is death.
+    [Fact]
+    public void ClickingAnAdjacentEnemyFightsItToDeathAndLevelsUp()
+    {
+        PlayerObject player = GameManager.player;
+        EnemyBase goblin = GoblinBesideThePlayer();
+        Click(goblin.GridPosX, goblin.GridPosY);
+        Assert.Equal((1, 7), (goblin.Health, player.Health));
+        player.AddExperience(4);
+        Click(goblin.GridPosX, goblin.GridPosY);
+        Assert.Null(GameManager.gridManager.CurrentGrid.GetEnemy(goblin.GridPosX, goblin.GridPosY));
+        Assert.Equal((2, 20, 10), (player.Level, player.Health, player.BaseDamage));
+
+        player.Health = 2;
+        EnemyBase next = GoblinBesideThePlayer(3);
+        EventManager.AddEvent(new AttackEvent(player, next, new AttackInfoObject(player, next)));
+        Frame();
+        Assert.Equal((0, 26), (player.Health, next.Health));
+    }
+
+    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; stairs lead down.
+    [Fact]
+    public void PickupsShopsChestsAndStairs()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        PlayerObject player = GameManager.player;
+        int x = player.GridPosX, y = player.GridPosY;
+        new PickupInteraction(new StrengthPotionItem()).PlaceInGrid(grid, x, y);
+        new GoldPickup(7).PlaceInGrid(grid, x + 1, y);
+        grid.terrain[x + 1, y].Flags = GridFlags.Passable;
+        grid.SetEnemy(x + 1, y, null);
+        Click(x, y);
+        Click(x, y);
+        Assert.True(player.Inventory.HasItemType(typeof(StrengthPotionItem)));
+        EventManager.AddEvent(new MoveEvent(x + 1, y, false));
+        Frame();
+        Assert.Equal(7, player.Gold);
+
+        ShopInteraction shop = new ShopInteraction(new ReflexPotionItem(), 8, 0);
+        shop.PlaceInGrid(grid, x, y);
+        EventManager.AddEvent(new ShopPickupEvent(shop));
+        Frame();
+        Assert.False(player.Inventory.HasItemType(typeof(ReflexPotionItem)));
+        player.Gold = 9;
+        EventManager.AddEvent(new ShopPickupEvent(shop));
+        Frame();
+        Assert.Equal(1, player.Gold);
+        Assert.True(player.Inventory.HasItemType(typeof(ReflexPotionItem)));
+
+        ChestInteraction chest = new ChestInteraction(new DodgePotionItem(), 0);
+        chest.PlaceInGrid(grid, x, y);
+        EventManager.AddEvent(new ChestOpenEvent(chest));
+        Frame();
+        Assert.IsType<DodgePotionItem>(((PickupInteraction)grid.GetPickupList(x, y).Find(p => p is PickupInteraction)).item);
+
+        EventManager.AddEvent(new DungeonStairsEvent(new DungeonStairsInteraction(new SimpleDungeon01(), 0)));
+        Frame();
+        Assert.NotSame(grid, GameManager.gridManager.CurrentGrid);
+        Assert.Equal(2, GameManager.gridManager.GridStack.Count);
+        Assert.True(GameManager.gridManager.CurrentGrid.IsRevealed(player.GridPosX, player.GridPosY));
+    }
+
+    // J41 (use and hotkey): the "p" hotkey uses the health potion, whose last charge leaves the inventory.
+    [Fact]
+    public void TheHotkeyUsesAnItemFromTheInventory()
+    {
+        PlayerObject player = GameManager.player;
+        player.Inventory.AddItem(new HealthPotionItem());
+        Input.typed = "p";
+        Frame();
+        Frame();
+        Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
+    }
+}
