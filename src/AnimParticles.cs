@@ -36,7 +36,10 @@ public class AnimParticles : DDGameObject {
 		AddChild(_child);
 	}
 
+	/// <summary>
+	/// Shows the emitter; nothing is drawn.
+	/// </summary>
 	public void Play(float _delay, bool _loop) {
-		throw new NotImplementedException("J53");
+		Visible = true;
 	}
 }

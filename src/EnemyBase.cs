@@ -138,6 +138,18 @@ public class EnemyBase
 		EventManager.AddHandler(regenHandler);
 	}
 
+	/// <summary>
+	/// Moves the enemy, with its object, to another block of its level.
+	/// </summary>
+	public void MoveTo(int _x, int _y)
+	{
+		parentLevel.RemoveEnemy(gridPosX, gridPosY);
+		gridPosX = _x;
+		gridPosY = _y;
+		parentLevel.SetEnemy(_x, _y, this);
+		inGameObject.transform.localPosition = new Vector3(_x, _y, -0.3f);
+	}
+
 	public void AddHealth(int _amount)
 	{
 		health = Mathf.Max(0, Mathf.Min(health + _amount, healthMax));

@@ -1,5 +1,6 @@
 /// <summary>
-/// Drinking mana potions: each restores 10 mana, less while mana burn holds.
+/// Drinking mana potions: each restores 10 mana, none while mana burn holds. PlayerManaEvent
+/// gives its mana.
 /// </summary>
 public class ManaPotionHandler : GameEventHandler
 {
@@ -7,6 +8,12 @@ public class ManaPotionHandler : GameEventHandler
 		: base(1)
 	{
 		typeList.Add(typeof(QuaffManaPotionEvent));
+		typeList.Add(typeof(PlayerManaEvent));
+	}
+
+	public virtual void ProcessGameEvent(PlayerManaEvent _event)
+	{
+		_event.player.AddMana(_event.mana);
 	}
 
 	public virtual void ProcessGameEvent(QuaffManaPotionEvent _event)

@@ -202,8 +202,11 @@ public class PlayerObject
 		return Mathf.Max(0, _manaCost);
 	}
 
+	/// <summary>
+	/// Fits the health to a changed maximum.
+	/// </summary>
 	public void SetMiniHealthBar()
 	{
-		throw new System.NotImplementedException("J43");
+		health = Mathf.Min(health, healthMax);
 	}
 }
