@@ -33,6 +33,7 @@ public class GlyphHandler : GameEventHandler
 		typeList.Add(typeof(EnemyPoisonEvent));
 		typeList.Add(typeof(PlayerDealSpellDamageEvent));
 		typeList.Add(typeof(PlayerDealMeleeDamageEvent));
+		typeList.Add(typeof(EnemyRemoveSlowEvent));
 	}
 
 	/// <summary>
@@ -127,8 +128,15 @@ public class GlyphHandler : GameEventHandler
 		_event.player.Effects.AddEffectInstance(typeof(MightEffect), new MightEffect(_event.player.Effects, 0, 50));
 	}
 
+	/// <summary>
+	/// The hit uses up the might, and the slow of a knocked-back enemy.
+	/// </summary>
 	public virtual void ProcessGameEvent(PlayerDealMeleeDamageEvent _event)
 	{
+		if (_event.enemy.Effects.CheckEffect(typeof(SlowedEffect)))
+		{
+			EventManager.AddEvent(new EnemyRemoveSlowEvent(_event.enemy));
+		}
 		MightEffect might = _event.player.Effects.GetEffectInstance(typeof(MightEffect)) as MightEffect;
 		if (might != null)
 		{
@@ -136,6 +144,11 @@ public class GlyphHandler : GameEventHandler
 			_event.player.BonusDamagePercentage -= might.bonusDamageIncrease;
 			_event.player.Effects.RemoveEffect(typeof(MightEffect));
 		}
+	}
+
+	public virtual void ProcessGameEvent(EnemyRemoveSlowEvent _event)
+	{
+		_event.enemy.Effects.RemoveEffect(typeof(SlowedEffect));
 	}
 
 	/// <summary>
@@ -196,7 +209,7 @@ public class GlyphHandler : GameEventHandler
 
 	/// <summary>
 	/// The enemy is pushed one block away from the player; where that block is taken it is hurt by
-	/// the player's base damage instead.
+	/// the player's base damage instead. Either way it is slowed until the player's next hit on it.
 	/// </summary>
 	public virtual void ProcessGameEvent(KnockBackGlyphCastEvent _event)
 	{
@@ -215,6 +228,7 @@ public class GlyphHandler : GameEventHandler
 			enemy.TakeDamage(knockBack.knockDamage);
 			knockBack.didDamage = true;
 		}
+		enemy.Effects.AddEffect(typeof(SlowedEffect));
 		EventManager.AddEvent(knockBack);
 	}
 

@@ -224,6 +224,10 @@ public class ItemsTests
         Cast(glyph, 5, 3);
         Assert.Same(enemy, level.GetEnemy(5, 3));
         Assert.Equal(enemy.HealthMax - 5, enemy.Health);
+        Assert.True(enemy.Effects.CheckEffect(typeof(SlowedEffect)));
+        EventManager.AddEvent(new PlayerDealMeleeDamageEvent(player, enemy, 5, true, 0f, null));
+        Engine.Frame();
+        Assert.False(enemy.Effects.CheckEffect(typeof(SlowedEffect)));
     }
 
     [Fact]
