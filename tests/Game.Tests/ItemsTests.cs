@@ -279,11 +279,16 @@ public class ItemsTests
     }
 
     [Fact]
-    public void J53_FireballDealsSpellDamageAndBurns()
+    public void J53_FireballAimedInPlaceOfTheClickHandlerDealsSpellDamageAndBurns()
     {
         player.Level = 2;
         EnemyBase enemy = Enemy(3, 0, 3);
-        Cast(Give(new FireballGlyph()), 0, 3);
+        EventManager.AddHandler(new ClickHandler());
+        Use(Give(new FireballGlyph()));
+        Assert.False(EventManager.HandlerExists<ClickHandler>());
+        EventManager.AddEvent(new GridClickEvent(new GridPos(0, 3)));
+        Engine.Frame();
+        Assert.True(EventManager.HandlerExists<ClickHandler>());
         Assert.Equal(enemy.HealthMax - 8, enemy.Health);
         Assert.True(enemy.Effects.CheckEffect(typeof(BurningEffect)));
         Assert.Equal(4, player.Mana);
