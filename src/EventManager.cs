@@ -148,6 +148,11 @@ public class EventManager : MonoBehaviour
 		}
 		foreach (GameEventHandler handler in list.ToArray())
 		{
+			// an earlier handler may call the event off
+			if (_event.ignore)
+			{
+				break;
+			}
 			// removed by an earlier handler for this event
 			if (!handlers.Contains(handler))
 			{

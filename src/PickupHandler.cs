@@ -16,11 +16,20 @@ public class PickupHandler : GameEventHandler
 	{
 		typeList.Add(typeof(ItemPickupEvent));
 		typeList.Add(typeof(ShopPickupEvent));
+		typeList.Add(typeof(DungeonBossExitSpawnEvent));
 	}
 
 	public virtual void ProcessGameEvent(ItemPickupEvent _event)
 	{
 		throw new NotImplementedException("J40");
+	}
+
+	/// <summary>
+	/// The last boss leaves the way out where it fell.
+	/// </summary>
+	public virtual void ProcessGameEvent(DungeonBossExitSpawnEvent _event)
+	{
+		new DungeonExitInteraction(3083).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
 	}
 
 	public virtual void ProcessGameEvent(ShopPickupEvent _event)

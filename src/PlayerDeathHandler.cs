@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Ends the run when the player dies: shows the death panel.
+/// Ends the run when the player dies: shows the death panel in the panel stack.
 /// </summary>
 public class PlayerDeathHandler : GameEventHandler
 {
@@ -13,6 +11,6 @@ public class PlayerDeathHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(PlayerDeathEvent _event)
 	{
-		throw new NotImplementedException("J81");
+		GameManager.interfaceManager.PanelStack.AddPanel(DeathPanel.CreateNew(), true);
 	}
 }

@@ -1,6 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
 /// Keeps the run's score: what happened, and the badges gained and lost, for the death, exit and
-/// score panels.
+/// score panels. When the run ends it keeps the run's record and earnings in the InfoCarrier and
+/// opens the score screen; leaving that screen takes them home to the kingdom.
 /// </summary>
 public class ScoreHandler : GameEventHandler
 {
@@ -8,14 +12,26 @@ public class ScoreHandler : GameEventHandler
 	public AccoladesEnum gainedBadges;
 	public AccoladesEnum lostBadges;
 
+	protected float startTime;
+
 	public ScoreHandler(ScoreData _scoreData)
 		: base(1)
 	{
 		scoreData = _scoreData;
 		gainedBadges = AccoladesEnum.None;
 		lostBadges = AccoladesEnum.None;
+		scoreData.activityList = new List<ActivityListStruct>();
+		scoreData.accolades = new List<AccoladeBase>();
+		startTime = Time.time;
 		typeList.Add(typeof(PlayerVictoryEvent));
 		typeList.Add(typeof(PlayerDeathEvent));
+		typeList.Add(typeof(EnemyDeathEvent));
+		typeList.Add(typeof(LevelUpEvent));
+		typeList.Add(typeof(ExperienceEvent));
+		typeList.Add(typeof(DungeonDeathExitEvent));
+		typeList.Add(typeof(DungeonExitEvent));
+		typeList.Add(typeof(UIIncreaseGoldTextValue));
+		typeList.Add(typeof(LeaveScoreScreenEvent));
 	}
 
 	public virtual void ProcessGameEvent(PlayerVictoryEvent _event)
@@ -26,5 +42,94 @@ public class ScoreHandler : GameEventHandler
 	public virtual void ProcessGameEvent(PlayerDeathEvent _event)
 	{
 		scoreData.victory = false;
+	}
+
+	public virtual void ProcessGameEvent(EnemyDeathEvent _event)
+	{
+		ActivityListStruct activity = new ActivityListStruct();
+		activity.enemy = _event.enemy;
+		scoreData.activityList.Add(activity);
+	}
+
+	public virtual void ProcessGameEvent(LevelUpEvent _event)
+	{
+		ActivityListStruct activity = new ActivityListStruct();
+		activity.levelUp = _event.level;
+		scoreData.activityList.Add(activity);
+	}
+
+	public virtual void ProcessGameEvent(ExperienceEvent _event)
+	{
+		scoreData.totalXP += _event.experience;
+		scoreData.bonusXP += _event.bonusExperience;
+	}
+
+	/// <summary>
+	/// Death and surrender: the run ends without the hero.
+	/// </summary>
+	public virtual void ProcessGameEvent(DungeonDeathExitEvent _event)
+	{
+		scoreData.survival = false;
+		EndRun();
+	}
+
+	public virtual void ProcessGameEvent(DungeonExitEvent _event)
+	{
+		if (!_event.cancelled)
+		{
+			scoreData.survival = true;
+			EndRun();
+		}
+	}
+
+	/// <summary>
+	/// An earnings row of the score screen adds its gold to the shown total.
+	/// </summary>
+	public virtual void ProcessGameEvent(UIIncreaseGoldTextValue _event)
+	{
+		_event.textMesh.Text = (int.Parse(_event.textMesh.Text) + _event.increase).ToString();
+	}
+
+	/// <summary>
+	/// The earnings join the kingdom's gold and the run record waits for the kingdom to save it.
+	/// </summary>
+	public virtual void ProcessGameEvent(LeaveScoreScreenEvent _event)
+	{
+		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		carrier.SaveData.KingdomGold += carrier.LootData.goldTotal;
+		carrier.DungeonRunUploadQueue.Add(carrier.DungeonRunData);
+		carrier.ReturnedFromDungeon = true;
+		EventManager.AddEvent(new SwitchSceneEvent("KingdomScene"));
+	}
+
+	/// <summary>
+	/// The run record as GameHandler makes a retreat's, the gold and items carried out, then the
+	/// score screen.
+	/// </summary>
+	protected void EndRun()
+	{
+		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		scoreData.playTime = Mathf.RoundToInt(Time.time - startTime);
+
+		DungeonRunSaveData runData = new DungeonRunSaveData(carrier.RunGuid, carrier.SaveData.UniqueSaveID);
+		carrier.RunGuid = null;
+		runData.Class = new TypeWrapper(carrier.ClassChoice);
+		runData.Race = new TypeWrapper(carrier.RaceChoice);
+		runData.Victory = scoreData.survival && scoreData.victory;
+		runData.Escape = scoreData.survival && !scoreData.victory;
+		runData.Time = scoreData.playTime;
+		runData.DungeonType = new TypeWrapper(carrier.Dungeon);
+		runData.Badges = (int)gainedBadges;
+		runData.DailyRun = carrier.DailyDungeon;
+		carrier.DungeonRunData = runData;
+
+		LootData lootData = new LootData();
+		lootData.loot = GameManager.player.Inventory.GetAllItems();
+		lootData.goldPocket = GameManager.player.Gold;
+		lootData.goldTotal = lootData.goldPocket;
+		carrier.LootData = lootData;
+		carrier.ScoreData = scoreData;
+
+		new GameObject("ScoreScreenManager").AddComponent<ScoreScreenManager>();
 	}
 }

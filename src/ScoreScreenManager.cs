@@ -1,8 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Root of the score screen. Its buttons and leaderboard panels are reachable statically while
-/// the screen exists, and are null otherwise.
+/// Root of the score screen, opened at the end of the GameplayScene by the ScoreHandler. It shows
+/// the run kept in the InfoCarrier: the preparations, the stats, the event log with the earnings,
+/// and the Continue and Restart buttons. Its buttons and leaderboard panels are reachable
+/// statically while the screen exists, and are null otherwise.
 /// </summary>
 public class ScoreScreenManager : MonoBehaviour
 {
@@ -10,6 +12,39 @@ public class ScoreScreenManager : MonoBehaviour
 	public static PaperTextButton RestartButton;
 	public static DailyLeaderboardOverallPanel DailyLeaderboardPanel;
 	public static DailyLeaderboardWeekdayPanel WeekdayLeaderboardPanel;
+
+	private void Start()
+	{
+		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		ScoreData scoreData = carrier.ScoreData;
+
+		MainStatPanel mainPanel = MainStatPanel.CreateNew(scoreData);
+		mainPanel.MoveToCenterOfScreen(-30f);
+		PrepStatPanel prepPanel = PrepStatPanel.CreateNew(scoreData);
+		prepPanel.transform.position = mainPanel.transform.position - new Vector3(prepPanel.Width, 0f, 0f);
+
+		TextMeshBase goldText = TextMeshBase.CreateNew("fonts/DDcalli_32");
+		goldText.Text = "0";
+		MonsterKillStatPanel killPanel = MonsterKillStatPanel.CreateNew(scoreData, carrier.LootData, goldText);
+		killPanel.transform.position = mainPanel.transform.position + new Vector3(mainPanel.Width, 0f, 0f);
+		goldText.transform.position = killPanel.transform.position + new Vector3(1f, 1f, -1f);
+
+		ContinueButton = PaperTextButton.CreateNew(4f, 1f, TextManager.Text("UI_Continue"), 1);
+		ContinueButton.AddEvent(InputEventType.MouseRelease, typeof(LeaveScoreScreenEvent));
+		ContinueButton.transform.position = mainPanel.transform.position + new Vector3(mainPanel.Width - 4f, -1.2f, -1f);
+		RestartButton = PaperTextButton.CreateNew(4f, 1f, TextManager.Text("System_RestartRun"), 1);
+		RestartButton.transform.position = ContinueButton.transform.position - new Vector3(4.5f, 0f, 0f);
+
+		// A daily run is uploaded first; the daily handler sets the buttons while it goes.
+		if (carrier.DailyDungeon)
+		{
+			EventManager.AddEvent(new EndDailyEvent(scoreData.victory, scoreData.totalXP, GameManager.player.Piety, scoreData.totalDamageDealt));
+		}
+		else
+		{
+			RestartButton.AddEvent(InputEventType.MouseRelease, typeof(RestartRunEvent), true, false);
+		}
+	}
 
 	private void OnDestroy()
 	{
