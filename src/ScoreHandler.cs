@@ -122,6 +122,11 @@ public class ScoreHandler : GameEventHandler
 		runData.Badges = (int)gainedBadges;
 		runData.DailyRun = carrier.DailyDungeon;
 		carrier.DungeonRunData = runData;
+		if (runData.Victory)
+		{
+			EventManager.AddEvent(new SaveStatAccumulatorEvent("DungeonWin", carrier.Dungeon.Name, 1));
+		}
+		EventManager.AddEvent(new SaveStatAccumulatorEvent("DungeonTime", carrier.Dungeon.Name, scoreData.playTime / 60));
 
 		LootData lootData = new LootData();
 		lootData.loot = GameManager.player.Inventory.GetAllItems();

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Collects play statistics: accumulated counters go into InfoCarrier.StatsList under
-/// "code|subcode", and each recorded action waits in a list until it is uploaded.
+/// "code|subcode" and go on to the Steam stats when Steam runs, and each recorded action waits
+/// in a list until it is uploaded.
 /// </summary>
 public class StatsHandler : GameEventHandler
 {
@@ -24,6 +25,10 @@ public class StatsHandler : GameEventHandler
 		int value;
 		stats.TryGetValue(key, out value);
 		stats[key] = value + _event.changeNum;
+		if (SteamStats.StatsInstance != null)
+		{
+			SteamStats.StatsInstance.AccumulateStat(_event.statCode, _event.changeNum);
+		}
 	}
 
 	public virtual void ProcessGameEvent(SaveStatEvent _event)

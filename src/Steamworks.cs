@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the Steam connection for the whole session. SteamInterface is null when Steam is not
-/// running.
+/// Keeps the Steam connection for the whole session, with the stats and user behaviours on the
+/// same object. SteamInterface is null when Steam is not running.
 /// </summary>
 public class Steamworks : MonoBehaviour
 {
@@ -12,6 +12,8 @@ public class Steamworks : MonoBehaviour
 	{
 		DontDestroyOnLoad(gameObject);
 		SteamInterface = ManagedSteam.Steam.Initialize();
+		gameObject.AddComponent(typeof(SteamStats));
+		gameObject.AddComponent(typeof(User));
 	}
 
 	/// <summary>

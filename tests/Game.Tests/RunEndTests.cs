@@ -156,4 +156,37 @@ public class RunEndTests
         Assert.Equal(1, GameManager.player.Health);
         Assert.Same(before, Find<DeathPanel>());
     }
+
+    [Fact]
+    public void OwnedSteamStoresAccumulatedStatsAndSetsAchievements()
+    {
+        System.Environment.SetEnvironmentVariable("STEAM_STANDIN", "1");
+        try
+        {
+            new GameObject("Steamworks").AddComponent<Steamworks>();
+            ((ManagedSteam.StandInApps)Steamworks.SteamInterface.Apps).Subscribed = true;
+            EventManager.AddHandler(new StatsHandler());
+            EventManager.AddHandler(new SteamAchievementHandler());
+            Engine.Frame();
+            Engine.Frame();
+            EventManager.AddEvent(new SaveStatAccumulatorEvent("EnemyKill", "Goblin", 3));
+            GameManager.player.Effects.AddEffect(typeof(MightEffect));
+            GameManager.player.Effects.AddEffect(typeof(DeathProtectionEffect));
+            GameManager.player.Effects.AddEffect(typeof(StoneSkinEffect));
+            EventManager.AddEvent(new TestRoboCopEvent());
+            Engine.Frame();
+            int kills;
+            bool robocop;
+            Steamworks.SteamInterface.Stats.GetStat("EnemyKill", out kills);
+            Steamworks.SteamInterface.Stats.GetAchievement("ACHIEVEMENT_ROBOCOP", out robocop);
+            Assert.Equal(3, kills);
+            Assert.True(robocop);
+            Assert.Equal(3, carrier.StatsList["EnemyKill|Goblin"]);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
+            Steamworks.SteamInterface = null;
+        }
+    }
 }
