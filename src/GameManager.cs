@@ -38,6 +38,7 @@ public class GameManager : MonoBehaviour
 
 		gridManager.SetCurrentGrid(dungeon.BuildLevel());
 		AddGameHandlers();
+		dungeon.AddEncounter(gridManager.CurrentGrid);
 		interfaceManager = new GameObject("InterfaceManager").AddComponent<InterfaceManager>();
 		dungeon.Populate();
 	}
@@ -61,5 +62,13 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new AuraHandler());
 		EventManager.AddHandler(new TerrainChangeHandler());
 		EventManager.AddHandler(new ThoughtBubbleHandler());
+		EventManager.AddHandler(new HealthPotionHandler());
+		EventManager.AddHandler(new ManaPotionHandler());
+		EventManager.AddHandler(new GlyphHandler());
+		EventManager.AddHandler(new BurnDamageHandler());
+		EventManager.AddHandler(new PlayerDeathHandler());
+		EventManager.AddHandler(new ScoreHandler(new ScoreData()));
+		EventManager.AddHandler(new StatsHandler());
+		EventManager.AddHandler(new DailyRunHandler());
 	}
 }

@@ -23,6 +23,7 @@ public class PickupHandler : GameEventHandler
 		typeList.Add(typeof(SpendGoldEvent));
 		typeList.Add(typeof(ChestOpenEvent));
 		typeList.Add(typeof(DungeonStairsEvent));
+		typeList.Add(typeof(DungeonBossExitSpawnEvent));
 	}
 
 	/// <summary>
@@ -43,6 +44,7 @@ public class PickupHandler : GameEventHandler
 	{
 		GameManager.gridManager.CurrentGrid.gameObject.SetActive(false);
 		GameManager.gridManager.SetCurrentGrid(_event.stairs.subDungeon.BuildLevel());
+		_event.stairs.subDungeon.AddEncounter(GameManager.gridManager.CurrentGrid);
 		_event.stairs.subDungeon.Populate();
 	}
 
@@ -67,6 +69,14 @@ public class PickupHandler : GameEventHandler
 			_event.pickup.ParentLevel.RemovePickup(_event.pickup.gridX, _event.pickup.gridY, _event.pickup);
 			EventManager.AddEvent(new PickupRefreshEvent());
 		}
+	}
+
+	/// <summary>
+	/// The last boss leaves the way out where it fell.
+	/// </summary>
+	public virtual void ProcessGameEvent(DungeonBossExitSpawnEvent _event)
+	{
+		new DungeonExitInteraction(3083).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
 	}
 
 	/// <summary>
