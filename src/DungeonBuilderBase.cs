@@ -23,6 +23,11 @@ public class DungeonBuilderBase
 	protected GridLevel myGrid;
 	protected List<SpawnPickupEventBase> itemList;
 	protected Type[] enemyKinds = { typeof(Goblin), typeof(Zombie), typeof(Serpent), typeof(Bandit), typeof(GooBlob), typeof(Warlock), typeof(Wraith), typeof(Golem), typeof(Gorgon) };
+	protected Type[] subDungeonKinds = { typeof(BankSubDungeon), typeof(BloodFountainSubDungeon), typeof(DesertDragonSubDungeon), typeof(DragonHeartSubDungeon),
+		typeof(ExplodingSignSubDungeon), typeof(GoatGodSubDungeon), typeof(GraveStoneSubDungeon), typeof(HitBallSubDungeon), typeof(KnowledgeGroveSubDungeon),
+		typeof(MonsterShopSubDungeon), typeof(NewWorldSubDungeon), typeof(PanLabyrinthSubDungeon), typeof(PenMageSubDungeon), typeof(SeaWarriorSubDungeon),
+		typeof(SolitudeSubDungeon), typeof(SorcererSubDungeon), typeof(SpiderTempleSubDungeon), typeof(SplosionSubDungeon), typeof(VenusSubDungeon),
+		typeof(WizardExeSubDungeon), typeof(WizardQuestSubDungeon), typeof(YingYangSubDungeon) };
 
 	public DungeonBuilderBase(string _nameKey, int _xBlocks, int _yBlocks, float _bossLevel, bool _allowClassBonus)
 	{
@@ -105,17 +110,18 @@ public class DungeonBuilderBase
 	/// <summary>
 	/// Lays out the level: walls on a quarter of the blocks, floor elsewhere, the player's start
 	/// cleared around and revealed, and each block's PlacementLevel as its distance from the start.
+	/// A sub-dungeon's room is all floor, entered at (0,0), clear of its encounter's fixed places.
 	/// </summary>
 	public virtual GridLevel BuildLevel()
 	{
 		myGrid = GridLevel.CreateNew(xBlocks, yBlocks, isRoot, new Tileset(nameKey));
-		GridPos start = new GridPos(Recipe.Range(1, xBlocks - 1, RandomType.Random), Recipe.Range(1, yBlocks - 1, RandomType.Random));
+		GridPos start = isRoot ? new GridPos(Recipe.Range(1, xBlocks - 1, RandomType.Random), Recipe.Range(1, yBlocks - 1, RandomType.Random)) : new GridPos(0, 0);
 		for (int i = 0; i < xBlocks; i++)
 		{
 			for (int j = 0; j < yBlocks; j++)
 			{
 				int distance = System.Math.Max(System.Math.Abs(i - start.x), System.Math.Abs(j - start.y));
-				bool wall = distance > 1 && Recipe.Range(0, 4, RandomType.Random) == 0;
+				bool wall = isRoot && distance > 1 && Recipe.Range(0, 4, RandomType.Random) == 0;
 				myGrid.terrain[i, j].Flags = wall ? GridFlags.Destructible : GridFlags.Passable;
 				myGrid.terrain[i, j].PlacementLevel = distance;
 				maxDistance = Mathf.Max(maxDistance, distance);
@@ -129,27 +135,36 @@ public class DungeonBuilderBase
 
 	/// <summary>
 	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
-	/// pickups and auras.
+	/// pickups and auras. A main dungeon first places stairs down to one or two random encounter
+	/// sub-dungeons; a sub-dungeon holds only its encounter.
 	/// </summary>
 	public virtual void Populate()
 	{
-		for (int level = 1; level < bossLevel; level++)
+		if (isRoot)
 		{
-			for (int count = Mathf.Max(1, ((int)bossLevel - level) / 2); count > 0; count--)
+			for (int i = Recipe.Range(1, 3, RandomType.Random); i > 0; i--)
 			{
-				Type kind = enemyKinds[Recipe.Range(0, enemyKinds.Length, RandomType.EnemyChoice)];
-				EventManager.AddEvent(new EnemySpawnEvent(kind, level, myGrid, GetSpawnPos(level / bossLevel)));
+				GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
+				new DungeonStairsInteraction((DungeonBuilderBase)Activator.CreateInstance(Recipe.Choose(subDungeonKinds, RandomType.Random)), 3083).PlaceInGrid(myGrid, pos.x, pos.y);
 			}
-		}
-		EventManager.AddEvent(new EnemySpawnEvent(typeof(GoblinBoss), (int)bossLevel, myGrid, GetSpawnPos(1f)));
+			for (int level = 1; level < bossLevel; level++)
+			{
+				for (int count = Mathf.Max(1, ((int)bossLevel - level) / 2); count > 0; count--)
+				{
+					Type kind = enemyKinds[Recipe.Range(0, enemyKinds.Length, RandomType.EnemyChoice)];
+					EventManager.AddEvent(new EnemySpawnEvent(kind, level, myGrid, GetSpawnPos(level / bossLevel)));
+				}
+			}
+			EventManager.AddEvent(new EnemySpawnEvent(typeof(GoblinBoss), (int)bossLevel, myGrid, GetSpawnPos(1f)));
 
-		for (int i = 0; i < 3; i++)
-		{
-			AddItemEvent(typeof(ItemSpawnEvent), new object[] { new HealthPotionItem() }, new GridPos());
-			AddItemEvent(typeof(ItemSpawnEvent), new object[] { new ManaPotionItem() }, new GridPos());
+			for (int i = 0; i < 3; i++)
+			{
+				AddItemEvent(typeof(ItemSpawnEvent), new object[] { new HealthPotionItem() }, new GridPos());
+				AddItemEvent(typeof(ItemSpawnEvent), new object[] { new ManaPotionItem() }, new GridPos());
+			}
+			for (int i = 0; i < 5; i++)
+				AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
 		}
-		for (int i = 0; i < 5; i++)
-			AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
 		EventManager.AddEvent(new ItemGenerationEvent(this));
 		EventManager.AddEvent(new ItemPlacementEvent(this));
 		EventManager.AddEvent(new GenerateAurasEvent(myGrid));
@@ -168,11 +183,11 @@ public class DungeonBuilderBase
 	}
 
 	/// <summary>
-	/// Two shops, each selling a potion for its value.
+	/// Two shops in a main dungeon, each selling a potion for its value.
 	/// </summary>
 	public virtual void PlaceShops()
 	{
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; isRoot && i < 2; i++)
 		{
 			InventoryItem item = i == 0 ? (InventoryItem)new HealthPotionItem() : new ManaPotionItem();
 			GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);

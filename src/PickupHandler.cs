@@ -38,14 +38,30 @@ public class PickupHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The stairs' dungeon is built as the next level down and the player starts on it.
+	/// The stairs' dungeon is built as the next level down and the player starts on it, on stairs
+	/// back up. A level already built is gone back to as it was left, the player on its stairs to
+	/// the level he leaves.
 	/// </summary>
 	public virtual void ProcessGameEvent(DungeonStairsEvent _event)
 	{
-		GameManager.gridManager.CurrentGrid.gameObject.SetActive(false);
-		GameManager.gridManager.SetCurrentGrid(_event.stairs.subDungeon.BuildLevel());
-		_event.stairs.subDungeon.AddEncounter(GameManager.gridManager.CurrentGrid);
-		_event.stairs.subDungeon.Populate();
+		DungeonBuilderBase dungeon = _event.stairs.subDungeon;
+		GridLevel from = GameManager.gridManager.CurrentGrid;
+		from.gameObject.SetActive(false);
+		if (GameManager.gridManager.GridStack.Contains(dungeon.MyGrid))
+		{
+			dungeon.MyGrid.gameObject.SetActive(true);
+			GameManager.gridManager.SetCurrentGrid(dungeon.MyGrid);
+			for (int i = 0; i < dungeon.MyGrid.xBlocks; i++)
+				for (int j = 0; j < dungeon.MyGrid.yBlocks; j++)
+					foreach (PickupBase pickup in dungeon.MyGrid.GetPickupList(i, j))
+						if (pickup is DungeonStairsInteraction && ((DungeonStairsInteraction)pickup).subDungeon.MyGrid == from)
+							GameManager.player.PlaceInGrid(dungeon.MyGrid, i, j);
+			return;
+		}
+		GameManager.gridManager.SetCurrentGrid(dungeon.BuildLevel());
+		new DungeonStairsInteraction(GameManager.gridManager.RootDungeon, 3083).PlaceInGrid(dungeon.MyGrid, GameManager.player.GridPosX, GameManager.player.GridPosY);
+		dungeon.AddEncounter(dungeon.MyGrid);
+		dungeon.Populate();
 	}
 
 	public virtual void ProcessGameEvent(ItemSpawnEvent _event)

@@ -156,7 +156,7 @@ public class DungeonTests
         Assert.Equal((0, 26), (player.Health, next.Health));
     }
 
-    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; stairs lead down.
+    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; the level's stairs lead down to an encounter and back up.
     [Fact]
     public void PickupsShopsChestsAndStairs()
     {
@@ -191,11 +191,18 @@ public class DungeonTests
         Frame();
         Assert.IsType<DodgePotionItem>(((PickupInteraction)grid.GetPickupList(x, y).Find(p => p is PickupInteraction)).item);
 
-        EventManager.AddEvent(new DungeonStairsEvent(new DungeonStairsInteraction(new SimpleDungeon01(), 0)));
+        DungeonStairsInteraction down = (DungeonStairsInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is DungeonStairsInteraction))[0];
+        Assert.False(down.subDungeon.IsRoot);
+        EventManager.AddEvent(new DungeonStairsEvent(down));
         Frame();
-        Assert.NotSame(grid, GameManager.gridManager.CurrentGrid);
+        GridLevel sub = GameManager.gridManager.CurrentGrid;
+        Assert.Same(down.subDungeon.MyGrid, sub);
+        Assert.True(sub.IsRevealed(player.GridPosX, player.GridPosY));
+        EventManager.AddEvent(new DungeonStairsEvent((DungeonStairsInteraction)sub.GetPickupList(player.GridPosX, player.GridPosY)[0]));
+        Frame();
+        Assert.Same(grid, GameManager.gridManager.CurrentGrid);
+        Assert.Equal(new[] { down.gridX, down.gridY }, new[] { player.GridPosX, player.GridPosY });
         Assert.Equal(2, GameManager.gridManager.GridStack.Count);
-        Assert.True(GameManager.gridManager.CurrentGrid.IsRevealed(player.GridPosX, player.GridPosY));
     }
 
     // J41 (use and hotkey): the "p" hotkey uses the health potion, whose last charge leaves the inventory.
