@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the berserkers' dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class BerserkerDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class BerserkerDungeon_Building : DungeonBuildingBase
 	{
 		name				= "BerserkerDungeon_Building";
 		layerButtonName		= "BerserkerDungeon";
+		dungeonType			= typeof( BerserkerDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the bridge troll's dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class BridgeTrollDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class BridgeTrollDungeon_Building : DungeonBuildingBase
 	{
 		name				= "BridgeTrollDungeon_Building";
 		layerButtonName		= "BridgeTrollDungeon";
+		dungeonType			= typeof( BridgeTrollDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the cult's dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class CultDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class CultDungeon_Building : DungeonBuildingBase
 	{
 		name				= "CultDungeon_Building";
 		layerButtonName		= "CultDungeon";
+		dungeonType			= typeof( CultDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the desert dragon's dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class DesertDragonDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class DesertDragonDungeon_Building : DungeonBuildingBase
 	{
 		name				= "DesertDragonDungeon_Building";
 		layerButtonName		= "DesertDragonDungeon";
+		dungeonType			= typeof( DesertDragonDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for a dungeon with two bosses.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class DoubleBossDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class DoubleBossDungeon_Building : DungeonBuildingBase
 	{
 		name				= "DoubleBossDungeon_Building";
 		layerButtonName		= "DoubleBossDungeon";
+		dungeonType			= typeof( DoubleBossDungeon );
 	}
 }

@@ -50,13 +50,7 @@ public class DungeonBuildingBase
 	/// </summary>
 	public Type DungeonType
 	{
-		get
-		{
-			// Kinds whose dungeon class is not in the game yet leave dungeonType unset.
-			if( dungeonType == null )
-				throw new NotImplementedException( "J35" );
-			return dungeonType;
-		}
+		get{ return dungeonType; }
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the gnomes' dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class GnomeDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class GnomeDungeon_Building : DungeonBuildingBase
 	{
 		name				= "GnomeDungeon_Building";
 		layerButtonName		= "GnomeDungeon";
+		dungeonType			= typeof( GnomeDungeon );
 	}
 }

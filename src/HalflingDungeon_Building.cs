@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the halflings' dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class HalflingDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class HalflingDungeon_Building : DungeonBuildingBase
 	{
 		name				= "HalflingDungeon_Building";
 		layerButtonName		= "HalflingDungeon";
+		dungeonType			= typeof( HalflingDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the Ick Swamp.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class IckSwampDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class IckSwampDungeon_Building : DungeonBuildingBase
 	{
 		name				= "IckSwampDungeon_Building";
 		layerButtonName		= "IckSwampDungeon";
+		dungeonType			= typeof( IckSwampDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the minotaur's maze.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class MinotaurDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class MinotaurDungeon_Building : DungeonBuildingBase
 	{
 		name				= "MinotaurDungeon_Building";
 		layerButtonName		= "MinotaurDungeon";
+		dungeonType			= typeof( MinotaurDungeon );
 	}
 }

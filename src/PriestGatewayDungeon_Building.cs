@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the priests' gateway dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class PriestGatewayDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class PriestGatewayDungeon_Building : DungeonBuildingBase
 	{
 		name				= "PriestGatewayDungeon_Building";
 		layerButtonName		= "PriestGatewayDungeon";
+		dungeonType			= typeof( PriestGatewayDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the ranked dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class RankedDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class RankedDungeon_Building : DungeonBuildingBase
 	{
 		name				= "RankedDungeon_Building";
 		layerButtonName		= "RankedDungeon";
+		dungeonType			= typeof( RankedDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the revenants' dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class RevenantDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class RevenantDungeon_Building : DungeonBuildingBase
 	{
 		name				= "RevenantDungeon_Building";
 		layerButtonName		= "RevenantDungeon";
+		dungeonType			= typeof( RevenantDungeon );
 	}
 }

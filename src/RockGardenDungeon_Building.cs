@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the rock garden.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class RockGardenDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class RockGardenDungeon_Building : DungeonBuildingBase
 	{
 		name				= "RockGardenDungeon_Building";
 		layerButtonName		= "RockGardenDungeon";
+		dungeonType			= typeof( RockGardenDungeon );
 	}
 }

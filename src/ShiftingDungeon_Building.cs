@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the shifting dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class ShiftingDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class ShiftingDungeon_Building : DungeonBuildingBase
 	{
 		name				= "ShiftingDungeon_Building";
 		layerButtonName		= "ShiftingDungeon";
+		dungeonType			= typeof( ShiftingDungeon );
 	}
 }

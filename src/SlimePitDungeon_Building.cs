@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the slime pit.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class SlimePitDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class SlimePitDungeon_Building : DungeonBuildingBase
 	{
 		name				= "SlimePitDungeon_Building";
 		layerButtonName		= "SlimePitDungeon";
+		dungeonType			= typeof( SlimePitDungeon );
 	}
 }

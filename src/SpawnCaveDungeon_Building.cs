@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the spawning cave.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class SpawnCaveDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class SpawnCaveDungeon_Building : DungeonBuildingBase
 	{
 		name				= "SpawnCaveDungeon_Building";
 		layerButtonName		= "SpawnCaveDungeon";
+		dungeonType			= typeof( SpawnCaveDungeon );
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the steel halls.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class SteelHallDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class SteelHallDungeon_Building : DungeonBuildingBase
 	{
 		name				= "SteelHallDungeon_Building";
 		layerButtonName		= "SteelHallDungeon";
+		dungeonType			= typeof( SteelHallDungeon );
 	}
 }

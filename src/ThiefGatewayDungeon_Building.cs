@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the thieves' gateway dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class ThiefGatewayDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class ThiefGatewayDungeon_Building : DungeonBuildingBase
 	{
 		name				= "ThiefGatewayDungeon_Building";
 		layerButtonName		= "ThiefGatewayDungeon";
+		dungeonType			= typeof( ThiefGatewayDungeon );
 	}
 }

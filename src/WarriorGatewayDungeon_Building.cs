@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the warriors' gateway dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class WarriorGatewayDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class WarriorGatewayDungeon_Building : DungeonBuildingBase
 	{
 		name				= "WarriorGatewayDungeon_Building";
 		layerButtonName		= "WarriorGatewayDungeon";
+		dungeonType			= typeof( WarriorGatewayDungeon );
 	}
 }

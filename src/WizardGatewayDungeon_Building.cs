@@ -1,6 +1,5 @@
 /// <summary>
 /// The map entry for the wizards' gateway dungeon.
-/// Its dungeon class is not in the game yet, so the entry cannot be picked.
 /// </summary>
 public class WizardGatewayDungeon_Building : DungeonBuildingBase
 {
@@ -8,5 +7,6 @@ public class WizardGatewayDungeon_Building : DungeonBuildingBase
 	{
 		name				= "WizardGatewayDungeon_Building";
 		layerButtonName		= "WizardGatewayDungeon";
+		dungeonType			= typeof( WizardGatewayDungeon );
 	}
 }

@@ -8,13 +8,18 @@ public class DungeonTests
     // GameplayScene as the Player builds it, entered the way the kingdom does.
     public DungeonTests()
     {
+        Enter(typeof(StartingDungeon01));
+    }
+
+    static void Enter(Type _dungeon)
+    {
         Engine.LoadNow("");
         GameObject cam = new GameObject("Main Camera");
         cam.transform.position = new Vector3(14f, 10f, -10f);
         cam.AddComponent<Camera>().orthographicSize = 10f;
         cam.AddComponent<MainCameraAttach>();
         InfoCarrier carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
-        carrier.Dungeon = typeof(StartingDungeon01);
+        carrier.Dungeon = _dungeon;
         carrier.ClassChoice = typeof(ClassFighter);
         carrier.RaceChoice = typeof(RaceHuman);
         new GameObject("GameManager").AddComponent<GameManager>();
@@ -45,6 +50,20 @@ public class DungeonTests
         Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is GoldPickup)));
         Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is ShopInteraction)));
         Assert.NotNull(GameObject.Find("InterfaceManager"));
+    }
+
+    // J35: each dungeon on the map leads to a main dungeon of its own, whose level holds the kinds its name implies.
+    [Fact]
+    public void EachMapDungeonLeadsToItsOwnMainDungeon()
+    {
+        foreach (Type building in DailyRunHandler.dailyDungeonsTypes)
+        {
+            DungeonBuilderBase dungeon = ((DungeonBuildingBase)Activator.CreateInstance(building)).Dungeon;
+            Assert.True(dungeon.IsRoot);
+            Assert.Equal(building.Name.Replace("_Building", ""), dungeon.GetType().Name);
+        }
+        Enter(typeof(SlimePitDungeon));
+        Assert.All(All((g, x, y) => g.GetEnemy(x, y)), e => Assert.True(e.IsBoss || e is GooBlob));
     }
 
     static void Frame()

@@ -1,0 +1,7 @@
+public class DoubleBossDungeon : DungeonBuilderBase
+{
+	public DoubleBossDungeon()
+		: base("DoubleBossDungeon", 20, 20, 10f, true)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class HalflingDungeon : DungeonBuilderBase
+{
+	public HalflingDungeon()
+		: base("HalflingDungeon", 20, 20, 10f, true)
+	{
+	}
+}

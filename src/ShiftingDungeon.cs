@@ -1,0 +1,7 @@
+public class ShiftingDungeon : DungeonBuilderBase
+{
+	public ShiftingDungeon()
+		: base("ShiftingDungeon", 20, 20, 10f, true)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class ThiefGatewayDungeon : DungeonBuilderBase
+{
+	public ThiefGatewayDungeon()
+		: base("ThiefGatewayDungeon", 20, 20, 10f, true)
+	{
+	}
+}
