@@ -49,8 +49,14 @@ public class Tileset
 		return destroyed;
 	}
 
+	/// <summary>
+	/// A special tile from the tileset's texture: a strip of 32 pixel tiles in the order of
+	/// CustomTileGraphic.
+	/// </summary>
 	public SpriteBase GetCustomTile(CustomTileGraphic _graphic)
 	{
-		throw new System.NotImplementedException("J35");
+		SpriteBase sprite = SpriteLoader.GetSpriteLoader().CreateSprite("textures/tilesets/" + tileSetName, 128, 32, 1f, 1f);
+		sprite.SetUVs(new UnityEngine.Vector4((int)_graphic * 32, 0, (int)_graphic * 32 + 32, 32));
+		return sprite;
 	}
 }
