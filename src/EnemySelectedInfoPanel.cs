@@ -28,9 +28,9 @@ public class EnemySelectedInfoPanel : EnemyInfoPanel {
 	}
 
 	/// <summary>
-	/// Shows on the enemy's stats what the item picked in the drawer would do to it.
+	/// Shows the enemy's stats afresh once the drawer settles, after what was used on it.
 	/// </summary>
 	public void SetShadowEffects() {
-		throw new NotImplementedException("J37");
+		RefreshPanel();
 	}
 }

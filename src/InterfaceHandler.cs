@@ -60,6 +60,7 @@ public class InterfaceHandler : GameEventHandler
         this.typeList.Add(typeof(UIShowEnemyInfoPanelEvent));
 
         this.typeList.Add(typeof(CloseRadialSelectionEvent));
+        this.typeList.Add(typeof(CloseSelectedPanelEvent));
 
         this.typeList.Add(typeof(UIadvanceSpeechBubbleEvent));
 
@@ -571,6 +572,11 @@ public class InterfaceHandler : GameEventHandler
         {
             this.manager.PanelStack.RemovePanels(typeof(EnemyInfoPanel));
         }
+    }
+
+    public void ProcessGameEvent(CloseSelectedPanelEvent _event)
+    {
+        this.manager.PanelStack.RemovePanels(typeof(EnemySelectedInfoPanel));
     }
 
     public void ProcessGameEvent(PlayerInteractPanelEvent _event)

@@ -19,6 +19,14 @@ public class LastEnemySelectionHandler : GameEventHandler
 		get { return enemy; }
 	}
 
+	/// <summary>
+	/// The selected enemy's panel opens with the selection.
+	/// </summary>
+	public override void PreAdditionHook()
+	{
+		GameManager.interfaceManager.PanelStack.AddPanel(enemy.CreateInfoPanel(false), true);
+	}
+
 	public void UnselectEnemy()
 	{
 		EventManager.RemoveHandler(this);

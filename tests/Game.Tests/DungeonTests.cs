@@ -155,6 +155,28 @@ public class DungeonTests
         Assert.NotNull(GameObject.Find("ThoughtBubble"));
     }
 
+    // J37 (selection): selecting an enemy opens its selected panel and unselecting closes it; the radial menu on it casts a glyph at it.
+    [Fact]
+    public void SelectingAnEnemyOpensItsPanelAndItsRadialMenuCastsAtIt()
+    {
+        EnemyBase goblin = GoblinBesideThePlayer(3);
+        GridPos pos = new GridPos(goblin.GridPosX, goblin.GridPosY);
+        EventManager.AddEvent(new SelectEnemyAtPosEvent(pos));
+        Frame();
+        Assert.IsType<EnemySelectedInfoPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
+        ((LastEnemySelectionHandler)EventManager.GetHandlerByType(typeof(LastEnemySelectionHandler))).UnselectEnemy();
+        Frame();
+        Assert.Null(GameManager.interfaceManager.PanelStack.GetEnemyPanel(false));
+
+        GameManager.player.Inventory.AddItem(new FireballGlyph());
+        EventManager.AddHandler(new RadialSelectionHandler(pos, RadialTargetType.Enemy));
+        Frame();
+        GameObject.Find("Choice Panel").GetComponentsInChildren<PaperTextButton>()[0].FireEvent(InputEventType.MouseRelease);
+        Frame();
+        Assert.True(goblin.Health < goblin.HealthMax);
+        Assert.False(EventManager.HandlerExists<RadialSelectionHandler>());
+    }
+
     // J38: the enemy strikes first at equal level, the player strikes back; the kill gives XP and a level-up, and 0 health is death.
     [Fact]
     public void ClickingAnAdjacentEnemyFightsItToDeathAndLevelsUp()
