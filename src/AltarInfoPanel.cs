@@ -17,7 +17,42 @@ public class AltarInfoPanel : InfoPanelBase {
 		return panel;
 	}
 
+	/// <summary>
+	/// The altar of the god worshipped (and the Pactmaker's) offers its boons; any other altar
+	/// offers worship, or conversion when another god is worshipped. Every altar can be desecrated.
+	/// </summary>
 	protected override void PopulatePanel() {
-		throw new NotImplementedException("J58");
+		GodBase god = altar.god;
+		TextMeshBase title = TextMeshBase.CreateNew();
+		AddChild(title);
+		title.Width = 5.6f;
+		title.Text = god.Name;
+		title.transform.localPosition = new Vector3(0.55f, Height - 0.5f, -1f);
+
+		float y = Height - 2f;
+		BaseGodHandler worshipped = EventManager.GetHandlerByType<GodHandler>().CurrentGodHandler;
+		if (EventManager.GetHandlerByType(god.HandlerType) != null) {
+			for (int i = 0; i < god.Boons.Count; i++) {
+				BoonButton boonButton = BoonButton.CreateNew(this);
+				boonButton.SetBoon(god.Boons[i]);
+				boonButton.transform.localPosition = new Vector3(1f + (i % 4) * 1.4f, y - (i / 4) * 2f, -1f);
+			}
+		}
+		else if (worshipped == null) {
+			TextButton worshipButton = TextButton.CreateNew(5.6f, 1f, god.WorshipBoon.name);
+			worshipButton.AddEvent(InputEventType.MouseRelease, typeof(WorshipGodEvent), god.HandlerType, god);
+			AddChild(worshipButton);
+			worshipButton.transform.localPosition = new Vector3(0.55f, 1.7f, -1f);
+		}
+		else {
+			TextButton convertButton = TextButton.CreateNew(5.6f, 1f, god.ConvertBoon.name + " (" + god.GetConvertCost() + ")");
+			convertButton.AddEvent(InputEventType.MouseRelease, typeof(ConvertGodEvent), god.HandlerType, god, god.GetConvertCost());
+			AddChild(convertButton);
+			convertButton.transform.localPosition = new Vector3(0.55f, 1.7f, -1f);
+		}
+		TextButton desecrateButton = TextButton.CreateNew(5.6f, 1f, god.DesecrateBoon.name);
+		desecrateButton.AddEvent(InputEventType.MouseRelease, typeof(AltarSmashEvent), GameManager.player, altar, true);
+		AddChild(desecrateButton);
+		desecrateButton.transform.localPosition = new Vector3(0.55f, 0.5f, -1f);
 	}
 }

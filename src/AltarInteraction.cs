@@ -24,4 +24,9 @@ public class AltarInteraction : PickupBase
 	{
 		active = true;
 	}
+
+	public override InfoPanelBase CreateInfoPanel()
+	{
+		return AltarInfoPanel.CreateNew(this);
+	}
 }

@@ -22,6 +22,11 @@ public class BaseGodHandler : GameEventHandler {
         get { return god.GetType(); }
     }
 
+    public GodBase God
+    {
+        get { return god; }
+    }
+
     public virtual void ShowConversionMessage(int _pietyCost)
     {
     }
@@ -56,5 +61,43 @@ public class BaseGodHandler : GameEventHandler {
 		{
         	EventManager.AddEvent(new PlayerPietyEvent(GameManager.player, _effect.PietyNum));
 		}
+	}
+
+	/// <summary>
+	/// Marks the boon taken and pays its piety cost.
+	/// </summary>
+	protected void TakeBoon(GodBoonEvent _event)
+	{
+		LogPietyEffect(new BoonCostPietyEffect(-_event.pietyCost, _event.god.GetBoon(_event.GetType()).spriteNumber, _event.boonName));
+		_event.god.SetBoonUsed(_event);
+	}
+
+	/// <summary>
+	/// Revealed walls of the current level, up to _count, crumble.
+	/// </summary>
+	protected void WipeWalls(int _count)
+	{
+		GridLevel grid = GameManager.gridManager.CurrentGrid;
+		for (int i = 0; i < grid.xBlocks && _count > 0; i++)
+		{
+			for (int j = 0; j < grid.yBlocks && _count > 0; j++)
+			{
+				if (grid.IsWall(i, j) && grid.IsRevealed(i, j) && (grid.terrain[i, j].Flags & GridFlags.Destructible) != 0)
+				{
+					EventManager.AddEvent(new WallRemoveEvent(grid, new GridPos(i, j)));
+					_count--;
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// The item drops on the player's tile and is picked up as if stepped on.
+	/// </summary>
+	protected void GiveItem(InventoryItem _item)
+	{
+		PlayerObject player = GameManager.player;
+		EventManager.AddEvent(new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(player.GridPosX, player.GridPosY), _item));
+		EventManager.AddEvent(new MoveEvent(player.GridPosX, player.GridPosY, false));
 	}
 }

@@ -17,26 +17,47 @@ public class DraculHandler : BaseGodHandler
 
 	public virtual void ProcessGameEvent(BoonBloodCurseEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(CurseStrikeEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonBloodTitheEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.HealthMax -= 5;
+		player.Health = Math.Min(player.Health, player.HealthMax);
+		player.Effects.AddEffectInstance(typeof(SanguineEffect), new SanguineEffect(player.Effects, 0.05f));
+		player.BaseDamage += 1;
 	}
 
 	public virtual void ProcessGameEvent(BoonBloodHungerEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(PlayerLifeStealEffect), new PlayerLifeStealEffect(player.Effects, 1));
+		player.MaxResistance -= 10;
+		player.BaseDamage += 1;
 	}
 
 	public virtual void ProcessGameEvent(BoonBloodShieldEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(PhysicalResistEffect), new PhysicalResistEffect(player.Effects, 15, player.MaxResistance));
+		player.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(player.Effects, 15, player.MaxResistance));
 	}
 
 	public virtual void ProcessGameEvent(BoonBloodSwellEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Health = player.HealthMax;
+		player.Effects.AddEffect(typeof(CursedEffect));
+	}
+
+	public override void ShowConversionMessage(int _pietyCost)
+	{
+		LogPietyEffect(new ConversionPietyEffect(-_pietyCost, 52231));
 	}
 }

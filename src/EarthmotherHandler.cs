@@ -18,31 +18,43 @@ public class EarthmotherHandler : BaseGodHandler
 
 	public virtual void ProcessGameEvent(BoonPlantationEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new HealthPotionItem());
 	}
 
 	public virtual void ProcessGameEvent(BoonGreenbloodEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.HealthRegen += 1;
 	}
 
 	public virtual void ProcessGameEvent(BoonEntangleEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(SlowStrikeEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonClearanceEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		WipeWalls(5);
 	}
 
 	public virtual void ProcessGameEvent(BoonVineFormEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(PhysicalResistEffect), new PhysicalResistEffect(player.Effects, 20, player.MaxResistance));
 	}
 
 	public virtual void ProcessGameEvent(BoonEarthPowerEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.BaseDamage += 3;
+	}
+
+	public override void ShowConversionMessage(int _pietyCost)
+	{
+		LogPietyEffect(new ConversionPietyEffect(-_pietyCost, 52232));
 	}
 }

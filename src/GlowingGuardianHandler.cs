@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Added when the player worships GlowingGuardian; applies that god's boons and piety.
+/// Added when the player worships Glowing Guardian; applies that god's boons and piety.
 /// </summary>
 public class GlowingGuardianHandler : BaseGodHandler
 {
@@ -20,41 +20,61 @@ public class GlowingGuardianHandler : BaseGodHandler
 
 	public virtual void ProcessGameEvent(BoonAbsolutionEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new PrayerBeadItem());
+		GameManager.player.Effects.RemoveEffect(typeof(CursedEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonCleansingEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new PrayerBeadItem());
+		GameManager.player.Effects.RemoveEffect(typeof(PoisonPlayerEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonProtectionEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new PrayerBeadItem());
+		GameManager.player.Effects.AddEffect(typeof(GodProtectionEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonHumilityEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Level -= 1;
+		player.HealthMax += 5;
 	}
 
 	public virtual void ProcessGameEvent(BoonEnlightenEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(LearningEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonFullRegenEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Health = player.HealthMax;
+		player.Mana = player.ManaMax;
 	}
 
 	public virtual void ProcessGameEvent(BoonDeathProtectionEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		EventManager.AddHandler(new PlayerDeathProtectionHandler());
 	}
 
 	public virtual void ProcessGameEvent(BoonSanctifyEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(BlessStrikeEffect));
+	}
+
+	public override void ShowConversionMessage(int _pietyCost)
+	{
+		LogPietyEffect(new ConversionPietyEffect(-_pietyCost, 52233));
 	}
 }

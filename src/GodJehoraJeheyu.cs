@@ -116,11 +116,14 @@ public class GodJehoraJeheyu : GodBase
 	}
 
 	/// <summary>
-	/// The message must be set before the base call, which speaks punishMessage.
+	/// The message must be set before the base call, which speaks punishMessage. One of Jehora's
+	/// three punishments follows at random.
 	/// </summary>
 	public override void InvokePunishment()
 	{
 		punishMessage = TextManager.getTextManager().GetText("GodPunish_JehoraJeheyu");
 		base.InvokePunishment();
+		GameEvent[] punishments = { new JehoraCorrodeEvent(), new JehoraHealthEvent(), new JehoraWeakenEvent() };
+		EventManager.AddEvent(punishments[Recipe.Range(0, punishments.Length, RandomType.Random)]);
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Added when the player worships JehoraJeheyu; applies that god's boons and piety.
+/// Added when the player worships Jehora Jeheyu; applies that god's boons and piety.
 /// </summary>
 public class JehoraJeheyuHandler : BaseGodHandler
 {
@@ -17,50 +17,107 @@ public class JehoraJeheyuHandler : BaseGodHandler
 		typeList.Add(typeof(BoonPetitionEvent));
 		typeList.Add(typeof(BoonPolymorphEvent));
 		typeList.Add(typeof(BoonRetaliationEvent));
+		typeList.Add(typeof(JehoraCorrodeEvent));
+		typeList.Add(typeof(JehoraHealthEvent));
+		typeList.Add(typeof(JehoraWeakenEvent));
 	}
 
 	public virtual void ProcessGameEvent(BoonBolsteringEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.HealthMax += 5;
 	}
 
 	public virtual void ProcessGameEvent(BoonChaosEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(player.Effects, 10, player.MaxResistance));
 	}
 
 	public virtual void ProcessGameEvent(BoonHealthBoostEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		InventoryItem potion = player.Inventory.GetItemByType(typeof(HealthPotionItem));
+		if (potion.Charges > 1)
+		{
+			potion.Charges--;
+		}
+		else
+		{
+			EventManager.AddEvent(new InventoryRemoveItemEvent(player, potion));
+		}
+		player.HealthMax += 5;
 	}
 
 	public virtual void ProcessGameEvent(BoonLastChanceEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		EventManager.AddHandler(new PlayerDeathProtectionHandler());
 	}
 
 	public virtual void ProcessGameEvent(BoonMadnessEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.BaseDamage += 2;
+		GameManager.player.Effects.AddEffect(typeof(CursedEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonManaBoostEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		InventoryItem potion = player.Inventory.GetItemByType(typeof(ManaPotionItem));
+		if (potion.Charges > 1)
+		{
+			potion.Charges--;
+		}
+		else
+		{
+			EventManager.AddEvent(new InventoryRemoveItemEvent(player, potion));
+		}
+		player.ManaMax += 2;
 	}
 
 	public virtual void ProcessGameEvent(BoonPetitionEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		EventManager.AddEvent(new EarnGoldEvent(GameManager.player, 20));
 	}
 
 	public virtual void ProcessGameEvent(BoonPolymorphEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(ReflexEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonRetaliationEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(DamageReductionEffect));
+	}
+
+	/// <summary>
+	/// Jehora's punishments: corrosion, lost health or lost damage.
+	/// </summary>
+	public virtual void ProcessGameEvent(JehoraCorrodeEvent _event)
+	{
+		EventManager.AddEvent(new PlayerCorrosionEvent(GameManager.player, null));
+	}
+
+	public virtual void ProcessGameEvent(JehoraHealthEvent _event)
+	{
+		GameManager.player.TakeNonLethalDamage(GameManager.player.Health / 2);
+	}
+
+	public virtual void ProcessGameEvent(JehoraWeakenEvent _event)
+	{
+		GameManager.player.BaseDamage -= 1;
+	}
+
+	public override void ShowConversionMessage(int _pietyCost)
+	{
+		LogPietyEffect(new ConversionPietyEffect(-_pietyCost, 52234));
 	}
 }

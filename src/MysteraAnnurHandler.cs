@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Added when the player worships MysteraAnnur; applies that god's boons and piety.
+/// Added when the player worships Mystera Annur; applies that god's boons and piety.
 /// </summary>
 public class MysteraAnnurHandler : BaseGodHandler
 {
@@ -19,36 +19,51 @@ public class MysteraAnnurHandler : BaseGodHandler
 
 	public virtual void ProcessGameEvent(BoonFaithEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(player.Effects, 10, player.MaxResistance));
 	}
 
 	public virtual void ProcessGameEvent(BoonFlamesEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(HeavyFireballEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonGlyphMagnetEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(ConversionBonusEffect), new ConversionBonusEffect(player.Effects, 10));
 	}
 
 	public virtual void ProcessGameEvent(BoonMagicEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(MagicDamageEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonManaLeakEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.ManaRegen += 1;
 	}
 
 	public virtual void ProcessGameEvent(BoonRefreshmentEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Mana = player.ManaMax;
 	}
 
 	public virtual void ProcessGameEvent(BoonWeakeningEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(SpellPierceEffect));
+	}
+
+	public override void ShowConversionMessage(int _pietyCost)
+	{
+		LogPietyEffect(new ConversionPietyEffect(-_pietyCost, 52235));
 	}
 }

@@ -22,51 +22,70 @@ public class TaurogHandler : BaseGodHandler
 
 	public virtual void ProcessGameEvent(BoonTaurogBladeEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new TaurogBladeItem());
 	}
 
 	public virtual void ProcessGameEvent(BoonTaurogArmourEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new TaurogArmourItem());
 	}
 
 	public virtual void ProcessGameEvent(BoonTaurogShieldEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new TaurogShieldItem());
 	}
 
 	public virtual void ProcessGameEvent(BoonTaurogHelmetEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GiveItem(new TaurogHelmetItem());
 	}
 
 	public virtual void ProcessGameEvent(BoonTaurogBootsEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(DodgeEffect), new DodgeEffect(player.Effects, 5));
 	}
 
 	public virtual void ProcessGameEvent(BoonRageEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(PlayerBerserkEffect), new PlayerBerserkEffect(player.Effects, 2));
 	}
 
 	public virtual void ProcessGameEvent(BoonPenetrationEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(PhysicalPierceEffect), new PhysicalPierceEffect(player.Effects, 25));
 	}
 
 	public virtual void ProcessGameEvent(BoonMageshieldEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		PlayerObject player = GameManager.player;
+		player.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(player.Effects, 15, player.MaxResistance));
 	}
 
 	public virtual void ProcessGameEvent(BoonCommandEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		GameManager.player.Effects.AddEffect(typeof(FirstStrikeEffect));
 	}
 
 	public virtual void ProcessGameEvent(BoonFuryEvent _event)
 	{
-		throw new NotImplementedException("J59");
+		TakeBoon(_event);
+		EventManager.AddHandler(new PlayerDeathProtectionHandler());
+	}
+
+	public override void ShowConversionMessage(int _pietyCost)
+	{
+		LogPietyEffect(new ConversionPietyEffect(-_pietyCost, 52238));
 	}
 }
