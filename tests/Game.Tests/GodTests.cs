@@ -1,0 +1,115 @@
+using UnityEngine;
+using Xunit;
+
+// Gods in a dungeon (J58-J64): the scene's GodHandler, a player on a level, events run by frames.
+public class GodTests
+{
+    readonly PlayerObject player;
+    readonly GridLevel grid;
+
+    public GodTests()
+    {
+        new GameObject("EventManager").AddComponent<EventManager>();
+        grid = GridLevel.CreateNew(6, 6, true, null);
+        GameManager.gridManager = new GridManager(null);
+        GameManager.gridManager.SetCurrentGrid(grid);
+        player = new PlayerObject(new ClassFighter(), new RaceHuman(false));
+        GameManager.player = player;
+        EventManager.AddHandler(new GodHandler());
+    }
+
+    GodBase Worship(GodBase _god)
+    {
+        EventManager.AddEvent(new WorshipGodEvent(_god.HandlerType, _god));
+        Engine.Frame();
+        return _god;
+    }
+
+    [Fact]
+    public void WorshipAddsTheGodsHandlerAndActivatesItsAltarOnce()
+    {
+        GodBinlor binlor = new GodBinlor();
+        AltarInteraction altar = new AltarInteraction(binlor);
+        Worship(binlor);
+        Assert.NotNull(EventManager.GetHandlerByType(typeof(BinlorHandler)));
+        Assert.True(altar.IsActive);
+        Worship(new GodDracul());
+        Assert.Null(EventManager.GetHandlerByType(typeof(DraculHandler)));
+    }
+
+    [Fact]
+    public void ABoonPaysItsPietyAppliesItsEffectAndIsUsed()
+    {
+        GodBase dracul = Worship(new GodDracul());
+        player.Piety = 50;
+        Assert.False(dracul.GetBoon(typeof(BoonBloodSwellEvent)).used);
+        EventManager.AddEvent(new BoonBloodShieldEvent(40, dracul, "Blood Shield"));
+        Engine.Frame();
+        Assert.Equal(10, player.Piety);
+        Assert.True(player.Effects.CheckEffect(typeof(PhysicalResistEffect)));
+        Assert.True(dracul.GetBoon(typeof(BoonBloodShieldEvent)).used);
+        Assert.False(dracul.GetBoon(typeof(BoonBloodSwellEvent)).CanChoose(dracul));
+    }
+
+    [Fact]
+    public void TikkiTookiGivesPietyForADodge()
+    {
+        Worship(new GodTikkiTooki());
+        EventManager.AddEvent(new PlayerDodgeEvent(player));
+        Engine.Frame();
+        Assert.Equal(2, player.Piety);
+    }
+
+    [Fact]
+    public void ConvertingPaysTheConvertCostAndChangesGod()
+    {
+        GodBase binlor = Worship(new GodBinlor());
+        player.Piety = 80;
+        GodDracul dracul = new GodDracul();
+        EventManager.AddEvent(new ConvertGodEvent(dracul.HandlerType, dracul, binlor.GetConvertCost()));
+        Engine.Frame();
+        Assert.Equal(40, player.Piety);
+        Assert.Null(EventManager.GetHandlerByType(typeof(BinlorHandler)));
+        Assert.Same(dracul, EventManager.GetHandlerByType<GodHandler>().CurrentGodHandler.God);
+    }
+
+    [Fact]
+    public void DesecratingTheOwnGodsAltarExcommunicates()
+    {
+        GodBase binlor = Worship(new GodBinlor());
+        AltarInteraction altar = new AltarInteraction(binlor);
+        altar.PlaceInGrid(grid, 1, 1);
+        EventManager.AddEvent(new AltarSmashLocationEvent(grid, new GridPos(1, 1), false));
+        Engine.Frame();
+        Assert.Empty(grid.GetPickupList(1, 1));
+        Assert.Null(EventManager.GetHandlerByType(typeof(BinlorHandler)));
+        EventManager.AddEvent(new PlayerPietyEvent(player, 5));
+        Engine.Frame();
+        Assert.Equal(0, player.Piety);
+    }
+
+    [Fact]
+    public void PietyBelowZeroBringsThePunishmentOnlyOnce()
+    {
+        GodBase binlor = Worship(new GodBinlor());
+        player.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(player.Effects, 50, player.MaxResistance));
+        EventManager.AddEvent(new PlayerPietyEvent(player, -5));
+        Engine.Frame();
+        Assert.False(player.Effects.CheckEffect(typeof(MagicResistEffect)));
+        Assert.False(binlor.CanPunish);
+    }
+
+    [Fact]
+    public void APactIsTakenAtThePactmakersAltarAndPaysAtTheNextLevel()
+    {
+        GodPactmaker pactmaker = new GodPactmaker();
+        EventManager.AddEvent(new UIAddAltarPanel(new AltarInteraction(pactmaker)));
+        Engine.Frame();
+        EventManager.AddEvent(new BoonBodyPactEvent(0, pactmaker, "Body Pact"));
+        Engine.Frame();
+        Assert.True(pactmaker.GetBoon(typeof(BoonMindPactEvent)).used);
+        EventManager.AddEvent(new LevelUpEvent(player, 2));
+        Engine.Frame();
+        Assert.Equal(20, player.HealthMax);
+    }
+}
