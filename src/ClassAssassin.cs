@@ -3,5 +3,7 @@ public class ClassAssassin : PlayerClass
 	public ClassAssassin()
 		: base("Assassin", 22565, 53267)
 	{
+		handlers.Add(typeof(AssassinAttackHandler));
+		handlers.Add(typeof(ClassAssassinHandler));
 	}
 }

@@ -15,6 +15,7 @@ public class PlayerClass
 	protected int spriteNumber;
 	protected int buildingSpriteNum;
 	protected List<Type> traits;
+	protected List<Type> handlers;
 
 	public string Name { get { return name; } }
 	public string Description { get { return description; } }
@@ -38,6 +39,7 @@ public class PlayerClass
 		spriteNumber = _spriteNumber;
 		buildingSpriteNum = _buildingSpriteNum;
 		traits = new List<Type>();
+		handlers = new List<Type>();
 	}
 
 	/// <summary>
@@ -51,5 +53,21 @@ public class PlayerClass
 			sprite.SetColor(Color.gray);
 		}
 		return sprite;
+	}
+
+	/// <summary>
+	/// Gives the player the class traits and adds the class's handlers. Runs once the scene's own
+	/// handlers are in, since some class handlers replace a standard one.
+	/// </summary>
+	public void Setup(PlayerObject _player)
+	{
+		foreach (Type trait in traits)
+		{
+			_player.Effects.AddEffect(trait);
+		}
+		foreach (Type handler in handlers)
+		{
+			EventManager.AddHandler((GameEventHandler)Activator.CreateInstance(handler));
+		}
 	}
 }

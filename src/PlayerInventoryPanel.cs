@@ -50,6 +50,8 @@ public class PlayerInventoryPanel : InfoPanelBase {
 	/// Tutorial hint: a glowing trail from the item of this type toward the conversion spot.
 	/// </summary>
 	public void ShowConversionGlowTrail(Type _itemType) {
-		throw new NotImplementedException("J57");
+		player.Inventory.AddGlowingItem(_itemType);
+		player.Inventory.SetConversionBarGlow(true);
+		RefreshPanel();
 	}
 }

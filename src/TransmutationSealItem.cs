@@ -17,7 +17,16 @@ public class TransmutationSealItem : InventoryItem
         this.useType = InventoryItemUseInfo.Wall | InventoryItemUseInfo.Targeted;
     }
 
+    /// <summary>
+    /// The revealed wall under the pointer crumbles and gold lies in its place; the seal is spent.
+    /// </summary>
     public override void UseItem () {
-        throw new NotImplementedException("J56");
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        GridPos pos = new GridPos(GameManager.interfaceManager.MouseGridX, GameManager.interfaceManager.MouseGridY);
+        if (grid.InBounds(pos) && grid.IsWall(pos.x, pos.y) && grid.IsRevealed(pos.x, pos.y)) {
+            EventManager.AddEvent(new WallRemoveEvent(grid, pos));
+            EventManager.AddEvent(new GoldSpawnEvent(grid, pos, 10));
+            EventManager.AddEvent(new InventoryRemoveItemEvent(this.owner, this));
+        }
     }
 }

@@ -49,6 +49,7 @@ public class TutorialLiveFireHandler : GameEventHandler
         typeList.Add(typeof(SetEnemyPanelActionEvent));
         typeList.Add(typeof(InventoryShowItemInfoEvent));
         typeList.Add(typeof(UIAddEnemyTrophyPanel));
+        typeList.Add(typeof(GlowSpawnEvent));
 
         simulatedTypeList.Add(typeof(EnemyDealMeleeDamageEvent));
     }
@@ -459,6 +460,11 @@ public class TutorialLiveFireHandler : GameEventHandler
 
     //UTILITY
 
+    public virtual void ProcessGameEvent(GlowSpawnEvent _event)
+    {
+        new GlowOverFogPickup().PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+    }
+
     public void killGlow(GridPos _glowPos)
     {
         foreach (PickupBase pu in GameManager.gridManager.CurrentGrid.GetPickupList(_glowPos.x, _glowPos.y))
@@ -478,12 +484,11 @@ public class TutorialLiveFireHandler : GameEventHandler
 
     public virtual void ProcessGameEvent(AdvisorHandDungeonEvent _event)
     {
-        // An x of -100 in pointsTo marks a dismiss request.
-        if(_event.pointsTo.x == -100)
-        {
-            if (myHand != null)
-                myHand.Destroy();
-        }
+        // An x of -100 in pointsTo marks a dismiss request; any other replaces the hand.
+        if (myHand != null)
+            myHand.Destroy();
+        if (_event.pointsTo.x != -100)
+            myHand = AdvisorHandDungeonPanel.CreateNew(_event.pointsTo, _event.pointsIn, _event.attachToCurrentPanel);
     }
 
     /// <summary>
