@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Notes the melee damage the attack handlers deal.
+public class MeleeRecorder : GameEventHandler
+{
+    public readonly List<int> damage = new List<int>();
+
+    public MeleeRecorder() : base(100)
+    {
+        typeList.Add(typeof(PlayerDealMeleeDamageEvent));
+    }
+
+    public virtual void ProcessGameEvent(PlayerDealMeleeDamageEvent _event)
+    {
+        damage.Add(_event.damage);
+    }
+}
+
+// Classes, enemy effects, terrain and the live-fire tutorial (J54-J57), on a level built directly.
+public class HeroesTests
+{
+    readonly GridLevel grid;
+
+    public HeroesTests()
+    {
+        new GameObject("EventManager").AddComponent<EventManager>();
+        grid = GridLevel.CreateNew(6, 6, true, new Tileset("Test"));
+        GameManager.gridManager = new GridManager(null);
+        GameManager.gridManager.SetCurrentGrid(grid);
+    }
+
+    PlayerObject Hero(PlayerClass _class)
+    {
+        PlayerObject player = new PlayerObject(_class, new RaceHuman(false));
+        GameManager.player = player;
+        player.PlaceInGrid(grid, 2, 2);
+        _class.Setup(player);
+        return player;
+    }
+
+    [Fact]
+    public void EachClassAddsItsRules()
+    {
+        PlayerObject bloodmage = Hero(new ClassBloodMage());
+        bloodmage.Mana = 5;
+        EventManager.AddEvent(new PlayerDrinkBloodpoolEvent(bloodmage));
+        Engine.Frame();
+        Assert.Equal(6, bloodmage.Mana);
+
+        PlayerObject chemist = Hero(new ClassTransmuter());
+        EventManager.AddEvent(new QuaffHealthPotionEvent(chemist, 1));
+        Engine.Frame();
+        Assert.Equal(2f, chemist.HealthRegen);
+        Assert.Equal(0, chemist.ManaRegen);
+    }
+
+    [Fact]
+    public void TheAssassinReplacesTheAttackAndKillsALowerLevelFoeOutright()
+    {
+        EventManager.AddHandler(new AttackHandler());
+        MeleeRecorder recorder = new MeleeRecorder();
+        EventManager.AddHandler(recorder);
+        PlayerObject assassin = Hero(new ClassAssassin());
+        assassin.Level = 3;
+        Assert.IsType<AssassinAttackHandler>(EventManager.GetHandlerByType(typeof(AttackHandler)));
+        Goblin goblin = new Goblin(2);
+        goblin.Setup();
+        goblin.Effects.AddEffect(typeof(DeathProtectionEffect));
+        EventManager.AddEvent(new AttackEvent(assassin, goblin, new AttackInfoObject(assassin, goblin)));
+        Engine.Frame();
+        Assert.Equal(new[] { goblin.HealthMax }, recorder.damage);
+        Assert.False(goblin.Effects.CheckEffect(typeof(DeathProtectionEffect)));
+    }
+
+    [Fact]
+    public void AnEnemyRegeneratesPerRevealedTileLessWhenBurningAndNotWhenPoisoned()
+    {
+        Hero(new ClassFighter());
+        Goblin goblin = new Goblin(3);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 4, 4);
+        goblin.TakeDamage(10, false);
+        goblin.Effects.AddEffect(typeof(BurningEffect));
+        EventManager.AddEvent(new RevealEvent(grid, 0, 0, true));
+        Engine.Frame();
+        Assert.Equal(goblin.HealthMax - 8, goblin.Health);
+        EventManager.AddHandler(new EnemyPoisonHandler(goblin, goblin.RegenHandler));
+        EventManager.AddEvent(new RevealEvent(grid, 0, 1, true));
+        Engine.Frame();
+        Assert.Equal(goblin.HealthMax - 8, goblin.Health);
+        Assert.True(goblin.Effects.CheckEffect(typeof(PoisonEnemyEffect)));
+    }
+
+    [Fact]
+    public void TerrainEventsChangeTheGridAndAPetrifiedEnemyIsAWall()
+    {
+        PlayerObject player = Hero(new ClassFighter());
+        EventManager.AddHandler(new TerrainChangeHandler());
+        grid.SetGridFlags(new GridPos(1, 1), GridFlags.Passable);
+        Goblin goblin = new Goblin(1);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 1, 1);
+        EventManager.AddEvent(new WallRemoveEvent(grid, new GridPos(0, 0)));
+        EventManager.AddEvent(new EnemyPetrifyEvent(player, goblin));
+        Engine.Frame();
+        Assert.False(grid.IsWall(0, 0));
+        Assert.True(grid.IsWall(1, 1));
+        Assert.NotEqual(-1, grid.terrain[1, 1].PetrifiedSpriteNumber);
+        Assert.Equal(0, (int)(grid.terrain[0, 1].Flags & GridFlags.Dirty));
+    }
+
+    [Fact]
+    public void TheLiveFireTutorialReplacesDeathAndShowsItsHands()
+    {
+        Hero(new ClassFighter());
+        EventManager.AddHandler(new PlayerDeathHandler());
+        new TutorialDungeonLiveFire().AddHandlers();
+        Assert.Null(EventManager.GetHandlerByType(typeof(PlayerDeathHandler)));
+        EventManager.AddEvent(new AdvisorHandDungeonEvent(new GridPos(3, 3), AdvisorHandAppearanceEnum.left));
+        EventManager.AddEvent(new GlowSpawnEvent(grid, new GridPos(3, 3), true));
+        Engine.Frame();
+        Assert.NotNull(GameObject.Find("AdvisorHandDungeonPanel"));
+        Assert.IsType<GlowOverFogPickup>(grid.GetPickupList(3, 3)[0]);
+        EventManager.AddEvent(new AdvisorHandDungeonEvent());
+        Engine.Frame();
+        Assert.Null(GameObject.Find("AdvisorHandDungeonPanel"));
+    }
+}
