@@ -21,7 +21,6 @@ public class DungeonBuilderBase
 	protected float maxDistance;
 	protected GridLevel myGrid;
 	protected List<SpawnPickupEventBase> itemList;
-	protected List<Type> handlers;
 
 	public DungeonBuilderBase(string _nameKey, int _xBlocks, int _yBlocks, float _bossLevel, bool _allowClassBonus)
 	{
@@ -36,7 +35,6 @@ public class DungeonBuilderBase
 		enemyUpperBound = 0.5f;
 		maxDistance = 0f;
 		itemList = new List<SpawnPickupEventBase>();
-		handlers = new List<Type>();
 	}
 
 	public string Name
@@ -110,16 +108,5 @@ public class DungeonBuilderBase
 	public virtual void PlacePickups()
 	{
 		throw new NotImplementedException("J35");
-	}
-
-	/// <summary>
-	/// Adds the handlers of this dungeon's own rules, once the scene's handlers are in.
-	/// </summary>
-	public void AddHandlers()
-	{
-		foreach (Type handler in handlers)
-		{
-			EventManager.AddHandler((GameEventHandler)Activator.CreateInstance(handler));
-		}
 	}
 }

@@ -3,6 +3,10 @@ public class TutorialDungeonLiveFire : DungeonBuilderBase
 	public TutorialDungeonLiveFire()
 		: base("TutorialDungeonLiveFire", 20, 20, 10f, false)
 	{
-		handlers.Add(typeof(TutorialLiveFireHandler));
+	}
+
+	public override void AddEncounter(GridLevel _level)
+	{
+		EventManager.AddHandler(new TutorialLiveFireHandler());
 	}
 }

@@ -116,7 +116,7 @@ public class HeroesTests
     {
         Hero(new ClassFighter());
         EventManager.AddHandler(new PlayerDeathHandler());
-        new TutorialDungeonLiveFire().AddHandlers();
+        new TutorialDungeonLiveFire().AddEncounter(grid);
         Assert.Null(EventManager.GetHandlerByType(typeof(PlayerDeathHandler)));
         EventManager.AddEvent(new AdvisorHandDungeonEvent(new GridPos(3, 3), AdvisorHandAppearanceEnum.left));
         EventManager.AddEvent(new GlowSpawnEvent(grid, new GridPos(3, 3), true));
