@@ -26,12 +26,17 @@ public class GodTests
     }
 
     [Fact]
-    public void WorshipAddsTheGodsHandlerAndActivatesItsAltarOnce()
+    public void WorshippingAtTheAltarAddsTheGodsHandlerAndOpensItsBoons()
     {
         GodBinlor binlor = new GodBinlor();
         AltarInteraction altar = new AltarInteraction(binlor);
-        Worship(binlor);
+        InfoPanelBase panel = altar.CreateInfoPanel();
+        TextButton[] buttons = panel.GetComponentsInChildren<TextButton>();
+        Assert.Equal(2, buttons.Length);
+        buttons[0].FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
         Assert.NotNull(EventManager.GetHandlerByType(typeof(BinlorHandler)));
+        Assert.Equal(5, altar.CreateInfoPanel().GetComponentsInChildren<BoonButton>().Length);
         Assert.True(altar.IsActive);
         Worship(new GodDracul());
         Assert.Null(EventManager.GetHandlerByType(typeof(DraculHandler)));
