@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The player in the dungeon: stats, effects, inventory and position. A new player starts at
-/// level 1 with 10 health, 10 mana and 5 base damage; class and race changes are applied by
-/// their own code.
+/// level 1 with 10 health, 10 mana, 5 base damage and ten one-item inventory slots; class and
+/// race changes are applied by their own code.
 /// </summary>
 public class PlayerObject
 {
@@ -12,6 +12,7 @@ public class PlayerObject
 	protected EffectManager effects;
 	protected Inventory inventory;
 	protected int level;
+	protected int experience;
 	protected int health;
 	protected int healthMax;
 	protected float healthRegen;
@@ -34,6 +35,8 @@ public class PlayerObject
 		race = _race;
 		effects = new EffectManager(this);
 		inventory = new Inventory(this);
+		for (int i = 0; i < 10; i++)
+			inventory.AddSlot(new InventorySlot(InventoryItemType.Physical | InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.PlayerInitialized, 1));
 		level = 1;
 		healthMax = 10;
 		health = healthMax;
@@ -76,6 +79,13 @@ public class PlayerObject
 		get { return level; }
 		set { level = value; }
 	}
+
+	/// <summary>
+	/// Experience towards the next level, which takes 5 per level.
+	/// </summary>
+	public int Experience { get { return experience; } }
+
+	public int ExperienceMax { get { return 5 * level; } }
 
 	public int Health
 	{
@@ -184,6 +194,25 @@ public class PlayerObject
 		inGameObject.AddChild(_child);
 	}
 
+	/// <summary>
+	/// Each full bar of experience is a level: health max +10 and base damage +5, as a new player
+	/// starts with, then full health and mana.
+	/// </summary>
+	public void AddExperience(int _amount)
+	{
+		experience += _amount;
+		while (experience >= ExperienceMax)
+		{
+			experience -= ExperienceMax;
+			level++;
+			healthMax += 10;
+			baseDamage += 5;
+			health = healthMax;
+			mana = manaMax;
+			EventManager.AddEvent(new LevelUpEvent(this, level));
+		}
+	}
+
 	public void AddMana(int _amount)
 	{
 		mana = Mathf.Max(0, Mathf.Min(mana + _amount, manaMax));
@@ -202,8 +231,11 @@ public class PlayerObject
 		return Mathf.Max(0, _manaCost);
 	}
 
+	/// <summary>
+	/// Fits the health to a changed maximum.
+	/// </summary>
 	public void SetMiniHealthBar()
 	{
-		throw new System.NotImplementedException("J43");
+		health = Mathf.Min(health, healthMax);
 	}
 }
