@@ -129,7 +129,7 @@ public class DungeonBuilderBase
 
 	/// <summary>
 	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
-	/// pickups and auras.
+	/// pickups and auras; the altars of the run's gods are placed at once.
 	/// </summary>
 	public virtual void Populate()
 	{
@@ -150,6 +150,11 @@ public class DungeonBuilderBase
 		}
 		for (int i = 0; i < 5; i++)
 			AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
+		foreach (Type godType in InfoCarrier.GetInfoCarrier().GodTypes)
+		{
+			GridPos altarPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+			new AltarInteraction((GodBase)Activator.CreateInstance(godType)).PlaceInGrid(myGrid, altarPos.x, altarPos.y);
+		}
 		EventManager.AddEvent(new ItemGenerationEvent(this));
 		EventManager.AddEvent(new ItemPlacementEvent(this));
 		EventManager.AddEvent(new GenerateAurasEvent(myGrid));

@@ -38,6 +38,8 @@ public class GameManager : MonoBehaviour
 
 		gridManager.SetCurrentGrid(dungeon.BuildLevel());
 		AddGameHandlers();
+		player.Class.Setup(player);
+		dungeon.AddEncounter(gridManager.CurrentGrid);
 		interfaceManager = new GameObject("InterfaceManager").AddComponent<InterfaceManager>();
 		dungeon.Populate();
 	}
@@ -61,5 +63,6 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new AuraHandler());
 		EventManager.AddHandler(new TerrainChangeHandler());
 		EventManager.AddHandler(new ThoughtBubbleHandler());
+		EventManager.AddHandler(new GodHandler());
 	}
 }
