@@ -135,8 +135,9 @@ public class DungeonBuilderBase
 
 	/// <summary>
 	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
-	/// pickups and auras. A main dungeon first places stairs down to one or two random encounter
-	/// sub-dungeons; a sub-dungeon holds only its encounter.
+	/// pickups and auras; the altars of the run's gods are placed at once. A main dungeon first
+	/// places stairs down to one or two random encounter sub-dungeons; a sub-dungeon holds only its
+	/// encounter.
 	/// </summary>
 	public virtual void Populate()
 	{
@@ -164,6 +165,11 @@ public class DungeonBuilderBase
 			}
 			for (int i = 0; i < 5; i++)
 				AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
+			foreach (Type godType in InfoCarrier.GetInfoCarrier().GodTypes)
+			{
+				GridPos altarPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+				new AltarInteraction((GodBase)Activator.CreateInstance(godType)).PlaceInGrid(myGrid, altarPos.x, altarPos.y);
+			}
 		}
 		EventManager.AddEvent(new ItemGenerationEvent(this));
 		EventManager.AddEvent(new ItemPlacementEvent(this));
