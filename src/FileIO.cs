@@ -16,6 +16,19 @@ public class FileIO
 	}
 
 	/// <summary>
+	/// A profile's folder: its kingdom save and, under "runs", one file per finished run.
+	/// </summary>
+	public static string ProfileFolder(string _profileName)
+	{
+		return Path.Combine(Application.dataPath, "profiles", _profileName);
+	}
+
+	public static string RunFolder(string _profileName)
+	{
+		return Path.Combine(ProfileFolder(_profileName), "runs");
+	}
+
+	/// <summary>
 	/// A name usable as a file name: not blank and free of characters a file name cannot hold.
 	/// </summary>
 	public static bool IsValidFilename(string _name)

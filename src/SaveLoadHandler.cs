@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+
 /// <summary>
 /// Loads profiles and saves the kingdom and its dungeon runs. SavingNum counts the saves still
 /// running, so new work waits until they are done.
@@ -9,6 +12,7 @@ public class SaveLoadHandler : GameEventHandler
 	public SaveLoadHandler() : base(1)
 	{
 		typeList.Add(typeof(LoadProfileEvent));
+		typeList.Add(typeof(LoadKingdomStartEvent));
 		typeList.Add(typeof(SaveKingdomEvent));
 		typeList.Add(typeof(SaveKingdomOutOfOrderEvent));
 		typeList.Add(typeof(SaveRunRestartEvent));
@@ -25,6 +29,14 @@ public class SaveLoadHandler : GameEventHandler
 	public virtual void ProcessGameEvent(LoadProfileEvent _event)
 	{
 		throw new System.NotImplementedException("J05");
+	}
+
+	/// <summary>
+	/// The kingdom is rebuilt from the profile the carrier brought from the startup screen.
+	/// </summary>
+	public virtual void ProcessGameEvent(LoadKingdomStartEvent _event)
+	{
+		KingdomManager.LoadSavedData(InfoCarrier.GetInfoCarrier().SaveData);
 	}
 
 	public virtual void ProcessGameEvent(SaveKingdomEvent _event)
@@ -47,8 +59,23 @@ public class SaveLoadHandler : GameEventHandler
 		InfoCarrier.GetInfoCarrier().IgnoreSaveFail = _event.ignore;
 	}
 
+	/// <summary>
+	/// Each queued run is written to its own file in the profile's run folder and joins the
+	/// history; the queue is then empty.
+	/// </summary>
 	public virtual void ProcessGameEvent(SaveAllDungeonRunsEvent _event)
 	{
-		throw new System.NotImplementedException("J28");
+		List<DungeonRunSaveData> queue = InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue;
+		string folder = FileIO.RunFolder(_event.profileName);
+		System.IO.Directory.CreateDirectory(folder);
+		foreach (DungeonRunSaveData run in queue)
+		{
+			string text = "TIME:" + run.Time + "\nBADGES:" + run.Badges + "\nCLASS:" + run.Class + "\nRACE:" + run.Race
+				+ "\nDUNGEON:" + run.DungeonType + "\nVICTORY:" + run.Victory + "\nESCAPE:" + run.Escape + "\nUPLOADED:" + run.Uploaded
+				+ "\nRUNGUID:" + run.RunGuid + "\nUNIQUESAVEID:" + run.UniqueSaveID + "\n";
+			File.WriteAllText(Path.Combine(folder, run.RunGuid + ".txt"), text);
+			EventManager.AddEvent(new DungeonRunAttachEvent(run));
+		}
+		queue.Clear();
 	}
 }

@@ -51,6 +51,10 @@ public class ToggleButton : ButtonBase {
 		ToggleButton button = go.AddComponent<ToggleButton>();
 		button.buttonAttachment = go.AddComponent<ButtonAttach>();
 		button.buttonAttachment.Button = button;
+		if (_disabledSprite == null) {
+			_disabledSprite = SpriteLoader.GetSpriteLoader().CloneSprite(_normalSprite, _normalSprite.Width, _normalSprite.Height);
+			_disabledSprite.SetColor(Color.gray);
+		}
 		BoxCollider collider = go.AddComponent<BoxCollider>();
 		collider.size = new Vector3(_width, _height, 0.1f);
 		collider.center = new Vector3(_width / 2f, _height / 2f, 0f);
