@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Puts gods into the kingdom, whose altars then appear in the dungeons.
+/// Puts gods into the kingdom (the carrier's god list), whose altars then appear in the dungeons.
 /// </summary>
 public class GodHandler : GameEventHandler
 {
@@ -13,6 +13,9 @@ public class GodHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(AddGodToKingdomEvent _event)
 	{
-		throw new NotImplementedException("J14");
+		if (!InfoCarrier.GetInfoCarrier().GodTypes.Contains(_event.godType))
+		{
+			InfoCarrier.GetInfoCarrier().GodTypes.Add(_event.godType);
+		}
 	}
 }

@@ -32,7 +32,9 @@ public class KingdomManager_demo : MonoBehaviour {
      *  Methods - constructors / destructors 
      */
     private void Awake() {
-        kingdom = new KingdomObject();
+        // Other code reads the kingdom and its managers through KingdomManager's statics, so the
+        // demo sets those too.
+        KingdomManager.kingdom = kingdom = new KingdomObject();
 
         // if we're going game-to-game, don't create a new infocarrier
         if (GameObject.Find("InfoCarrier") != null) {
@@ -47,6 +49,7 @@ public class KingdomManager_demo : MonoBehaviour {
         }
 
         infoCarrier.DemoMode = true;
+        KingdomManager.infoCarrier = infoCarrier;
 
         // reset default setup
         ScrubInfoCarrier();
@@ -58,29 +61,29 @@ public class KingdomManager_demo : MonoBehaviour {
         // create event manager
         GameObject evntGO = new GameObject();
         evntGO.name = "EventManager";
-        eventManager = (EventManager)evntGO.AddComponent(typeof(EventManager));
+        KingdomManager.eventManager = eventManager = (EventManager)evntGO.AddComponent(typeof(EventManager));
 
         GameObject animationGO = new GameObject();
         animationGO.name = "Animation Manager";
-        animationManager = (AnimationManager)animationGO.AddComponent(typeof(AnimationManager));
+        KingdomManager.animationManager = animationManager = (AnimationManager)animationGO.AddComponent(typeof(AnimationManager));
 
         GameObject intRO = new GameObject();
         intRO.name = "InterfaceManager";
-        interfaceManager = (KingdomInterfaceManager)intRO.AddComponent(typeof(KingdomInterfaceManager));
+        KingdomManager.interfaceManager = interfaceManager = (KingdomInterfaceManager)intRO.AddComponent(typeof(KingdomInterfaceManager));
 
         GameObject toastRO = new GameObject();
         toastRO.name = "ToastManager";
         // The toast manager is attached to the same object as the interface manager.
-        toastManager = (ToastManager)intRO.AddComponent(typeof(ToastManager));
+        KingdomManager.toastManager = toastManager = (ToastManager)intRO.AddComponent(typeof(ToastManager));
 
         GameObject questGO = new GameObject();
         questGO.name = "QuestManager";
-        questManager = (QuestManager)questGO.AddComponent(typeof(QuestManager));
+        KingdomManager.questManager = questManager = (QuestManager)questGO.AddComponent(typeof(QuestManager));
 
         // spawn 'handlers'
         AddKingdomHandlers();
         
-        kingdomSave = new SaveData();
+        KingdomManager.kingdomSave = kingdomSave = new SaveData();
         currentManager = this;
 
         // Loads straight away with an empty SaveData. Everything that matters is spawned in

@@ -17,9 +17,14 @@ static class Program
             {
                 input = new StreamReader(args[++i]);
             }
+            // The demo build starts in its kingdom, whose root is KingdomManager_demo.
+            if (args[i] == "--demo")
+            {
+                Scenes.demo = true;
+            }
         }
         Engine.sceneLoader = Scenes.Build;
-        Engine.LoadNow("StartupScene");
+        Engine.LoadNow(Scenes.demo ? "KingdomScene" : "StartupScene");
         string line;
         while ((line = input.ReadLine()) != null)
         {

@@ -6,6 +6,8 @@ using UnityEngine;
 
 static class Scenes
 {
+    public static bool demo;
+
     // Scene name -> objects (name, component class names), in the order they are created.
     static readonly Dictionary<string, (string name, string[] components)[]> table = new Dictionary<string, (string, string[])[]>
     {
@@ -60,12 +62,21 @@ static class Scenes
             {
                 go.transform.position = new Vector3(0f, 0f, -10f);
             }
+            // The kingdom's camera frames its 27 by 20 town (the size of its click blocker), from (0, 0).
+            if (name == "Main Camera" && scene == "KingdomScene")
+            {
+                go.transform.position = new Vector3(13.5f, 10f, -10f);
+            }
             foreach (string className in components)
             {
-                Type type = Find(className);
+                Type type = Find(demo && className == "KingdomManager" ? "KingdomManager_demo" : className);
                 if (type != null)
                 {
                     go.AddComponent(type);
+                }
+                if (type == typeof(Camera) && scene == "KingdomScene")
+                {
+                    go.GetComponent<Camera>().orthographicSize = 10f;
                 }
             }
         }

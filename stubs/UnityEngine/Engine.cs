@@ -119,6 +119,7 @@ namespace UnityEngine
                     Send(mb, "Start");
                 }
             }
+            MouseMessages();
             foreach (MonoBehaviour mb in LiveBehaviours())
             {
                 if (mb.started)
@@ -177,6 +178,83 @@ namespace UnityEngine
                 pendingLoad = null;
                 LoadNow(name);
                 op.done = true;
+            }
+        }
+
+        private static GameObject mouseOver;
+        private static GameObject mousePressed;
+
+        // The nearest active collider under the mouse, seen from the main camera along +z.
+        private static GameObject MouseTarget()
+        {
+            Camera cam = Camera.main;
+            if (cam == null)
+            {
+                return null;
+            }
+            Vector3 p = cam.ScreenToWorldPoint(Input.mousePosition);
+            GameObject best = null;
+            float bestZ = float.MaxValue;
+            foreach (GameObject go in objects)
+            {
+                Collider c = go.activeInHierarchy ? go.GetComponent<Collider>() : null;
+                if (c == null || !c.enabled)
+                {
+                    continue;
+                }
+                Bounds b = c.bounds;
+                if (Mathf.Abs(p.x - b.center.x) <= b.extents.x && Mathf.Abs(p.y - b.center.y) <= b.extents.y && b.center.z - b.extents.z < bestZ)
+                {
+                    best = go;
+                    bestZ = b.center.z - b.extents.z;
+                }
+            }
+            return best;
+        }
+
+        private static void SendAll(GameObject go, string message)
+        {
+            if (go == null || go.destroyed)
+            {
+                return;
+            }
+            foreach (Component c in go.components.ToArray())
+            {
+                if (c is MonoBehaviour mb && mb.enabled && !mb.destroyed)
+                {
+                    Send(mb, message);
+                }
+            }
+        }
+
+        // The mouse messages the engine sends to the collider under the mouse: enter/exit, down, drag, up, up-as-button.
+        private static void MouseMessages()
+        {
+            GameObject target = MouseTarget();
+            if (target != mouseOver)
+            {
+                SendAll(mouseOver, "OnMouseExit");
+                mouseOver = target;
+                SendAll(mouseOver, "OnMouseEnter");
+            }
+            if (Input.GetMouseButtonDown(0))
+            {
+                mousePressed = target;
+                SendAll(mousePressed, "OnMouseDown");
+            }
+            else if (Input.GetMouseButton(0))
+            {
+                SendAll(mousePressed, "OnMouseDrag");
+            }
+            if (Input.GetMouseButtonUp(0) && mousePressed != null)
+            {
+                GameObject pressed = mousePressed;
+                mousePressed = null;
+                SendAll(pressed, "OnMouseUp");
+                if (pressed == target)
+                {
+                    SendAll(pressed, "OnMouseUpAsButton");
+                }
             }
         }
 
