@@ -31,7 +31,7 @@ public class DungeonRunHandler : GameEventHandler
 				}
 			}
 		}
-		EventManager.AddEvent(new LoadRunsCompleteEvent());
+		EventManager.AddEventAtEndOfQueue(new LoadRunsCompleteEvent());
 	}
 
 	/// <summary>

@@ -1,7 +1,6 @@
-using System;
-
 /// <summary>
-/// Plays the kingdom's animations: buildings going up and coming down.
+/// Plays the kingdom's animations: buildings going up and coming down, once each at the
+/// building's place on its panel.
 /// </summary>
 public class KingdomAnimationHandler : GameEventHandler
 {
@@ -14,11 +13,19 @@ public class KingdomAnimationHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(AnimBuildingBuildEvent _event)
 	{
-		throw new NotImplementedException("J17");
+		Play("AnimationClips/BuildingBuild", _event.panel, _event.delay, _event.localPosition);
 	}
 
 	public virtual void ProcessGameEvent(AnimBuildingDestroyEvent _event)
 	{
-		throw new NotImplementedException("J17");
+		Play("AnimationClips/BuildingDestroy", _event.panel, _event.delay, _event.localPosition);
+	}
+
+	private void Play(string _clipName, LayerPanelBase _panel, float _delay, UnityEngine.Vector3 _localPosition)
+	{
+		AnimTransform anim = AnimTransform.CreateNew(_clipName, false, true, true);
+		_panel.LayerSet.AddChild(anim);
+		anim.transform.localPosition = _localPosition;
+		anim.Play(_delay, true);
 	}
 }

@@ -6,6 +6,15 @@ public class KingdomStateHandler : GameEventHandler
 	public KingdomStateHandler()
 		: base(1)
 	{
+		typeList.Add(typeof(LoadRunsCompleteEvent));
+	}
+
+	/// <summary>
+	/// The runs are the last thing a kingdom loads; from here on gold is checked and saves are made.
+	/// </summary>
+	public virtual void ProcessGameEvent(LoadRunsCompleteEvent _event)
+	{
+		InfoCarrier.GetInfoCarrier().IsLoading = false;
 	}
 
 	/// <summary>
