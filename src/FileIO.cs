@@ -28,6 +28,39 @@ public class FileIO
 		return Path.Combine(ProfileFolder(_profileName), "runs");
 	}
 
+	private static string KingdomSavePath(string _profileName)
+	{
+		return Path.Combine(ProfileFolder(_profileName), "kingdom.json");
+	}
+
+	/// <summary>
+	/// The save as JSON: SaveData's fields and properties; builder events and tasks by their own
+	/// type, types by name.
+	/// </summary>
+	private static readonly System.Text.Json.JsonSerializerOptions saveOptions = new System.Text.Json.JsonSerializerOptions
+	{
+		IncludeFields = true,
+		Converters = { new TypeJsonConverter(), new FieldsJsonConverter<GameEvent>(), new FieldsJsonConverter<TaskBase>() }
+	};
+
+	public void SaveKingdom(string _profileName, SaveData _data)
+	{
+		System.IO.Directory.CreateDirectory(ProfileFolder(_profileName));
+		File.WriteAllText(KingdomSavePath(_profileName), System.Text.Json.JsonSerializer.Serialize(_data, saveOptions));
+	}
+
+	/// <summary>
+	/// The profile's saved kingdom, or null when it has none.
+	/// </summary>
+	public SaveData LoadKingdom(string _profileName)
+	{
+		if (!File.Exists(KingdomSavePath(_profileName)))
+		{
+			return null;
+		}
+		return System.Text.Json.JsonSerializer.Deserialize<SaveData>(File.ReadAllText(KingdomSavePath(_profileName)), saveOptions);
+	}
+
 	/// <summary>
 	/// A name usable as a file name: not blank and free of characters a file name cannot hold.
 	/// </summary>

@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
+
 /// <summary>
-/// Answers questions about the state of the kingdom for the kingdom's panels.
+/// Keeps the state of the kingdom and the run being set up: the view (town or map), the chosen
+/// dungeon, quest, race and class, and starting the run.
 /// </summary>
 public class KingdomStateHandler : GameEventHandler
 {
@@ -7,14 +11,15 @@ public class KingdomStateHandler : GameEventHandler
 		: base(1)
 	{
 		typeList.Add(typeof(LoadRunsCompleteEvent));
-	}
-
-	/// <summary>
-	/// The runs are the last thing a kingdom loads; from here on gold is checked and saves are made.
-	/// </summary>
-	public virtual void ProcessGameEvent(LoadRunsCompleteEvent _event)
-	{
-		InfoCarrier.GetInfoCarrier().IsLoading = false;
+		typeList.Add(typeof(SetStateEvent));
+		typeList.Add(typeof(SetAutoAdvanceEvent));
+		typeList.Add(typeof(SetDungeonEvent));
+		typeList.Add(typeof(SetQuestEvent));
+		typeList.Add(typeof(RaceChoiceEvent));
+		typeList.Add(typeof(ClassChoiceEvent));
+		typeList.Add(typeof(RandomRunEvent));
+		typeList.Add(typeof(ClearSetupEvent));
+		typeList.Add(typeof(GoPlayEvent));
 	}
 
 	/// <summary>
@@ -34,5 +39,149 @@ public class KingdomStateHandler : GameEventHandler
 			}
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// The runs are the last thing a kingdom loads; from here on gold is checked and saves are made.
+	/// </summary>
+	public virtual void ProcessGameEvent(LoadRunsCompleteEvent _event)
+	{
+		InfoCarrier.GetInfoCarrier().IsLoading = false;
+	}
+
+	/// <summary>
+	/// The map state shows the map, every other state the town; the buildings and dungeons show
+	/// the overlay of the new state.
+	/// </summary>
+	public virtual void ProcessGameEvent(SetStateEvent _event)
+	{
+		KingdomManager.kingdom.CurrentState = _event.newState;
+		if (_event.newState == KingdomState.Map)
+		{
+			EventManager.AddEvent(new UIShowMapEvent());
+		}
+		else
+		{
+			EventManager.AddEvent(new UIShowKingdomEvent());
+		}
+		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
+		{
+			building.SetStateOverlay(_event.newState);
+		}
+		foreach (DungeonBuildingBase dungeon in KingdomManager.kingdom.Dungeons)
+		{
+			dungeon.SetStateOverlay(_event.newState);
+		}
+		KingdomManager.interfaceManager.CharInfoPanel.setState(_event.newState);
+	}
+
+	public virtual void ProcessGameEvent(SetAutoAdvanceEvent _event)
+	{
+		KingdomManager.kingdom.AutoAdvance = _event.autoAdvance;
+		InfoCarrier.GetInfoCarrier().SaveData.autoAdvance = _event.autoAdvance;
+	}
+
+	/// <summary>
+	/// With auto advance on, picking the dungeon moves on to choosing race and class.
+	/// </summary>
+	public virtual void ProcessGameEvent(SetDungeonEvent _event)
+	{
+		InfoCarrier.GetInfoCarrier().Dungeon = _event.dungeon.GetType();
+		InfoCarrier.GetInfoCarrier().DungeonName = _event.dungeonName;
+		if (_event.advanceState && KingdomManager.kingdom.AutoAdvance)
+		{
+			EventManager.AddEvent(new SetStateEvent(KingdomState.RaceClassChoice));
+		}
+		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	public virtual void ProcessGameEvent(SetQuestEvent _event)
+	{
+		InfoCarrier.GetInfoCarrier().ActiveQuest = _event.quest;
+		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	public virtual void ProcessGameEvent(RaceChoiceEvent _event)
+	{
+		InfoCarrier.GetInfoCarrier().RaceChoice = _event.raceType;
+		InfoCarrier.GetInfoCarrier().RaceName = _event.raceName;
+		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	public virtual void ProcessGameEvent(ClassChoiceEvent _event)
+	{
+		InfoCarrier.GetInfoCarrier().ClassChoice = _event.classType;
+		InfoCarrier.GetInfoCarrier().ClassName = _event.className;
+		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	/// <summary>
+	/// A dungeon of the map, and a race and class the town's buildings offer, each picked at random.
+	/// </summary>
+	public virtual void ProcessGameEvent(RandomRunEvent _event)
+	{
+		List<Type> races = new List<Type>();
+		List<Type> classes = new List<Type>();
+		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
+		{
+			races.AddRange(building.RaceTypes);
+			classes.AddRange(building.ClassTypes);
+		}
+		List<DungeonBuildingBase> dungeons = KingdomManager.kingdom.Dungeons;
+		if (races.Count == 0 || classes.Count == 0 || dungeons.Count == 0)
+		{
+			return;
+		}
+		DungeonBuildingBase dungeon = dungeons[UnityEngine.Random.Range(0, dungeons.Count)];
+		Type race = races[UnityEngine.Random.Range(0, races.Count)];
+		Type cls = classes[UnityEngine.Random.Range(0, classes.Count)];
+		EventManager.AddEvent(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		EventManager.AddEvent(new RaceChoiceEvent(race, ((PlayerRace)InstanceBuilder.Build(race, new object[] { false })).Name));
+		EventManager.AddEvent(new ClassChoiceEvent(cls, ((PlayerClass)InstanceBuilder.Build(cls)).Name));
+		EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+	}
+
+	public virtual void ProcessGameEvent(ClearSetupEvent _event)
+	{
+		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		carrier.Dungeon = null;
+		carrier.DungeonName = string.Empty;
+		carrier.ActiveQuest = null;
+		carrier.RaceChoice = null;
+		carrier.RaceName = string.Empty;
+		carrier.ClassChoice = null;
+		carrier.ClassName = string.Empty;
+		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
+		{
+			building.CurrentPrep = null;
+		}
+		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	/// <summary>
+	/// With a dungeon, race and class chosen and the preparations paid for, the run starts: the
+	/// preparations go with the carrier, the kingdom is saved without their cost, and GameplayScene
+	/// loads.
+	/// </summary>
+	public virtual void ProcessGameEvent(GoPlayEvent _event)
+	{
+		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		if (carrier.Dungeon == null || carrier.RaceChoice == null || carrier.ClassChoice == null || KingdomManager.kingdom.Gold < KingdomManager.kingdom.PreparationCost)
+		{
+			return;
+		}
+		carrier.Preparations = new List<BuildingSlot>();
+		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
+		{
+			if (building.CurrentPrep != null)
+			{
+				carrier.Preparations.Add(building.CurrentPrep);
+			}
+		}
+		KingdomManager.kingdom.CurrentState = KingdomState.OnMission;
+		EventManager.AddEvent(new ReportPrepCostEvent(KingdomManager.kingdom.PreparationCost));
+		EventManager.AddEvent(new AddKingdomGoldEvent(-KingdomManager.kingdom.PreparationCost));
+		EventManager.AddEvent(new SaveKingdomEvent(carrier.ProfileName, _event.GetType()));
+		EventManager.AddEvent(new SwitchSceneEvent("GameplayScene"));
 	}
 }

@@ -39,9 +39,14 @@ public class SaveLoadHandler : GameEventHandler
 		KingdomManager.LoadSavedData(InfoCarrier.GetInfoCarrier().SaveData);
 	}
 
+	/// <summary>
+	/// The live kingdom is written to the profile's save and becomes the carrier's save.
+	/// </summary>
 	public virtual void ProcessGameEvent(SaveKingdomEvent _event)
 	{
-		throw new System.NotImplementedException("J27");
+		SaveData data = KingdomManager.GetKingdomSaveData();
+		new FileIO().SaveKingdom(_event.profileName, data);
+		InfoCarrier.GetInfoCarrier().SaveData = data;
 	}
 
 	public virtual void ProcessGameEvent(SaveKingdomOutOfOrderEvent _event)
