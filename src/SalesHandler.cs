@@ -1,11 +1,64 @@
 /// <summary>
-/// Selling the run's loot to the kingdom's buildings (the Taxidermist buys trophies). No event in
-/// the code yet reaches it; the selling events belong to J26.
+/// The kingdom's dealings with the dungeon shops: the items vetoed from their stock and the veto
+/// slots bought at the bank. Each change is kept in the kingdom save and replayed on load.
 /// </summary>
 public class SalesHandler : GameEventHandler
 {
 	public SalesHandler()
 		: base(1)
 	{
+		typeList.Add(typeof(AddVetoSlotEvent));
+		typeList.Add(typeof(VetoItemEvent));
+		typeList.Add(typeof(VetoClearEvent));
+		typeList.Add(typeof(VetoClearConfirmEvent));
+	}
+
+	/// <summary>
+	/// A new, empty veto slot.
+	/// </summary>
+	public virtual void ProcessGameEvent(AddVetoSlotEvent _event)
+	{
+		KingdomManager.kingdom.VetoItems.Add(null);
+		Keep(_event);
+	}
+
+	/// <summary>
+	/// The item type goes into the veto slot, which is added when the kingdom has fewer.
+	/// </summary>
+	public virtual void ProcessGameEvent(VetoItemEvent _event)
+	{
+		while (KingdomManager.kingdom.VetoItems.Count <= _event.vetoIndex)
+		{
+			KingdomManager.kingdom.VetoItems.Add(null);
+		}
+		KingdomManager.kingdom.VetoItems[_event.vetoIndex] = _event.newItemType.Type;
+		Keep(_event);
+	}
+
+	public virtual void ProcessGameEvent(VetoClearEvent _event)
+	{
+		if (_event.vetoIndex < KingdomManager.kingdom.VetoItems.Count)
+		{
+			KingdomManager.kingdom.VetoItems[_event.vetoIndex] = null;
+			Keep(_event);
+		}
+	}
+
+	/// <summary>
+	/// Asks before clearing the veto slot.
+	/// </summary>
+	public virtual void ProcessGameEvent(VetoClearConfirmEvent _event)
+	{
+		EventManager.AddEvent(new ConfirmChoiceEvent(TextManager.getTextManager().GetText("Veto_ClearConfirm"), typeof(VetoClearEvent), new object[] { _event.vetoIndex }));
+	}
+
+	private void Keep(GameEvent _event)
+	{
+		KingdomManager.AddSaveEvent(_event);
+		if (!InfoCarrier.GetInfoCarrier().IsLoading)
+		{
+			EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, _event.GetType()));
+			KingdomManager.interfaceManager.RefreshPanels();
+		}
 	}
 }

@@ -11,6 +11,10 @@ public class KingdomTests
         {
             new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
         }
+        if (System.IO.Directory.Exists(FileIO.ProfileFolder("kingdom-tests")))
+        {
+            System.IO.Directory.Delete(FileIO.ProfileFolder("kingdom-tests"), true);
+        }
     }
 
     static void Enter(SaveData _save)
@@ -215,5 +219,90 @@ public class KingdomTests
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Tavern>());
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
         Assert.Equal(300, KingdomManager.kingdom.Gold);
+    }
+
+    [Fact]
+    public void J18_TheBankSellsALockerAndAVetoSlot()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl3)));
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl3)));
+        save.KingdomGold = 30000;
+        Return(save);
+        EventManager.AddEvent(new LockerSlotAddEvent());
+        EventManager.AddEvent(new AddKingdomGoldEvent(-9999));
+        EventManager.AddEvent(new AddVetoSlotEvent());
+        EventManager.AddEvent(new AddKingdomGoldEvent(-19999));
+        Frames(5);
+        Assert.Equal(7, KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl3>().Slots.Count);
+        Assert.Single(KingdomManager.kingdom.VetoItems);
+        Assert.Equal(2, KingdomManager.kingdom.Gold);
+        SaveData saved = new FileIO().LoadKingdom("kingdom-tests");
+        Assert.Contains(saved.KingdomBuilderList, e => e is LockerSlotAddEvent);
+        Assert.Contains(saved.KingdomBuilderList, e => e is AddVetoSlotEvent);
+    }
+
+    [Fact]
+    public void J19_ALockerKeepsAnItemLosesItInARunAndBuysItBack()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.LockerItems.Add(new TypeWrapper(typeof(FineSwordItem)));
+        save.KingdomGold = 5000;
+        Return(save);
+        BuildingBase guild = KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>();
+        Assert.IsType<FineSwordItem>(guild.Slots[0].Item);
+        EventManager.AddEvent(new DragLockerableItemEvent(new TowerShieldItem(), null));
+        EventManager.AddEvent(new DragSlotReleaseEvent(guild.Slots[1], guild, null));
+        EventManager.AddEvent(new LockerKillEvent(typeof(FineSwordItem)));
+        Frames(5);
+        Assert.IsType<TowerShieldItem>(guild.Slots[1].Item);
+        Assert.IsType<LockerSlot_reclaim>(guild.Slots[0]);
+        int price = guild.Slots[0].Cost;
+        guild.Slots[0].Activate(guild, null);
+        Frames(5);
+        Assert.IsType<LockerSlot>(guild.Slots[0]);
+        Assert.Equal(5000 - price, KingdomManager.kingdom.Gold);
+        Assert.Equal(typeof(TowerShieldItem), new FileIO().LoadKingdom("kingdom-tests").LockerItems[1].Type);
+    }
+
+    [Fact]
+    public void J20_AVetoedShopItemIsKeptUntilCleared()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl3)));
+        Return(save);
+        EventManager.AddEvent(new VetoItemEvent(typeof(FineSwordItem), 0));
+        Frames(5);
+        Return(new FileIO().LoadKingdom("kingdom-tests"));
+        Assert.Equal(typeof(FineSwordItem), KingdomManager.kingdom.VetoItems[0]);
+        EventManager.AddEvent(new VetoClearConfirmEvent(0, null));
+        Frames(2);
+        Assert.NotNull(GameObject.Find("Confirmation Panel"));
+        EventManager.AddEvent(new VetoClearEvent(0));
+        Frames(2);
+        Assert.Null(KingdomManager.kingdom.VetoItems[0]);
+    }
+
+    [Fact]
+    public void J28_AFinishedRunIsKeptWithItsDungeonAndReadBack()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
+        Return(save);
+        DungeonRunSaveData run = new DungeonRunSaveData("run-1", save.uniqueSaveID);
+        run.Time = 321;
+        run.Class = new TypeWrapper(typeof(ClassFighter));
+        run.Race = new TypeWrapper(typeof(RaceHuman));
+        run.DungeonType = new TypeWrapper(typeof(TutorialDungeon01));
+        run.Victory = true;
+        InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue.Add(run);
+        Frames(3);
+        Assert.Empty(InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue);
+        Return(save);
+        DungeonRunSaveData read = Assert.Single(KingdomManager.kingdom.Dungeons[0].DungeonRuns);
+        Assert.Equal("run-1", read.RunGuid);
+        Assert.Equal(321, read.Time);
+        Assert.True(read.Victory);
     }
 }
