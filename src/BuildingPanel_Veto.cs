@@ -10,6 +10,8 @@ public class BuildingPanel_Veto : BuildingSubPanel_Base
 
 	protected SpriteBase	headerSprite;
 	protected TextMeshBase	titleText;
+	// One line a veto slot: the vetoed item's name and, for a filled slot, a button to clear it.
+	protected System.Collections.Generic.List<DDGameObject>	rows = new System.Collections.Generic.List<DDGameObject>();
 
 	public BuildingPanel_Veto()
 	{
@@ -88,6 +90,32 @@ public class BuildingPanel_Veto : BuildingSubPanel_Base
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		throw new NotImplementedException( "J20" );
+		foreach( DDGameObject row in rows )
+		{
+			RemoveChild( row );
+			row.Destroy();
+		}
+		rows.Clear();
+
+		float y = 0.3f;
+		for( int i = KingdomManager.kingdom.VetoItems.Count - 1; i >= 0; i-- )
+		{
+			Type vetoed = KingdomManager.kingdom.VetoItems[i];
+			TextMeshBase itemText = TextMeshBase.CreateNew( "fonts/DDcalli_18", TextManager.DefaultTextColour );
+			AddChild( itemText );
+			itemText.Text = vetoed != null ? ( (InventoryItem)InstanceBuilder.Build( vetoed ) ).Name : textManager.GetText( "EmptySlot_Name" );
+			itemText.transform.localPosition = new Vector3( 0.5f, y + 0.8f, -0.15f );
+			rows.Add( itemText );
+			if( vetoed != null )
+			{
+				PaperTextButton clearButton = PaperTextButton.CreateNew( 2.5f, 1f, textManager.GetText( "BuildingPanel_clear" ), 1 );
+				AddChild( clearButton );
+				clearButton.transform.localPosition = new Vector3( baseWidth - clearButton.Width - 0.5f, y, -0.15f );
+				clearButton.AddEvent( InputEventType.MouseRelease, typeof( VetoClearConfirmEvent ), i, this );
+				rows.Add( clearButton );
+			}
+			y += 1.2f;
+		}
+		LayoutTitle( y );
 	}
 }

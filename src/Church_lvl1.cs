@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The Church trains paladins and guides heroes to the gods.
 /// </summary>
@@ -26,11 +24,9 @@ public class Church_lvl1 : BuildingBase
 		slotTypes.Add( typeof( Church_ChooseGod_TikkiTooki ) );
 	}
 
-	/// <summary>
-	/// The next level of this building is not in the game yet.
-	/// </summary>
 	public override void Upgrade()
 	{
-		throw new NotImplementedException( "J17" );
+		base.Upgrade();
+		EventManager.AddEvent( new BuildingSpawnEvent( typeof( Church_lvl3 ) ) );
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The Thieves' Den sells shady advantages.
 /// </summary>
@@ -17,11 +15,9 @@ public class ThiefDen_lvl1 : BuildingBase
 		slotTypes.Add( typeof( ThiefDen_BossBet ) );
 	}
 
-	/// <summary>
-	/// The next level of this building is not in the game yet.
-	/// </summary>
 	public override void Upgrade()
 	{
-		throw new NotImplementedException( "J17" );
+		base.Upgrade();
+		EventManager.AddEvent( new BuildingSpawnEvent( typeof( ThiefDen_lvl3 ) ) );
 	}
 }

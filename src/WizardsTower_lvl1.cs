@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The Wizards' Tower, where magic users train.
 /// </summary>
@@ -14,11 +12,9 @@ public class WizardsTower_lvl1 : BuildingBase
 		seriesBuildings.Add( typeof( WizardsTower_lvl3 ) );
 	}
 
-	/// <summary>
-	/// The next level of this building is not in the game yet.
-	/// </summary>
 	public override void Upgrade()
 	{
-		throw new NotImplementedException( "J17" );
+		base.Upgrade();
+		EventManager.AddEvent( new BuildingSpawnEvent( typeof( WizardsTower_lvl3 ) ) );
 	}
 }

@@ -276,8 +276,15 @@ public class KingdomTests
         Frames(5);
         Return(new FileIO().LoadKingdom("kingdom-tests"));
         Assert.Equal(typeof(FineSwordItem), KingdomManager.kingdom.VetoItems[0]);
-        EventManager.AddEvent(new VetoClearConfirmEvent(0, null));
-        Frames(2);
+        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<Bazaar_lvl3>()));
+        Frames(30);
+        foreach (PaperTextButton button in GameObject.Find("BuildingPanel_Veto").GetComponentsInChildren<PaperTextButton>())
+        {
+            if (button.Text == "Clear")
+            {
+                Click(button.gameObject);
+            }
+        }
         Assert.NotNull(GameObject.Find("Confirmation Panel"));
         EventManager.AddEvent(new VetoClearEvent(0));
         Frames(2);
