@@ -10,6 +10,8 @@ public class BuildingPanel_Trophies : BuildingSubPanel_Base
 
 	protected SpriteBase	headerSprite;
 	protected TextMeshBase	titleText;
+	// One line a trophy of the last run's loot: its name and a button selling it for its price.
+	protected System.Collections.Generic.List<DDGameObject>	rows = new System.Collections.Generic.List<DDGameObject>();
 
 	public BuildingPanel_Trophies()
 	{
@@ -88,6 +90,34 @@ public class BuildingPanel_Trophies : BuildingSubPanel_Base
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		throw new NotImplementedException( "J26" );
+		foreach( DDGameObject row in rows )
+		{
+			RemoveChild( row );
+			row.Destroy();
+		}
+		rows.Clear();
+
+		float y = 0.3f;
+		if( InfoCarrier.GetInfoCarrier().LootData.loot != null )
+		{
+			foreach( InventoryItem item in InfoCarrier.GetInfoCarrier().LootData.loot )
+			{
+				if( ( item.ItemType & InventoryItemType.Trophy ) == 0 )
+					continue;
+				int price = SalesHandler.TrophyPrice( item );
+				TextMeshBase itemText = TextMeshBase.CreateNew( "fonts/DDcalli_18", TextManager.DefaultTextColour );
+				AddChild( itemText );
+				itemText.Text = item.Name;
+				itemText.transform.localPosition = new Vector3( 0.5f, y + 0.8f, -0.15f );
+				PaperTextButton sellButton = PaperTextButton.CreateNew( 3f, 1f, textManager.GetText( "BuildingPanel_sell" ) + price, 1 );
+				AddChild( sellButton );
+				sellButton.transform.localPosition = new Vector3( baseWidth - sellButton.Width - 0.5f, y, -0.15f );
+				sellButton.AddEvent( InputEventType.MouseRelease, typeof( SellTrophyEvent ), item, price );
+				rows.Add( itemText );
+				rows.Add( sellButton );
+				y += 1.2f;
+			}
+		}
+		LayoutTitle( y );
 	}
 }

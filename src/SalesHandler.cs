@@ -1,6 +1,7 @@
 /// <summary>
 /// The kingdom's dealings with the dungeon shops: the items vetoed from their stock and the veto
-/// slots bought at the bank. Each change is kept in the kingdom save and replayed on load.
+/// slots bought at the bank, each kept in the kingdom save and replayed on load; and the trophies
+/// sold at the Taxidermist.
 /// </summary>
 public class SalesHandler : GameEventHandler
 {
@@ -11,6 +12,33 @@ public class SalesHandler : GameEventHandler
 		typeList.Add(typeof(VetoItemEvent));
 		typeList.Add(typeof(VetoClearEvent));
 		typeList.Add(typeof(VetoClearConfirmEvent));
+		typeList.Add(typeof(SellTrophyEvent));
+	}
+
+	/// <summary>
+	/// The trophy's price, set for its kind in the kingdom, else its own value.
+	/// </summary>
+	public static int TrophyPrice(InventoryItem _trophy)
+	{
+		int price;
+		if (KingdomManager.kingdom.MonsterTrophyValues.TryGetValue(_trophy.GetType(), out price))
+		{
+			return price;
+		}
+		return _trophy.Value;
+	}
+
+	/// <summary>
+	/// The trophy leaves the run's loot for its price in gold; the kingdom is saved.
+	/// </summary>
+	public virtual void ProcessGameEvent(SellTrophyEvent _event)
+	{
+		if (InfoCarrier.GetInfoCarrier().LootData.loot.Remove(_event.trophy))
+		{
+			EventManager.AddEvent(new AddKingdomGoldEvent(_event.price));
+			EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, _event.GetType()));
+			EventManager.AddEvent(new RefreshKingdomPanelsEvent());
+		}
 	}
 
 	/// <summary>

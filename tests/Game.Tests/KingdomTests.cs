@@ -312,4 +312,33 @@ public class KingdomTests
         Assert.Equal(321, read.Time);
         Assert.True(read.Victory);
     }
+
+    class HeadItem : MonsterHeadItem
+    {
+        public HeadItem() : base(40, "Head", 0)
+        {
+        }
+    }
+
+    [Fact]
+    public void J26_ATrophySellsAtTheTaxidermistForItsPrice()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Taxidermist)));
+        save.KingdomGold = 10;
+        save.MonsterTrophyValues[typeof(HeadItem)] = 120;
+        Return(save);
+        InfoCarrier.GetInfoCarrier().LootData = new LootData { loot = new List<InventoryItem> { new HeadItem() } };
+        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<Taxidermist>()));
+        Frames(30);
+        foreach (PaperTextButton button in GameObject.Find("BuildingPanel_Trophies").GetComponentsInChildren<PaperTextButton>())
+        {
+            if (button.Text == "Sell for 120")
+            {
+                Click(button.gameObject);
+            }
+        }
+        Assert.Equal(130, KingdomManager.kingdom.Gold);
+        Assert.Empty(InfoCarrier.GetInfoCarrier().LootData.loot);
+    }
 }
