@@ -55,6 +55,11 @@ public class KingdomStateHandler : GameEventHandler
 	/// </summary>
 	public virtual void ProcessGameEvent(SetStateEvent _event)
 	{
+		if (_event.newState == KingdomState.QuestCompletion)
+		{
+			CompleteQuests();
+			return;
+		}
 		KingdomManager.kingdom.CurrentState = _event.newState;
 		if (_event.newState == KingdomState.Map)
 		{
@@ -73,6 +78,32 @@ public class KingdomStateHandler : GameEventHandler
 			dungeon.SetStateOverlay(_event.newState);
 		}
 		KingdomManager.interfaceManager.CharInfoPanel.setState(_event.newState);
+	}
+
+	/// <summary>
+	/// Each quest found complete is finished: its reward is paid and a message tells of it. While
+	/// the save replays, quests finished before complete again without paying twice.
+	/// </summary>
+	private void CompleteQuests()
+	{
+		foreach (QuestBase quest in new List<QuestBase>(KingdomManager.questManager.CurrentQuests))
+		{
+			if (!quest.Complete)
+			{
+				continue;
+			}
+			if (InfoCarrier.GetInfoCarrier().IsLoading)
+			{
+				quest.ClearCompletionEvents();
+			}
+			else
+			{
+				EventManager.AddEvent(new AddKingdomGoldEvent(quest.Reward));
+				EventManager.AddEvent(new UIShowMessageEvent(quest.Name + "\n\n" + TextManager.getTextManager().GetText("Quest_Complete")));
+			}
+			KingdomManager.questManager.CompleteQuest(quest);
+		}
+		EventManager.AddEvent(new SetStateEvent(KingdomState.Building));
 	}
 
 	public virtual void ProcessGameEvent(SetAutoAdvanceEvent _event)

@@ -341,4 +341,19 @@ public class KingdomTests
         Assert.Equal(130, KingdomManager.kingdom.Gold);
         Assert.Empty(InfoCarrier.GetInfoCarrier().LootData.loot);
     }
+
+    [Fact]
+    public void J25_AQuestCompletesWhenItsBuildingStandsAndSaysSo()
+    {
+        Return(new SaveData());
+        EventManager.AddEvent(new QuestAddEvent(typeof(CityExpansionQuest)));
+        Frames(2);
+        Assert.Single(KingdomManager.questManager.CurrentQuests);
+        EventManager.AddEvent(new BuildingSpawnEvent(typeof(Tavern)));
+        Frames(5);
+        Assert.Contains(typeof(CityExpansionQuest), KingdomManager.questManager.CompleteQuests);
+        Assert.Empty(KingdomManager.questManager.CurrentQuests);
+        Assert.NotNull(GameObject.Find("MessagePanel"));
+        Assert.Equal(KingdomState.Building, KingdomManager.kingdom.CurrentState);
+    }
 }
