@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// The Explorers' Guild card showing the puzzles and the pieces found.
@@ -10,6 +9,8 @@ public class BuildingPanel_Puzzles : BuildingSubPanel_Base
 
 	protected SpriteBase	headerSprite;
 	protected TextMeshBase	titleText;
+	// One line a puzzle piece: the dungeon it is found in and whether it is found yet.
+	protected System.Collections.Generic.List<TextMeshBase>	rows = new System.Collections.Generic.List<TextMeshBase>();
 
 	public BuildingPanel_Puzzles()
 	{
@@ -88,6 +89,27 @@ public class BuildingPanel_Puzzles : BuildingSubPanel_Base
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		throw new NotImplementedException( "J25" );
+		foreach( TextMeshBase row in rows )
+		{
+			RemoveChild( row );
+			row.Destroy();
+		}
+		rows.Clear();
+
+		float y = 0.3f;
+		foreach( PuzzleBase puzzle in InfoCarrier.GetInfoCarrier().Puzzles )
+		{
+			puzzle.PollContents();
+			foreach( PuzzleBase piece in puzzle.PuzzleList )
+			{
+				TextMeshBase pieceText = TextMeshBase.CreateNew( "fonts/DDcalli_18", TextManager.DefaultTextColour );
+				AddChild( pieceText );
+				pieceText.Text = piece.Dungeon.Name + ": " + textManager.GetText( piece.IsComplete ? "Puzzle_Found" : "Puzzle_NotFound" );
+				pieceText.transform.localPosition = new Vector3( 0.5f, y + 0.8f, -0.15f );
+				rows.Add( pieceText );
+				y += 0.8f;
+			}
+		}
+		LayoutTitle( y );
 	}
 }
