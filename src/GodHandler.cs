@@ -36,7 +36,10 @@ public class GodHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(AddGodToKingdomEvent _event)
 	{
-		throw new NotImplementedException("J14");
+		if (!InfoCarrier.GetInfoCarrier().GodTypes.Contains(_event.godType))
+		{
+			InfoCarrier.GetInfoCarrier().GodTypes.Add(_event.godType);
+		}
 	}
 
 	/// <summary>
