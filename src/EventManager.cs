@@ -16,6 +16,8 @@ public class EventManager : MonoBehaviour
 	private static List<GameEvent> endOfQueue = new List<GameEvent>();
 	// the event being dispatched; it still counts as unprocessed until every handler has seen it
 	private static GameEvent currentEvent;
+	// the last event raised while the current one is dispatched; the next one raised goes after it
+	private static LinkedListNode<GameEvent> lastRaised;
 
 	private static List<GameEventHandler> handlers = new List<GameEventHandler>();
 	private static Dictionary<Type, List<GameEventHandler>> handlersByType = new Dictionary<Type, List<GameEventHandler>>();
@@ -35,6 +37,7 @@ public class EventManager : MonoBehaviour
 		eventQueue.Clear();
 		endOfQueue.Clear();
 		currentEvent = null;
+		lastRaised = null;
 		handlers.Clear();
 		handlersByType.Clear();
 		simulatedHandlersByType.Clear();
@@ -60,6 +63,7 @@ public class EventManager : MonoBehaviour
 
 			currentEvent = eventQueue.First.Value;
 			eventQueue.RemoveFirst();
+			lastRaised = null;
 			try
 			{
 				if (!currentEvent.ignore)
@@ -76,9 +80,20 @@ public class EventManager : MonoBehaviour
 
 	#region events
 
+	/// <summary>
+	/// An event raised while another is dispatched runs right after it, before the events queued
+	/// earlier, in the order raised.
+	/// </summary>
 	public static void AddEvent(GameEvent _event)
 	{
-		eventQueue.AddLast(_event);
+		if (currentEvent == null)
+		{
+			eventQueue.AddLast(_event);
+		}
+		else
+		{
+			lastRaised = lastRaised == null ? eventQueue.AddFirst(_event) : eventQueue.AddAfter(lastRaised, _event);
+		}
 	}
 
 	/// <summary>

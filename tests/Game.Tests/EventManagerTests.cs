@@ -68,16 +68,17 @@ public class EventManagerTests
     }
 
     [Fact]
-    public void EventsRaisedDuringDispatchRunInTheSameFrameAndTheEndOfQueueComesLast()
+    public void EventsRaisedDuringDispatchRunRightAfterTheirCauseAndTheEndOfQueueComesLast()
     {
         RecordingHandler handler = new RecordingHandler("h", 0, log);
         handler.raiseOnVeto = new VetoClearEvent(2);
         EventManager.AddHandler(handler);
         EventManager.AddEventAtEndOfQueue(new VetoClearEvent(9));
         EventManager.AddEvent(new VetoClearEvent(1));
-        Assert.Equal(2, EventManager.GetUnProcessessedEventsByType<VetoClearEvent>().Count);
+        EventManager.AddEvent(new VetoClearEvent(3));
+        Assert.Equal(3, EventManager.GetUnProcessessedEventsByType<VetoClearEvent>().Count);
         Engine.Frame();
-        Assert.Equal(new[] { "h:veto1", "h:veto2", "h:veto9" }, log);
+        Assert.Equal(new[] { "h:veto1", "h:veto2", "h:veto3", "h:veto9" }, log);
         Assert.Empty(EventManager.GetUnProcessessedEventsByType<VetoClearEvent>());
     }
 
