@@ -18,11 +18,14 @@ public class RunEndTests
         carrier.RaceChoice = typeof(RaceHuman);
         carrier.Dungeon = typeof(SimpleDungeon01);
         carrier.Preparations = new List<BuildingSlot>();
+        carrier.CodexEntries = new HashSet<string> { "0|codexContentsPage", "0|codexQuestsPage" };
+        carrier.CodexEntriesNew = new HashSet<string>();
         GameManager.dungeon = new SimpleDungeon01();
         GameManager.gridManager = new GridManager(GameManager.dungeon);
         GameManager.gridManager.SetCurrentGrid(GridLevel.CreateNew(20, 20, true, new Tileset("Dungeon")));
         new GameObject("Main Camera").AddComponent<Camera>();
         GameManager.player = new PlayerObject(new ClassFighter(), new RaceHuman(false));
+        GameManager.questManager = new GameObject("QuestManager").AddComponent<QuestManager>();
         GameManager.interfaceManager = new GameObject("InterfaceManager").AddComponent<InterfaceManager>();
         EventManager.AddHandler(new InventoryHandler());
         EventManager.AddHandler(new SystemHandler());
@@ -188,5 +191,45 @@ public class RunEndTests
             System.Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
             Steamworks.SteamInterface = null;
         }
+    }
+
+    static PaperTextButton Tab(Component _book, string _name)
+    {
+        return System.Array.Find(_book.GetComponentsInChildren<PaperTextButton>(), b => b.name == _name);
+    }
+
+    [Fact]
+    public void CodexPagesShowUnlockedEntriesMarkNewOnesAndDropRemovedOnes()
+    {
+        new FireballGlyph().AddedToInventory(GameManager.player);
+        EventManager.AddEvent(new CodexAddClassEntryEvent("ClassFighter"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF01"));
+        Engine.Frame();
+        Assert.Contains("1|FireballGlyph", carrier.CodexEntriesNew);
+        Assert.DoesNotContain("10|CodexCredits_QCF01", carrier.CodexEntriesNew);
+        CodexMenuPanel menu = OpenMenu();
+        // the glyphs tab closes the menu and opens the glyph pages
+        Tab(menu.myParent, "glyphs").FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
+        Engine.Frame();
+        CodexEntryPanel glyph = Find<CodexEntryPanel>();
+        Assert.Equal(new FireballGlyph().Name, glyph.GetComponentsInChildren<TextMeshBase>()[0].Text);
+        Assert.Contains(glyph.GetComponentsInChildren<TextMeshBase>(), t => t.Text == "New!");
+        Assert.DoesNotContain("1|FireballGlyph", carrier.CodexEntriesNew);
+        Assert.True(menu == null);
+
+        CodexMainPanel book = Find<CodexMainPanel>();
+        EventManager.AddEvent(new CodexSeekItemEvent(book, "4|ClassFighter"));
+        Engine.Frame();
+        Assert.NotNull(Find<CodexClassPanel>());
+        Assert.Null(Tab(book, "<"));
+
+        EventManager.AddEvent(new CodexRemoveEntryEvent("1|FireballGlyph"));
+        Engine.Frame();
+        book.SetPage(CodexCategoryEnum.classes, 0);
+        Assert.Null(Tab(book, "glyphs"));
+        Assert.NotNull(Tab(book, "credits"));
+        SaveData saved = new SaveData { CodexEntries = new List<string>(carrier.CodexEntries) };
+        Assert.Contains("4|ClassFighter", saved.CodexEntries);
     }
 }
