@@ -697,6 +697,11 @@ public class InterfaceManager : MonoBehaviour
     #region Panels
     private void CheckDebugKeys()
     {
+        //The back quote shows or hides the debug console.
+        if (Input.GetKeyUp(KeyCode.BackQuote))
+        {
+            DebugConsole.Visible = !DebugConsole.Visible;
+        }
     }
 
     private void SetupPanels()

@@ -232,4 +232,32 @@ public class RunEndTests
         SaveData saved = new SaveData { CodexEntries = new List<string>(carrier.CodexEntries) };
         Assert.Contains("4|ClassFighter", saved.CodexEntries);
     }
+
+    [Fact]
+    public void TheDebugConsoleShowsCapturedLinesAndClears()
+    {
+        System.Environment.SetEnvironmentVariable("UNITY_DEBUG_BUILD", "1");
+        try
+        {
+            DebugConsole.CaptureAllLogs = true;
+            // only this test's dungeon reads the key
+            Engine.objects.FindAll(o => o.GetComponent<InterfaceManager>() != null && o != GameManager.interfaceManager.gameObject).ForEach(o => o.SetActive(false));
+            Debug.Log("a line for the console");
+            Input.keysUp.Add(KeyCode.BackQuote);
+            Engine.Frame();
+            Input.EndFrame();
+            Assert.Contains("label: a line for the console", GUI.FrameLines);
+            GUI.PressedButton = "Clear";
+            Engine.Frame();
+            GUI.PressedButton = null;
+            Engine.Frame();
+            Assert.DoesNotContain("label: a line for the console", GUI.FrameLines);
+            Assert.Contains("button: Clear", GUI.FrameLines);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("UNITY_DEBUG_BUILD", null);
+            DebugConsole.Visible = false;
+        }
+    }
 }
