@@ -4,7 +4,7 @@ using Xunit;
 
 // The run's end: the state a dungeon leaves is built through the real classes, the scene's
 // handlers are added as the gameplay root adds them, and frames run.
-public class RunEndTests
+public class RunEndTests : IClassFixture<DailyServer>
 {
     readonly InfoCarrier carrier;
 
@@ -259,5 +259,32 @@ public class RunEndTests
             System.Environment.SetEnvironmentVariable("UNITY_DEBUG_BUILD", null);
             DebugConsole.Visible = false;
         }
+    }
+
+    [Fact]
+    public void StatisticsWaitUntilTheGameServerHasThem()
+    {
+        EventManager.AddHandler(new StatsHandler());
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("EnemyKill", "Goblin", 2));
+        EventManager.AddEvent(new SaveStatEvent("RunEnd", "retreat"));
+        EventManager.AddEvent(new UploadStatAccumulatorEvent());
+        for (int i = 0; i < 5; i++) Engine.Frame();
+        // no server: kept for the next upload
+        Assert.Equal(2, carrier.StatsList["EnemyKill|Goblin"]);
+        System.Environment.SetEnvironmentVariable("GAME_SERVER", DailyServer.address);
+        try
+        {
+            EventManager.AddEvent(new UploadStatAccumulatorEvent());
+            for (int i = 0; i < 200 && carrier.StatsList["EnemyKill|Goblin"] != 0; i++) Engine.Frame();
+            Assert.Equal(0, carrier.StatsList["EnemyKill|Goblin"]);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SERVER", null);
+        }
+        EventManager.AddEvent(new EncouragementsShowEvent(false));
+        carrier.EncouragementValues = new Dictionary<string, int> { { "bossDamagePercent", 40 } };
+        Engine.Frame();
+        Assert.Contains("bossDamagePercent: 40", Find<MessagePanel>().GetComponentsInChildren<TextMeshBase>()[0].Text);
     }
 }
