@@ -14,15 +14,25 @@ public class GameManager : MonoBehaviour
 
 	/// <summary>
 	/// Builds the chosen dungeon and the player of the chosen class and race from the InfoCarrier,
-	/// then sets up the scene.
+	/// then sets up the scene; if that fails the run is marked as crashed.
 	/// </summary>
 	public void Awake()
 	{
 		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
-		dungeon = (DungeonBuilderBase)InstanceBuilder.Build(carrier.Dungeon);
-		gridManager = new GridManager(dungeon);
-		player = new PlayerObject((PlayerClass)InstanceBuilder.Build(carrier.ClassChoice), (PlayerRace)InstanceBuilder.Build(carrier.RaceChoice, carrier.ForceFemale));
-		SetupScene();
+		try
+		{
+			dungeon = (DungeonBuilderBase)InstanceBuilder.Build(carrier.Dungeon);
+			gridManager = new GridManager(dungeon);
+			player = new PlayerObject((PlayerClass)InstanceBuilder.Build(carrier.ClassChoice), (PlayerRace)InstanceBuilder.Build(carrier.RaceChoice, carrier.ForceFemale));
+			SetupScene();
+		}
+		catch (System.Exception e)
+		{
+			// a run that crashes before it starts goes back to the kingdom, which refunds its preparations
+			Debug.LogException(e);
+			carrier.Crashed = true;
+			Application.LoadLevel("KingdomScene");
+		}
 	}
 
 	/// <summary>
@@ -50,6 +60,8 @@ public class GameManager : MonoBehaviour
 	{
 		EventManager.AddHandler(new SystemHandler());
 		EventManager.AddHandler(new GameHandler());
+		EventManager.AddHandler(new CrashHandler());
+		EventManager.AddHandler(new SaveLoadHandler());
 		EventManager.AddHandler(new CodexHandler());
 		EventManager.AddHandler(new SteamAchievementHandler());
 		EventManager.AddHandler(new ClickHandler());

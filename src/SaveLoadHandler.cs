@@ -83,9 +83,16 @@ public class SaveLoadHandler : GameEventHandler
 		throw new System.NotImplementedException("J88");
 	}
 
+	/// <summary>
+	/// A restart pays for the preparations again: the saved gold loses their cost before the run
+	/// starts anew.
+	/// </summary>
 	public virtual void ProcessGameEvent(SaveRunRestartEvent _event)
 	{
-		throw new System.NotImplementedException("J80");
+		SaveData data = InfoCarrier.GetInfoCarrier().SaveData;
+		data.KingdomGold -= _event.goldLoss;
+		fileIO.SaveProfile(data);
+		EventManager.AddEvent(new SwitchSceneEvent("GameplayScene"));
 	}
 
 	public virtual void ProcessGameEvent(SetIgnoreSaveFailEvent _event)

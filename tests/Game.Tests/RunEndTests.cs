@@ -118,6 +118,30 @@ public class RunEndTests : IClassFixture<DailyServer>
     }
 
     [Fact]
+    public void RestartWithEnoughGoldPaysThePrepsAgainInTheSave()
+    {
+        System.Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "runend-" + System.Guid.NewGuid()));
+        carrier.Preparations.Add(new Bazaar_Apothecary());
+        carrier.SaveData.profileName = "restart";
+        EventManager.AddHandler(new SaveLoadHandler());
+        EventManager.AddEvent(new RestartRunEvent(false, false));
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Equal(0, new FileIO().LoadProfile("restart").KingdomGold);
+        Assert.Equal("GameplayScene", Engine.sceneName);
+    }
+
+    [Fact]
+    public void ARunThatCannotStartIsMarkedCrashedAndGoesBackToTheKingdom()
+    {
+        carrier.Dungeon = typeof(DungeonBuilderBase);
+        new GameObject("GameManager").AddComponent<GameManager>();
+        Engine.Frame();
+        Assert.True(carrier.Crashed);
+        Assert.Equal("KingdomScene", Engine.sceneName);
+    }
+
+    [Fact]
     public void KillingTheLastBossOpensTheExitAndLeavingWins()
     {
         EnemySpawnHandler spawns = new EnemySpawnHandler();
