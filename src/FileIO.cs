@@ -16,14 +16,14 @@ using System.Xml.Linq;
 /// </summary>
 public class FileIO
 {
-	private static string ProfileFolder
+	private static string ProfilesFolder
 	{
 		get { return Path.Combine(Application.persistentDataPath, "profiles"); }
 	}
 
 	private static string ProfilePath(string _profileName)
 	{
-		return Path.Combine(ProfileFolder, _profileName + ".sav");
+		return Path.Combine(ProfilesFolder, _profileName + ".sav");
 	}
 
 	/// <summary>
@@ -32,6 +32,28 @@ public class FileIO
 	private static string ScoreScreenRunPath
 	{
 		get { return Path.Combine(Application.dataPath, "scorescreen_run.txt"); }
+	}
+
+	/// <summary>
+	/// A profile's folder beside its save: under "runs", one file per finished run.
+	/// </summary>
+	public static string ProfileFolder(string _profileName)
+	{
+		return Path.Combine(ProfilesFolder, _profileName);
+	}
+
+	public static string RunFolder(string _profileName)
+	{
+		return Path.Combine(ProfileFolder(_profileName), "runs");
+	}
+
+	/// <summary>
+	/// The live kingdom is saved as the profile's save.
+	/// </summary>
+	public void SaveKingdom(string _profileName, SaveData _data)
+	{
+		_data.profileName = _profileName;
+		SaveProfile(_data);
 	}
 
 	/// <summary>
@@ -87,8 +109,8 @@ public class FileIO
 		List<string> names = new List<string>();
 		try
 		{
-			System.IO.Directory.CreateDirectory(ProfileFolder);
-			foreach (string file in System.IO.Directory.GetFiles(ProfileFolder, "*.sav"))
+			System.IO.Directory.CreateDirectory(ProfilesFolder);
+			foreach (string file in System.IO.Directory.GetFiles(ProfilesFolder, "*.sav"))
 			{
 				names.Add(Path.GetFileNameWithoutExtension(file));
 			}
@@ -117,7 +139,7 @@ public class FileIO
 
 	public void SaveProfile(SaveData _data)
 	{
-		System.IO.Directory.CreateDirectory(ProfileFolder);
+		System.IO.Directory.CreateDirectory(ProfilesFolder);
 		Write("SaveData", _data).Save(ProfilePath(_data.profileName));
 	}
 

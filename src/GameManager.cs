@@ -48,6 +48,7 @@ public class GameManager : MonoBehaviour
 
 		gridManager.SetCurrentGrid(dungeon.BuildLevel());
 		AddGameHandlers();
+		player.Class.Setup(player);
 		dungeon.AddEncounter(gridManager.CurrentGrid);
 		interfaceManager = new GameObject("InterfaceManager").AddComponent<InterfaceManager>();
 		dungeon.Populate();
@@ -82,5 +83,6 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new ScoreHandler(new ScoreData()));
 		EventManager.AddHandler(new StatsHandler());
 		EventManager.AddHandler(new DailyRunHandler());
+		EventManager.AddHandler(new GodHandler());
 	}
 }
