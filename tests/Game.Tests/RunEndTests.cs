@@ -120,15 +120,15 @@ public class RunEndTests : IClassFixture<DailyServer>
     [Fact]
     public void RestartWithEnoughGoldPaysThePrepsAgainInTheSave()
     {
-        System.Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "runend-" + System.Guid.NewGuid()));
         carrier.Preparations.Add(new Bazaar_Apothecary());
-        carrier.SaveData.profileName = "restart";
+        carrier.SaveData.profileName = "restart-" + System.Guid.NewGuid();
         EventManager.AddHandler(new SaveLoadHandler());
         EventManager.AddEvent(new RestartRunEvent(false, false));
         Engine.Frame();
         Engine.Frame();
-        Assert.Equal(0, new FileIO().LoadProfile("restart").KingdomGold);
+        Assert.Equal(0, new FileIO().LoadProfile(carrier.SaveData.profileName).KingdomGold);
         Assert.Equal("GameplayScene", Engine.sceneName);
+        new FileIO().DeleteProfile(carrier.SaveData.profileName);
     }
 
     [Fact]
