@@ -4,7 +4,7 @@ using Xunit;
 
 // The run's end: the state a dungeon leaves is built through the real classes, the scene's
 // handlers are added as the gameplay root adds them, and frames run.
-public class RunEndTests
+public class RunEndTests : IClassFixture<DailyServer>
 {
     readonly InfoCarrier carrier;
 
@@ -18,11 +18,14 @@ public class RunEndTests
         carrier.RaceChoice = typeof(RaceHuman);
         carrier.Dungeon = typeof(SimpleDungeon01);
         carrier.Preparations = new List<BuildingSlot>();
+        carrier.CodexEntries = new HashSet<string> { "0|codexContentsPage", "0|codexQuestsPage" };
+        carrier.CodexEntriesNew = new HashSet<string>();
         GameManager.dungeon = new SimpleDungeon01();
         GameManager.gridManager = new GridManager(GameManager.dungeon);
         GameManager.gridManager.SetCurrentGrid(GridLevel.CreateNew(20, 20, true, new Tileset("Dungeon")));
         new GameObject("Main Camera").AddComponent<Camera>();
         GameManager.player = new PlayerObject(new ClassFighter(), new RaceHuman(false));
+        GameManager.questManager = new GameObject("QuestManager").AddComponent<QuestManager>();
         GameManager.interfaceManager = new GameObject("InterfaceManager").AddComponent<InterfaceManager>();
         EventManager.AddHandler(new InventoryHandler());
         EventManager.AddHandler(new SystemHandler());
@@ -115,6 +118,30 @@ public class RunEndTests
     }
 
     [Fact]
+    public void RestartWithEnoughGoldPaysThePrepsAgainInTheSave()
+    {
+        carrier.Preparations.Add(new Bazaar_Apothecary());
+        carrier.SaveData.profileName = "restart-" + System.Guid.NewGuid();
+        EventManager.AddHandler(new SaveLoadHandler());
+        EventManager.AddEvent(new RestartRunEvent(false, false));
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Equal(0, new FileIO().LoadProfile(carrier.SaveData.profileName).KingdomGold);
+        Assert.Equal("GameplayScene", Engine.sceneName);
+        new FileIO().DeleteProfile(carrier.SaveData.profileName);
+    }
+
+    [Fact]
+    public void ARunThatCannotStartIsMarkedCrashedAndGoesBackToTheKingdom()
+    {
+        carrier.Dungeon = typeof(DungeonBuilderBase);
+        new GameObject("GameManager").AddComponent<GameManager>();
+        Engine.Frame();
+        Assert.True(carrier.Crashed);
+        Assert.Equal("KingdomScene", Engine.sceneName);
+    }
+
+    [Fact]
     public void KillingTheLastBossOpensTheExitAndLeavingWins()
     {
         EnemySpawnHandler spawns = new EnemySpawnHandler();
@@ -188,5 +215,100 @@ public class RunEndTests
             System.Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
             Steamworks.SteamInterface = null;
         }
+    }
+
+    static PaperTextButton Tab(Component _book, string _name)
+    {
+        return System.Array.Find(_book.GetComponentsInChildren<PaperTextButton>(), b => b.name == _name);
+    }
+
+    [Fact]
+    public void CodexPagesShowUnlockedEntriesMarkNewOnesAndDropRemovedOnes()
+    {
+        new FireballGlyph().AddedToInventory(GameManager.player);
+        EventManager.AddEvent(new CodexAddClassEntryEvent("ClassFighter"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF01"));
+        Engine.Frame();
+        Assert.Contains("1|FireballGlyph", carrier.CodexEntriesNew);
+        Assert.DoesNotContain("10|CodexCredits_QCF01", carrier.CodexEntriesNew);
+        CodexMenuPanel menu = OpenMenu();
+        // the glyphs tab closes the menu and opens the glyph pages
+        Tab(menu.myParent, "glyphs").FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
+        Engine.Frame();
+        CodexEntryPanel glyph = Find<CodexEntryPanel>();
+        Assert.Equal(new FireballGlyph().Name, glyph.GetComponentsInChildren<TextMeshBase>()[0].Text);
+        Assert.Contains(glyph.GetComponentsInChildren<TextMeshBase>(), t => t.Text == "New!");
+        Assert.DoesNotContain("1|FireballGlyph", carrier.CodexEntriesNew);
+        Assert.True(menu == null);
+
+        CodexMainPanel book = Find<CodexMainPanel>();
+        EventManager.AddEvent(new CodexSeekItemEvent(book, "4|ClassFighter"));
+        Engine.Frame();
+        Assert.NotNull(Find<CodexClassPanel>());
+        Assert.Null(Tab(book, "<"));
+
+        EventManager.AddEvent(new CodexRemoveEntryEvent("1|FireballGlyph"));
+        Engine.Frame();
+        book.SetPage(CodexCategoryEnum.classes, 0);
+        Assert.Null(Tab(book, "glyphs"));
+        Assert.NotNull(Tab(book, "credits"));
+        SaveData saved = new SaveData { CodexEntries = new List<string>(carrier.CodexEntries) };
+        Assert.Contains("4|ClassFighter", saved.CodexEntries);
+    }
+
+    [Fact]
+    public void TheDebugConsoleShowsCapturedLinesAndClears()
+    {
+        System.Environment.SetEnvironmentVariable("UNITY_DEBUG_BUILD", "1");
+        try
+        {
+            DebugConsole.CaptureAllLogs = true;
+            // only this test's dungeon reads the key
+            Engine.objects.FindAll(o => o.GetComponent<InterfaceManager>() != null && o != GameManager.interfaceManager.gameObject).ForEach(o => o.SetActive(false));
+            Debug.Log("a line for the console");
+            Input.keysUp.Add(KeyCode.BackQuote);
+            Engine.Frame();
+            Input.EndFrame();
+            Assert.Contains("label: a line for the console", GUI.FrameLines);
+            GUI.PressedButton = "Clear";
+            Engine.Frame();
+            GUI.PressedButton = null;
+            Engine.Frame();
+            Assert.DoesNotContain("label: a line for the console", GUI.FrameLines);
+            Assert.Contains("button: Clear", GUI.FrameLines);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("UNITY_DEBUG_BUILD", null);
+            DebugConsole.Visible = false;
+        }
+    }
+
+    [Fact]
+    public void StatisticsWaitUntilTheGameServerHasThem()
+    {
+        EventManager.AddHandler(new StatsHandler());
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("EnemyKill", "Goblin", 2));
+        EventManager.AddEvent(new SaveStatEvent("RunEnd", "retreat"));
+        EventManager.AddEvent(new UploadStatAccumulatorEvent());
+        for (int i = 0; i < 5; i++) Engine.Frame();
+        // no server: kept for the next upload
+        Assert.Equal(2, carrier.StatsList["EnemyKill|Goblin"]);
+        System.Environment.SetEnvironmentVariable("GAME_SERVER", DailyServer.address);
+        try
+        {
+            EventManager.AddEvent(new UploadStatAccumulatorEvent());
+            for (int i = 0; i < 200 && carrier.StatsList["EnemyKill|Goblin"] != 0; i++) Engine.Frame();
+            Assert.Equal(0, carrier.StatsList["EnemyKill|Goblin"]);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SERVER", null);
+        }
+        EventManager.AddEvent(new EncouragementsShowEvent(false));
+        carrier.EncouragementValues = new Dictionary<string, int> { { "bossDamagePercent", 40 } };
+        Engine.Frame();
+        Assert.Contains("bossDamagePercent: 40", Find<MessagePanel>().GetComponentsInChildren<TextMeshBase>()[0].Text);
     }
 }
