@@ -17,7 +17,17 @@ public class CompressionSealItem : InventoryItem
         this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
     }
 
+    /// <summary>
+    /// The item in the inventory slot under the pointer becomes small and moves to the slot for
+    /// small items; the seal is spent.
+    /// </summary>
     public override void UseItem () {
-        throw new NotImplementedException("J41");
+        InventorySlot slot = EventManager.GetHandlerByType<InventoryHandler>().mouseOverSlot;
+        InventoryItem item = slot != null ? slot.GetItem() : null;
+        if (item != null && item != this && (item.ItemType & InventoryItemType.Stackable) == 0) {
+            item.ItemType |= InventoryItemType.Stackable;
+            this.owner.Inventory.JuggleItem(item);
+            EventManager.AddEvent(new InventoryRemoveItemEvent(this.owner, this));
+        }
     }
 }

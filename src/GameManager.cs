@@ -58,6 +58,7 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new AttackHandler());
 		EventManager.AddHandler(new PickupHandler());
 		EventManager.AddHandler(new InventoryHandler());
+		EventManager.AddHandler(new ConversionHandler());
 		EventManager.AddHandler(new BaseItemGenerationHandler());
 		EventManager.AddHandler(new EnemySpawnHandler());
 		EventManager.AddHandler(new AuraHandler());

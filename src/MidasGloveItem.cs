@@ -17,6 +17,7 @@ public class MidasGloveItem : InventoryItem
 
     public override void AddedToInventory(PlayerObject _player) {
         _player.Effects.AddEffectInstance(typeof(ConversionBonusEffect), new ConversionBonusEffect(_player.Effects, 25));
+        EventManager.AddHandler(new ConversionBonusHandler());
         base.AddedToInventory(_player);
     }
 

@@ -35,6 +35,7 @@ public class MysteraAnnurHandler : BaseGodHandler
 		TakeBoon(_event);
 		PlayerObject player = GameManager.player;
 		player.Effects.AddEffectInstance(typeof(ConversionBonusEffect), new ConversionBonusEffect(player.Effects, 10));
+		EventManager.AddHandler(new ConversionBonusHandler());
 	}
 
 	public virtual void ProcessGameEvent(BoonMagicEvent _event)

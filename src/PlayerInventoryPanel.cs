@@ -4,15 +4,17 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The character sheet tab of the dungeon screen: the player's inventory slots as item buttons,
-/// five to a row, on a paper background. It is always the first panel of the stack.
+/// one to a row, and the conversion bar items are dragged onto, on a paper background. It is
+/// always the first panel of the stack.
 /// </summary>
 public class PlayerInventoryPanel : InfoPanelBase {
-	protected const int SlotsPerRow = 5;
 	protected const float SlotSize = 1.2f;
 
 	protected PlayerObject player;
 	protected bool usable;
 	protected TextMeshBase title;
+	protected SpriteBase conversionBar;
+	protected TextMeshBase conversionText;
 	protected List<InventoryItemButton> slotButtons = new List<InventoryItemButton>();
 
 	public PlayerInventoryPanel() : base() {}
@@ -28,9 +30,8 @@ public class PlayerInventoryPanel : InfoPanelBase {
 
 	protected override void PopulatePanel() {
 		Inventory inventory = player.Inventory;
-		int rows = (inventory.NumSlots + SlotsPerRow - 1) / SlotsPerRow;
-		float panelWidth = SlotsPerRow * SlotSize + 1.2f;
-		float panelHeight = rows * SlotSize + 2f;
+		float panelWidth = 7.6f;
+		float panelHeight = inventory.NumSlots * SlotSize + 2.6f;
 		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(panelWidth, panelHeight, 1));
 
 		title = TextMeshBase.CreateNew("fonts/PortCred_20", Color.black);
@@ -41,9 +42,36 @@ public class PlayerInventoryPanel : InfoPanelBase {
 		for (int i = 0; i < inventory.NumSlots; i++) {
 			InventoryItemButton button = InventoryItemButton.CreateNew(inventory.GetSlot(i), usable);
 			AddChild(button);
-			button.LocalPosition = new Vector3(0.6f + (i % SlotsPerRow) * SlotSize, Height - 1.4f - (i / SlotsPerRow + 1) * SlotSize, -0.2f);
+			button.LocalPosition = new Vector3(0.4f, Height - 1.4f - (i + 1) * SlotSize, -0.2f);
 			slotButtons.Add(button);
 		}
+
+		conversionBar = SpriteLoader.GetSpriteLoader().CreateSprite("textures/fog", 20, 20, Width - 0.8f, 0.8f);
+		conversionBar.name = "ConversionBar";
+		AddChild(conversionBar);
+		conversionBar.LocalPosition = new Vector3(0.4f, 0.4f, -0.2f);
+		conversionText = TextMeshBase.CreateNew("fonts/Arial 24", Color.black);
+		AddChild(conversionText);
+	}
+
+	/// <summary>
+	/// Each slot's button shows what the slot now holds; the bar shows how full it is.
+	/// </summary>
+	public override void RefreshPanel() {
+		foreach (InventoryItemButton button in slotButtons) {
+			button.RefreshButton(button.InventorySlot);
+		}
+		conversionText.Text = player.ConversionPoints + " / " + ConversionHandler.conversionMax;
+		conversionText.LocalPosition = new Vector3((Width - conversionText.Width) / 2f, 0.4f + conversionText.Height, -0.3f);
+		base.RefreshPanel();
+	}
+
+	/// <summary>
+	/// Whether a point on the screen lies on the conversion bar of this panel while it shows.
+	/// </summary>
+	public bool IsOverConversionBar(Vector2 _point) {
+		Vector3 pos = conversionBar.transform.position;
+		return Visible && new Rect(pos.x, pos.y, conversionBar.Width, conversionBar.Height).Contains(_point);
 	}
 
 	/// <summary>

@@ -22,6 +22,7 @@ public class PlayerObject
 	protected int baseDamage;
 	protected int bonusDamagePercentage;
 	protected int gold;
+	protected int conversionPoints;
 	protected int piety;
 	protected int maxResistance;
 	protected int gridPosX;
@@ -35,7 +36,9 @@ public class PlayerObject
 		race = _race;
 		effects = new EffectManager(this);
 		inventory = new Inventory(this);
-		for (int i = 0; i < 10; i++)
+		// Compressed items go first to the slot for small items, then one item to a slot.
+		inventory.AddSlot(new InventorySlot(InventoryItemType.Stackable, InventorySlot.maximumSlotSize));
+		for (int i = 0; i < 6; i++)
 			inventory.AddSlot(new InventorySlot(InventoryItemType.Physical | InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.PlayerInitialized, 1));
 		level = 1;
 		healthMax = 10;
@@ -153,6 +156,15 @@ public class PlayerObject
 	{
 		get { return gold; }
 		set { gold = value; }
+	}
+
+	/// <summary>
+	/// How full the conversion bar is; ConversionHandler fills it.
+	/// </summary>
+	public int ConversionPoints
+	{
+		get { return conversionPoints; }
+		set { conversionPoints = value; }
 	}
 
 	public int Piety

@@ -17,7 +17,21 @@ public class TranslocationSealItem : InventoryItem
         this.useType = InventoryItemUseInfo.Targeted;
     }
 
+    /// <summary>
+    /// The revealed shop under the pointer sells its item to the player wherever he stands; the
+    /// seal is spent when he has the gold.
+    /// </summary>
     public override void UseItem () {
-        throw new NotImplementedException("J40");
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        GridPos pos = new GridPos(GameManager.interfaceManager.MouseGridX, GameManager.interfaceManager.MouseGridY);
+        if (grid.InBounds(pos) && grid.IsRevealed(pos.x, pos.y)) {
+            foreach (PickupBase pickup in grid.GetPickupList(pos.x, pos.y)) {
+                ShopInteraction shop = pickup as ShopInteraction;
+                if (shop != null && !shop.spent && this.owner.Gold >= shop.price) {
+                    EventManager.AddEvent(new ShopPickupEvent(shop));
+                    EventManager.AddEvent(new InventoryRemoveItemEvent(this.owner, this));
+                }
+            }
+        }
     }
 }

@@ -257,4 +257,65 @@ public class DungeonTests
         Frame();
         Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
     }
+
+    // Drags an item from its slot as its button does, let go on a slot or, with none, under the mouse.
+    static void Drag(InventoryItem _item, InventorySlot _to)
+    {
+        InventorySlot from = GameManager.player.Inventory.GetSlot(_item);
+        InventoryItemButton button = GameObject.Find("InventoryItemButton").GetComponent<InventoryItemButton>();
+        EventManager.AddEvent(new InventoryDragItemEvent(button, from, _item));
+        if (_to != null)
+            EventManager.AddEvent(new InventoryDragReleaseEvent(button, _to));
+        EventManager.AddEvent(new InventoryDragReleaseAbortedEvent(button, from, _item));
+        Frame();
+    }
+
+    static void MouseAt(Vector3 _world)
+    {
+        Input.mouse = Camera.main.WorldToScreenPoint(_world);
+        Frame();
+    }
+
+    // J41 (drag and convert): an item dragged to an empty slot moves there; let go on the conversion bar it leaves, its value and the glove's one-off bonus filling the bar.
+    [Fact]
+    public void DraggingMovesAnItemAndConvertsItOnTheBar()
+    {
+        PlayerObject player = GameManager.player;
+        Inventory inventory = player.Inventory;
+        inventory.AddItem(new MidasGloveItem());
+        CrystalBallItem ball = new CrystalBallItem();
+        inventory.AddItem(ball);
+        Drag(ball, inventory.GetSlot(6));
+        Assert.Same(inventory.GetSlot(6), inventory.GetSlot(ball));
+        MouseAt(GameObject.Find("ConversionBar").transform.position + new Vector3(1f, 0.4f, 0f));
+        Drag(ball, null);
+        Assert.False(inventory.HasItemType(typeof(CrystalBallItem)));
+        Assert.Equal(45 + 11, player.ConversionPoints);
+        Assert.False(player.Effects.CheckEffect(typeof(ConversionBonusEffect)));
+    }
+
+    // J40, J41 (seals): a translocation seal let go on a shop buys its item from afar; a compression seal let go on an item makes it small, in the slot for small items.
+    [Fact]
+    public void SealsFetchAShopsItemAndCompressAnItem()
+    {
+        PlayerObject player = GameManager.player;
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        int x = player.GridPosX, y = player.GridPosY;
+        ShopInteraction shop = new ShopInteraction(new CrystalBallItem(), 8, 0);
+        shop.PlaceInGrid(grid, x + 1, y);
+        player.Gold = 9;
+        TranslocationSealItem translocation = new TranslocationSealItem();
+        player.Inventory.AddItem(translocation);
+        MouseAt(new Vector3(x + 1.5f, y + 0.5f, 0f));
+        Drag(translocation, null);
+        Assert.Equal(1, player.Gold);
+        Assert.False(player.Inventory.HasItemType(typeof(TranslocationSealItem)));
+
+        InventoryItem ball = player.Inventory.GetItemByType(typeof(CrystalBallItem));
+        CompressionSealItem compression = new CompressionSealItem();
+        player.Inventory.AddItem(compression);
+        Drag(compression, player.Inventory.GetSlot(ball));
+        Assert.Same(player.Inventory.GetSlot(0), player.Inventory.GetSlot(ball));
+        Assert.False(player.Inventory.HasItemType(typeof(CompressionSealItem)));
+    }
 }
