@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+
 /// <summary>
 /// Loads profiles and saves the kingdom and its dungeon runs. SavingNum counts the saves still
 /// running, so new work waits until they are done.
@@ -12,6 +15,7 @@ public class SaveLoadHandler : GameEventHandler
 		typeList.Add(typeof(LoadProfileEvent));
 		typeList.Add(typeof(CreateProfileEvent));
 		typeList.Add(typeof(DeleteProfileEvent));
+		typeList.Add(typeof(LoadKingdomStartEvent));
 		typeList.Add(typeof(SaveKingdomEvent));
 		typeList.Add(typeof(SaveKingdomOutOfOrderEvent));
 		typeList.Add(typeof(SaveRunRestartEvent));
@@ -73,9 +77,22 @@ public class SaveLoadHandler : GameEventHandler
 		return data;
 	}
 
+	/// <summary>
+	/// The kingdom is rebuilt from the profile the carrier brought from the startup screen.
+	/// </summary>
+	public virtual void ProcessGameEvent(LoadKingdomStartEvent _event)
+	{
+		KingdomManager.LoadSavedData(InfoCarrier.GetInfoCarrier().SaveData);
+	}
+
+	/// <summary>
+	/// The live kingdom is written to the profile's save and becomes the carrier's save.
+	/// </summary>
 	public virtual void ProcessGameEvent(SaveKingdomEvent _event)
 	{
-		throw new System.NotImplementedException("J27");
+		SaveData data = KingdomManager.GetKingdomSaveData();
+		new FileIO().SaveKingdom(_event.profileName, data);
+		InfoCarrier.GetInfoCarrier().SaveData = data;
 	}
 
 	public virtual void ProcessGameEvent(SaveKingdomOutOfOrderEvent _event)
@@ -93,8 +110,23 @@ public class SaveLoadHandler : GameEventHandler
 		InfoCarrier.GetInfoCarrier().IgnoreSaveFail = _event.ignore;
 	}
 
+	/// <summary>
+	/// Each queued run is written to its own file in the profile's run folder and joins the
+	/// history; the queue is then empty.
+	/// </summary>
 	public virtual void ProcessGameEvent(SaveAllDungeonRunsEvent _event)
 	{
-		throw new System.NotImplementedException("J28");
+		List<DungeonRunSaveData> queue = InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue;
+		string folder = FileIO.RunFolder(_event.profileName);
+		System.IO.Directory.CreateDirectory(folder);
+		foreach (DungeonRunSaveData run in queue)
+		{
+			string text = "TIME:" + run.Time + "\nBADGES:" + run.Badges + "\nCLASS:" + run.Class + "\nRACE:" + run.Race
+				+ "\nDUNGEON:" + run.DungeonType + "\nVICTORY:" + run.Victory + "\nESCAPE:" + run.Escape + "\nUPLOADED:" + run.Uploaded
+				+ "\nRUNGUID:" + run.RunGuid + "\nUNIQUESAVEID:" + run.UniqueSaveID + "\n";
+			File.WriteAllText(Path.Combine(folder, run.RunGuid + ".txt"), text);
+			EventManager.AddEvent(new DungeonRunAttachEvent(run));
+		}
+		queue.Clear();
 	}
 }

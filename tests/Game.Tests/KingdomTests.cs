@@ -1,0 +1,367 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The kingdom scene as the Player builds it: a camera, the InfoCarrier kept from startup, the root manager.
+public class KingdomTests
+{
+    public KingdomTests()
+    {
+        if (GameObject.Find("InfoCarrier") == null)
+        {
+            new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
+        }
+        if (System.IO.Directory.Exists(FileIO.ProfileFolder("kingdom-tests")))
+        {
+            System.IO.Directory.Delete(FileIO.ProfileFolder("kingdom-tests"), true);
+        }
+    }
+
+    static void Enter(SaveData _save)
+    {
+        Engine.sceneLoader = name =>
+        {
+            new GameObject("Main Camera").AddComponent<Camera>();
+            new GameObject("KingdomManager").AddComponent<KingdomManager>();
+        };
+        InfoCarrier.GetInfoCarrier().SaveData = _save;
+        Engine.LoadNow("KingdomScene");
+        Frames(30);
+    }
+
+    // A kingdom entered on coming back from a run: no intro toast holds the buildings' setup back.
+    static void Return(SaveData _save)
+    {
+        _save.profileName = "kingdom-tests";
+        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = true;
+        Enter(_save);
+        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = false;
+        Frames(100);
+    }
+
+    static void Frames(int _n)
+    {
+        for (int i = 0; i < _n; i++)
+        {
+            Engine.Frame();
+            Input.EndFrame();
+        }
+    }
+
+    static void Click(GameObject _target)
+    {
+        Input.mouse = Camera.main.WorldToScreenPoint(_target.GetComponent<Collider>().bounds.center);
+        Input.SetButton(0, true);
+        Frames(1);
+        Input.SetButton(0, false);
+        Frames(5);
+    }
+
+    [Fact]
+    public void J13_EnteringRebuildsTheTownFromTheSave()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
+        save.KingdomGold = 250;
+        Enter(save);
+        Assert.Equal(250, KingdomManager.kingdom.Gold);
+        Assert.NotNull(GameObject.Find("LayerButton_Tavern"));
+        Assert.Single(KingdomManager.kingdom.Dungeons);
+        Assert.NotNull(GameObject.Find("CurrentCharPanel"));
+    }
+
+    [Fact]
+    public void J14_TheDemoShowsItsFixedTownWith100GoldAndSavesNothing()
+    {
+        Engine.sceneLoader = name =>
+        {
+            new GameObject("Main Camera").AddComponent<Camera>();
+            new GameObject("KingdomManager").AddComponent<KingdomManager_demo>();
+        };
+        Engine.LoadNow("KingdomScene");
+        Frames(30);
+        Assert.True(InfoCarrier.GetInfoCarrier().DemoMode);
+        Assert.Equal(100, KingdomManager.kingdom.Gold);
+        Assert.Equal(10, KingdomManager.kingdom.Buildings.Count);
+        Assert.Equal(9, KingdomManager.kingdom.Dungeons.Count);
+        Assert.Equal(9, InfoCarrier.GetInfoCarrier().GodTypes.Count);
+        Assert.Null(EventManager.GetHandlerByType(typeof(SaveLoadHandler)));
+        Assert.Empty(KingdomManager_demo.GetKingdomSaveData().KingdomBuilderList);
+    }
+
+    [Fact]
+    public void J15_TheIntroToastOfANewKingdomGoesPageByPageOnClickThenOpensTheTutorial()
+    {
+        Enter(new SaveData());
+        Assert.True(KingdomManager.toastManager.ShowingToasts);
+        for (int i = 0; i < 3; i++)
+        {
+            Input.SetButton(0, true);
+            Frames(1);
+            Input.SetButton(0, false);
+            Frames(20);
+        }
+        Assert.False(KingdomManager.toastManager.ShowingToasts);
+        Assert.NotNull(GameObject.Find("TutorialPanel"));
+    }
+
+    [Fact]
+    public void J16_ClickingABuildingOpensItsPanelAndTheMapToggles()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl2)));
+        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = true;
+        Enter(save);
+        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = false;
+        Frames(150);
+        Click(GameObject.Find("LayerButton_Bank"));
+        Assert.IsType<Bank_lvl2>(KingdomManager.interfaceManager.BuildingPanel.Building);
+        Assert.NotNull(GameObject.Find("BuildingPanel_Header"));
+        EventManager.AddEvent(new UIShowMapEvent());
+        Frames(2);
+        Assert.False(KingdomManager.interfaceManager.KingdomPanel.Visible);
+        Assert.True(KingdomManager.interfaceManager.MainMapPanel.Visible);
+    }
+
+    [Fact]
+    public void J29_TheDemosUpsellPromptsTellMeMoreLoadsTheUpsellScene()
+    {
+        List<string> loaded = new List<string>();
+        Engine.sceneLoader = name =>
+        {
+            loaded.Add(name);
+            new GameObject("Main Camera").AddComponent<Camera>();
+            new GameObject(name == "UpsellScene" ? "UpsellManager" : "KingdomManager").AddComponent(name == "UpsellScene" ? typeof(UpsellManager) : typeof(KingdomManager_demo));
+        };
+        Engine.LoadNow("KingdomScene");
+        Frames(30);
+        EventManager.AddEvent(new ConfirmUpsellEvent());
+        Frames(2);
+        PaperTextButton tellMeMore = null;
+        foreach (PaperTextButton button in GameObject.Find("SpeechBubblePanel").GetComponentsInChildren<PaperTextButton>())
+        {
+            if (button.Text == "Tell Me More")
+            {
+                tellMeMore = button;
+            }
+        }
+        Click(tellMeMore.gameObject);
+        Assert.Equal("UpsellScene", loaded[loaded.Count - 1]);
+        Assert.NotNull(GameObject.Find("UpsellManager"));
+    }
+
+    [Fact]
+    public void J17_AnUpgradeIsRefusedWithoutTheGoldElsePaidAndSaved()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl2)));
+        save.KingdomGold = 1999;
+        Return(save);
+        EventManager.AddEvent(new BuildingUpgradeEvent(typeof(Bank_lvl2)));
+        Frames(5);
+        Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
+        Assert.Equal(1999, KingdomManager.kingdom.Gold);
+        EventManager.AddEvent(new AddKingdomGoldEvent(501));
+        EventManager.AddEvent(new BuildingUpgradeEvent(typeof(Bank_lvl2)));
+        Frames(100);
+        Assert.Null(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
+        Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl3>());
+        Assert.Equal(500, KingdomManager.kingdom.Gold);
+        SaveData saved = new FileIO().LoadProfile("kingdom-tests");
+        Assert.Equal(500, saved.KingdomGold);
+        Assert.Contains(saved.KingdomBuilderList, e => e is BuildingUpgradeEvent);
+    }
+
+    [Fact]
+    public void J21_J24_ThePreparationsDungeonRaceAndClassGoToGameplayOnPlay()
+    {
+        List<string> loaded = new List<string>();
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Witch_lvl3)));
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
+        save.KingdomGold = 100;
+        Return(save);
+        Engine.sceneLoader = name => loaded.Add(name);
+        EventManager.AddEvent(new SetStateEvent(KingdomState.Map));
+        Frames(2);
+        Assert.True(KingdomManager.interfaceManager.MainMapPanel.Visible);
+        DungeonBuildingBase dungeon = KingdomManager.kingdom.Dungeons[0];
+        EventManager.AddEvent(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, true));
+        EventManager.AddEvent(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+        EventManager.AddEvent(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+        BuildingSlot potion = KingdomManager.kingdom.GetBuilding<Witch_lvl3>().Slots[0];
+        EventManager.AddEvent(new SetPotionPrepEvent(potion, true));
+        EventManager.AddEvent(new GoPlayEvent());
+        Frames(5);
+        Assert.Equal("GameplayScene", loaded[loaded.Count - 1]);
+        InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+        Assert.Equal(typeof(TutorialDungeon01), carrier.Dungeon);
+        Assert.Equal(typeof(RaceHuman), carrier.RaceChoice);
+        Assert.Equal(typeof(ClassFighter), carrier.ClassChoice);
+        Assert.Equal(new List<BuildingSlot> { potion }, carrier.Preparations);
+        Assert.Equal(100 - potion.Cost, KingdomManager.kingdom.Gold);
+    }
+
+    [Fact]
+    public void J27_TheSavedKingdomIsTheSameAfterARestart()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        save.KingdomGold = 300;
+        Return(save);
+        EventManager.AddEvent(new BuildingSpawnEvent(typeof(Bank_lvl2)));
+        EventManager.AddEvent(new LockerAddEvent(typeof(FineSwordItem), 0));
+        EventManager.AddEvent(new SaveKingdomEvent("kingdom-tests", typeof(SaveKingdomEvent)));
+        Frames(100);
+        Return(new FileIO().LoadProfile("kingdom-tests"));
+        Assert.NotNull(KingdomManager.kingdom.GetBuilding<Tavern>());
+        Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
+        Assert.Equal(300, KingdomManager.kingdom.Gold);
+    }
+
+    [Fact]
+    public void J18_TheBankSellsALockerAndAVetoSlot()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl3)));
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl3)));
+        save.KingdomGold = 30000;
+        Return(save);
+        EventManager.AddEvent(new LockerSlotAddEvent());
+        EventManager.AddEvent(new AddKingdomGoldEvent(-9999));
+        EventManager.AddEvent(new AddVetoSlotEvent());
+        EventManager.AddEvent(new AddKingdomGoldEvent(-19999));
+        Frames(5);
+        Assert.Equal(7, KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl3>().Slots.Count);
+        Assert.Single(KingdomManager.kingdom.VetoItems);
+        Assert.Equal(2, KingdomManager.kingdom.Gold);
+        SaveData saved = new FileIO().LoadProfile("kingdom-tests");
+        Assert.Contains(saved.KingdomBuilderList, e => e is LockerSlotAddEvent);
+        Assert.Contains(saved.KingdomBuilderList, e => e is AddVetoSlotEvent);
+    }
+
+    [Fact]
+    public void J19_ALockerKeepsAnItemLosesItInARunAndBuysItBack()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.LockerItems.Add(new TypeWrapper(typeof(FineSwordItem)));
+        save.KingdomGold = 5000;
+        Return(save);
+        BuildingBase guild = KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>();
+        Assert.IsType<FineSwordItem>(guild.Slots[0].Item);
+        EventManager.AddEvent(new DragLockerableItemEvent(new TowerShieldItem(), null));
+        EventManager.AddEvent(new DragSlotReleaseEvent(guild.Slots[1], guild, null));
+        EventManager.AddEvent(new LockerKillEvent(typeof(FineSwordItem)));
+        Frames(5);
+        Assert.IsType<TowerShieldItem>(guild.Slots[1].Item);
+        Assert.IsType<LockerSlot_reclaim>(guild.Slots[0]);
+        int price = guild.Slots[0].Cost;
+        guild.Slots[0].Activate(guild, null);
+        Frames(5);
+        Assert.IsType<LockerSlot>(guild.Slots[0]);
+        Assert.Equal(5000 - price, KingdomManager.kingdom.Gold);
+        Assert.Equal(typeof(TowerShieldItem), new FileIO().LoadProfile("kingdom-tests").LockerItems[1].Type);
+    }
+
+    [Fact]
+    public void J20_AVetoedShopItemIsKeptUntilCleared()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl3)));
+        Return(save);
+        EventManager.AddEvent(new VetoItemEvent(typeof(FineSwordItem), 0));
+        Frames(5);
+        Return(new FileIO().LoadProfile("kingdom-tests"));
+        Assert.Equal(typeof(FineSwordItem), KingdomManager.kingdom.VetoItems[0]);
+        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<Bazaar_lvl3>()));
+        Frames(30);
+        foreach (PaperTextButton button in GameObject.Find("BuildingPanel_Veto").GetComponentsInChildren<PaperTextButton>())
+        {
+            if (button.Text == "Clear")
+            {
+                Click(button.gameObject);
+            }
+        }
+        Assert.NotNull(GameObject.Find("Confirmation Panel"));
+        EventManager.AddEvent(new VetoClearEvent(0));
+        Frames(2);
+        Assert.Null(KingdomManager.kingdom.VetoItems[0]);
+    }
+
+    [Fact]
+    public void J28_AFinishedRunIsKeptWithItsDungeonAndReadBack()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
+        Return(save);
+        DungeonRunSaveData run = new DungeonRunSaveData("run-1", save.uniqueSaveID);
+        run.Time = 321;
+        run.Class = new TypeWrapper(typeof(ClassFighter));
+        run.Race = new TypeWrapper(typeof(RaceHuman));
+        run.DungeonType = new TypeWrapper(typeof(TutorialDungeon01));
+        run.Victory = true;
+        InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue.Add(run);
+        Frames(3);
+        Assert.Empty(InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue);
+        Return(save);
+        DungeonRunSaveData read = Assert.Single(KingdomManager.kingdom.Dungeons[0].DungeonRuns);
+        Assert.Equal("run-1", read.RunGuid);
+        Assert.Equal(321, read.Time);
+        Assert.True(read.Victory);
+    }
+
+    class HeadItem : MonsterHeadItem
+    {
+        public HeadItem() : base(40, "Head", 0)
+        {
+        }
+    }
+
+    [Fact]
+    public void J26_ATrophySellsAtTheTaxidermistForItsPrice()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Taxidermist)));
+        save.KingdomGold = 10;
+        save.MonsterTrophyValues[typeof(HeadItem)] = 120;
+        Return(save);
+        InfoCarrier.GetInfoCarrier().LootData = new LootData { loot = new List<InventoryItem> { new HeadItem() } };
+        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<Taxidermist>()));
+        Frames(30);
+        foreach (PaperTextButton button in GameObject.Find("BuildingPanel_Trophies").GetComponentsInChildren<PaperTextButton>())
+        {
+            if (button.Text == "Sell for 120")
+            {
+                Click(button.gameObject);
+            }
+        }
+        Assert.Equal(130, KingdomManager.kingdom.Gold);
+        Assert.Empty(InfoCarrier.GetInfoCarrier().LootData.loot);
+    }
+
+    [Fact]
+    public void J25_AQuestCompletesWhenItsBuildingStandsAndSaysSo()
+    {
+        Return(new SaveData());
+        EventManager.AddEvent(new QuestAddEvent(typeof(CityExpansionQuest)));
+        Frames(2);
+        Assert.Single(KingdomManager.questManager.CurrentQuests);
+        EventManager.AddEvent(new BuildingSpawnEvent(typeof(Tavern)));
+        Frames(5);
+        Assert.Contains(typeof(CityExpansionQuest), KingdomManager.questManager.CompleteQuests);
+        Assert.Empty(KingdomManager.questManager.CurrentQuests);
+        Assert.NotNull(GameObject.Find("MessagePanel"));
+        Assert.Equal(KingdomState.Building, KingdomManager.kingdom.CurrentState);
+        PuzzleBase puzzle = new PuzzleBase();
+        puzzle.PuzzleList.Add(new PuzzleBase(new TutorialDungeon01()));
+        InfoCarrier.GetInfoCarrier().Puzzles.Add(puzzle);
+        EventManager.AddEvent(new BuildingSpawnEvent(typeof(ExplorerGuild)));
+        Frames(100);
+        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<ExplorerGuild>()));
+        Frames(5);
+        Assert.Contains(GameObject.Find("BuildingPanel_Puzzles").GetComponentsInChildren<TextMeshBase>(), t => t.Text.EndsWith(": not found yet"));
+    }
+}
