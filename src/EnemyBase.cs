@@ -54,7 +54,11 @@ public class EnemyBase
 
 	public int HealthMax { get { return healthMax; } }
 
-	public int Damage { get { return damage; } }
+	public int Damage
+	{
+		get { return damage; }
+		set { damage = value; }
+	}
 
 	public virtual bool IsBoss { get { return false; } }
 
@@ -163,14 +167,18 @@ public class EnemyBase
 	}
 
 	/// <summary>
-	/// Lowers health, not below 0. With _raiseDeath, dropping to 0 raises the EnemyDeathEvent.
+	/// Lowers health, not below 0. With _raiseDeath, dropping to 0 raises the EnemyDeathEvent, or
+	/// the EnemyReviveEvent for an enemy that can revive.
 	/// </summary>
 	public void TakeDamage(int _damage, bool _raiseDeath)
 	{
 		health = Mathf.Max(0, health - _damage);
 		if (health == 0 && _raiseDeath)
 		{
-			EventManager.AddEvent(new EnemyDeathEvent(GameManager.player, this));
+			if (effects.CheckEffect(typeof(ReviveEffect)))
+				EventManager.AddEvent(new EnemyReviveEvent(this));
+			else
+				EventManager.AddEvent(new EnemyDeathEvent(GameManager.player, this));
 		}
 	}
 

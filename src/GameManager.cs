@@ -56,6 +56,8 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new ClickHandler());
 		EventManager.AddHandler(new MoveHandler());
 		EventManager.AddHandler(new AttackHandler());
+		EventManager.AddHandler(new EnemyAbilityHandler());
+		EventManager.AddHandler(new PlayerCorrosionHandler());
 		EventManager.AddHandler(new PickupHandler());
 		EventManager.AddHandler(new InventoryHandler());
 		EventManager.AddHandler(new BaseItemGenerationHandler());

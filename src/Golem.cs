@@ -4,4 +4,9 @@ public class Golem : EnemyBase
 		: base(_level, "Golem", 8192 | 10, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(KnockBackStrikeEffect));
+	}
 }

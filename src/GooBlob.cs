@@ -4,4 +4,9 @@ public class GooBlob : EnemyBase
 		: base(_level, "GooBlob", 8192 | 5, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(CorrosiveStrikeEffect));
+	}
 }

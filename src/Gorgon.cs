@@ -4,4 +4,9 @@ public class Gorgon : EnemyBase
 		: base(_level, "Gorgon", 8192 | 8, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(DeathGazeEffect));
+	}
 }

@@ -4,4 +4,9 @@ public class MeatMan : EnemyBase
 		: base(_level, "MeatMan", 8192, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(BerserkEnemyEffect));
+	}
 }

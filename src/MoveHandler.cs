@@ -4,7 +4,8 @@ using System.Collections.Generic;
 /// <summary>
 /// Walks the player along the path to a MoveEvent's block, revealing the blocks around each step,
 /// picks up the gold where the player stops and shows the panels of what else lies there. Each
-/// block revealed on the way regenerates the player's health (per level) and mana.
+/// block revealed on the way regenerates the player's health (per level) unless poisoned, and mana
+/// unless burnt.
 /// </summary>
 public class MoveHandler : GameEventHandler
 {
@@ -74,7 +75,9 @@ public class MoveHandler : GameEventHandler
 		if (!_event.regenEnemy)
 			return;
 		PlayerObject player = GameManager.player;
-		player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
-		player.AddMana(player.ManaRegen);
+		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
+			player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
+		if (!player.Effects.CheckEffect(typeof(ManaBurnEffect)))
+			player.AddMana(player.ManaRegen);
 	}
 }

@@ -4,4 +4,9 @@ public class Serpent : EnemyBase
 		: base(_level, "Serpent", 8192 | 6, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(PoisonStrikeEffect));
+	}
 }

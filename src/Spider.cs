@@ -4,4 +4,9 @@ public class Spider : EnemyBase
 		: base(_level, "Spider", 8192 | 37, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(PoisonStrikeEffect));
+	}
 }

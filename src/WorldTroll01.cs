@@ -4,4 +4,10 @@ public class WorldTroll01 : EnemyBase
 		: base(_level, "WorldTroll01", 8192 | 16, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(FastRegenEffect));
+		effects.AddEffect(typeof(RetreatEffect));
+	}
 }

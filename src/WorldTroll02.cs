@@ -4,4 +4,10 @@ public class WorldTroll02 : EnemyBase
 		: base(_level, "WorldTroll02", 8192 | 17, 1.0f, 1.0f)
 	{
 	}
+
+	protected override void AddTraits()
+	{
+		effects.AddEffect(typeof(FastRegenEffect));
+		effects.AddEffect(typeof(RetreatEffect));
+	}
 }

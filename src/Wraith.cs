@@ -8,5 +8,6 @@ public class Wraith : EnemyBase
 	protected override void AddTraits()
 	{
 		effects.AddEffect(typeof(UndeadEffect));
+		effects.AddEffect(typeof(BlinkEffect));
 	}
 }

@@ -8,5 +8,6 @@ public class Zombie : EnemyBase
 	protected override void AddTraits()
 	{
 		effects.AddEffect(typeof(UndeadEffect));
+		effects.AddEffect(typeof(ReviveEffect));
 	}
 }

@@ -94,6 +94,55 @@ public class HeroesTests
     }
 
     [Fact]
+    public void EnemiesPoisonCorrodeReviveAndBlinkAsTheirTraitsSay()
+    {
+        PlayerObject player = Hero(new ClassFighter());
+        player.HealthMax = player.Health = 200;
+        for (int i = 0; i < 6; i++)
+            for (int j = 0; j < 6; j++)
+                grid.SetGridFlags(new GridPos(i, j), GridFlags.Passable);
+        EventManager.AddHandler(new AttackHandler());
+        EventManager.AddHandler(new EnemyAbilityHandler());
+        EventManager.AddHandler(new PlayerCorrosionHandler());
+        EventManager.AddHandler(new MoveHandler());
+        EventManager.AddHandler(new PlayerAntidoteHandler());
+        EnemyBase[] foes = { new Serpent(3), new GooBlob(3), new Serpent(3) };
+        foreach (EnemyBase foe in foes)
+        {
+            foe.Setup();
+            foe.PlaceInGrid(grid, 3, 2);
+            EventManager.AddEvent(new AttackEvent(player, foe, new AttackInfoObject(player, foe)));
+            Engine.Frame();
+            grid.RemoveEnemy(3, 2);
+        }
+        Assert.False(player.Effects.CheckEffect(typeof(ImmunePoisonEffect_once)));
+        Assert.True(player.Effects.CheckEffect(typeof(PoisonPlayerEffect)));
+        Assert.True(player.Effects.CheckEffect(typeof(CorrodedEffect)));
+        int health = player.Health;
+        EventManager.AddEvent(new RevealEvent(grid, 0, 0, true));
+        Engine.Frame();
+        Assert.Equal(health, player.Health);
+
+        Zombie zombie = new Zombie(1);
+        zombie.Setup();
+        zombie.PlaceInGrid(grid, 4, 4);
+        zombie.TakeDamage(zombie.HealthMax);
+        Engine.Frame();
+        Assert.Equal(zombie.HealthMax, zombie.Health);
+        zombie.TakeDamage(zombie.HealthMax);
+        Engine.Frame();
+        Assert.False(grid.IsEnemy(4, 4));
+
+        Wraith wraith = new Wraith(3);
+        wraith.Setup();
+        wraith.PlaceInGrid(grid, 3, 3);
+        EventManager.AddEvent(new PlayerDealMeleeDamageEvent(player, wraith, 1, false, 0f, new AttackInfoObject(player, wraith)));
+        Engine.Frame();
+        Assert.False(grid.IsEnemy(3, 3));
+        Assert.Same(wraith, grid.GetEnemy(wraith.GridPosX, wraith.GridPosY));
+    }
+
+    [Fact]
     public void TerrainEventsChangeTheGridAndAPetrifiedEnemyIsAWall()
     {
         PlayerObject player = Hero(new ClassFighter());
