@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The standard melee attack: resolves an AttackEvent into strikes, retaliation and death. Who
 /// strikes first comes from the attack info; the one struck back at only if still alive. A slain
-/// enemy leaves the grid, drops its item and gives its level in experience.
+/// enemy leaves the grid, drops its item (and a blood pool for a blood mage) and gives its level in
+/// experience.
 /// </summary>
 public class AttackHandler : GameEventHandler
 {
@@ -85,6 +86,8 @@ public class AttackHandler : GameEventHandler
 		enemy.ParentLevel.RemoveEnemy(enemy.GridPosX, enemy.GridPosY);
 		if (enemy.DropItem != null)
 			EventManager.AddEvent(new ItemSpawnEvent(enemy.ParentLevel, new GridPos(enemy.GridPosX, enemy.GridPosY), enemy.DropItem));
+		if (_event.player.Effects.CheckEffect(typeof(BloodMagePowerHungryEffect)))
+			new BloodPickup(17408 | 17).PlaceInGrid(enemy.ParentLevel, enemy.GridPosX, enemy.GridPosY);
 		if (!enemy.Effects.CheckEffect(typeof(NoExperienceEffect)))
 		{
 			EventManager.AddEvent(new EnemyXPDeathEvent(_event.player, enemy));

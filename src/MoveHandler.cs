@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Walks the player along the path to a MoveEvent's block, revealing the blocks around each step,
-/// picks up the gold where the player stops and shows the panels of what else lies there. Each
-/// block revealed on the way regenerates the player's health (per level) unless poisoned, and mana
-/// unless burnt.
+/// picks up the gold and drinks the blood pool where the player stops and shows the panels of what
+/// else lies there. Each block revealed on the way regenerates the player's health (per level)
+/// unless poisoned, and mana unless burnt.
 /// </summary>
 public class MoveHandler : GameEventHandler
 {
@@ -62,6 +62,12 @@ public class MoveHandler : GameEventHandler
 				gold.Kill();
 				level.RemovePickup(gold.gridX, gold.gridY, gold);
 				EventManager.AddEvent(new EarnGoldEvent(player, gold.amount));
+			}
+			else if (pickup is BloodPickup)
+			{
+				pickup.Kill();
+				level.RemovePickup(pickup.gridX, pickup.gridY, pickup);
+				EventManager.AddEvent(new PlayerDrinkBloodpoolEvent(player));
 			}
 			else if (pickup.pickupEventType != null)
 			{

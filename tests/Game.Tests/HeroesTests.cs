@@ -45,9 +45,20 @@ public class HeroesTests
     {
         PlayerObject bloodmage = Hero(new ClassBloodMage());
         bloodmage.Mana = 5;
-        EventManager.AddEvent(new PlayerDrinkBloodpoolEvent(bloodmage));
+        bloodmage.ManaRegen = 0;
+        EventManager.AddHandler(new AttackHandler());
+        EventManager.AddHandler(new MoveHandler());
+        grid.SetGridFlags(new GridPos(3, 2), GridFlags.Passable);
+        Goblin goblin = new Goblin(1);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 3, 2);
+        goblin.TakeDamage(goblin.Health);
+        Engine.Frame();
+        Assert.IsType<BloodPickup>(grid.GetPickupList(3, 2)[0]);
+        EventManager.AddEvent(new MoveEvent(3, 2, true));
         Engine.Frame();
         Assert.Equal(6, bloodmage.Mana);
+        Assert.Empty(grid.GetPickupList(3, 2));
 
         PlayerObject chemist = Hero(new ClassTransmuter());
         EventManager.AddEvent(new QuaffHealthPotionEvent(chemist, 1));
