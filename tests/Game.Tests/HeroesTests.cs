@@ -18,6 +18,22 @@ public class MeleeRecorder : GameEventHandler
     }
 }
 
+// Notes the events of the types it is given.
+public class EventRecorder : GameEventHandler
+{
+    public readonly List<GameEvent> seen = new List<GameEvent>();
+
+    public EventRecorder(params System.Type[] _types) : base(100)
+    {
+        typeList.AddRange(_types);
+    }
+
+    public virtual void ProcessGameEvent(GameEvent _event)
+    {
+        seen.Add(_event);
+    }
+}
+
 // Classes, enemy effects, terrain and the live-fire tutorial (J54-J57), on a level built directly.
 public class HeroesTests
 {
@@ -172,7 +188,7 @@ public class HeroesTests
     }
 
     [Fact]
-    public void TheLiveFireTutorialReplacesDeathAndShowsItsHands()
+    public void TheLiveFireTutorialShowsItsHandsAndOffersARetryOnDeath()
     {
         Hero(new ClassFighter());
         EventManager.AddHandler(new PlayerDeathHandler());
@@ -186,5 +202,15 @@ public class HeroesTests
         EventManager.AddEvent(new AdvisorHandDungeonEvent());
         Engine.Frame();
         Assert.Null(GameObject.Find("AdvisorHandDungeonPanel"));
+
+        EventRecorder recorder = new EventRecorder(typeof(UIRegisterPopupPanelEvent), typeof(SwitchSceneEvent));
+        EventManager.AddHandler(recorder);
+        EventManager.AddEvent(new PlayerDeathEvent(GameManager.player));
+        Engine.Frame();
+        PaperTextButton retry = System.Array.Find(((UIRegisterPopupPanelEvent)recorder.seen[0]).panel.GetComponentsInChildren<PaperTextButton>(),
+            _button => _button.Text == TextManager.getTextManager().GetText("System_Button_Retry"));
+        retry.FireEvent(InputEventType.MouseClick);
+        Engine.Frame();
+        Assert.Equal("GameplayScene", ((SwitchSceneEvent)recorder.seen[1]).sceneName);
     }
 }
