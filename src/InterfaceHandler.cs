@@ -11,6 +11,7 @@ public class InterfaceHandler : GameEventHandler
 
     protected SpriteSheet gridSelectorSheet;
     protected SpriteBase gridSelectorSprite;
+    protected ToastInfoTextPanel boonInfoPanel;
 
     /// <summary>
     /// Registered with 900 as its base value. Also listens to AttackEvent in simulation, where it
@@ -73,6 +74,9 @@ public class InterfaceHandler : GameEventHandler
         this.typeList.Add(typeof(ConfirmChoiceEvent));
 
         this.typeList.Add(typeof(HighlightBoonButtonEvent));
+        this.typeList.Add(typeof(UIShowBoonInfoPanel));
+        this.typeList.Add(typeof(UIHideBoonInfoPanel));
+        this.typeList.Add(typeof(UIRefreshBoonButtonEvent));
 
         this.typeList.Add(typeof(InventoryDragItemEvent));
         this.typeList.Add(typeof(InventoryDragFinishEvent));
@@ -203,6 +207,30 @@ public class InterfaceHandler : GameEventHandler
         {
             _event.button.SetHighlighted(_event.highlight);
         }
+    }
+
+    /// <summary>
+    /// The boon's name and description, above the altar panel; one at a time.
+    /// </summary>
+    public void ProcessGameEvent(UIShowBoonInfoPanel _event)
+    {
+        ProcessGameEvent(new UIHideBoonInfoPanel());
+        this.boonInfoPanel = ToastInfoTextPanel.CreateNew(_event.boon.name + "\n" + _event.boon.description);
+        this.boonInfoPanel.transform.position = this.manager.PanelStack.transform.position + new Vector3(0f, 4f, -1f);
+    }
+
+    public void ProcessGameEvent(UIHideBoonInfoPanel _event)
+    {
+        if (this.boonInfoPanel != null)
+        {
+            this.boonInfoPanel.Destroy();
+            this.boonInfoPanel = null;
+        }
+    }
+
+    public void ProcessGameEvent(UIRefreshBoonButtonEvent _event)
+    {
+        _event.button.Refresh();
     }
 
     public void ProcessGameEvent(RefreshMouseOverGridEvent _event)
