@@ -61,6 +61,7 @@ public class InterfaceHandler : GameEventHandler
         this.typeList.Add(typeof(UIShowEnemyInfoPanelEvent));
 
         this.typeList.Add(typeof(CloseRadialSelectionEvent));
+        this.typeList.Add(typeof(CloseSelectedPanelEvent));
 
         this.typeList.Add(typeof(UIadvanceSpeechBubbleEvent));
 
@@ -599,6 +600,11 @@ public class InterfaceHandler : GameEventHandler
         {
             this.manager.PanelStack.RemovePanels(typeof(EnemyInfoPanel));
         }
+    }
+
+    public void ProcessGameEvent(CloseSelectedPanelEvent _event)
+    {
+        this.manager.PanelStack.RemovePanels(typeof(EnemySelectedInfoPanel));
     }
 
     public void ProcessGameEvent(PlayerInteractPanelEvent _event)

@@ -8,13 +8,18 @@ public class DungeonTests
     // GameplayScene as the Player builds it, entered the way the kingdom does.
     public DungeonTests()
     {
+        Enter(typeof(StartingDungeon01));
+    }
+
+    static void Enter(Type _dungeon)
+    {
         Engine.LoadNow("");
         GameObject cam = new GameObject("Main Camera");
         cam.transform.position = new Vector3(14f, 10f, -10f);
         cam.AddComponent<Camera>().orthographicSize = 10f;
         cam.AddComponent<MainCameraAttach>();
         InfoCarrier carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
-        carrier.Dungeon = typeof(StartingDungeon01);
+        carrier.Dungeon = _dungeon;
         carrier.ClassChoice = typeof(ClassFighter);
         carrier.RaceChoice = typeof(RaceHuman);
         new GameObject("GameManager").AddComponent<GameManager>();
@@ -45,6 +50,20 @@ public class DungeonTests
         Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is GoldPickup)));
         Assert.NotEmpty(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is ShopInteraction)));
         Assert.NotNull(GameObject.Find("InterfaceManager"));
+    }
+
+    // J35: each dungeon on the map leads to a main dungeon of its own, whose level holds the kinds its name implies.
+    [Fact]
+    public void EachMapDungeonLeadsToItsOwnMainDungeon()
+    {
+        foreach (Type building in DailyRunHandler.dailyDungeonsTypes)
+        {
+            DungeonBuilderBase dungeon = ((DungeonBuildingBase)Activator.CreateInstance(building)).Dungeon;
+            Assert.True(dungeon.IsRoot);
+            Assert.Equal(building.Name.Replace("_Building", ""), dungeon.GetType().Name);
+        }
+        Enter(typeof(SlimePitDungeon));
+        Assert.All(All((g, x, y) => g.GetEnemy(x, y)), e => Assert.True(e.IsBoss || e is GooBlob));
     }
 
     static void Frame()
@@ -136,6 +155,28 @@ public class DungeonTests
         Assert.NotNull(GameObject.Find("ThoughtBubble"));
     }
 
+    // J37 (selection): selecting an enemy opens its selected panel and unselecting closes it; the radial menu on it casts a glyph at it.
+    [Fact]
+    public void SelectingAnEnemyOpensItsPanelAndItsRadialMenuCastsAtIt()
+    {
+        EnemyBase goblin = GoblinBesideThePlayer(3);
+        GridPos pos = new GridPos(goblin.GridPosX, goblin.GridPosY);
+        EventManager.AddEvent(new SelectEnemyAtPosEvent(pos));
+        Frame();
+        Assert.IsType<EnemySelectedInfoPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
+        ((LastEnemySelectionHandler)EventManager.GetHandlerByType(typeof(LastEnemySelectionHandler))).UnselectEnemy();
+        Frame();
+        Assert.Null(GameManager.interfaceManager.PanelStack.GetEnemyPanel(false));
+
+        GameManager.player.Inventory.AddItem(new FireballGlyph());
+        EventManager.AddHandler(new RadialSelectionHandler(pos, RadialTargetType.Enemy));
+        Frame();
+        GameObject.Find("Choice Panel").GetComponentsInChildren<PaperTextButton>()[0].FireEvent(InputEventType.MouseRelease);
+        Frame();
+        Assert.True(goblin.Health < goblin.HealthMax);
+        Assert.False(EventManager.HandlerExists<RadialSelectionHandler>());
+    }
+
     // J38: the enemy strikes first at equal level, the player strikes back; the kill gives XP and a level-up, and 0 health is death.
     [Fact]
     public void ClickingAnAdjacentEnemyFightsItToDeathAndLevelsUp()
@@ -156,7 +197,7 @@ public class DungeonTests
         Assert.Equal((0, 26), (player.Health, next.Health));
     }
 
-    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; stairs lead down.
+    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; the level's stairs lead down to an encounter and back up.
     [Fact]
     public void PickupsShopsChestsAndStairs()
     {
@@ -191,11 +232,18 @@ public class DungeonTests
         Frame();
         Assert.IsType<DodgePotionItem>(((PickupInteraction)grid.GetPickupList(x, y).Find(p => p is PickupInteraction)).item);
 
-        EventManager.AddEvent(new DungeonStairsEvent(new DungeonStairsInteraction(new SimpleDungeon01(), 0)));
+        DungeonStairsInteraction down = (DungeonStairsInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is DungeonStairsInteraction))[0];
+        Assert.False(down.subDungeon.IsRoot);
+        EventManager.AddEvent(new DungeonStairsEvent(down));
         Frame();
-        Assert.NotSame(grid, GameManager.gridManager.CurrentGrid);
+        GridLevel sub = GameManager.gridManager.CurrentGrid;
+        Assert.Same(down.subDungeon.MyGrid, sub);
+        Assert.True(sub.IsRevealed(player.GridPosX, player.GridPosY));
+        EventManager.AddEvent(new DungeonStairsEvent((DungeonStairsInteraction)sub.GetPickupList(player.GridPosX, player.GridPosY)[0]));
+        Frame();
+        Assert.Same(grid, GameManager.gridManager.CurrentGrid);
+        Assert.Equal(new[] { down.gridX, down.gridY }, new[] { player.GridPosX, player.GridPosY });
         Assert.Equal(2, GameManager.gridManager.GridStack.Count);
-        Assert.True(GameManager.gridManager.CurrentGrid.IsRevealed(player.GridPosX, player.GridPosY));
     }
 
     // J41 (use and hotkey): the "p" hotkey uses the health potion, whose last charge leaves the inventory.
