@@ -3,8 +3,9 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Walks the player along the path to a MoveEvent's block, revealing the blocks around each step,
-/// picks up the gold where the player stops and shows the panels of what else lies there. Each
-/// block revealed on the way regenerates the player's health (per level) and mana.
+/// picks up the gold and drinks the blood pool where the player stops and shows the panels of what
+/// else lies there. Each block revealed on the way regenerates the player's health (per level)
+/// unless poisoned, and mana unless burnt.
 /// </summary>
 public class MoveHandler : GameEventHandler
 {
@@ -62,6 +63,12 @@ public class MoveHandler : GameEventHandler
 				level.RemovePickup(gold.gridX, gold.gridY, gold);
 				EventManager.AddEvent(new EarnGoldEvent(player, gold.amount));
 			}
+			else if (pickup is BloodPickup)
+			{
+				pickup.Kill();
+				level.RemovePickup(pickup.gridX, pickup.gridY, pickup);
+				EventManager.AddEvent(new PlayerDrinkBloodpoolEvent(player));
+			}
 			else if (pickup.pickupEventType != null)
 			{
 				EventManager.AddEvent((GameEvent)pickup.pickupEventType.GetConstructors()[0].Invoke(new object[] { pickup }));
@@ -74,7 +81,9 @@ public class MoveHandler : GameEventHandler
 		if (!_event.regenEnemy)
 			return;
 		PlayerObject player = GameManager.player;
-		player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
-		player.AddMana(player.ManaRegen);
+		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
+			player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
+		if (!player.Effects.CheckEffect(typeof(ManaBurnEffect)))
+			player.AddMana(player.ManaRegen);
 	}
 }

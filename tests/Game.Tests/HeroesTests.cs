@@ -18,6 +18,22 @@ public class MeleeRecorder : GameEventHandler
     }
 }
 
+// Notes the events of the types it is given.
+public class EventRecorder : GameEventHandler
+{
+    public readonly List<GameEvent> seen = new List<GameEvent>();
+
+    public EventRecorder(params System.Type[] _types) : base(100)
+    {
+        typeList.AddRange(_types);
+    }
+
+    public virtual void ProcessGameEvent(GameEvent _event)
+    {
+        seen.Add(_event);
+    }
+}
+
 // Classes, enemy effects, terrain and the live-fire tutorial (J54-J57), on a level built directly.
 public class HeroesTests
 {
@@ -45,9 +61,20 @@ public class HeroesTests
     {
         PlayerObject bloodmage = Hero(new ClassBloodMage());
         bloodmage.Mana = 5;
-        EventManager.AddEvent(new PlayerDrinkBloodpoolEvent(bloodmage));
+        bloodmage.ManaRegen = 0;
+        EventManager.AddHandler(new AttackHandler());
+        EventManager.AddHandler(new MoveHandler());
+        grid.SetGridFlags(new GridPos(3, 2), GridFlags.Passable);
+        Goblin goblin = new Goblin(1);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 3, 2);
+        goblin.TakeDamage(goblin.Health);
+        Engine.Frame();
+        Assert.IsType<BloodPickup>(grid.GetPickupList(3, 2)[0]);
+        EventManager.AddEvent(new MoveEvent(3, 2, true));
         Engine.Frame();
         Assert.Equal(6, bloodmage.Mana);
+        Assert.Empty(grid.GetPickupList(3, 2));
 
         PlayerObject chemist = Hero(new ClassTransmuter());
         EventManager.AddEvent(new QuaffHealthPotionEvent(chemist, 1));
@@ -94,6 +121,55 @@ public class HeroesTests
     }
 
     [Fact]
+    public void EnemiesPoisonCorrodeReviveAndBlinkAsTheirTraitsSay()
+    {
+        PlayerObject player = Hero(new ClassFighter());
+        player.HealthMax = player.Health = 200;
+        for (int i = 0; i < 6; i++)
+            for (int j = 0; j < 6; j++)
+                grid.SetGridFlags(new GridPos(i, j), GridFlags.Passable);
+        EventManager.AddHandler(new AttackHandler());
+        EventManager.AddHandler(new EnemyAbilityHandler());
+        EventManager.AddHandler(new PlayerCorrosionHandler());
+        EventManager.AddHandler(new MoveHandler());
+        EventManager.AddHandler(new PlayerAntidoteHandler());
+        EnemyBase[] foes = { new Serpent(3), new GooBlob(3), new Serpent(3) };
+        foreach (EnemyBase foe in foes)
+        {
+            foe.Setup();
+            foe.PlaceInGrid(grid, 3, 2);
+            EventManager.AddEvent(new AttackEvent(player, foe, new AttackInfoObject(player, foe)));
+            Engine.Frame();
+            grid.RemoveEnemy(3, 2);
+        }
+        Assert.False(player.Effects.CheckEffect(typeof(ImmunePoisonEffect_once)));
+        Assert.True(player.Effects.CheckEffect(typeof(PoisonPlayerEffect)));
+        Assert.True(player.Effects.CheckEffect(typeof(CorrodedEffect)));
+        int health = player.Health;
+        EventManager.AddEvent(new RevealEvent(grid, 0, 0, true));
+        Engine.Frame();
+        Assert.Equal(health, player.Health);
+
+        Zombie zombie = new Zombie(1);
+        zombie.Setup();
+        zombie.PlaceInGrid(grid, 4, 4);
+        zombie.TakeDamage(zombie.HealthMax);
+        Engine.Frame();
+        Assert.Equal(zombie.HealthMax, zombie.Health);
+        zombie.TakeDamage(zombie.HealthMax);
+        Engine.Frame();
+        Assert.False(grid.IsEnemy(4, 4));
+
+        Wraith wraith = new Wraith(3);
+        wraith.Setup();
+        wraith.PlaceInGrid(grid, 3, 3);
+        EventManager.AddEvent(new PlayerDealMeleeDamageEvent(player, wraith, 1, false, 0f, new AttackInfoObject(player, wraith)));
+        Engine.Frame();
+        Assert.False(grid.IsEnemy(3, 3));
+        Assert.Same(wraith, grid.GetEnemy(wraith.GridPosX, wraith.GridPosY));
+    }
+
+    [Fact]
     public void TerrainEventsChangeTheGridAndAPetrifiedEnemyIsAWall()
     {
         PlayerObject player = Hero(new ClassFighter());
@@ -112,7 +188,7 @@ public class HeroesTests
     }
 
     [Fact]
-    public void TheLiveFireTutorialReplacesDeathAndShowsItsHands()
+    public void TheLiveFireTutorialShowsItsHandsAndOffersARetryOnDeath()
     {
         Hero(new ClassFighter());
         EventManager.AddHandler(new PlayerDeathHandler());
@@ -126,5 +202,15 @@ public class HeroesTests
         EventManager.AddEvent(new AdvisorHandDungeonEvent());
         Engine.Frame();
         Assert.Null(GameObject.Find("AdvisorHandDungeonPanel"));
+
+        EventRecorder recorder = new EventRecorder(typeof(UIRegisterPopupPanelEvent), typeof(SwitchSceneEvent));
+        EventManager.AddHandler(recorder);
+        EventManager.AddEvent(new PlayerDeathEvent(GameManager.player));
+        Engine.Frame();
+        PaperTextButton retry = System.Array.Find(((UIRegisterPopupPanelEvent)recorder.seen[0]).panel.GetComponentsInChildren<PaperTextButton>(),
+            _button => _button.Text == TextManager.getTextManager().GetText("System_Button_Retry"));
+        retry.FireEvent(InputEventType.MouseClick);
+        Engine.Frame();
+        Assert.Equal("GameplayScene", ((SwitchSceneEvent)recorder.seen[1]).sceneName);
     }
 }
