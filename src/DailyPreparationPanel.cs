@@ -189,7 +189,13 @@ public class DailyPreparationPanel : InfoPanelBase
 					button.OverlayIcon.ChangeSpriteTo(slot.GetSpriteNumber(), slot.GetHueShift());
 				}
 				button.AddEvent(InputEventType.MouseRelease, typeof(ClickDailyPrepEvent), j, slot, pools[i]);
-				button.AddEvent(InputEventType.MouseRelease, typeof(PrepTooltipShowWindowDailyEvent), j, slot, button, pools[i]);
+				// As on a building's prep buttons: in touch mode a tap opens the tooltip window instead.
+				if (Controls.TouchMode)
+				{
+					button.ToolTip = string.Empty;
+					button.ClearAllEvents();
+					button.AddEvent(InputEventType.MouseRelease, typeof(PrepTooltipShowWindowDailyEvent), j, slot, button, pools[i]);
+				}
 			}
 		}
 		ResetSelectedPreps();

@@ -14,6 +14,9 @@ public class PrepChoicePanel : InfoPanelBase
 	protected int buttonIndex;
 	protected DailyPreparationPool pool;
 	protected SpriteBase arrow;
+	protected TextMeshBase descriptionText;
+	protected PaperTextButton chooseButton;
+	protected PaperTextButton closeButton;
 
 	public static PrepChoicePanel CreateNew(BuildingSlot _slot, BuildingBase _building, bool _witchPrep)
 	{
@@ -40,17 +43,39 @@ public class PrepChoicePanel : InfoPanelBase
 
 	protected override void PopulatePanel()
 	{
-		throw new NotImplementedException(pool != null ? "J31" : "J21");
+		SetBackground(SpriteLoader.GetSpriteLoader().CreateSmallPaperSprite(7f, 4.5f));
+		descriptionText = TextMeshBase.CreateNew();
+		descriptionText.DefaultColor = TextDefaultColor;
+		descriptionText.Width = 6f;
+		AddChild(descriptionText);
+		descriptionText.transform.localPosition = new Vector3(0.5f, 4f, -0.1f);
+		chooseButton = PaperTextButton.CreateNew(3f, 1f, string.Empty, 0);
+		AddChild(chooseButton);
+		chooseButton.transform.localPosition = new Vector3(3.5f, 0.5f, -0.1f);
+		closeButton = PaperTextButton.CreateNew(2.5f, 1f, "Close", 1);
+		AddChild(closeButton);
+		closeButton.transform.localPosition = new Vector3(0.5f, 0.5f, -0.1f);
+		closeButton.AddEvent(InputEventType.MouseRelease, typeof(UIClosePanelEvent), this);
+		arrow = SpriteLoader.GetSpriteLoader().CreateBlankSprite(0.5f, 0.5f, false);
+		AddChild(arrow);
+		RefreshPanel();
 	}
 
+	/// <summary>
+	/// Shows the slot's text; the choose button takes the slot, or drops it when its pool already holds it.
+	/// </summary>
 	public override void RefreshPanel()
 	{
-		throw new NotImplementedException(pool != null ? "J31" : "J21");
-	}
-
-	public override void PlayerInteract()
-	{
-		throw new NotImplementedException(pool != null ? "J31" : "J21");
+		if (pool == null)
+		{
+			throw new NotImplementedException("J21");
+		}
+		descriptionText.Text = slot.ListText + "\n" + slot.ToolTip;
+		chooseButton.Text = pool.SelectedIndex == buttonIndex ? "Drop" : "Take";
+		chooseButton.ClearAllEvents();
+		chooseButton.AddEvent(InputEventType.MouseRelease, typeof(ClickDailyPrepEvent), buttonIndex, slot, pool);
+		chooseButton.AddEvent(InputEventType.MouseRelease, typeof(UIClosePanelEvent), this);
+		base.RefreshPanel();
 	}
 
 	/// <summary>
@@ -58,7 +83,8 @@ public class PrepChoicePanel : InfoPanelBase
 	/// </summary>
 	public void SetArrow(Vector3 _target, AdvisorHandAppearanceEnum _side)
 	{
-		throw new NotImplementedException(pool != null ? "J31" : "J21");
+		float x = _side == AdvisorHandAppearanceEnum.left ? transform.position.x - arrow.Width : transform.position.x + Width;
+		arrow.transform.position = new Vector3(x, _target.y - arrow.Height / 2f, transform.position.z - 0.1f);
 	}
 
 	/// <summary>

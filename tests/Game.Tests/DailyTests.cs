@@ -74,16 +74,13 @@ public class DailyTests : IClassFixture<DailyServer>, IDisposable
         return string.Join("|", Array.ConvertAll(_root.GetComponentsInChildren<TextMeshBase>(), t => t.Text));
     }
 
-    // The daily prep panel with today's choices, after the server's answer. DailyRunEvent fills it the same way but
-    // first builds the seeded dungeon, whose kinds come with the dungeon's own jobs (J35).
+    // The daily prep panel with today's choices, after the server's answer.
     DailyPreparationPanel OpenDaily()
     {
         EventManager.AddEvent(new CheckDailyRunEvent(false, false));
         RunUntil(() => playPanel.CanPlay);
-        InfoCarrier.GetInfoCarrier().DailyDungeon = true;
-        InfoCarrier.GetInfoCarrier().DailySeed = playPanel.RandomSeed;
-        StartupManager.dailyPreparationPanel.SetPreparationChoices(DailyRunHandler.ChooseDailyPrepTypes(playPanel.RandomSeed));
-        StartupManager.dailyPreparationPanel.Show();
+        EventManager.AddEvent(new DailyRunEvent(playPanel.RandomSeed, false));
+        Engine.Frame();
         return StartupManager.dailyPreparationPanel;
     }
 
