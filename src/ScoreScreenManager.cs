@@ -35,9 +35,14 @@ public class ScoreScreenManager : MonoBehaviour
 		RestartButton = PaperTextButton.CreateNew(4f, 1f, TextManager.Text("System_RestartRun"), 1);
 		RestartButton.transform.position = ContinueButton.transform.position - new Vector3(4.5f, 0f, 0f);
 
-		// A daily run is uploaded first; the daily handler sets the buttons while it goes.
+		// A daily run is uploaded first; the daily handler sets the buttons while it goes and enables
+		// the restart button, then the leaderboard's, once the run is in.
 		if (carrier.DailyDungeon)
 		{
+			EventManager.AddHandler(new DailyLeaderboardHandler());
+			DailyLeaderboardPanel = DailyLeaderboardOverallPanel.CreateNew();
+			WeekdayLeaderboardPanel = DailyLeaderboardWeekdayPanel.CreateNew();
+			RestartButton.AddEvent(InputEventType.MouseRelease, typeof(ShowLeaderboardEvent), false, false);
 			EventManager.AddEvent(new EndDailyEvent(scoreData.victory, scoreData.totalXP, GameManager.player.Piety, scoreData.totalDamageDealt));
 		}
 		else
