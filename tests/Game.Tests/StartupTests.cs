@@ -82,11 +82,12 @@ public class StartupTests : IDisposable
         PlayerPrefs.SetString("dd_user_valid_01", "hash");
         PlayerPrefs.SetString("dd_user_valid_02", "veri");
         Steamworks.SteamInterface = new ManagedSteam.Steam(480, 7, new List<ulong>());
+        InfoCarrier.GetInfoCarrier().SpecialEdition = true;
         Run(new CheckSavedLoginEvent());
         Assert.True(InfoCarrier.GetInfoCarrier().TestOnline);
         Assert.Equal("alice", InfoCarrier.GetInfoCarrier().username);
         Assert.False(PlayerPrefs.HasKey("dd_user_valid_04") || PlayerPrefs.HasKey("dd_user_valid_06"));
-        Assert.False(InfoCarrier.GetInfoCarrier().HasSoundtrack);
+        Assert.False(InfoCarrier.GetInfoCarrier().HasSoundtrack || InfoCarrier.GetInfoCarrier().SpecialEdition);
     }
 
     [Fact]
@@ -173,6 +174,7 @@ public class StartupTests : IDisposable
         Click("Volume");
         Click("Music volume:50%");
         Click("Effects volume:0%");
+        Click("Selector opacity:50%");
         Click("SettingsBack");
         Assert.Equal(0.75f, AudioListener.volume);
         Assert.Equal(0f, SoundManager.GetSoundManager().EffectsVolume);
@@ -182,6 +184,7 @@ public class StartupTests : IDisposable
         Boot();
         Assert.Equal(0.75f, InfoCarrier.GetInfoCarrier().VolumeMaster);
         Assert.Equal(0.5f, MusicManager.GetMusicManager().Volume);
+        Assert.Equal(0.5f, InfoCarrier.GetInfoCarrier().SelectorOpacity);
     }
 
     [Fact]
@@ -199,17 +202,38 @@ public class StartupTests : IDisposable
     }
 
     [Fact]
-    public void J11ControlModesGoToTheCarrier()
+    public void J11ControlModesGoToTheKingdomsSaveAndComeBackAfterARestart()
     {
         Run(new ToggleSelectionModeEvent(), new ToggleDragModeEvent(DragModeEnum.Drag), new ToggleInvertButtonEvent(EnemySelectEnum.Inverted),
-            new ToggleDeselectOnMoveEvent(DeselectOnMoveEnum.Deselect), new SetRadialMenuEnabledEvent(RadialModeEnum.Disabled), new SelectorOpacitySetEvent(0.5f));
+            new ToggleDeselectOnMoveEvent(DeselectOnMoveEnum.Deselect), new SetRadialMenuEnabledEvent(RadialModeEnum.Disabled), new FilterModeSetEvent(FilterModeEnum.Bilinear));
+        Run(new CreateProfileEvent("Modes"));
+        EnterKingdom();
+        Run(new SaveKingdomEvent("Modes", typeof(SaveKingdomEvent)));
+        Boot();
+        Assert.Equal(DragModeEnum.Reset, InfoCarrier.GetInfoCarrier().DragSelectMode);
+        EnterKingdom();
         InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
         Assert.Equal(SelectModeEnum.Classic, carrier.AttackSelectMode);
         Assert.Equal(DragModeEnum.Drag, carrier.DragSelectMode);
         Assert.Equal(EnemySelectEnum.Inverted, carrier.EnemySelectButton);
         Assert.Equal(DeselectOnMoveEnum.Deselect, carrier.DeselectOnMoveMode);
         Assert.Equal(RadialModeEnum.Disabled, carrier.RadialMenuMode);
-        Assert.Equal(0.5f, carrier.SelectorOpacity);
+        Assert.Equal(FilterModeEnum.Bilinear, carrier.FilterMode);
+    }
+
+    // The chosen profile loads KingdomScene as the Player builds it: a camera and its root manager.
+    static void EnterKingdom()
+    {
+        Engine.sceneLoader = name =>
+        {
+            new GameObject("Main Camera").AddComponent<Camera>();
+            new GameObject("KingdomManager").AddComponent<KingdomManager>();
+        };
+        Run(new LoadProfileEvent("Modes"));
+        for (int i = 0; i < 30; i++)
+        {
+            Engine.Frame();
+        }
     }
 
     [Fact]
