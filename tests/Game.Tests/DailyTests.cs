@@ -8,19 +8,30 @@ using Xunit;
 // The game server stand-in, started once for the daily tests on a port of their own.
 public sealed class DailyServer : IDisposable
 {
-    public const string address = "http://127.0.0.1:18183";
+    // A port free at the start, so test runs side by side don't meet.
+    public static readonly int port = FreePort();
+    public static readonly string address = "http://127.0.0.1:" + port;
     readonly Process process;
 
     public DailyServer()
     {
         string dll = Path.Combine(AppContext.BaseDirectory, "GameServer.dll");
-        process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port 18183") { RedirectStandardOutput = true });
+        process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + port) { RedirectStandardOutput = true });
         process.StandardOutput.ReadLine();
     }
 
     public void Dispose()
     {
         process.Kill();
+    }
+
+    static int FreePort()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int free = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return free;
     }
 }
 
