@@ -49,14 +49,27 @@ public class SaveLoadHandler : GameEventHandler
 		InfoCarrier.GetInfoCarrier().SaveData = data;
 	}
 
+	/// <summary>
+	/// A save that failed part way is made again, stamped with where it failed.
+	/// </summary>
 	public virtual void ProcessGameEvent(SaveKingdomOutOfOrderEvent _event)
 	{
-		throw new System.NotImplementedException("J88");
+		SaveData data = KingdomManager.GetKingdomSaveData();
+		data.orderStamp = _event.orderStamp;
+		new FileIO().SaveKingdom(_event.profileName, data);
+		InfoCarrier.GetInfoCarrier().SaveData = data;
 	}
 
+	/// <summary>
+	/// Restarting a run from the dungeon costs the preparations again: the profile's save loses
+	/// that gold, then the run starts over.
+	/// </summary>
 	public virtual void ProcessGameEvent(SaveRunRestartEvent _event)
 	{
-		throw new System.NotImplementedException("J80");
+		SaveData data = InfoCarrier.GetInfoCarrier().SaveData;
+		data.KingdomGold -= _event.goldLoss;
+		new FileIO().SaveKingdom(_event.profileName, data);
+		EventManager.AddEvent(new SwitchSceneEvent("GameplayScene"));
 	}
 
 	public virtual void ProcessGameEvent(SetIgnoreSaveFailEvent _event)

@@ -364,4 +364,21 @@ public class KingdomTests
         Frames(5);
         Assert.Contains(GameObject.Find("BuildingPanel_Puzzles").GetComponentsInChildren<TextMeshBase>(), t => t.Text.EndsWith(": not found yet"));
     }
+
+    [Fact]
+    public void ARestartedRunCostsTheSavedGoldAndAFailedSaveIsMadeAgainWithItsStamp()
+    {
+        List<string> loaded = new List<string>();
+        SaveData save = new SaveData();
+        save.KingdomGold = 300;
+        Return(save);
+        EventManager.AddEvent(new SaveKingdomOutOfOrderEvent("kingdom-tests", 7));
+        Frames(2);
+        Assert.Equal(7, new FileIO().LoadKingdom("kingdom-tests").orderStamp);
+        Engine.sceneLoader = name => loaded.Add(name);
+        EventManager.AddEvent(new SaveRunRestartEvent("kingdom-tests", 120));
+        Frames(3);
+        Assert.Equal(180, new FileIO().LoadKingdom("kingdom-tests").KingdomGold);
+        Assert.Equal("GameplayScene", loaded[loaded.Count - 1]);
+    }
 }
