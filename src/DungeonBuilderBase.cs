@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Builds a dungeon level: the grid, then the list of pickup spawns that ItemGenerationEvent and
@@ -21,6 +22,12 @@ public class DungeonBuilderBase
 	protected float maxDistance;
 	protected GridLevel myGrid;
 	protected List<SpawnPickupEventBase> itemList;
+	protected Type[] enemyKinds = { typeof(Goblin), typeof(Zombie), typeof(Serpent), typeof(Bandit), typeof(GooBlob), typeof(Warlock), typeof(Wraith), typeof(Golem), typeof(Gorgon) };
+	protected Type[] subDungeonKinds = { typeof(BankSubDungeon), typeof(BloodFountainSubDungeon), typeof(DesertDragonSubDungeon), typeof(DragonHeartSubDungeon),
+		typeof(ExplodingSignSubDungeon), typeof(GoatGodSubDungeon), typeof(GraveStoneSubDungeon), typeof(HitBallSubDungeon), typeof(KnowledgeGroveSubDungeon),
+		typeof(MonsterShopSubDungeon), typeof(NewWorldSubDungeon), typeof(PanLabyrinthSubDungeon), typeof(PenMageSubDungeon), typeof(SeaWarriorSubDungeon),
+		typeof(SolitudeSubDungeon), typeof(SorcererSubDungeon), typeof(SpiderTempleSubDungeon), typeof(SplosionSubDungeon), typeof(VenusSubDungeon),
+		typeof(WizardExeSubDungeon), typeof(WizardQuestSubDungeon), typeof(YingYangSubDungeon) };
 
 	public DungeonBuilderBase(string _nameKey, int _xBlocks, int _yBlocks, float _bossLevel, bool _allowClassBonus)
 	{
@@ -92,13 +99,123 @@ public class DungeonBuilderBase
 		}
 	}
 
-	public virtual void PlaceShops()
+	/// <summary>
+	/// Adds the dungeon's own encounter to _level once it is built and entered: its handlers and its
+	/// fixed speakers and triggers. A plain dungeon has none.
+	/// </summary>
+	public virtual void AddEncounter(GridLevel _level)
 	{
-		throw new NotImplementedException("J35");
 	}
 
+	/// <summary>
+	/// Lays out the level: walls on a quarter of the blocks, floor elsewhere, the player's start
+	/// cleared around and revealed, and each block's PlacementLevel as its distance from the start.
+	/// A sub-dungeon's room is all floor, entered at (0,0), clear of its encounter's fixed places.
+	/// </summary>
+	public virtual GridLevel BuildLevel()
+	{
+		myGrid = GridLevel.CreateNew(xBlocks, yBlocks, isRoot, new Tileset(nameKey));
+		GridPos start = isRoot ? new GridPos(Recipe.Range(1, xBlocks - 1, RandomType.Random), Recipe.Range(1, yBlocks - 1, RandomType.Random)) : new GridPos(0, 0);
+		for (int i = 0; i < xBlocks; i++)
+		{
+			for (int j = 0; j < yBlocks; j++)
+			{
+				int distance = System.Math.Max(System.Math.Abs(i - start.x), System.Math.Abs(j - start.y));
+				bool wall = isRoot && distance > 1 && Recipe.Range(0, 4, RandomType.Random) == 0;
+				myGrid.terrain[i, j].Flags = wall ? GridFlags.Destructible : GridFlags.Passable;
+				myGrid.terrain[i, j].PlacementLevel = distance;
+				maxDistance = Mathf.Max(maxDistance, distance);
+			}
+		}
+		GameManager.player.PlaceInGrid(myGrid, start.x, start.y);
+		MoveHandler.Reveal(myGrid, start.x, start.y, false);
+		myGrid.RenderTextures();
+		return myGrid;
+	}
+
+	/// <summary>
+	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
+	/// pickups and auras; the altars of the run's gods are placed at once. A main dungeon first
+	/// places stairs down to one or two random encounter sub-dungeons; a sub-dungeon holds only its
+	/// encounter.
+	/// </summary>
+	public virtual void Populate()
+	{
+		if (isRoot)
+		{
+			for (int i = Recipe.Range(1, 3, RandomType.Random); i > 0; i--)
+			{
+				GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
+				new DungeonStairsInteraction((DungeonBuilderBase)Activator.CreateInstance(Recipe.Choose(subDungeonKinds, RandomType.Random)), 3083).PlaceInGrid(myGrid, pos.x, pos.y);
+			}
+			for (int level = 1; level < bossLevel; level++)
+			{
+				for (int count = Mathf.Max(1, ((int)bossLevel - level) / 2); count > 0; count--)
+				{
+					Type kind = enemyKinds[Recipe.Range(0, enemyKinds.Length, RandomType.EnemyChoice)];
+					EventManager.AddEvent(new EnemySpawnEvent(kind, level, myGrid, GetSpawnPos(level / bossLevel)));
+				}
+			}
+			EventManager.AddEvent(new EnemySpawnEvent(typeof(GoblinBoss), (int)bossLevel, myGrid, GetSpawnPos(1f)));
+
+			for (int i = 0; i < 3; i++)
+			{
+				AddItemEvent(typeof(ItemSpawnEvent), new object[] { new HealthPotionItem() }, new GridPos());
+				AddItemEvent(typeof(ItemSpawnEvent), new object[] { new ManaPotionItem() }, new GridPos());
+			}
+			for (int i = 0; i < 5; i++)
+				AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
+			foreach (Type godType in InfoCarrier.GetInfoCarrier().GodTypes)
+			{
+				GridPos altarPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+				new AltarInteraction((GodBase)Activator.CreateInstance(godType)).PlaceInGrid(myGrid, altarPos.x, altarPos.y);
+			}
+		}
+		EventManager.AddEvent(new ItemGenerationEvent(this));
+		EventManager.AddEvent(new ItemPlacementEvent(this));
+		EventManager.AddEvent(new GenerateAurasEvent(myGrid));
+	}
+
+	/// <summary>
+	/// A clear block at the given fraction of the way from the start to the furthest block.
+	/// </summary>
+	protected GridPos GetSpawnPos(float _fraction)
+	{
+		int wanted = Mathf.Max(2, Mathf.RoundToInt(_fraction * maxDistance));
+		GridPos pos = myGrid.GetRandomClearGridPos(RandomType.EnemyPlacement);
+		for (int tries = 0; tries < 100 && pos.x != -1 && myGrid.terrain[pos.x, pos.y].PlacementLevel != wanted; tries++)
+			pos = myGrid.GetRandomClearGridPos(RandomType.EnemyPlacement);
+		return pos;
+	}
+
+	/// <summary>
+	/// Two shops in a main dungeon, each selling a potion for its value.
+	/// </summary>
+	public virtual void PlaceShops()
+	{
+		for (int i = 0; isRoot && i < 2; i++)
+		{
+			InventoryItem item = i == 0 ? (InventoryItem)new HealthPotionItem() : new ManaPotionItem();
+			GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
+			new ShopInteraction(item, item.Value, item.droppedSpriteNumber).PlaceInGrid(myGrid, pos.x, pos.y);
+		}
+	}
+
+	/// <summary>
+	/// Raises each spawn of the item list; one still without a block is given a clear one.
+	/// </summary>
 	public virtual void PlacePickups()
 	{
-		throw new NotImplementedException("J35");
+		foreach (SpawnPickupEventBase spawn in itemList)
+		{
+			if (spawn.gridX == -1)
+			{
+				GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
+				spawn.gridX = pos.x;
+				spawn.gridY = pos.y;
+			}
+			EventManager.AddEvent(spawn);
+		}
+		itemList.Clear();
 	}
 }

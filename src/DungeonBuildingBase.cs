@@ -24,7 +24,8 @@ public class DungeonBuildingBase
 
 	public DungeonBuildingBase()
 	{
-		parentPanel	= KingdomManager.interfaceManager.MainMapPanel;
+		// The startup screen's daily builds its dungeon with no kingdom map to sit on.
+		parentPanel	= KingdomManager.KingdomExists ? KingdomManager.interfaceManager.MainMapPanel : null;
 		dungeonRuns	= new List<DungeonRunSaveData>();
 	}
 
@@ -49,13 +50,7 @@ public class DungeonBuildingBase
 	/// </summary>
 	public Type DungeonType
 	{
-		get
-		{
-			// Kinds whose dungeon class is not in the game yet leave dungeonType unset.
-			if( dungeonType == null )
-				throw new NotImplementedException( "J35" );
-			return dungeonType;
-		}
+		get{ return dungeonType; }
 	}
 
 	/// <summary>

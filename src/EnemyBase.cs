@@ -120,7 +120,8 @@ public class EnemyBase
 	}
 
 	/// <summary>
-	/// Puts the enemy on a block, draws it there and gives it the standard regeneration handler.
+	/// Puts the enemy on a block, draws it there, gives it the standard regeneration handler and
+	/// has its hidden-enemy indicator evaluated.
 	/// </summary>
 	public void PlaceInGrid(GridLevel _level, int _x, int _y)
 	{
@@ -136,6 +137,19 @@ public class EnemyBase
 
 		regenHandler = new EnemyRegenHandler(this);
 		EventManager.AddHandler(regenHandler);
+		EventManager.AddEvent(new EnemyEvaluateIndicatorEvent(this));
+	}
+
+	/// <summary>
+	/// Moves the enemy, with its object, to another block of its level.
+	/// </summary>
+	public void MoveTo(int _x, int _y)
+	{
+		parentLevel.RemoveEnemy(gridPosX, gridPosY);
+		gridPosX = _x;
+		gridPosY = _y;
+		parentLevel.SetEnemy(_x, _y, this);
+		inGameObject.transform.localPosition = new Vector3(_x, _y, -0.3f);
 	}
 
 	public void AddHealth(int _amount)
@@ -195,8 +209,11 @@ public class EnemyBase
 		return SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(spriteNum, _width, _height);
 	}
 
-	public InfoPanelBase CreateInfoPanel(bool _selected)
+	/// <summary>
+	/// The hover panel, or the panel of the selected enemy.
+	/// </summary>
+	public InfoPanelBase CreateInfoPanel(bool _hoverPanel)
 	{
-		throw new System.NotImplementedException("J37");
+		return _hoverPanel ? EnemyInfoPanel.CreateNew(this) : EnemySelectedInfoPanel.CreateNew(this);
 	}
 }

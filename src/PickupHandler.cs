@@ -1,7 +1,8 @@
 using System;
 
 /// <summary>
-/// Picks up items and buys from shops; counts the trophies spawned on the level.
+/// Places the pickups spawned on a level, picks up items, buys from shops, opens chests, takes
+/// stairs and keeps the player's gold; counts the trophies spawned on the level.
 /// </summary>
 public class PickupHandler : GameEventHandler
 {
@@ -14,17 +15,109 @@ public class PickupHandler : GameEventHandler
 	public PickupHandler()
 		: base(2)
 	{
+		typeList.Add(typeof(ItemSpawnEvent));
+		typeList.Add(typeof(GoldSpawnEvent));
 		typeList.Add(typeof(ItemPickupEvent));
 		typeList.Add(typeof(ShopPickupEvent));
+		typeList.Add(typeof(EarnGoldEvent));
+		typeList.Add(typeof(SpendGoldEvent));
+		typeList.Add(typeof(ChestOpenEvent));
+		typeList.Add(typeof(DungeonStairsEvent));
+		typeList.Add(typeof(DungeonBossExitSpawnEvent));
 	}
 
+	/// <summary>
+	/// The chest goes and its item lies in its place.
+	/// </summary>
+	public virtual void ProcessGameEvent(ChestOpenEvent _event)
+	{
+		ChestInteraction chest = _event.chest;
+		chest.Kill();
+		chest.ParentLevel.RemovePickup(chest.gridX, chest.gridY, chest);
+		EventManager.AddEvent(new ItemSpawnEvent(chest.ParentLevel, new GridPos(chest.gridX, chest.gridY), chest.item));
+	}
+
+	/// <summary>
+	/// The stairs' dungeon is built as the next level down and the player starts on it, on stairs
+	/// back up. A level already built is gone back to as it was left, the player on its stairs to
+	/// the level he leaves.
+	/// </summary>
+	public virtual void ProcessGameEvent(DungeonStairsEvent _event)
+	{
+		DungeonBuilderBase dungeon = _event.stairs.subDungeon;
+		GridLevel from = GameManager.gridManager.CurrentGrid;
+		from.gameObject.SetActive(false);
+		if (GameManager.gridManager.GridStack.Contains(dungeon.MyGrid))
+		{
+			dungeon.MyGrid.gameObject.SetActive(true);
+			GameManager.gridManager.SetCurrentGrid(dungeon.MyGrid);
+			for (int i = 0; i < dungeon.MyGrid.xBlocks; i++)
+				for (int j = 0; j < dungeon.MyGrid.yBlocks; j++)
+					foreach (PickupBase pickup in dungeon.MyGrid.GetPickupList(i, j))
+						if (pickup is DungeonStairsInteraction && ((DungeonStairsInteraction)pickup).subDungeon.MyGrid == from)
+							GameManager.player.PlaceInGrid(dungeon.MyGrid, i, j);
+			return;
+		}
+		GameManager.gridManager.SetCurrentGrid(dungeon.BuildLevel());
+		new DungeonStairsInteraction(GameManager.gridManager.RootDungeon, 3083).PlaceInGrid(dungeon.MyGrid, GameManager.player.GridPosX, GameManager.player.GridPosY);
+		dungeon.AddEncounter(dungeon.MyGrid);
+		dungeon.Populate();
+	}
+
+	public virtual void ProcessGameEvent(ItemSpawnEvent _event)
+	{
+		new PickupInteraction(_event.item).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+	}
+
+	public virtual void ProcessGameEvent(GoldSpawnEvent _event)
+	{
+		new GoldPickup(_event.amount).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+	}
+
+	/// <summary>
+	/// The item goes into the inventory and its pickup off the grid.
+	/// </summary>
 	public virtual void ProcessGameEvent(ItemPickupEvent _event)
 	{
-		throw new NotImplementedException("J40");
+		if (GameManager.player.Inventory.AddItem(_event.item))
+		{
+			_event.pickup.Kill();
+			_event.pickup.ParentLevel.RemovePickup(_event.pickup.gridX, _event.pickup.gridY, _event.pickup);
+			EventManager.AddEvent(new PickupRefreshEvent());
+		}
 	}
 
+	/// <summary>
+	/// The last boss leaves the way out where it fell.
+	/// </summary>
+	public virtual void ProcessGameEvent(DungeonBossExitSpawnEvent _event)
+	{
+		new DungeonExitInteraction(3083).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+	}
+
+	/// <summary>
+	/// A shop sells its item once, for its price; without the gold nothing happens.
+	/// </summary>
 	public virtual void ProcessGameEvent(ShopPickupEvent _event)
 	{
-		throw new NotImplementedException("J40");
+		ShopInteraction shop = _event.shop;
+		if (shop.spent || GameManager.player.Gold < shop.price || !GameManager.player.Inventory.CanAddItem(shop.item))
+			return;
+		shop.spent = true;
+		EventManager.AddEvent(new SpendGoldEvent(GameManager.player, shop.price));
+		GameManager.player.Inventory.AddItem(shop.item);
+		shop.Kill();
+		shop.ParentLevel.RemovePickup(shop.gridX, shop.gridY, shop);
+		EventManager.AddEvent(new PickupRefreshEvent());
+	}
+
+	public virtual void ProcessGameEvent(EarnGoldEvent _event)
+	{
+		_event.player.Gold += _event.amount;
+	}
+
+	public virtual void ProcessGameEvent(SpendGoldEvent _event)
+	{
+		_event.player.Gold -= _event.amount;
 	}
 }

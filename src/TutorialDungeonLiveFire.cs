@@ -4,4 +4,9 @@ public class TutorialDungeonLiveFire : DungeonBuilderBase
 		: base("TutorialDungeonLiveFire", 20, 20, 10f, false)
 	{
 	}
+
+	public override void AddEncounter(GridLevel _level)
+	{
+		EventManager.AddHandler(new TutorialLiveFireHandler());
+	}
 }

@@ -15,6 +15,7 @@ static class Scenes
         {
             ("Main Camera", new[] { "Camera", "MainCameraAttach" }),
             ("InfoCarrier", new[] { "InfoCarrier" }),
+            ("DebugConsole", new[] { "DebugConsole" }),
             ("PlayPanel", new[] { "StartupPlayPanel" }),
             ("ChooseProfilePanel", new[] { "StartupChooseProfilePanel" }),
             ("DeleteProfilePanel", new[] { "StartupDeleteProfilePanel" }),
@@ -60,7 +61,8 @@ static class Scenes
             GameObject go = new GameObject(name);
             if (name == "Main Camera")
             {
-                go.transform.position = new Vector3(0f, 0f, -10f);
+                // The dungeon's camera frames the grid (0..20 by 0..20) with the HUD to its right.
+                go.transform.position = scene == "GameplayScene" ? new Vector3(14f, 10f, -10f) : new Vector3(0f, 0f, -10f);
             }
             // The kingdom's camera frames its 27 by 20 town (the size of its click blocker), from (0, 0).
             if (name == "Main Camera" && scene == "KingdomScene")
@@ -78,6 +80,10 @@ static class Scenes
                 {
                     go.GetComponent<Camera>().orthographicSize = 10f;
                 }
+            }
+            if (name == "Main Camera" && scene == "GameplayScene")
+            {
+                go.GetComponent<Camera>().orthographicSize = 10f;
             }
         }
     }

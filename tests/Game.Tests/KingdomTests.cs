@@ -168,7 +168,7 @@ public class KingdomTests
         Assert.Null(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl3>());
         Assert.Equal(500, KingdomManager.kingdom.Gold);
-        SaveData saved = new FileIO().LoadKingdom("kingdom-tests");
+        SaveData saved = new FileIO().LoadProfile("kingdom-tests");
         Assert.Equal(500, saved.KingdomGold);
         Assert.Contains(saved.KingdomBuilderList, e => e is BuildingUpgradeEvent);
     }
@@ -215,7 +215,7 @@ public class KingdomTests
         EventManager.AddEvent(new LockerAddEvent(typeof(FineSwordItem), 0));
         EventManager.AddEvent(new SaveKingdomEvent("kingdom-tests", typeof(SaveKingdomEvent)));
         Frames(100);
-        Return(new FileIO().LoadKingdom("kingdom-tests"));
+        Return(new FileIO().LoadProfile("kingdom-tests"));
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Tavern>());
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
         Assert.Equal(300, KingdomManager.kingdom.Gold);
@@ -237,7 +237,7 @@ public class KingdomTests
         Assert.Equal(7, KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl3>().Slots.Count);
         Assert.Single(KingdomManager.kingdom.VetoItems);
         Assert.Equal(2, KingdomManager.kingdom.Gold);
-        SaveData saved = new FileIO().LoadKingdom("kingdom-tests");
+        SaveData saved = new FileIO().LoadProfile("kingdom-tests");
         Assert.Contains(saved.KingdomBuilderList, e => e is LockerSlotAddEvent);
         Assert.Contains(saved.KingdomBuilderList, e => e is AddVetoSlotEvent);
     }
@@ -263,7 +263,7 @@ public class KingdomTests
         Frames(5);
         Assert.IsType<LockerSlot>(guild.Slots[0]);
         Assert.Equal(5000 - price, KingdomManager.kingdom.Gold);
-        Assert.Equal(typeof(TowerShieldItem), new FileIO().LoadKingdom("kingdom-tests").LockerItems[1].Type);
+        Assert.Equal(typeof(TowerShieldItem), new FileIO().LoadProfile("kingdom-tests").LockerItems[1].Type);
     }
 
     [Fact]
@@ -274,7 +274,7 @@ public class KingdomTests
         Return(save);
         EventManager.AddEvent(new VetoItemEvent(typeof(FineSwordItem), 0));
         Frames(5);
-        Return(new FileIO().LoadKingdom("kingdom-tests"));
+        Return(new FileIO().LoadProfile("kingdom-tests"));
         Assert.Equal(typeof(FineSwordItem), KingdomManager.kingdom.VetoItems[0]);
         EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<Bazaar_lvl3>()));
         Frames(30);
