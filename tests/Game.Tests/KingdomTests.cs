@@ -7,9 +7,17 @@ public class KingdomTests
 {
     public KingdomTests()
     {
-        if (GameObject.Find("InfoCarrier") == null)
+        // Nothing other tests left behind: their objects go, and a fresh InfoCarrier is kept as startup keeps it.
+        foreach (GameObject go in Engine.objects.ToArray())
         {
-            new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
+            go.keepOnLoad = false;
+        }
+        Engine.sceneLoader = null;
+        Engine.LoadNow("");
+        Object.DontDestroyOnLoad(new GameObject("InfoCarrier").AddComponent<InfoCarrier>().gameObject);
+        if (new FileIO().LoadProfile("kingdom-tests") != null)
+        {
+            new FileIO().DeleteProfile("kingdom-tests");
         }
         if (System.IO.Directory.Exists(FileIO.ProfileFolder("kingdom-tests")))
         {
@@ -374,11 +382,11 @@ public class KingdomTests
         Return(save);
         EventManager.AddEvent(new SaveKingdomOutOfOrderEvent("kingdom-tests", 7));
         Frames(2);
-        Assert.Equal(7, new FileIO().LoadKingdom("kingdom-tests").orderStamp);
+        Assert.Equal(7, new FileIO().LoadProfile("kingdom-tests").orderStamp);
         Engine.sceneLoader = name => loaded.Add(name);
         EventManager.AddEvent(new SaveRunRestartEvent("kingdom-tests", 120));
         Frames(3);
-        Assert.Equal(180, new FileIO().LoadKingdom("kingdom-tests").KingdomGold);
+        Assert.Equal(180, new FileIO().LoadProfile("kingdom-tests").KingdomGold);
         Assert.Equal("GameplayScene", loaded[loaded.Count - 1]);
     }
 }
