@@ -217,16 +217,23 @@ public class KingdomTests
     {
         SaveData save = new SaveData();
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
-        save.KingdomGold = 300;
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.KingdomGold = 3000;
         Return(save);
         EventManager.AddEvent(new BuildingSpawnEvent(typeof(Bank_lvl2)));
+        EventManager.AddEvent(new BuildingUpgradeEvent(typeof(AdventurersGuild_lvl2)));
+        EventManager.AddEvent(new LockerSlotAddEvent());
         EventManager.AddEvent(new LockerAddEvent(typeof(FineSwordItem), 0));
         EventManager.AddEvent(new SaveKingdomEvent("kingdom-tests", typeof(SaveKingdomEvent)));
         Frames(100);
         Return(new FileIO().LoadProfile("kingdom-tests"));
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Tavern>());
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
-        Assert.Equal(300, KingdomManager.kingdom.Gold);
+        Assert.Null(KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>());
+        BuildingBase guild = KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl3>();
+        Assert.Equal(7, guild.Slots.Count);
+        Assert.IsType<FineSwordItem>(guild.Slots[0].Item);
+        Assert.Equal(500, KingdomManager.kingdom.Gold);
     }
 
     [Fact]
