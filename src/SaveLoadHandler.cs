@@ -66,12 +66,25 @@ public class SaveLoadHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The kingdom load that follows skips the theme intro.
+	/// A new profile's save holds the starter town the demo builds: its buildings, gods and
+	/// dungeons. The kingdom load that follows skips the theme intro.
 	/// </summary>
 	private SaveData NewProfile(string _profileName)
 	{
 		SaveData data = new SaveData();
 		data.profileName = _profileName;
+		foreach (System.Type building in new System.Type[] { typeof(MapRose_old), typeof(AdventurersGuild_lvl2), typeof(ThiefDen_lvl1), typeof(WizardsTower_lvl1), typeof(Church_lvl1), typeof(HumanHome_lvl1), typeof(ElfHome_lvl1), typeof(DwarfHome_lvl1), typeof(Bank_lvl2), typeof(Bazaar_lvl2) })
+		{
+			data.kingdomBuilderList.Add(new BuildingSpawnEvent(building));
+		}
+		foreach (System.Type god in new System.Type[] { typeof(GodGlowingGuardian), typeof(GodMysteraAnnur), typeof(GodPactmaker), typeof(GodDracul), typeof(GodTikkiTooki), typeof(GodTaurog), typeof(GodBinlor), typeof(GodEarthmother), typeof(GodJehoraJeheyu) })
+		{
+			data.kingdomBuilderList.Add(new AddGodToKingdomEvent(god));
+		}
+		foreach (System.Type dungeon in new System.Type[] { typeof(TutorialDungeonLiveFire_Building), typeof(TutorialDungeon01_Building), typeof(TutorialDungeon02_Building), typeof(TutorialDungeon03_Building), typeof(TutorialDungeon04_Building), typeof(HalflingDungeon_Building), typeof(PriestGatewayDungeon_Building), typeof(BridgeTrollDungeon_Building), typeof(IckSwampDungeon_Building) })
+		{
+			data.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(dungeon));
+		}
 		fileIO.SaveProfile(data);
 		MusicManager.GetMusicManager().createNewProfile = true;
 		return data;
