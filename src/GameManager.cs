@@ -72,5 +72,6 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new StatsHandler());
 		EventManager.AddHandler(new DailyRunHandler());
 		EventManager.AddHandler(new GodHandler());
+		EventManager.AddHandler(new SaveLoadHandler());
 	}
 }
