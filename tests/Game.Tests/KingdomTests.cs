@@ -7,9 +7,17 @@ public class KingdomTests
 {
     public KingdomTests()
     {
-        if (GameObject.Find("InfoCarrier") == null)
+        // Nothing other tests left behind: their objects go, and a fresh InfoCarrier is kept as startup keeps it.
+        foreach (GameObject go in Engine.objects.ToArray())
         {
-            new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
+            go.keepOnLoad = false;
+        }
+        Engine.sceneLoader = null;
+        Engine.LoadNow("");
+        Object.DontDestroyOnLoad(new GameObject("InfoCarrier").AddComponent<InfoCarrier>().gameObject);
+        if (new FileIO().LoadProfile("kingdom-tests") != null)
+        {
+            new FileIO().DeleteProfile("kingdom-tests");
         }
         if (System.IO.Directory.Exists(FileIO.ProfileFolder("kingdom-tests")))
         {
@@ -209,16 +217,23 @@ public class KingdomTests
     {
         SaveData save = new SaveData();
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
-        save.KingdomGold = 300;
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.KingdomGold = 3000;
         Return(save);
         EventManager.AddEvent(new BuildingSpawnEvent(typeof(Bank_lvl2)));
+        EventManager.AddEvent(new BuildingUpgradeEvent(typeof(AdventurersGuild_lvl2)));
+        EventManager.AddEvent(new LockerSlotAddEvent());
         EventManager.AddEvent(new LockerAddEvent(typeof(FineSwordItem), 0));
         EventManager.AddEvent(new SaveKingdomEvent("kingdom-tests", typeof(SaveKingdomEvent)));
         Frames(100);
         Return(new FileIO().LoadProfile("kingdom-tests"));
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Tavern>());
         Assert.NotNull(KingdomManager.kingdom.GetBuilding<Bank_lvl2>());
-        Assert.Equal(300, KingdomManager.kingdom.Gold);
+        Assert.Null(KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>());
+        BuildingBase guild = KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl3>();
+        Assert.Equal(7, guild.Slots.Count);
+        Assert.IsType<FineSwordItem>(guild.Slots[0].Item);
+        Assert.Equal(500, KingdomManager.kingdom.Gold);
     }
 
     [Fact]
@@ -363,5 +378,22 @@ public class KingdomTests
         EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<ExplorerGuild>()));
         Frames(5);
         Assert.Contains(GameObject.Find("BuildingPanel_Puzzles").GetComponentsInChildren<TextMeshBase>(), t => t.Text.EndsWith(": not found yet"));
+    }
+
+    [Fact]
+    public void ARestartedRunCostsTheSavedGoldAndAFailedSaveIsMadeAgainWithItsStamp()
+    {
+        List<string> loaded = new List<string>();
+        SaveData save = new SaveData();
+        save.KingdomGold = 300;
+        Return(save);
+        EventManager.AddEvent(new SaveKingdomOutOfOrderEvent("kingdom-tests", 7));
+        Frames(2);
+        Assert.Equal(7, new FileIO().LoadProfile("kingdom-tests").orderStamp);
+        Engine.sceneLoader = name => loaded.Add(name);
+        EventManager.AddEvent(new SaveRunRestartEvent("kingdom-tests", 120));
+        Frames(3);
+        Assert.Equal(180, new FileIO().LoadProfile("kingdom-tests").KingdomGold);
+        Assert.Equal("GameplayScene", loaded[loaded.Count - 1]);
     }
 }
