@@ -31,7 +31,7 @@ public class CodexMainPanel : InfoPanelBase {
 		CodexMainPanel panel = new GameObject("CodexMainPanel").AddComponent<CodexMainPanel>();
 		panel.Width = PageWidth;
 		panel.Height = PageHeight;
-		panel.MoveToCenterOfScreen(-5f);
+		panel.MoveOffScreen();
 		return panel;
 	}
 

@@ -1,14 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the interface panels: a DDGameObject with a background sprite, a collider covering
-/// its size so clicks on it stop there, and hooks that subclasses fill in (PopulatePanel builds
-/// the contents once, RefreshPanel updates them).
+/// Base of the interface panels: a DDGameObject with a background sprite and hooks that
+/// subclasses fill in (PopulatePanel builds the contents once, RefreshPanel updates them).
 /// </summary>
 public class InfoPanelBase : DDGameObject {
 	protected TextManager textManager;
 	protected SpriteBase backGround;
-	protected BoxCollider panelCollider;
 	protected RemoveOnEnum removeOn = RemoveOnEnum.Never;
 	protected bool registered;
 	protected bool invisibleWhenBlocked;
@@ -19,22 +17,6 @@ public class InfoPanelBase : DDGameObject {
 	protected Color textDefaultColor = Color.black;
 
 	public InfoPanelBase() : base() {}
-
-	public override float Width {
-		get { return base.Width; }
-		set {
-			base.Width = value;
-			UpdateCollider();
-		}
-	}
-
-	public override float Height {
-		get { return base.Height; }
-		set {
-			base.Height = value;
-			UpdateCollider();
-		}
-	}
 
 	/// <summary>
 	/// The event on which the tabbed panel stack removes this panel.
@@ -86,18 +68,6 @@ public class InfoPanelBase : DDGameObject {
 	protected override void SetupDDGameObject() {
 		base.SetupDDGameObject();
 		textManager = TextManager.getTextManager();
-		panelCollider = gameObject.AddComponent<BoxCollider>();
-		UpdateCollider();
-	}
-
-	/// <summary>
-	/// The collider covers the panel from its bottom left corner, slightly behind its contents.
-	/// </summary>
-	protected void UpdateCollider() {
-		if (panelCollider != null) {
-			panelCollider.size = new Vector3(width, height, 0.1f);
-			panelCollider.center = new Vector3(width / 2f, height / 2f, 0.1f);
-		}
 	}
 
 	/// <summary>
@@ -107,10 +77,9 @@ public class InfoPanelBase : DDGameObject {
 	}
 
 	/// <summary>
-	/// Brings the panel up to date: the base keeps the collider on the panel's current size.
+	/// Brings the panel up to date; subclasses refresh their contents here.
 	/// </summary>
 	public virtual void RefreshPanel() {
-		UpdateCollider();
 	}
 
 	/// <summary>
