@@ -31,6 +31,8 @@ public class CodexMainPanel : InfoPanelBase {
 		CodexMainPanel panel = new GameObject("CodexMainPanel").AddComponent<CodexMainPanel>();
 		panel.Width = PageWidth;
 		panel.Height = PageHeight;
+		// the page sits 0.5 in front and its buttons up to 1 more, so a pop-up over the codex goes in front of them
+		panel.thickness = 2f;
 		panel.MoveOffScreen();
 		return panel;
 	}

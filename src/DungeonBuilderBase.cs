@@ -23,6 +23,7 @@ public class DungeonBuilderBase
 	protected GridLevel myGrid;
 	protected List<SpawnPickupEventBase> itemList;
 	protected Type[] enemyKinds = { typeof(Goblin), typeof(Zombie), typeof(Serpent), typeof(Bandit), typeof(GooBlob), typeof(Warlock), typeof(Wraith), typeof(Golem), typeof(Gorgon) };
+	protected Type[] glyphKinds = { typeof(HealGlyph), typeof(MightGlyph), typeof(PoisonGlyph), typeof(PetrifyGlyph), typeof(SwapGlyph), typeof(SummonGlyph), typeof(WallBlastGlyph), typeof(KnockBackGlyph) };
 	protected Type[] subDungeonKinds = { typeof(BankSubDungeon), typeof(BloodFountainSubDungeon), typeof(DesertDragonSubDungeon), typeof(DragonHeartSubDungeon),
 		typeof(ExplodingSignSubDungeon), typeof(GoatGodSubDungeon), typeof(GraveStoneSubDungeon), typeof(HitBallSubDungeon), typeof(KnowledgeGroveSubDungeon),
 		typeof(MonsterShopSubDungeon), typeof(NewWorldSubDungeon), typeof(PanLabyrinthSubDungeon), typeof(PenMageSubDungeon), typeof(SeaWarriorSubDungeon),
@@ -136,8 +137,8 @@ public class DungeonBuilderBase
 	/// <summary>
 	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
 	/// pickups and auras; the altars of the run's gods are placed at once. A main dungeon first
-	/// places stairs down to one or two random encounter sub-dungeons; a sub-dungeon holds only its
-	/// encounter.
+	/// places stairs down to one or two random encounter sub-dungeons, and one of each glyph among
+	/// its pickups; a sub-dungeon holds only its encounter.
 	/// </summary>
 	public virtual void Populate()
 	{
@@ -165,6 +166,8 @@ public class DungeonBuilderBase
 			}
 			for (int i = 0; i < 5; i++)
 				AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
+			foreach (Type glyphType in glyphKinds)
+				AddItemEvent(typeof(ItemSpawnEvent), new object[] { Activator.CreateInstance(glyphType) }, new GridPos());
 			foreach (Type godType in InfoCarrier.GetInfoCarrier().GodTypes)
 			{
 				GridPos altarPos = myGrid.GetRandomClearGridPos(RandomType.Random);
