@@ -111,3 +111,14 @@ public class EventManagerTests
         Assert.False(EventManager.HandlerExists<RecordingHandler>());
     }
 }
+
+// Each test run keeps its PlayerPrefs and profiles in a fresh folder of its own.
+static class TestRun
+{
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void FreshPrefs()
+    {
+        string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N"));
+        System.Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", folder);
+    }
+}
