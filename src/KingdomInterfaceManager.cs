@@ -99,6 +99,9 @@ public class KingdomInterfaceManager : MonoBehaviour
 
 	public void Update()
 	{
+		if( Input.GetKeyUp( KeyCode.Escape ) || Input.GetKeyUp( KeyCode.Menu ) )
+			EventManager.AddEvent( new UIShowMenuEvent() );
+
 		// Only one message panel is shown at a time.
 		if( messageQueue.Count >= 1 && messagePanel == null )
 		{
@@ -120,9 +123,12 @@ public class KingdomInterfaceManager : MonoBehaviour
 		mainMapPanel.Visible = true;
 	}
 
+	/// <summary>
+	/// The run panel is set again to the kingdom's state, so Play is checked against the choices.
+	/// </summary>
 	public void RefreshPanels()
 	{
-		CharInfoPanel.RefreshPanel();
+		CharInfoPanel.setState( KingdomManager.kingdom.CurrentState );
 		RefreshBuildingPanels();
 	}
 

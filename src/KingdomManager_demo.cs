@@ -202,6 +202,7 @@ public class KingdomManager_demo : MonoBehaviour {
 		EventManager.AddEvent (new BuildingSpawnEvent (typeof(DwarfHome_lvl1)));	
 		EventManager.AddEvent (new BuildingSpawnEvent (typeof(Bank_lvl2)));
 		EventManager.AddEvent (new BuildingSpawnEvent (typeof(Bazaar_lvl2)));	
+		EventManager.AddEvent (new BuildingSpawnEvent (typeof(Tavern)));
         
         // add gods
         EventManager.AddEvent(new AddGodToKingdomEvent(typeof(GodGlowingGuardian)));

@@ -42,11 +42,13 @@ public class KingdomStateHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The runs are the last thing a kingdom loads; from here on gold is checked and saves are made.
+	/// The runs are the last thing a kingdom loads; from here on gold is checked and saves are made,
+	/// and the run panel sees the rebuilt buildings.
 	/// </summary>
 	public virtual void ProcessGameEvent(LoadRunsCompleteEvent _event)
 	{
 		InfoCarrier.GetInfoCarrier().IsLoading = false;
+		KingdomManager.interfaceManager.RefreshPanels();
 	}
 
 	/// <summary>

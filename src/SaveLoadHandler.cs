@@ -66,14 +66,14 @@ public class SaveLoadHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// A new profile's save holds the starter town the demo builds: its buildings, gods and
-	/// dungeons. The kingdom load that follows skips the theme intro.
+	/// A new profile's save holds the starter town the demo builds (its buildings, gods and
+	/// dungeons) and a Tavern, where runs are set up. The kingdom load that follows skips the theme intro.
 	/// </summary>
 	private SaveData NewProfile(string _profileName)
 	{
 		SaveData data = new SaveData();
 		data.profileName = _profileName;
-		foreach (System.Type building in new System.Type[] { typeof(MapRose_old), typeof(AdventurersGuild_lvl2), typeof(ThiefDen_lvl1), typeof(WizardsTower_lvl1), typeof(Church_lvl1), typeof(HumanHome_lvl1), typeof(ElfHome_lvl1), typeof(DwarfHome_lvl1), typeof(Bank_lvl2), typeof(Bazaar_lvl2) })
+		foreach (System.Type building in new System.Type[] { typeof(MapRose_old), typeof(AdventurersGuild_lvl2), typeof(ThiefDen_lvl1), typeof(WizardsTower_lvl1), typeof(Church_lvl1), typeof(HumanHome_lvl1), typeof(ElfHome_lvl1), typeof(DwarfHome_lvl1), typeof(Bank_lvl2), typeof(Bazaar_lvl2), typeof(Tavern) })
 		{
 			data.kingdomBuilderList.Add(new BuildingSpawnEvent(building));
 		}
