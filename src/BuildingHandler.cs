@@ -290,6 +290,7 @@ public class BuildingHandler : GameEventHandler
 			KingdomManager.kingdom.Dungeons.Add(building);
 
 			EventManager.AddEvent(new UIDungeonBuildingSetupEvent(building));
+			KingdomManager.AddSaveEvent(_event);
 
 			if (!InfoCarrier.GetInfoCarrier().IsLoading)
 			{

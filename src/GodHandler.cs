@@ -40,6 +40,7 @@ public class GodHandler : GameEventHandler
 		{
 			InfoCarrier.GetInfoCarrier().GodTypes.Add(_event.godType);
 		}
+		KingdomManager.AddSaveEvent(_event);
 	}
 
 	/// <summary>
