@@ -76,7 +76,7 @@ public class KingdomTests
         Assert.Equal(250, KingdomManager.kingdom.Gold);
         Assert.NotNull(GameObject.Find("LayerButton_Tavern"));
         Assert.Single(KingdomManager.kingdom.Dungeons);
-        Assert.NotNull(GameObject.Find("CurrentCharPanel"));
+        Assert.True(KingdomManager.interfaceManager.CharInfoPanel.mapButton.ButtonEnabled);
     }
 
     [Fact]
@@ -91,7 +91,7 @@ public class KingdomTests
         Frames(30);
         Assert.True(InfoCarrier.GetInfoCarrier().DemoMode);
         Assert.Equal(100, KingdomManager.kingdom.Gold);
-        Assert.Equal(10, KingdomManager.kingdom.Buildings.Count);
+        Assert.Equal(11, KingdomManager.kingdom.Buildings.Count);
         Assert.Equal(9, KingdomManager.kingdom.Dungeons.Count);
         Assert.Equal(9, InfoCarrier.GetInfoCarrier().GodTypes.Count);
         Assert.Null(EventManager.GetHandlerByType(typeof(SaveLoadHandler)));
@@ -115,7 +115,7 @@ public class KingdomTests
     }
 
     [Fact]
-    public void J16_ClickingABuildingOpensItsPanelAndTheMapToggles()
+    public void J16_ClickingABuildingOpensItsPanelTheMapTogglesAndEscOpensTheMenu()
     {
         SaveData save = new SaveData();
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl2)));
@@ -130,6 +130,9 @@ public class KingdomTests
         Frames(2);
         Assert.False(KingdomManager.interfaceManager.KingdomPanel.Visible);
         Assert.True(KingdomManager.interfaceManager.MainMapPanel.Visible);
+        Input.keysUp.Add(KeyCode.Escape);
+        Frames(5);
+        Assert.NotNull(GameObject.Find("CodexMainPanel"));
     }
 
     [Fact]
@@ -201,6 +204,8 @@ public class KingdomTests
         EventManager.AddEvent(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
         BuildingSlot potion = KingdomManager.kingdom.GetBuilding<Witch_lvl3>().Slots[0];
         EventManager.AddEvent(new SetPotionPrepEvent(potion, true));
+        Frames(2);
+        Assert.True(KingdomManager.interfaceManager.CharInfoPanel.playButton.ButtonEnabled);
         EventManager.AddEvent(new GoPlayEvent());
         Frames(5);
         Assert.Equal("GameplayScene", loaded[loaded.Count - 1]);
@@ -218,6 +223,7 @@ public class KingdomTests
         SaveData save = new SaveData();
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
         save.KingdomGold = 3000;
         Return(save);
         EventManager.AddEvent(new BuildingSpawnEvent(typeof(Bank_lvl2)));
@@ -234,6 +240,7 @@ public class KingdomTests
         Assert.Equal(7, guild.Slots.Count);
         Assert.IsType<FineSwordItem>(guild.Slots[0].Item);
         Assert.Equal(500, KingdomManager.kingdom.Gold);
+        Assert.Single(KingdomManager.kingdom.Dungeons);
     }
 
     [Fact]
