@@ -25,7 +25,7 @@ public class DungeonBuildingBase
 	public DungeonBuildingBase()
 	{
 		// The startup screen's daily builds its dungeon with no kingdom map to sit on.
-		parentPanel	= KingdomManager.KingdomExists ? KingdomManager.interfaceManager.MainMapPanel : null;
+		parentPanel	= KingdomManager.interfaceManager != null ? KingdomManager.interfaceManager.MainMapPanel : null;
 		dungeonRuns	= new List<DungeonRunSaveData>();
 	}
 

@@ -93,6 +93,8 @@ public class KingdomTests
         Assert.Equal(100, KingdomManager.kingdom.Gold);
         Assert.Equal(11, KingdomManager.kingdom.Buildings.Count);
         Assert.Equal(9, KingdomManager.kingdom.Dungeons.Count);
+        Assert.NotNull(KingdomManager.kingdom.Dungeons[0].BuildingButton);
+        Assert.True(KingdomManager.interfaceManager.CharInfoPanel.mapButton.ButtonEnabled);
         Assert.Equal(9, InfoCarrier.GetInfoCarrier().GodTypes.Count);
         Assert.Null(EventManager.GetHandlerByType(typeof(SaveLoadHandler)));
         Assert.Empty(KingdomManager_demo.GetKingdomSaveData().KingdomBuilderList);
