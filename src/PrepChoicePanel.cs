@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -62,18 +61,29 @@ public class PrepChoicePanel : InfoPanelBase
 	}
 
 	/// <summary>
-	/// Shows the slot's text; the choose button takes the slot, or drops it when its pool already holds it.
+	/// Shows the slot's text; the choose button takes the slot, or drops it when its pool, the
+	/// chosen potions or its building already hold it.
 	/// </summary>
 	public override void RefreshPanel()
 	{
-		if (pool == null)
-		{
-			throw new NotImplementedException("J21");
-		}
 		descriptionText.Text = slot.ListText + "\n" + slot.ToolTip;
-		chooseButton.Text = pool.SelectedIndex == buttonIndex ? "Drop" : "Take";
 		chooseButton.ClearAllEvents();
-		chooseButton.AddEvent(InputEventType.MouseRelease, typeof(ClickDailyPrepEvent), buttonIndex, slot, pool);
+		if (pool != null)
+		{
+			chooseButton.Text = pool.SelectedIndex == buttonIndex ? "Drop" : "Take";
+			chooseButton.AddEvent(InputEventType.MouseRelease, typeof(ClickDailyPrepEvent), buttonIndex, slot, pool);
+		}
+		else if (witchPrep)
+		{
+			bool chosen = InfoCarrier.GetInfoCarrier().Preparations.Contains(slot);
+			chooseButton.Text = chosen ? "Drop" : "Take";
+			chooseButton.AddEvent(InputEventType.MouseRelease, typeof(SetPotionPrepEvent), slot, !chosen);
+		}
+		else
+		{
+			chooseButton.Text = building.CurrentPrep == slot ? "Drop" : "Take";
+			chooseButton.AddEvent(InputEventType.MouseRelease, typeof(ClickSlotEvent), slot, building);
+		}
 		chooseButton.AddEvent(InputEventType.MouseRelease, typeof(UIClosePanelEvent), this);
 		base.RefreshPanel();
 	}

@@ -220,6 +220,24 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J21_ThePrepWindowOfABuildingTakesItsSlotAndDropsItAgain()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl2)));
+        Return(save);
+        BuildingBase bazaar = KingdomManager.kingdom.GetBuilding<Bazaar_lvl2>();
+        BuildingSlot slot = bazaar.Slots.Find(s => s is OccupiedSlot);
+        EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+        Frames(2);
+        for (int i = 0; i < 2; i++)
+        {
+            PrepChoicePanel.CreateNew(slot, bazaar, false).GetComponentsInChildren<PaperTextButton>()[0].FireEvent(InputEventType.MouseRelease);
+            Frames(2);
+            Assert.Equal(i == 0 ? slot : null, bazaar.CurrentPrep);
+        }
+    }
+
+    [Fact]
     public void J27_TheSavedKingdomIsTheSameAfterARestart()
     {
         SaveData save = new SaveData();
