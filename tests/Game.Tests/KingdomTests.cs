@@ -76,7 +76,7 @@ public class KingdomTests
         Assert.Equal(250, KingdomManager.kingdom.Gold);
         Assert.NotNull(GameObject.Find("LayerButton_Tavern"));
         Assert.Single(KingdomManager.kingdom.Dungeons);
-        Assert.NotNull(GameObject.Find("CurrentCharPanel"));
+        Assert.True(KingdomManager.interfaceManager.CharInfoPanel.mapButton.ButtonEnabled);
     }
 
     [Fact]
@@ -91,8 +91,10 @@ public class KingdomTests
         Frames(30);
         Assert.True(InfoCarrier.GetInfoCarrier().DemoMode);
         Assert.Equal(100, KingdomManager.kingdom.Gold);
-        Assert.Equal(10, KingdomManager.kingdom.Buildings.Count);
+        Assert.Equal(11, KingdomManager.kingdom.Buildings.Count);
         Assert.Equal(9, KingdomManager.kingdom.Dungeons.Count);
+        Assert.NotNull(KingdomManager.kingdom.Dungeons[0].BuildingButton);
+        Assert.True(KingdomManager.interfaceManager.CharInfoPanel.mapButton.ButtonEnabled);
         Assert.Equal(9, InfoCarrier.GetInfoCarrier().GodTypes.Count);
         Assert.Null(EventManager.GetHandlerByType(typeof(SaveLoadHandler)));
         Assert.Empty(KingdomManager_demo.GetKingdomSaveData().KingdomBuilderList);
@@ -115,7 +117,7 @@ public class KingdomTests
     }
 
     [Fact]
-    public void J16_ClickingABuildingOpensItsPanelAndTheMapToggles()
+    public void J16_ClickingABuildingOpensItsPanelTheMapTogglesAndEscOpensTheMenu()
     {
         SaveData save = new SaveData();
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl2)));
@@ -130,6 +132,9 @@ public class KingdomTests
         Frames(2);
         Assert.False(KingdomManager.interfaceManager.KingdomPanel.Visible);
         Assert.True(KingdomManager.interfaceManager.MainMapPanel.Visible);
+        Input.keysUp.Add(KeyCode.Escape);
+        Frames(5);
+        Assert.NotNull(GameObject.Find("CodexMainPanel"));
     }
 
     [Fact]
@@ -201,6 +206,8 @@ public class KingdomTests
         EventManager.AddEvent(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
         BuildingSlot potion = KingdomManager.kingdom.GetBuilding<Witch_lvl3>().Slots[0];
         EventManager.AddEvent(new SetPotionPrepEvent(potion, true));
+        Frames(2);
+        Assert.True(KingdomManager.interfaceManager.CharInfoPanel.playButton.ButtonEnabled);
         EventManager.AddEvent(new GoPlayEvent());
         Frames(5);
         Assert.Equal("GameplayScene", loaded[loaded.Count - 1]);
@@ -213,11 +220,30 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J21_ThePrepWindowOfABuildingTakesItsSlotAndDropsItAgain()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl2)));
+        Return(save);
+        BuildingBase bazaar = KingdomManager.kingdom.GetBuilding<Bazaar_lvl2>();
+        BuildingSlot slot = bazaar.Slots.Find(s => s is OccupiedSlot);
+        EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+        Frames(2);
+        for (int i = 0; i < 2; i++)
+        {
+            PrepChoicePanel.CreateNew(slot, bazaar, false).GetComponentsInChildren<PaperTextButton>()[0].FireEvent(InputEventType.MouseRelease);
+            Frames(2);
+            Assert.Equal(i == 0 ? slot : null, bazaar.CurrentPrep);
+        }
+    }
+
+    [Fact]
     public void J27_TheSavedKingdomIsTheSameAfterARestart()
     {
         SaveData save = new SaveData();
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
         save.KingdomGold = 3000;
         Return(save);
         EventManager.AddEvent(new BuildingSpawnEvent(typeof(Bank_lvl2)));
@@ -234,6 +260,7 @@ public class KingdomTests
         Assert.Equal(7, guild.Slots.Count);
         Assert.IsType<FineSwordItem>(guild.Slots[0].Item);
         Assert.Equal(500, KingdomManager.kingdom.Gold);
+        Assert.Single(KingdomManager.kingdom.Dungeons);
     }
 
     [Fact]
