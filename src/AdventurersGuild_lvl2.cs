@@ -9,6 +9,7 @@ public class AdventurersGuild_lvl2 : BuildingBase
 		layerButtonName		= "AdventurersGuild";
 		level				= 2;
 		upgradeCost			= 2500;
+		canUpgrade			= true;
 		salesInteractionTypes	= InventoryItemType.Lockerable;
 		seriesBuildings.Add( typeof( AdventurersGuild_lvl3 ) );
 		classTypes.Add( typeof( ClassFighter ) );

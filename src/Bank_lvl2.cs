@@ -9,6 +9,7 @@ public class Bank_lvl2 : BuildingBase
 		layerButtonName		= "Bank";
 		level				= 2;
 		upgradeCost			= 2000;
+		canUpgrade			= true;
 		seriesBuildings.Add( typeof( Bank_lvl3 ) );
 	}
 

@@ -9,6 +9,7 @@ public class Bazaar_lvl2 : BuildingBase
 		layerButtonName		= "Bazaar";
 		level				= 2;
 		upgradeCost			= 2500;
+		canUpgrade			= true;
 		seriesBuildings.Add( typeof( Bazaar_lvl3 ) );
 		slots.Add( new Bazaar_SummonShop() );
 		slots.Add( new Bazaar_Apothecary() );

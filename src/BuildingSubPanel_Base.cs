@@ -106,9 +106,14 @@ public class BuildingSubPanel_Base : InfoPanelBase
 		}
 	}
 
+	/// <summary>
+	/// A card is one shared instance reused between openings, so it is put aside rather than
+	/// destroyed: the panel that rebuilds its cards in the same frame gets it back whole.
+	/// </summary>
 	public override void Destroy()
 	{
 		DestroySidePanel();
-		base.Destroy();
+		transform.parent = null;
+		transform.position = new Vector3( -100f, -100f, 0f );
 	}
 }

@@ -9,6 +9,7 @@ public class Church_lvl1 : BuildingBase
 		layerButtonName		= "Church";
 		level				= 1;
 		upgradeCost			= 1500;
+		canUpgrade			= true;
 		seriesBuildings.Add( typeof( Church_lvl3 ) );
 		classTypes.Add( typeof( ClassPaladin ) );
 		possibleClassTypes.Add( typeof( ClassPaladin ) );

@@ -9,6 +9,7 @@ public class GoatGlade_lvl0 : BuildingBase
 		layerButtonName		= "GoatGlade";
 		level				= 0;
 		upgradeCost			= 1000;
+		canUpgrade			= true;
 		seriesBuildings.Add( typeof( GoatGlade_lvl1 ) );
 	}
 

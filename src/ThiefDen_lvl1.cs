@@ -9,6 +9,7 @@ public class ThiefDen_lvl1 : BuildingBase
 		layerButtonName		= "ThiefDen";
 		level				= 1;
 		upgradeCost			= 1500;
+		canUpgrade			= true;
 		seriesBuildings.Add( typeof( ThiefDen_lvl3 ) );
 		slots.Add( new ThiefDen_Market() );
 		slots.Add( new BuildingSlot() );

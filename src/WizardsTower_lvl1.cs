@@ -9,6 +9,7 @@ public class WizardsTower_lvl1 : BuildingBase
 		layerButtonName		= "WizardsTower";
 		level				= 1;
 		upgradeCost			= 1500;
+		canUpgrade			= true;
 		seriesBuildings.Add( typeof( WizardsTower_lvl3 ) );
 	}
 

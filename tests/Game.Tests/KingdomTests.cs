@@ -187,6 +187,23 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J17_TheUpgradeCardUpgradesAndTheNextBuildingsPanelKeepsItsCards()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl2)));
+        save.KingdomGold = 2000;
+        Return(save);
+        Click(GameObject.Find("LayerButton_Bank"));
+        Frames(30);
+        Click(GameObject.Find("BuildingPanel_Upgrade").GetComponentsInChildren<PaperTextButton>()[0].gameObject);
+        Frames(200);
+        Assert.Equal(0, KingdomManager.kingdom.Gold);
+        Assert.IsType<Bank_lvl3>(KingdomManager.interfaceManager.BuildingPanel.Building);
+        Assert.Equal("Building Panel ", GameObject.Find("BuildingPanel_Header").transform.parent.name);
+        Assert.NotNull(GameObject.Find("BuildingPanel_Bank"));
+    }
+
+    [Fact]
     public void J21_J24_ThePreparationsDungeonRaceAndClassGoToGameplayOnPlay()
     {
         List<string> loaded = new List<string>();
