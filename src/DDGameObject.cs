@@ -36,13 +36,17 @@ public class DDGameObject : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hiding deactivates the object. Children follow unless they lock their own visibility, so a
-	/// locked child keeps the state it was given when its parent is shown again.
+	/// Hiding deactivates the object; a drawn object that carries a collider (a button's state
+	/// sprite, which takes the button's clicks) only stops drawing, so it keeps catching the mouse.
+	/// Children follow unless they lock their own visibility, so a locked child keeps the state it
+	/// was given when its parent is shown again.
 	/// </summary>
 	public virtual bool Visible {
-		get { return gameObject.activeSelf; }
+		get { return gameObject.activeSelf && (renderer == null || renderer.enabled); }
 		set {
-			gameObject.SetActive(value);
+			gameObject.SetActive(value || GetComponent<Collider>() != null && renderer != null);
+			if (renderer != null)
+				renderer.enabled = value;
 			foreach (Transform child in transform) {
 				DDGameObject ddChild = child.GetComponent<DDGameObject>();
 				if (ddChild != null && !ddChild.LockVisibility) {
