@@ -306,4 +306,33 @@ public class ItemsTests
         Assert.Equal(1, player.Health);
         Assert.Equal(4, player.Mana);
     }
+    // The dungeon's inventory as the player meets it: the pointer rests on the potion's button (its
+    // hover look hides the sprite that carries the collider) and then clicks, and the potion is drunk.
+    [Fact]
+    public void AHoveredInventoryButtonStillTakesItsClick()
+    {
+        Engine.LoadNow("");
+        GameObject cam = new GameObject("Main Camera");
+        cam.transform.position = new Vector3(14f, 10f, -10f);
+        cam.AddComponent<Camera>().orthographicSize = 10f;
+        cam.AddComponent<MainCameraAttach>();
+        InfoCarrier carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
+        carrier.Dungeon = typeof(StartingDungeon01);
+        carrier.ClassChoice = typeof(ClassFighter);
+        carrier.RaceChoice = typeof(RaceHuman);
+        new GameObject("GameManager").AddComponent<GameManager>();
+        Engine.Frame();
+        EventManager.AddEvent(new InventoryAddItemEvent(GameManager.player, new HealthPotionItem()));
+        GameManager.player.Health = 1;
+        Engine.Frame();
+        GameObject button = Engine.objects.Find(go => go.GetComponent<InventoryItemButton>() != null && go.GetComponent<InventoryItemButton>().InventorySlot.GetItem() is HealthPotionItem);
+        Input.mouse = Camera.main.WorldToScreenPoint(button.transform.position);
+        for (int frame = 0; frame < 5; frame++)
+        {
+            Input.SetButton(0, frame == 2);
+            Engine.Frame();
+            Input.EndFrame();
+        }
+        Assert.Equal(GameManager.player.HealthMax, GameManager.player.Health);
+    }
 }
