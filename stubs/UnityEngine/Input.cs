@@ -41,6 +41,11 @@ namespace UnityEngine
             if (held && keysHeld.Add(key))
             {
                 keysDown.Add(key);
+                // As in the engine, Backspace types '\b' into inputString.
+                if (key == KeyCode.Backspace)
+                {
+                    typed += "\b";
+                }
             }
             else if (!held && keysHeld.Remove(key))
             {

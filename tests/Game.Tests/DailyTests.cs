@@ -49,13 +49,17 @@ public class DailyTests : IClassFixture<DailyServer>, IDisposable
         LoadStartup();
     }
 
+    // Nothing kept from other tests (their InfoCarrier, or a scene loader that builds the kingdom, which the daily
+    // handler would then take for the current scene).
     void LoadStartup()
     {
-        Engine.LoadNow("StartupScene");
-        if (GameObject.Find("InfoCarrier") == null)
+        foreach (GameObject go in Engine.objects.ToArray())
         {
-            new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
+            go.keepOnLoad = false;
         }
+        Engine.sceneLoader = null;
+        Engine.LoadNow("StartupScene");
+        new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
         playPanel = new GameObject("PlayPanel").AddComponent<StartupPlayPanel>();
         new GameObject("ChooseProfilePanel").AddComponent<StartupChooseProfilePanel>();
         new GameObject("DeleteProfilePanel").AddComponent<StartupDeleteProfilePanel>();
