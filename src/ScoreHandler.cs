@@ -96,6 +96,12 @@ public class ScoreHandler : GameEventHandler
 	public virtual void ProcessGameEvent(LeaveScoreScreenEvent _event)
 	{
 		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		// A daily started from the start screen has no profile loaded: it goes back there.
+		if (carrier.SaveData == null)
+		{
+			EventManager.AddEvent(new SwitchSceneEvent("StartupScene"));
+			return;
+		}
 		carrier.SaveData.KingdomGold += carrier.LootData.goldTotal;
 		carrier.DungeonRunUploadQueue.Add(carrier.DungeonRunData);
 		carrier.ReturnedFromDungeon = true;
@@ -111,7 +117,7 @@ public class ScoreHandler : GameEventHandler
 		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
 		scoreData.playTime = Mathf.RoundToInt(Time.time - startTime);
 
-		DungeonRunSaveData runData = new DungeonRunSaveData(carrier.RunGuid, carrier.SaveData.UniqueSaveID);
+		DungeonRunSaveData runData = new DungeonRunSaveData(carrier.RunGuid, carrier.SaveData == null ? null : carrier.SaveData.UniqueSaveID);
 		carrier.RunGuid = null;
 		runData.Class = new TypeWrapper(carrier.ClassChoice);
 		runData.Race = new TypeWrapper(carrier.RaceChoice);

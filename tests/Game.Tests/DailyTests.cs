@@ -203,6 +203,11 @@ public class DailyTests : IClassFixture<DailyServer>, IDisposable
         RunUntil(() => ScoreScreenManager.RestartButton.Text == "Leaderboard");
         Assert.Equal("Continue", ScoreScreenManager.ContinueButton.Text);
         Assert.True(ScoreScreenManager.ContinueButton.ButtonEnabled);
+        // Started from the start screen, no profile is loaded: Continue goes back there.
+        EventManager.AddHandler(new SystemHandler());
+        EventManager.AddHandler(new ScoreHandler(new ScoreData()));
+        EventManager.AddEvent(new LeaveScoreScreenEvent());
+        RunUntil(() => Engine.sceneName == "StartupScene");
     }
 
     [Fact]
