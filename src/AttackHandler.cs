@@ -17,6 +17,7 @@ public class AttackHandler : GameEventHandler
 		typeList.Add(typeof(EnemyDealMeleeDamageEvent));
 		typeList.Add(typeof(EnemyDeathEvent));
 		typeList.Add(typeof(SimulateNextAttackEvent));
+		typeList.Add(typeof(PlayerNonCombatDamageEvent));
 		simulatedTypeList.Add(typeof(AttackEvent));
 	}
 
@@ -77,6 +78,13 @@ public class AttackHandler : GameEventHandler
 		{
 			EventManager.AddEvent(new PlayerDealMeleeDamageEvent(_event.player, _event.enemy, PlayerDamage(_event.attackInfo), false, 0f, _event.attackInfo));
 		}
+	}
+
+	public virtual void ProcessGameEvent(PlayerNonCombatDamageEvent _event)
+	{
+		_event.player.Health = Mathf.Max(0, _event.player.Health - _event.damage);
+		if (_event.player.Health == 0)
+			EventManager.AddEvent(new PlayerDeathEvent(_event.player));
 	}
 
 	public virtual void ProcessGameEvent(EnemyDeathEvent _event)

@@ -194,6 +194,10 @@ public class HeroesTests
         EventManager.AddHandler(new PlayerDeathHandler());
         new TutorialDungeonLiveFire().AddEncounter(grid);
         Assert.Null(EventManager.GetHandlerByType(typeof(PlayerDeathHandler)));
+        EventManager.AddHandler(new AttackHandler());
+        EventManager.AddEvent(new MoveEvent(2, 2, false));
+        Engine.Frame();
+        Assert.Equal(1, GameManager.player.Health);
         EventManager.AddEvent(new AdvisorHandDungeonEvent(new GridPos(3, 3), AdvisorHandAppearanceEnum.left));
         EventManager.AddEvent(new GlowSpawnEvent(grid, new GridPos(3, 3), true));
         Engine.Frame();
