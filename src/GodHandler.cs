@@ -129,6 +129,7 @@ public class GodHandler : GameEventHandler
 		AltarInteraction altar = _event.altar;
 		altar.Kill();
 		altar.ParentLevel.RemovePickup(altar.gridX, altar.gridY, altar);
+		EventManager.AddEvent(new PickupRefreshEvent());
 		if (godHandler != null && godHandler.GodType == altar.god.GetType())
 		{
 			EventManager.AddEvent(new PlayerExcommunicateEvent(_event.player));

@@ -44,6 +44,8 @@ public class InterfaceHandler : GameEventHandler
         this.typeList.Add(typeof(UIAddPickupPanel));
         this.typeList.Add(typeof(UIAddEnemyTrophyPanel));
         this.typeList.Add(typeof(UIAddAltarPanel));
+        this.typeList.Add(typeof(WorshipGodEvent));
+        this.typeList.Add(typeof(AddPietyLogMessageEvent));
 
         this.typeList.Add(typeof(UIChangeTabEvent));
         this.typeList.Add(typeof(UIShowMessageEvent));
@@ -502,6 +504,23 @@ public class InterfaceHandler : GameEventHandler
     public void ProcessGameEvent(UIAddAltarPanel _event)
     {
         GameManager.interfaceManager.PanelStack.AddPanel(_event.altar.CreateInfoPanel(), true);
+    }
+
+    /// <summary>
+    /// The HUD's god panel names the god worshipped and shows its latest piety message.
+    /// </summary>
+    public void ProcessGameEvent(WorshipGodEvent _event)
+    {
+        BaseGodHandler worshipped = EventManager.GetHandlerByType<GodHandler>().CurrentGodHandler;
+        if (worshipped != null)
+        {
+            this.manager.PietyPanel.SetGod(worshipped.God);
+        }
+    }
+
+    public void ProcessGameEvent(AddPietyLogMessageEvent _event)
+    {
+        this.manager.PietyPanel.AddMessage(_event.effect);
     }
 
     public void ProcessGameEvent(UIAddDungeonExitPanel _event)

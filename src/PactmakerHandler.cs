@@ -105,6 +105,7 @@ public class PactmakerHandler : BaseGodHandler
 	public virtual void ProcessGameEvent(PactAcceptEvent _event)
 	{
 		_event.god.SetAllBoonsUsed();
+		EventManager.AddEvent(new UIRefreshTabPanelsEvent());
 	}
 
 	public virtual void ProcessGameEvent(LevelUpEvent _event)

@@ -113,10 +113,11 @@ public class TabbedPanelStack : DDGameObject {
 	}
 
 	/// <summary>
-	/// Returns to the tab the player chose, or else the one of highest priority.
+	/// From the enemy hover panel, returns to the tab the player chose, or else the one of highest
+	/// priority; any other panel shown (an altar's, a shop's) stays.
 	/// </summary>
 	public void ShowHighestPriorityPanel() {
-		if (tabs.Count == 0) {
+		if (tabs.Count == 0 || CurrentPanel != GetEnemyPanel(true)) {
 			return;
 		}
 		int best = tabs.IndexOf(chosenTab);

@@ -40,6 +40,14 @@ public class GodTests
         Assert.True(altar.IsActive);
         Worship(new GodDracul());
         Assert.Null(EventManager.GetHandlerByType(typeof(DraculHandler)));
+
+        // the altar's tab stays up when the mouse leaves a tile, over a tab chosen before
+        TabbedPanelStack stack = TabbedPanelStack.CreateNew();
+        stack.AddPanel(new AltarInteraction(new GodDracul()).CreateInfoPanel(), true);
+        stack.ShowPanel(0, true);
+        stack.AddPanel(panel, true);
+        stack.ShowHighestPriorityPanel();
+        Assert.Same(panel, stack.CurrentPanel);
     }
 
     [Fact]
@@ -108,11 +116,18 @@ public class GodTests
     public void APactIsTakenAtThePactmakersAltarAndPaysAtTheNextLevel()
     {
         GodPactmaker pactmaker = new GodPactmaker();
-        EventManager.AddEvent(new UIAddAltarPanel(new AltarInteraction(pactmaker)));
+        AltarInteraction altar = new AltarInteraction(pactmaker);
+        EventManager.AddEvent(new UIAddAltarPanel(altar));
         Engine.Frame();
-        EventManager.AddEvent(new BoonBodyPactEvent(0, pactmaker, "Body Pact"));
+        InfoPanelBase panel = altar.CreateInfoPanel();
+        BoonButton[] pacts = panel.GetComponentsInChildren<BoonButton>();
+        pacts[1].button.FireEvent(InputEventType.MouseRelease);
         Engine.Frame();
         Assert.True(pactmaker.GetBoon(typeof(BoonMindPactEvent)).used);
+        // the refreshed panel shows the other pacts closed, so a second one is refused
+        panel.RefreshPanel();
+        pacts[2].button.FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
         EventManager.AddEvent(new LevelUpEvent(player, 2));
         Engine.Frame();
         Assert.Equal(20, player.HealthMax);
