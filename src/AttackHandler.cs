@@ -4,7 +4,7 @@ using UnityEngine;
 /// The standard melee attack: resolves an AttackEvent into strikes, retaliation and death. Who
 /// strikes first comes from the attack info; the one struck back at only if still alive. A slain
 /// enemy leaves the grid, drops its item (and a blood pool for a blood mage) and gives its level in
-/// experience.
+/// experience; an ExperienceEvent, from a kill or elsewhere, is added to the player.
 /// </summary>
 public class AttackHandler : GameEventHandler
 {
@@ -17,6 +17,7 @@ public class AttackHandler : GameEventHandler
 		typeList.Add(typeof(EnemyDealMeleeDamageEvent));
 		typeList.Add(typeof(EnemyDeathEvent));
 		typeList.Add(typeof(SimulateNextAttackEvent));
+		typeList.Add(typeof(ExperienceEvent));
 		simulatedTypeList.Add(typeof(AttackEvent));
 	}
 
@@ -91,8 +92,13 @@ public class AttackHandler : GameEventHandler
 		if (!enemy.Effects.CheckEffect(typeof(NoExperienceEffect)))
 		{
 			EventManager.AddEvent(new EnemyXPDeathEvent(_event.player, enemy));
-			_event.player.AddExperience(enemy.Level);
+			EventManager.AddEvent(new ExperienceEvent(_event.player, enemy, enemy.Level));
 		}
+	}
+
+	public virtual void ProcessGameEvent(ExperienceEvent _event)
+	{
+		_event.player.AddExperience(_event.experience);
 	}
 
 	/// <summary>

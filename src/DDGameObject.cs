@@ -37,12 +37,17 @@ public class DDGameObject : MonoBehaviour {
 
 	/// <summary>
 	/// Hiding deactivates the object. Children follow unless they lock their own visibility, so a
-	/// locked child keeps the state it was given when its parent is shown again.
+	/// locked child keeps the state it was given when its parent is shown again. A sprite that is a
+	/// button's hit area (its ButtonAttach) only hides its renderer, so it keeps catching the mouse
+	/// while the button shows another state's sprite.
 	/// </summary>
 	public virtual bool Visible {
-		get { return gameObject.activeSelf; }
+		get { return gameObject.activeSelf && (GetComponent<Renderer>() == null || GetComponent<Renderer>().enabled); }
 		set {
-			gameObject.SetActive(value);
+			bool hitArea = this is SpriteBase && GetComponent<ButtonAttach>() != null && GetComponent<Renderer>() != null;
+			gameObject.SetActive(value || hitArea);
+			if (hitArea)
+				GetComponent<Renderer>().enabled = value;
 			foreach (Transform child in transform) {
 				DDGameObject ddChild = child.GetComponent<DDGameObject>();
 				if (ddChild != null && !ddChild.LockVisibility) {

@@ -58,4 +58,9 @@ public class PlayerInfoPanel : InfoPanelBase {
 		goldText.Text = "Gold " + player.Gold;
 		base.RefreshPanel();
 	}
+
+	// Nothing else refreshes the summary, so it follows the player every frame.
+	public override void Update() {
+		RefreshPanel();
+	}
 }

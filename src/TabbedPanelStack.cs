@@ -113,7 +113,8 @@ public class TabbedPanelStack : DDGameObject {
 	}
 
 	/// <summary>
-	/// Returns to the tab the player chose, or else the one of highest priority.
+	/// Returns to the tab the player chose, or else the one of highest priority, the newest among
+	/// equals (a pickup's or the death panel before the inventory).
 	/// </summary>
 	public void ShowHighestPriorityPanel() {
 		if (tabs.Count == 0) {
@@ -123,7 +124,7 @@ public class TabbedPanelStack : DDGameObject {
 		if (best < 0) {
 			best = 0;
 			for (int i = 1; i < tabs.Count; i++) {
-				if (tabs[i].Priority > tabs[best].Priority) {
+				if (tabs[i].Priority >= tabs[best].Priority) {
 					best = i;
 				}
 			}

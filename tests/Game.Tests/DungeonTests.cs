@@ -177,7 +177,7 @@ public class DungeonTests
         Assert.False(EventManager.HandlerExists<RadialSelectionHandler>());
     }
 
-    // J38: the enemy strikes first at equal level, the player strikes back; the kill gives XP and a level-up, and 0 health is death.
+    // J38: the enemy strikes first at equal level, the player strikes back (the summary shows it); the kill's XP and an ExperienceEvent's give a level-up, and 0 health is death, whose panel stays up.
     [Fact]
     public void ClickingAnAdjacentEnemyFightsItToDeathAndLevelsUp()
     {
@@ -185,7 +185,8 @@ public class DungeonTests
         EnemyBase goblin = GoblinBesideThePlayer();
         Click(goblin.GridPosX, goblin.GridPosY);
         Assert.Equal((1, 7), (goblin.Health, player.Health));
-        player.AddExperience(4);
+        Assert.Contains(GameObject.Find("PlayerInfoPanel").GetComponentsInChildren<TextMeshBase>(), t => t.Text == "HP 7/10");
+        EventManager.AddEvent(new ExperienceEvent(player, null, 4));
         Click(goblin.GridPosX, goblin.GridPosY);
         Assert.Null(GameManager.gridManager.CurrentGrid.GetEnemy(goblin.GridPosX, goblin.GridPosY));
         Assert.Equal((2, 20, 10), (player.Level, player.Health, player.BaseDamage));
@@ -195,6 +196,8 @@ public class DungeonTests
         EventManager.AddEvent(new AttackEvent(player, next, new AttackInfoObject(player, next)));
         Frame();
         Assert.Equal((0, 26), (player.Health, next.Health));
+        Click(player.GridPosX, player.GridPosY);
+        Assert.IsType<DeathPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
     }
 
     // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; the level's stairs lead down to an encounter and back up.
@@ -246,11 +249,19 @@ public class DungeonTests
         Assert.Equal(2, GameManager.gridManager.GridStack.Count);
     }
 
-    // J41 (use and hotkey): the "p" hotkey uses the health potion, whose last charge leaves the inventory.
+    // J41 (use and hotkey): a click on its slot, hovered first, uses the health potion, whose last charge leaves the inventory; so does the "p" hotkey.
     [Fact]
     public void TheHotkeyUsesAnItemFromTheInventory()
     {
         PlayerObject player = GameManager.player;
+        player.Inventory.AddItem(new HealthPotionItem());
+        EventManager.AddEvent(new UIRefreshTabPanelsEvent());
+        MouseAt(GameObject.Find("InventoryItemButton").transform.position + new Vector3(0f, -1.2f, 0f));
+        Input.SetButton(0, true);
+        Frame();
+        Input.SetButton(0, false);
+        Frame();
+        Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
         player.Inventory.AddItem(new HealthPotionItem());
         Input.typed = "p";
         Frame();
