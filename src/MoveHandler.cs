@@ -54,6 +54,9 @@ public class MoveHandler : GameEventHandler
 			Reveal(level, block.x, block.y, true);
 		}
 
+		// A move that ends where it began (a second click on the block) shows no panel again.
+		if (player.GridPosX == _event.sourceXGridPos && player.GridPosY == _event.sourceYGridPos)
+			return;
 		foreach (PickupBase pickup in level.GetPickupList(player.GridPosX, player.GridPosY).ToArray())
 		{
 			GoldPickup gold = pickup as GoldPickup;

@@ -47,6 +47,8 @@ public class PickupHandler : GameEventHandler
 		DungeonBuilderBase dungeon = _event.stairs.subDungeon;
 		GridLevel from = GameManager.gridManager.CurrentGrid;
 		from.gameObject.SetActive(false);
+		// the panels of what lay where the player stood go with the level
+		EventManager.AddEvent(new PickupRefreshEvent());
 		if (GameManager.gridManager.GridStack.Contains(dungeon.MyGrid))
 		{
 			dungeon.MyGrid.gameObject.SetActive(true);

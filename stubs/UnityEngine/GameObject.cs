@@ -73,6 +73,19 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.owner = this;
             components.Add(c);
+            // As in Unity, a box collider added to an object with a mesh fits the mesh's local bounds.
+            Vector3[] v = GetComponent<MeshFilter>()?.sharedMesh?.vertices;
+            if (c is BoxCollider box && v != null && v.Length > 0)
+            {
+                Vector3 min = v[0], max = v[0];
+                foreach (Vector3 p in v)
+                {
+                    min = new Vector3(Mathf.Min(min.x, p.x), Mathf.Min(min.y, p.y), Mathf.Min(min.z, p.z));
+                    max = new Vector3(Mathf.Max(max.x, p.x), Mathf.Max(max.y, p.y), Mathf.Max(max.z, p.z));
+                }
+                box.center = (min + max) * 0.5f;
+                box.size = max - min;
+            }
             Engine.Awake(c);
             return c;
         }

@@ -200,7 +200,7 @@ public class DungeonTests
         Assert.IsType<DeathPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
     }
 
-    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; the level's stairs lead down to an encounter and back up.
+    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; the level's stairs lead down to an encounter, leaving their panel behind, and back up.
     [Fact]
     public void PickupsShopsChestsAndStairs()
     {
@@ -237,10 +237,12 @@ public class DungeonTests
 
         DungeonStairsInteraction down = (DungeonStairsInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is DungeonStairsInteraction))[0];
         Assert.False(down.subDungeon.IsRoot);
+        EventManager.AddEvent(new UIAddDungeonStairsPanel(down));
         EventManager.AddEvent(new DungeonStairsEvent(down));
         Frame();
         GridLevel sub = GameManager.gridManager.CurrentGrid;
         Assert.Same(down.subDungeon.MyGrid, sub);
+        Assert.Equal(1, GameManager.interfaceManager.PanelStack.Count);
         Assert.True(sub.IsRevealed(player.GridPosX, player.GridPosY));
         EventManager.AddEvent(new DungeonStairsEvent((DungeonStairsInteraction)sub.GetPickupList(player.GridPosX, player.GridPosY)[0]));
         Frame();
