@@ -36,17 +36,18 @@ public class DDGameObject : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hiding deactivates the object; a drawn object that carries a collider (a button's state
-	/// sprite, which takes the button's clicks) only stops drawing, so it keeps catching the mouse.
-	/// Children follow unless they lock their own visibility, so a locked child keeps the state it
-	/// was given when its parent is shown again.
+	/// Hiding deactivates the object. Children follow unless they lock their own visibility, so a
+	/// locked child keeps the state it was given when its parent is shown again. A sprite that is a
+	/// button's hit area (its ButtonAttach) only hides its renderer, so it keeps catching the mouse
+	/// while the button shows another state's sprite.
 	/// </summary>
 	public virtual bool Visible {
-		get { return gameObject.activeSelf && (renderer == null || renderer.enabled); }
+		get { return gameObject.activeSelf && (GetComponent<Renderer>() == null || GetComponent<Renderer>().enabled); }
 		set {
-			gameObject.SetActive(value || GetComponent<Collider>() != null && renderer != null);
-			if (renderer != null)
-				renderer.enabled = value;
+			bool hitArea = this is SpriteBase && GetComponent<ButtonAttach>() != null && GetComponent<Renderer>() != null;
+			gameObject.SetActive(value || hitArea);
+			if (hitArea)
+				GetComponent<Renderer>().enabled = value;
 			foreach (Transform child in transform) {
 				DDGameObject ddChild = child.GetComponent<DDGameObject>();
 				if (ddChild != null && !ddChild.LockVisibility) {

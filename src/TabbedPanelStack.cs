@@ -114,7 +114,7 @@ public class TabbedPanelStack : DDGameObject {
 
 	/// <summary>
 	/// From the enemy hover panel, returns to the tab the player chose, or else the one of highest
-	/// priority; any other panel shown (an altar's, a shop's) stays.
+	/// priority, the newest among equals; any other panel shown (an altar's, a shop's) stays.
 	/// </summary>
 	public void ShowHighestPriorityPanel() {
 		if (tabs.Count == 0 || CurrentPanel != GetEnemyPanel(true)) {
@@ -124,7 +124,7 @@ public class TabbedPanelStack : DDGameObject {
 		if (best < 0) {
 			best = 0;
 			for (int i = 1; i < tabs.Count; i++) {
-				if (tabs[i].Priority > tabs[best].Priority) {
+				if (tabs[i].Priority >= tabs[best].Priority) {
 					best = i;
 				}
 			}
