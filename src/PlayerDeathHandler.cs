@@ -1,5 +1,6 @@
 /// <summary>
-/// Ends the run when the player dies: shows the death panel in the panel stack.
+/// Ends the run when the player dies: shows the death panel in the panel stack, and the dungeon
+/// click handler goes so the dead hero moves and attacks no more.
 /// </summary>
 public class PlayerDeathHandler : GameEventHandler
 {
@@ -12,5 +13,9 @@ public class PlayerDeathHandler : GameEventHandler
 	public virtual void ProcessGameEvent(PlayerDeathEvent _event)
 	{
 		GameManager.interfaceManager.PanelStack.AddPanel(DeathPanel.CreateNew(), true);
+		if (EventManager.GetHandlerByType(typeof(ClickHandler)) != null)
+		{
+			EventManager.RemoveHandler(EventManager.GetHandlerByType(typeof(ClickHandler)));
+		}
 	}
 }

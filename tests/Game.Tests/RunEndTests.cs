@@ -45,9 +45,11 @@ public class RunEndTests : IClassFixture<DailyServer>
     public void DeathShowsThePanelWhoseButtonOpensTheScoreScreenAndContinueTakesTheRunHome()
     {
         GameManager.player.Gold = 40;
+        EventManager.AddHandler(new ClickHandler());
         EventManager.AddEvent(new PlayerDeathEvent(GameManager.player));
         Engine.Frame();
         DeathPanel death = Find<DeathPanel>();
+        Assert.Null(EventManager.GetHandlerByType(typeof(ClickHandler)));
         death.pickButton.FireEvent(InputEventType.MouseRelease);
         Engine.Frame();
         Engine.Frame();
