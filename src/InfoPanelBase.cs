@@ -90,6 +90,16 @@ public class InfoPanelBase : DDGameObject {
 	}
 
 	/// <summary>
+	/// A panel registered as a pop-up stops blocking the view once it is closed.
+	/// </summary>
+	public override void Destroy() {
+		if (registered) {
+			EventManager.AddEvent(new UIUnregisterPopupPanelEvent(this));
+		}
+		base.Destroy();
+	}
+
+	/// <summary>
 	/// Replaces the background; the panel takes the background's size.
 	/// </summary>
 	public void SetBackground(SpriteBase _background) {

@@ -83,6 +83,21 @@ public class RunEndTests : IClassFixture<DailyServer>
     }
 
     [Fact]
+    public void ClosingTheMenuGivesTheGridBack()
+    {
+        EventManager.AddEvent(new UIShowMenuEvent());
+        for (int i = 0; i < 4; i++)
+        {
+            Engine.Frame();
+        }
+        Assert.True(GameManager.interfaceManager.FullscreenBlocking);
+        Find<CodexMenuPanel>().btnBackToGame.FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
+        Engine.Frame();
+        Assert.False(GameManager.interfaceManager.FullscreenBlocking);
+    }
+
+    [Fact]
     public void SurrenderIsRefusedInATutorialAndRestartInADaily()
     {
         GameManager.gridManager = new GridManager(new TutorialDungeon01());
