@@ -45,9 +45,11 @@ public class RunEndTests : IClassFixture<DailyServer>
     public void DeathShowsThePanelWhoseButtonOpensTheScoreScreenAndContinueTakesTheRunHome()
     {
         GameManager.player.Gold = 40;
+        EventManager.AddHandler(new ClickHandler());
         EventManager.AddEvent(new PlayerDeathEvent(GameManager.player));
         Engine.Frame();
         DeathPanel death = Find<DeathPanel>();
+        Assert.Null(EventManager.GetHandlerByType(typeof(ClickHandler)));
         death.pickButton.FireEvent(InputEventType.MouseRelease);
         Engine.Frame();
         Engine.Frame();
@@ -78,6 +80,21 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.Equal("Surrender", menu.btnRetire.Text);
         menu.btnRetire.FireEvent(InputEventType.MouseRelease);
         Assert.Single(EventManager.GetUnProcessessedEventsByType<ConfirmChoiceEvent>());
+    }
+
+    [Fact]
+    public void ClosingTheMenuGivesTheGridBack()
+    {
+        EventManager.AddEvent(new UIShowMenuEvent());
+        for (int i = 0; i < 4; i++)
+        {
+            Engine.Frame();
+        }
+        Assert.True(GameManager.interfaceManager.FullscreenBlocking);
+        Find<CodexMenuPanel>().btnBackToGame.FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
+        Engine.Frame();
+        Assert.False(GameManager.interfaceManager.FullscreenBlocking);
     }
 
     [Fact]
