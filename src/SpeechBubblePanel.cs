@@ -109,4 +109,29 @@ public class SpeechBubblePanel : InfoPanelBase {
 		transform.position = NormalisePixels(new Vector3(pointsTo.x - Width / 2f, y, -10f));
 		base.RefreshPanel();
 	}
+
+	/// <summary>
+	/// A bubble without buttons turns its page, or closes after the last, on Space or a click.
+	/// </summary>
+	public override void PlayerInteract() {
+		if (buttons.Count == 0) {
+			EventManager.AddEvent(messageIndex < pages.Length - 1 ? (GameEvent)new UIadvanceSpeechBubbleEvent(this) : new UIClosePanelEvent(this));
+		}
+	}
+
+	public override void Update() {
+		if (Registered && Input.GetMouseButtonUp(0)) {
+			PlayerInteract();
+		}
+	}
+
+	/// <summary>
+	/// A bubble registered as a pop-up stops blocking the grid when it goes.
+	/// </summary>
+	public override void Destroy() {
+		if (Registered) {
+			EventManager.AddEvent(new UIUnregisterPopupPanelEvent(this));
+		}
+		base.Destroy();
+	}
 }

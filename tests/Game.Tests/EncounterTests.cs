@@ -33,7 +33,7 @@ public class EncounterTests
     readonly PlayerObject player;
     readonly SeenHandler seen = new SeenHandler(typeof(UIRegisterPopupPanelEvent), typeof(SpendGoldEvent), typeof(EarnGoldEvent),
         typeof(ExperienceEvent), typeof(InventoryAddItemEvent), typeof(InventoryRemoveItemEvent), typeof(ItemSpawnEvent),
-        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent), typeof(SeaWarriorReactEvent));
+        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent), typeof(SeaWarriorReactEvent), typeof(UIClosePanelEvent));
 
     public EncounterTests()
     {
@@ -158,13 +158,19 @@ public class EncounterTests
     [Fact]
     public void J68_ArenaRunsThreeRoundsPayingFiveTenAndFifteen()
     {
+        EventManager.AddHandler(new MoveHandler());
         Enter(new HitBallSubDungeon());
         foreach (Type baller in new[] { typeof(HitBaller1), typeof(HitBaller2), typeof(HitBaller3) })
         {
             Press(Buttons(Talk(1, 8)).Last());
+            Assert.Equal((3, 4), (player.GridPosX, player.GridPosY));
             EnemyBase enemy = Enemies<EnemyBase>().Single(e => e.GetType() == baller);
             Raise(new EnemyDeathEvent(player, enemy));
             Raise(new EnemyQuietRemoveEvent(enemy));
+            Assert.Equal((3, 8), (player.GridPosX, player.GridPosY));
+            LastBubble().PlayerInteract();
+            Engine.Frame();
+            Assert.Same(LastBubble(), seen.Of<UIClosePanelEvent>().Last().panel);
         }
         Assert.Equal(new[] { 5, 10, 15 }, seen.Of<EarnGoldEvent>().Select(e => e.amount));
         Assert.Empty(Buttons(Talk(1, 8)));
