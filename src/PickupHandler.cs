@@ -75,12 +75,14 @@ public class PickupHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The item goes into the inventory and its pickup off the grid.
+	/// The item goes into the inventory through InventoryAddItemEvent, which the handlers watching
+	/// for an item hear, and its pickup off the grid.
 	/// </summary>
 	public virtual void ProcessGameEvent(ItemPickupEvent _event)
 	{
-		if (GameManager.player.Inventory.AddItem(_event.item))
+		if (GameManager.player.Inventory.CanAddItem(_event.item))
 		{
+			EventManager.AddEvent(new InventoryAddItemEvent(GameManager.player, _event.item));
 			_event.pickup.Kill();
 			_event.pickup.ParentLevel.RemovePickup(_event.pickup.gridX, _event.pickup.gridY, _event.pickup);
 			EventManager.AddEvent(new PickupRefreshEvent());

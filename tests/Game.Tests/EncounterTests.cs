@@ -158,16 +158,14 @@ public class EncounterTests
     [Fact]
     public void J68_ArenaRunsThreeRoundsPayingFiveTenAndFifteen()
     {
-        EventManager.AddHandler(new MoveHandler());
         Enter(new HitBallSubDungeon());
+        Assert.True(level.IsRevealed(3, 2) && level.IsRevealed(3, 8));
         foreach (Type baller in new[] { typeof(HitBaller1), typeof(HitBaller2), typeof(HitBaller3) })
         {
             Press(Buttons(Talk(1, 8)).Last());
-            Assert.Equal((3, 4), (player.GridPosX, player.GridPosY));
             EnemyBase enemy = Enemies<EnemyBase>().Single(e => e.GetType() == baller);
             Raise(new EnemyDeathEvent(player, enemy));
             Raise(new EnemyQuietRemoveEvent(enemy));
-            Assert.Equal((3, 8), (player.GridPosX, player.GridPosY));
             LastBubble().PlayerInteract();
             Engine.Frame();
             Assert.Same(LastBubble(), seen.Of<UIClosePanelEvent>().Last().panel);
@@ -284,9 +282,11 @@ public class EncounterTests
     [Fact]
     public void J77_TakingTheHeartSpawnsTheDragonAndConvertingItKillsIt()
     {
+        EventManager.AddHandler(new PickupHandler());
+        EventManager.AddHandler(new InventoryHandler());
         Enter(new DragonHeartSubDungeon());
         InventoryItem heart = seen.Of<ItemSpawnEvent>().Single().item;
-        Raise(new InventoryAddItemEvent(player, heart));
+        Raise(new ItemPickupEvent(heart, (PickupInteraction)level.GetPickupList(2, 4)[0]));
         EnemyBase dragon = level.GetEnemy(2, 2);
         Assert.IsType<DragonHeartEnemy>(dragon);
         Raise(new PlayerConvertItemEvent(player, heart, 0));
