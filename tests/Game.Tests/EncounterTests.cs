@@ -33,7 +33,7 @@ public class EncounterTests
     readonly PlayerObject player;
     readonly SeenHandler seen = new SeenHandler(typeof(UIRegisterPopupPanelEvent), typeof(SpendGoldEvent), typeof(EarnGoldEvent),
         typeof(ExperienceEvent), typeof(InventoryAddItemEvent), typeof(InventoryRemoveItemEvent), typeof(ItemSpawnEvent),
-        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent), typeof(SeaWarriorReactEvent));
+        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent), typeof(SeaWarriorReactEvent), typeof(UIClosePanelEvent));
 
     public EncounterTests()
     {
@@ -159,12 +159,16 @@ public class EncounterTests
     public void J68_ArenaRunsThreeRoundsPayingFiveTenAndFifteen()
     {
         Enter(new HitBallSubDungeon());
+        Assert.True(level.IsRevealed(3, 2) && level.IsRevealed(3, 8));
         foreach (Type baller in new[] { typeof(HitBaller1), typeof(HitBaller2), typeof(HitBaller3) })
         {
             Press(Buttons(Talk(1, 8)).Last());
             EnemyBase enemy = Enemies<EnemyBase>().Single(e => e.GetType() == baller);
             Raise(new EnemyDeathEvent(player, enemy));
             Raise(new EnemyQuietRemoveEvent(enemy));
+            LastBubble().PlayerInteract();
+            Engine.Frame();
+            Assert.Same(LastBubble(), seen.Of<UIClosePanelEvent>().Last().panel);
         }
         Assert.Equal(new[] { 5, 10, 15 }, seen.Of<EarnGoldEvent>().Select(e => e.amount));
         Assert.Empty(Buttons(Talk(1, 8)));
@@ -278,9 +282,11 @@ public class EncounterTests
     [Fact]
     public void J77_TakingTheHeartSpawnsTheDragonAndConvertingItKillsIt()
     {
+        EventManager.AddHandler(new PickupHandler());
+        EventManager.AddHandler(new InventoryHandler());
         Enter(new DragonHeartSubDungeon());
         InventoryItem heart = seen.Of<ItemSpawnEvent>().Single().item;
-        Raise(new InventoryAddItemEvent(player, heart));
+        Raise(new ItemPickupEvent(heart, (PickupInteraction)level.GetPickupList(2, 4)[0]));
         EnemyBase dragon = level.GetEnemy(2, 2);
         Assert.IsType<DragonHeartEnemy>(dragon);
         Raise(new PlayerConvertItemEvent(player, heart, 0));
