@@ -31,11 +31,6 @@ public class GridManager
 		get { return currentGrid; }
 	}
 
-	public void AddLevel(GridLevel _level)
-	{
-		gridStack.Add(_level);
-	}
-
 	public void SetCurrentGrid(GridLevel _level)
 	{
 		if (!gridStack.Contains(_level))

@@ -9,7 +9,6 @@ namespace ManagedSteam
     internal sealed class StandInApps : IApps
     {
         readonly Steam steam;
-        readonly HashSet<ulong> ownedApps = new HashSet<ulong>();
 
         internal StandInApps(Steam steam)
         {
@@ -19,30 +18,15 @@ namespace ManagedSteam
         // Ownership of the running app; false unless a test sets it.
         internal bool Subscribed { get; set; }
 
-        internal void SetSubscribedApp(AppID appID, bool owned)
-        {
-            if (owned)
-            {
-                ownedApps.Add(appID.AsUInt64);
-            }
-            else
-            {
-                ownedApps.Remove(appID.AsUInt64);
-            }
-        }
-
         public bool IsSubscribed()
         {
             return Subscribed;
         }
 
+        // Only the running app can be owned, and only when a test says so.
         public bool IsSubscribedApp(AppID appID)
         {
-            if (appID.AsUInt64 == steam.AppID.AsUInt64)
-            {
-                return Subscribed;
-            }
-            return ownedApps.Contains(appID.AsUInt64);
+            return appID.AsUInt64 == steam.AppID.AsUInt64 && Subscribed;
         }
     }
 
@@ -85,8 +69,6 @@ namespace ManagedSteam
         }
 
         // Every store page asked for, in order.
-        internal List<AppID> StorePagesShown { get; } = new List<AppID>();
-
         public int GetFriendCount(FriendFlags flags)
         {
             if ((flags & FriendFlags.Immediate) == 0)
@@ -108,7 +90,6 @@ namespace ManagedSteam
 
         public void ActivateGameOverlayToStore(AppID appID, OverlayToStoreFlag flag)
         {
-            StorePagesShown.Add(appID);
             Console.WriteLine("steam-overlay: store " + appID.AsUInt64);
         }
     }

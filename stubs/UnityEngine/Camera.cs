@@ -33,12 +33,6 @@ namespace UnityEngine
             set { size = value; }
         }
 
-        public bool orthographic
-        {
-            get { return true; }
-            set { }
-        }
-
         public float farClipPlane
         {
             get { return far; }

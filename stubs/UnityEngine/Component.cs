@@ -77,7 +77,6 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal readonly List<Engine.PendingInvoke> invokes = new List<Engine.PendingInvoke>();
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -106,23 +105,6 @@ namespace UnityEngine
             }
         }
 
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in coroutines)
-            {
-                c.finished = true;
-            }
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            invokes.Add(new Engine.PendingInvoke { method = methodName, at = Time.time + time });
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            invokes.RemoveAll(i => i.method == methodName);
-        }
     }
 
     public class Transform : Component, IEnumerable
@@ -149,16 +131,6 @@ namespace UnityEngine
         public Transform root
         {
             get { return parentTransform == null ? this : parentTransform.root; }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
         }
 
         public IEnumerator GetEnumerator()
@@ -216,12 +188,6 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles
-        {
-            get { return euler; }
-            set { euler = value; }
-        }
-
-        public Vector3 localEulerAngles
         {
             get { return euler; }
             set { euler = value; }

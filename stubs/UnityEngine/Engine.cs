@@ -7,12 +7,6 @@ namespace UnityEngine
 {
     internal static class Engine
     {
-        internal class PendingInvoke
-        {
-            internal string method;
-            internal float at;
-        }
-
         internal static readonly List<GameObject> objects = new List<GameObject>();
         private static readonly List<Object> destroyQueue = new List<Object>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -107,11 +101,10 @@ namespace UnityEngine
             return list;
         }
 
-        // One frame: Start, Update, coroutines, invokes, LateUpdate, camera messages, OnGUI, then destruction and scene loads.
+        // One frame: Start, Update, coroutines, LateUpdate, camera messages, OnGUI, then destruction and scene loads.
         internal static void Frame()
         {
             WWW.PaceFrame(Time.step);
-            Time.frame++;
             Time.now += Time.step;
             Time.real += Time.step;
             foreach (MonoBehaviour mb in LiveBehaviours())
@@ -145,14 +138,6 @@ namespace UnityEngine
                     }
                 }
                 mb.coroutines.RemoveAll(c => c.finished);
-                foreach (PendingInvoke i in mb.invokes.ToArray())
-                {
-                    if (i.at <= Time.now)
-                    {
-                        mb.invokes.Remove(i);
-                        Send(mb, i.method);
-                    }
-                }
             }
             foreach (MonoBehaviour mb in LiveBehaviours())
             {

@@ -23,12 +23,6 @@ namespace UnityEngine
             return new System.Random(value);
         }
 
-        // Drops the generator so the next call seeds afresh from UNITY_SEED (for tests).
-        internal static void Reset()
-        {
-            generator = null;
-        }
-
         // max is excluded; with max below min the result lies in (max, min], as in Unity.
         public static int Range(int min, int max)
         {

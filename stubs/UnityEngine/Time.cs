@@ -6,7 +6,6 @@ namespace UnityEngine
         internal static float step = 1f / 30f;
         internal static float now;
         internal static float real;
-        internal static int frame;
 
         public static float deltaTime
         {
@@ -21,11 +20,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup
         {
             get { return real; }
-        }
-
-        public static int frameCount
-        {
-            get { return frame; }
         }
     }
 }
