@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -7,6 +6,9 @@ using UnityEngine;
 public class DungeonPanel_Header : BuildingSubPanel_Base
 {
 	protected TextMeshBase titleText;
+	protected PaperTextButton helpButton;
+	protected DungeonBuildingBase dungeon;
+	protected bool showActions;
 
 	private static DungeonPanel_Header myPanel;
 
@@ -26,6 +28,18 @@ public class DungeonPanel_Header : BuildingSubPanel_Base
 		return myPanel;
 	}
 
+	/// <summary>
+	/// Points the shared card at _dungeon and fills it in; with _showActions it offers the help.
+	/// </summary>
+	public static DungeonPanel_Header CreateNew(DungeonBuildingBase _dungeon, bool _showActions)
+	{
+		CreateNew();
+		myPanel.dungeon = _dungeon;
+		myPanel.showActions = _showActions;
+		myPanel.RefreshPanel();
+		return myPanel;
+	}
+
 	protected override void PopulatePanel()
 	{
 		titleText = TextMeshBase.CreateNew("fonts/PortCred_20");
@@ -34,11 +48,26 @@ public class DungeonPanel_Header : BuildingSubPanel_Base
 		titleText.Text = textManager.GetText("DungeonPanel_Header_title");
 		titleText.Width = 5f;
 
+		helpButton = PaperTextButton.CreateNew(2f, 0.8f, textManager.GetText("DungeonPanel_Help"));
+		AddChild(helpButton);
+
 		base.PopulatePanel();
 	}
 
 	public override void RefreshPanel()
 	{
-		throw new NotImplementedException("J23");
+		titleText.Text = dungeon.Name;
+		titleText.transform.localPosition = new Vector3(0.5f, 0.3f + titleText.Height, -0.15f);
+
+		// Without actions the help button sits behind the card.
+		helpButton.ClearAllEvents();
+		helpButton.transform.localPosition = new Vector3(Width - helpButton.Width - 0.3f, 0.2f, 5f);
+		if (showActions)
+		{
+			helpButton.AddEvent(InputEventType.MouseRelease, typeof(UIShowBuildingHelpEvent), dungeon);
+			helpButton.transform.localPosition = new Vector3(Width - helpButton.Width - 0.3f, 0.2f, -0.2f);
+		}
+		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(baseWidth, titleText.transform.localPosition.y + 0.3f, 1));
+		base.RefreshPanel();
 	}
 }

@@ -14,6 +14,7 @@ public class KingdomInterfaceHandler : GameEventHandler
 	private bool initiateWait = true;
 	private bool lastQueueWasBuilding = false;
 	private bool checkedMusic = false;
+	private DungeonBuildingBase infoDungeon;
 
 	public KingdomInterfaceHandler(KingdomInterfaceManager _manager) :base(1) 
 	{
@@ -57,6 +58,8 @@ public class KingdomInterfaceHandler : GameEventHandler
         typeList.Add(typeof(ConfirmUpsellEvent));
         typeList.Add(typeof(ConfirmReturnToStartupEvent));
         typeList.Add(typeof(PrepTooltipShowWindowEvent));
+        typeList.Add(typeof(ShowDungeonInfoEvent));
+        typeList.Add(typeof(HideExtraInfoEvent));
 
         priority = 100;
 		manager = _manager;
@@ -183,6 +186,22 @@ public class KingdomInterfaceHandler : GameEventHandler
                 }
                 ((ExplorerGuild)bldg).ShowBuildingPanel(displayable);
             }
+        }
+    }
+
+    /// <summary>
+    /// The dungeon cards are shared, so the cards of the dungeon shown before go first.
+    /// </summary>
+    public void ProcessGameEvent(ShowDungeonInfoEvent _event) {
+        if(infoDungeon != null) { infoDungeon.HideBuildingPanel(); }
+        infoDungeon = _event.dungeon;
+        infoDungeon.ShowBuildingPanel(_event.showActions);
+    }
+
+    public void ProcessGameEvent(HideExtraInfoEvent _event) {
+        if(infoDungeon != null) {
+            infoDungeon.HideBuildingPanel();
+            infoDungeon = null;
         }
     }
 
