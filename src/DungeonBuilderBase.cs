@@ -149,15 +149,19 @@ public class DungeonBuilderBase
 				GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
 				new DungeonStairsInteraction((DungeonBuilderBase)Activator.CreateInstance(Recipe.Choose(subDungeonKinds, RandomType.Random)), 3083).PlaceInGrid(myGrid, pos.x, pos.y);
 			}
+			// The run's own enemy and boss lists (a daily's) replace the builder's when set.
+			List<Type> enemyTypes = InfoCarrier.GetInfoCarrier().EnemyTypes;
+			List<Type> bossTypes = InfoCarrier.GetInfoCarrier().BossTypes;
+			Type[] kinds = enemyTypes.Count > 0 ? enemyTypes.ToArray() : enemyKinds;
 			for (int level = 1; level < bossLevel; level++)
 			{
 				for (int count = Mathf.Max(1, ((int)bossLevel - level) / 2); count > 0; count--)
 				{
-					Type kind = enemyKinds[Recipe.Range(0, enemyKinds.Length, RandomType.EnemyChoice)];
+					Type kind = kinds[Recipe.Range(0, kinds.Length, RandomType.EnemyChoice)];
 					EventManager.AddEvent(new EnemySpawnEvent(kind, level, myGrid, GetSpawnPos(level / bossLevel)));
 				}
 			}
-			EventManager.AddEvent(new EnemySpawnEvent(typeof(GoblinBoss), (int)bossLevel, myGrid, GetSpawnPos(1f)));
+			EventManager.AddEvent(new EnemySpawnEvent(bossTypes.Count > 0 ? Recipe.Choose(bossTypes.ToArray(), RandomType.EnemyChoice) : typeof(GoblinBoss), (int)bossLevel, myGrid, GetSpawnPos(1f)));
 
 			for (int i = 0; i < 3; i++)
 			{

@@ -11,6 +11,7 @@ public class ThiefDen_lvl1 : BuildingBase
 		upgradeCost			= 1500;
 		canUpgrade			= true;
 		seriesBuildings.Add( typeof( ThiefDen_lvl3 ) );
+		possibleClassTypes.Add( typeof( ClassAssassin ) );
 		slots.Add( new ThiefDen_Market() );
 		slots.Add( new BuildingSlot() );
 		slotTypes.Add( typeof( ThiefDen_BossBet ) );

@@ -1,5 +1,5 @@
 /// <summary>
-/// The full Thieves' Den.
+/// The full Thieves' Den, where assassins train.
 /// </summary>
 public class ThiefDen_lvl3 : BuildingBase
 {
@@ -9,6 +9,8 @@ public class ThiefDen_lvl3 : BuildingBase
 		layerButtonName		= "ThiefDen";
 		level				= 3;
 		seriesBuildings.Add( typeof( ThiefDen_lvl1 ) );
+		classTypes.Add( typeof( ClassAssassin ) );
+		possibleClassTypes.Add( typeof( ClassAssassin ) );
 		slots.Add( new ThiefDen_Market() );
 		slots.Add( new ThiefDen_BossBet() );
 		slots.Add( new ThiefDen_Smugglers() );

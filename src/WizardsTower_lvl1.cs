@@ -11,6 +11,8 @@ public class WizardsTower_lvl1 : BuildingBase
 		upgradeCost			= 1500;
 		canUpgrade			= true;
 		seriesBuildings.Add( typeof( WizardsTower_lvl3 ) );
+		possibleClassTypes.Add( typeof( ClassBloodMage ) );
+		possibleClassTypes.Add( typeof( ClassTransmuter ) );
 	}
 
 	public override void Upgrade()

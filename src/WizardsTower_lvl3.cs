@@ -1,5 +1,5 @@
 /// <summary>
-/// The full Wizards' Tower.
+/// The full Wizards' Tower, where blood mages and transmuters train.
 /// </summary>
 public class WizardsTower_lvl3 : BuildingBase
 {
@@ -9,5 +9,9 @@ public class WizardsTower_lvl3 : BuildingBase
 		layerButtonName		= "WizardsTower";
 		level				= 3;
 		seriesBuildings.Add( typeof( WizardsTower_lvl1 ) );
+		classTypes.Add( typeof( ClassBloodMage ) );
+		classTypes.Add( typeof( ClassTransmuter ) );
+		possibleClassTypes.Add( typeof( ClassBloodMage ) );
+		possibleClassTypes.Add( typeof( ClassTransmuter ) );
 	}
 }
