@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// The Goat Glade card with its gamble, open after TripleQuest01.
@@ -85,9 +84,12 @@ public class BuildingPanel_GoatGamble : BuildingSubPanel_Base
 		SetBackground( background );
 	}
 
+	/// <summary>
+	/// The card is its header alone: nothing in the kingdom names what the gamble offers.
+	/// </summary>
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		throw new NotImplementedException( "J25" );
+		LayoutTitle( 1f );
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// The Goat Glade card listing its goat quests.
@@ -10,6 +9,7 @@ public class BuildingPanel_GoatQuests : BuildingSubPanel_Base
 
 	protected SpriteBase	headerSprite;
 	protected TextMeshBase	titleText;
+	protected TextMeshBase	descText;
 
 	public BuildingPanel_GoatQuests()
 	{
@@ -68,6 +68,11 @@ public class BuildingPanel_GoatQuests : BuildingSubPanel_Base
 		titleText.Text = textManager.GetText( "BuildingPanel_goatQuests" );
 		titleText.Width = 5f;
 
+		descText = TextMeshBase.CreateNew( "fonts/Arial 24" );
+		descText.DefaultColor = new Color( 0.24f, 0.12f, 0f );
+		AddChild( descText );
+		descText.Width = 8f;
+
 		LayoutTitle( 1f );
 
 		base.PopulatePanel();
@@ -85,9 +90,17 @@ public class BuildingPanel_GoatQuests : BuildingSubPanel_Base
 		SetBackground( background );
 	}
 
+	/// <summary>
+	/// The glade's quest with its description, or that it is complete.
+	/// </summary>
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		throw new NotImplementedException( "J25" );
+
+		QuestBase quest = new TripleQuest01();
+		descText.Text = quest.Name + "\n" + ( KingdomManager.questManager.CompleteQuests.Contains( typeof( TripleQuest01 ) ) ? textManager.GetText( "Quest_Complete" ) : quest.Description );
+		descText.transform.localPosition = new Vector3( Width / 2f - descText.Width / 2f, 0.3f + descText.Height, -0.1f );
+
+		LayoutTitle( descText.transform.localPosition.y );
 	}
 }

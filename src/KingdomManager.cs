@@ -578,6 +578,7 @@ public class KingdomManager : MonoBehaviour {
         currentManager.LoadMoney();
         currentManager.LoadLockers();
         currentManager.LoadTrophyPrices();
+        currentManager.LoadAdvisorTasks();
         currentManager.LoadEncouragements();
         currentManager.LoadCodex();
         currentManager.LoadSettings();

@@ -1,10 +1,13 @@
-using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// While present, a priority panel is up and other kingdom panels wait behind it.
+/// While present, a priority panel is up and other kingdom panels wait behind it: the advisor
+/// hands asked for meanwhile are raised again when it is removed.
 /// </summary>
 public class PriorityPanelHandler : GameEventHandler
 {
+	private List<GameEvent> waitingEvents = new List<GameEvent>();
+
 	public PriorityPanelHandler()
 		: base(50)
 	{
@@ -13,6 +16,14 @@ public class PriorityPanelHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(UIShowAdvisorHandPanelEvent _event)
 	{
-		throw new NotImplementedException("J15");
+		waitingEvents.Add(_event);
+	}
+
+	public override void PostRemovalHook()
+	{
+		foreach (GameEvent waiting in waitingEvents)
+		{
+			EventManager.AddEvent(waiting);
+		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -7,6 +6,7 @@ using UnityEngine;
 public class QuestPanel_Details : BuildingSubPanel_Base
 {
 	protected TextMeshBase titleText;
+	protected TextMeshBase descText;
 
 	private static QuestPanel_Details myPanel;
 
@@ -34,11 +34,23 @@ public class QuestPanel_Details : BuildingSubPanel_Base
 		titleText.Text = textManager.GetText("QuestPanel_Details_title");
 		titleText.Width = 5f;
 
+		descText = TextMeshBase.CreateNew("fonts/Arial 24");
+		AddChild(descText);
+		descText.DefaultColor = new Color(0.24f, 0.12f, 0f);
+		descText.Width = 8f;
+
 		base.PopulatePanel();
 	}
 
+	/// <summary>
+	/// Shows the quest chosen for the next run.
+	/// </summary>
 	public override void RefreshPanel()
 	{
-		throw new NotImplementedException("J25");
+		QuestBase quest = InfoCarrier.GetInfoCarrier().ActiveQuest;
+		descText.Text = quest == null ? string.Empty : quest.Description;
+		descText.transform.localPosition = new Vector3(0.5f, 0.3f + descText.Height, -0.1f);
+		titleText.transform.localPosition = new Vector3(0.5f, descText.transform.localPosition.y + 0.2f + titleText.Height, -0.1f);
+		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(baseWidth, titleText.transform.localPosition.y + 0.3f, 1));
 	}
 }

@@ -121,13 +121,15 @@ public class SaveLoadHandler : GameEventHandler
 
 	/// <summary>
 	/// Restarting a run from the dungeon costs the preparations again: the profile's save loses
-	/// that gold, then the run starts over.
+	/// that gold, the retreat's run record is saved, then the run starts over.
 	/// </summary>
 	public virtual void ProcessGameEvent(SaveRunRestartEvent _event)
 	{
 		SaveData data = InfoCarrier.GetInfoCarrier().SaveData;
 		data.KingdomGold -= _event.goldLoss;
 		new FileIO().SaveKingdom(_event.profileName, data);
+		InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue.Add(InfoCarrier.GetInfoCarrier().DungeonRunData);
+		EventManager.AddEvent(new SaveAllDungeonRunsEvent(_event.profileName));
 		EventManager.AddEvent(new SwitchSceneEvent("GameplayScene"));
 	}
 

@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Kingdom quests, advisor hands and a restarted run's record, in the kingdom scene as the Player builds it.
+public class QuestsTests
+{
+    public QuestsTests()
+    {
+        foreach (GameObject go in Engine.objects.ToArray())
+        {
+            go.keepOnLoad = false;
+        }
+        Engine.sceneLoader = null;
+        Engine.LoadNow("");
+        Object.DontDestroyOnLoad(new GameObject("InfoCarrier").AddComponent<InfoCarrier>().gameObject);
+        if (System.IO.Directory.Exists(FileIO.ProfileFolder("quests-tests")))
+        {
+            System.IO.Directory.Delete(FileIO.ProfileFolder("quests-tests"), true);
+        }
+    }
+
+    // A kingdom entered on coming back from a run, so no intro toast holds the buildings back.
+    static void Return(SaveData _save)
+    {
+        _save.profileName = "quests-tests";
+        Engine.sceneLoader = name =>
+        {
+            new GameObject("Main Camera").AddComponent<Camera>();
+            new GameObject("KingdomManager").AddComponent<KingdomManager>();
+        };
+        InfoCarrier.GetInfoCarrier().SaveData = _save;
+        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = true;
+        Engine.LoadNow("KingdomScene");
+        Frames(30);
+        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = false;
+        Frames(200);
+    }
+
+    static void Frames(int _n)
+    {
+        for (int i = 0; i < _n; i++)
+        {
+            Engine.Frame();
+            Input.EndFrame();
+        }
+    }
+
+    static UIShowAdvisorHandPanelEvent Hands(List<GameEvent> _onClose)
+    {
+        return new UIShowAdvisorHandPanelEvent(new List<Rect> { new Rect(1, 1, 2, 2) }, new List<Vector3> { new Vector3(2, 2, 0) }, "Preparations",
+            new Vector2(4, 4), typeof(UIShowMapEvent), _onClose, null, typeof(AdvisorTutExplainPreparationQuest_2));
+    }
+
+    [Fact]
+    public void J25_PreparationsStartTheAdvisorsQuestTheSaveKeepsItAndTheQuestCardShowsTheChosenQuest()
+    {
+        SaveData save = new SaveData();
+        save.AdvisorTaskArray[0] = new KillMonsterTask(2, 1, new TypeWrapper(typeof(Goblin)));
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl2)));
+        Return(save);
+        Assert.Equal("Kill a level 2 Goblin (1)", InfoCarrier.GetInfoCarrier().ActiveAdvisorTasks[0].GetTaskString(true));
+        EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+        Frames(3);
+        Assert.IsType<AdvisorTutExplainPreparationQuest_2>(KingdomManager.questManager.CurrentQuests[0]);
+        Assert.Contains(KingdomManager.GetKingdomSaveData().KingdomBuilderList, e => e is QuestAddEvent);
+        EventManager.AddEvent(new SetQuestEvent(new EasyFighterQuest(), "Fighter"));
+        Frames(1);
+        QuestPanel_Header header = QuestPanel_Header.CreateNew();
+        header.RefreshPanel();
+        Assert.Contains(header.GetComponentsInChildren<TextMeshBase>(), t => t.Text == new EasyFighterQuest().Name);
+    }
+
+    [Fact]
+    public void J15_AdvisorHandsShowUntilTheirCloseEventThenFinishTheQuestAndFireTheCloseEvents()
+    {
+        Return(new SaveData());
+        EventManager.AddEvent(new QuestAddEvent(typeof(AdvisorTutExplainPreparationQuest_2)));
+        EventManager.AddEvent(Hands(new List<GameEvent> { new UIShowKingdomEvent() }));
+        Frames(2);
+        Assert.NotNull(GameObject.Find("AdvisorHandsPanel"));
+        EventManager.AddEvent(Hands(new List<GameEvent>()));
+        Frames(2);
+        Assert.Single(Engine.objects.FindAll(o => o.name == "AdvisorHandsPanel" && o.activeInHierarchy));
+        EventManager.AddEvent(new UIShowMapEvent());
+        Frames(2);
+        Assert.Null(GameObject.Find("AdvisorHandsPanel"));
+        Assert.Contains(typeof(AdvisorTutExplainPreparationQuest_2), KingdomManager.questManager.CompleteQuests);
+        Assert.True(KingdomManager.interfaceManager.KingdomPanel.Visible);
+        // A finished quest's hands are not shown again.
+        EventManager.AddEvent(Hands(new List<GameEvent>()));
+        Frames(2);
+        Assert.Null(GameObject.Find("AdvisorHandsPanel"));
+    }
+
+    [Fact]
+    public void AdvisorHandsWaitBehindAPriorityPanelAndShowWhenItGoes()
+    {
+        Return(new SaveData());
+        PriorityPanelHandler priority = new PriorityPanelHandler();
+        EventManager.AddHandler(priority);
+        EventManager.AddEvent(Hands(new List<GameEvent>()));
+        Frames(2);
+        Assert.Null(GameObject.Find("AdvisorHandsPanel"));
+        EventManager.RemoveHandler(priority);
+        Frames(2);
+        Assert.NotNull(GameObject.Find("AdvisorHandsPanel"));
+    }
+
+    [Fact]
+    public void J28_ARestartedRunsRetreatRecordIsSavedAndParsedBack()
+    {
+        new GameObject("EventManager").AddComponent<EventManager>();
+        new GameObject("Main Camera").AddComponent<Camera>();
+        InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+        carrier.SaveData = new SaveData();
+        carrier.SaveData.profileName = "quests-tests";
+        carrier.ProfileName = "quests-tests";
+        carrier.Preparations = new List<BuildingSlot>();
+        carrier.ClassChoice = typeof(ClassFighter);
+        carrier.RaceChoice = typeof(RaceHuman);
+        carrier.Dungeon = typeof(TutorialDungeon01);
+        EventManager.AddHandler(new GameHandler());
+        EventManager.AddHandler(new SaveLoadHandler());
+        EventManager.AddEvent(new RestartRunEvent(false, false));
+        Frames(2);
+        DungeonRunSaveData run = DungeonRunParser.ParseDungeonRunString(System.IO.File.ReadAllText(System.IO.Directory.GetFiles(FileIO.RunFolder("quests-tests"))[0]));
+        Assert.True(run.Escape);
+        Assert.Equal(typeof(TutorialDungeon01), run.DungeonType.Type);
+        Assert.Empty(carrier.DungeonRunUploadQueue);
+    }
+}
