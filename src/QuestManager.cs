@@ -34,7 +34,8 @@ public class QuestManager : MonoBehaviour
 	public List<Type> CompleteQuests { get { return completeQuests; } }
 
 	/// <summary>
-	/// Starts a quest of _questType unless one is already under way or finished.
+	/// Starts a quest of _questType unless one is already under way or finished (null then, so
+	/// the quest is saved once).
 	/// </summary>
 	public QuestBase AddQuest(Type _questType)
 	{
@@ -46,7 +47,7 @@ public class QuestManager : MonoBehaviour
 		{
 			if (quest.GetType() == _questType)
 			{
-				return quest;
+				return null;
 			}
 		}
 		QuestBase newQuest = (QuestBase)InstanceBuilder.Build(_questType);

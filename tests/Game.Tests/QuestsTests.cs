@@ -63,7 +63,7 @@ public class QuestsTests
         EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
         Frames(3);
         Assert.IsType<AdvisorTutExplainPreparationQuest_2>(KingdomManager.questManager.CurrentQuests[0]);
-        Assert.Contains(KingdomManager.GetKingdomSaveData().KingdomBuilderList, e => e is QuestAddEvent);
+        Assert.Single(KingdomManager.GetKingdomSaveData().KingdomBuilderList.FindAll(e => e is QuestAddEvent));
         EventManager.AddEvent(new SetQuestEvent(new EasyFighterQuest(), "Fighter"));
         Frames(1);
         QuestPanel_Header header = QuestPanel_Header.CreateNew();
