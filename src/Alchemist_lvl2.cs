@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The Alchemist brews seals for the hero's pack.
 /// </summary>
@@ -17,10 +15,9 @@ public class Alchemist_lvl2 : BuildingBase
 	}
 
 	/// <summary>
-	/// The next level of this building is not in the game yet.
+	/// The building has no next level: an upgrade leaves it as it is.
 	/// </summary>
 	public override void Upgrade()
 	{
-		throw new NotImplementedException( "J17" );
 	}
 }

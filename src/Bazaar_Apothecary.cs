@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// A Bazaar apothecary who brings a potion shop into the dungeon.
 /// </summary>
@@ -14,6 +12,6 @@ public class Bazaar_Apothecary : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		_builder.AddItemEvent( typeof(PotionShopSpawnEvent) );
 	}
 }

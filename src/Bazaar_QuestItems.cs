@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// A Bazaar trader who stocks quest items in the dungeon.
+/// A Bazaar trader who brings a shop of a quest item into the dungeon, when quest items are in the pool.
 /// </summary>
 public class Bazaar_QuestItems : OccupiedSlot
 {
@@ -14,6 +12,7 @@ public class Bazaar_QuestItems : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		if( InfoCarrier.GetInfoCarrier().QuestItemPool.Count > 0 )
+			PlaceShop( _builder, (InventoryItem)System.Activator.CreateInstance( Recipe.Choose( InfoCarrier.GetInfoCarrier().QuestItemPool.ToArray(), RandomType.Random ) ) );
 	}
 }

@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// A Bazaar trader who brings a summoning shop into the dungeon.
+/// A Bazaar trader who brings a summoning shop into the dungeon: it sells a summon glyph.
 /// </summary>
 public class Bazaar_SummonShop : OccupiedSlot
 {
@@ -14,6 +12,6 @@ public class Bazaar_SummonShop : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		PlaceShop( _builder, new SummonGlyph() );
 	}
 }

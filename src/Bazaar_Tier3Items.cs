@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// A Bazaar trader who stocks the finest items in the dungeon.
+/// A Bazaar trader who brings a shop of one of the finest (tier 3) items into the dungeon.
 /// </summary>
 public class Bazaar_Tier3Items : OccupiedSlot
 {
@@ -14,6 +12,6 @@ public class Bazaar_Tier3Items : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		PlaceShop( _builder, (InventoryItem)System.Activator.CreateInstance( Recipe.Choose( InfoCarrier.GetInfoCarrier().itemTier3.ToArray(), RandomType.Random ) ) );
 	}
 }

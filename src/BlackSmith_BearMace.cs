@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// The Blacksmith's bear mace.
+/// The Blacksmith's bear mace for the hero's pack: the corrosive stick, the one club the code holds.
 /// </summary>
 public class BlackSmith_BearMace : OccupiedSlot
 {
@@ -10,10 +8,11 @@ public class BlackSmith_BearMace : OccupiedSlot
 		name			= "BlackSmith_BearMace";
 		cost			= 250;
 		spriteNumber	= 51205;
+		item			= new CorrosiveStickItem();
 	}
 
-	public override void PickupGeneration( DungeonBuilderBase _builder )
+	public override void PostPlacementEffect( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		GiveItem( new CorrosiveStickItem() );
 	}
 }

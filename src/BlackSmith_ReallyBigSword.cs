@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// The Blacksmith's really big sword.
+/// The Blacksmith's really big sword for the hero's pack: the Whurr sword, the plain sword with the most damage.
 /// </summary>
 public class BlackSmith_ReallyBigSword : OccupiedSlot
 {
@@ -10,10 +8,11 @@ public class BlackSmith_ReallyBigSword : OccupiedSlot
 		name			= "BlackSmith_ReallyBigSword";
 		cost			= 250;
 		spriteNumber	= 51204;
+		item			= new WhurrSwordItem();
 	}
 
-	public override void PickupGeneration( DungeonBuilderBase _builder )
+	public override void PostPlacementEffect( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		GiveItem( new WhurrSwordItem() );
 	}
 }

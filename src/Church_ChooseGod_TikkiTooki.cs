@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The Church points the hero to one god's altar (TikkiTooki).
 /// </summary>
@@ -14,6 +12,6 @@ public class Church_ChooseGod_TikkiTooki : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		PlaceAltar( _builder, typeof( GodTikkiTooki ) );
 	}
 }

@@ -1,7 +1,8 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// The Church's conjunction blessing.
+/// The Church's conjunction blessing: the altars of two of its gods not yet in the run come to the dungeon.
 /// </summary>
 public class Church_Conjunction : OccupiedSlot
 {
@@ -14,6 +15,14 @@ public class Church_Conjunction : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		List<Type> gods = new List<Type> { typeof( GodBinlor ), typeof( GodDracul ), typeof( GodEarthmother ), typeof( GodGlowingGuardian ),
+			typeof( GodJehoraJeheyu ), typeof( GodMysteraAnnur ), typeof( GodTaurog ), typeof( GodTikkiTooki ) };
+		gods.RemoveAll( InfoCarrier.GetInfoCarrier().GodTypes.Contains );
+		for( int i = 0; i < 2 && gods.Count > 0; i++ )
+		{
+			Type god = gods[ Recipe.Range( 0, gods.Count, RandomType.Random ) ];
+			gods.Remove( god );
+			PlaceAltar( _builder, god );
+		}
 	}
 }

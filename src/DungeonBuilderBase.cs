@@ -192,13 +192,16 @@ public class DungeonBuilderBase
 	}
 
 	/// <summary>
-	/// Two shops in a main dungeon, each selling a potion for its value.
+	/// The run's ShopCount of shops in a main dungeon (else two), each selling for its value an item
+	/// drawn from the run's ShopItemTypes (else from tier 1).
 	/// </summary>
 	public virtual void PlaceShops()
 	{
-		for (int i = 0; isRoot && i < 2; i++)
+		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		Type[] pool = (carrier.ShopItemTypes.Count > 0 ? carrier.ShopItemTypes : carrier.itemTier1).ToArray();
+		for (int i = 0; isRoot && i < (carrier.ShopCount > 0 ? carrier.ShopCount : 2); i++)
 		{
-			InventoryItem item = i == 0 ? (InventoryItem)new HealthPotionItem() : new ManaPotionItem();
+			InventoryItem item = (InventoryItem)Activator.CreateInstance(Recipe.Choose(pool, RandomType.Random));
 			GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
 			new ShopInteraction(item, item.Value, item.droppedSpriteNumber).PlaceInGrid(myGrid, pos.x, pos.y);
 		}

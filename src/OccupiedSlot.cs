@@ -30,4 +30,28 @@ public class OccupiedSlot : BuildingSlot
 	{
 		EventManager.AddEvent( new InventoryAddItemEvent( GameManager.player, _item ) );
 	}
+
+	/// <summary>
+	/// Places a shop selling the item for its value on a clear block of the dungeon.
+	/// </summary>
+	protected void PlaceShop( DungeonBuilderBase _builder, InventoryItem _item )
+	{
+		GridPos pos = _builder.MyGrid.GetRandomClearGridPos( RandomType.Random );
+		new ShopInteraction( _item, _item.Value, _item.droppedSpriteNumber ).PlaceInGrid( _builder.MyGrid, pos.x, pos.y );
+	}
+
+	/// <summary>
+	/// Places the god's altar on a clear block of the dungeon, unless the god already has one there.
+	/// </summary>
+	protected void PlaceAltar( DungeonBuilderBase _builder, System.Type _godType )
+	{
+		GridLevel grid = _builder.MyGrid;
+		for( int i = 0; i < grid.xBlocks; i++ )
+			for( int j = 0; j < grid.yBlocks; j++ )
+				foreach( PickupBase pickup in grid.GetPickupList( i, j ) )
+					if( pickup is AltarInteraction && ((AltarInteraction)pickup).god.GetType() == _godType )
+						return;
+		GridPos pos = grid.GetRandomClearGridPos( RandomType.Random );
+		new AltarInteraction( (GodBase)System.Activator.CreateInstance( _godType ) ).PlaceInGrid( grid, pos.x, pos.y );
+	}
 }

@@ -1,7 +1,8 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// Places the pickups spawned on a level, picks up items, buys from shops, opens chests, takes
+/// Places the pickups and potion shops spawned on a level, picks up items, buys from shops, opens chests, takes
 /// stairs and keeps the player's gold; counts the trophies spawned on the level.
 /// </summary>
 public class PickupHandler : GameEventHandler
@@ -17,6 +18,7 @@ public class PickupHandler : GameEventHandler
 	{
 		typeList.Add(typeof(ItemSpawnEvent));
 		typeList.Add(typeof(GoldSpawnEvent));
+		typeList.Add(typeof(PotionShopSpawnEvent));
 		typeList.Add(typeof(ItemPickupEvent));
 		typeList.Add(typeof(ShopPickupEvent));
 		typeList.Add(typeof(EarnGoldEvent));
@@ -74,6 +76,17 @@ public class PickupHandler : GameEventHandler
 	public virtual void ProcessGameEvent(GoldSpawnEvent _event)
 	{
 		new GoldPickup(_event.amount).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+	}
+
+	/// <summary>
+	/// A shop selling, for its value, a potion drawn from the run's potion types (else a health or
+	/// a mana potion).
+	/// </summary>
+	public virtual void ProcessGameEvent(PotionShopSpawnEvent _event)
+	{
+		List<Type> potions = InfoCarrier.GetInfoCarrier().PotionItemTypes;
+		InventoryItem item = (InventoryItem)Activator.CreateInstance(Recipe.Choose(potions.Count > 0 ? potions.ToArray() : new Type[] { typeof(HealthPotionItem), typeof(ManaPotionItem) }, RandomType.Random));
+		new ShopInteraction(item, item.Value, item.droppedSpriteNumber).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
 	}
 
 	/// <summary>

@@ -1,5 +1,5 @@
 /// <summary>
-/// The dungeon's attack boosts are swapped for mana boosts, through the EnchantmentHandler.
+/// The dungeon's strength potions (attack boosts) become mana potions (mana boosts).
 /// </summary>
 public class PickupSwap_AttackForMana : OccupiedSlot
 {
@@ -12,6 +12,8 @@ public class PickupSwap_AttackForMana : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new System.NotImplementedException( "J35" );
+		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
+			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == typeof( StrengthPotionItem ) )
+				((ItemSpawnEvent)spawn).item = new ManaPotionItem();
 	}
 }

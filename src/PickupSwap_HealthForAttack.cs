@@ -1,5 +1,5 @@
 /// <summary>
-/// The dungeon's health boosts are swapped for attack boosts, through the EnchantmentHandler.
+/// The dungeon's health potions (health boosts) become strength potions (attack boosts).
 /// </summary>
 public class PickupSwap_HealthForAttack : OccupiedSlot
 {
@@ -12,6 +12,8 @@ public class PickupSwap_HealthForAttack : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new System.NotImplementedException( "J35" );
+		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
+			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == typeof( HealthPotionItem ) )
+				((ItemSpawnEvent)spawn).item = new StrengthPotionItem();
 	}
 }

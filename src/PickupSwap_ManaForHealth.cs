@@ -1,5 +1,5 @@
 /// <summary>
-/// The dungeon's mana boosts are swapped for health boosts, through the EnchantmentHandler.
+/// The dungeon's mana potions (mana boosts) become health potions (health boosts).
 /// </summary>
 public class PickupSwap_ManaForHealth : OccupiedSlot
 {
@@ -12,6 +12,8 @@ public class PickupSwap_ManaForHealth : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new System.NotImplementedException( "J35" );
+		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
+			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == typeof( ManaPotionItem ) )
+				((ItemSpawnEvent)spawn).item = new HealthPotionItem();
 	}
 }

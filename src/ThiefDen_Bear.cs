@@ -1,7 +1,6 @@
-using System;
-
 /// <summary>
-/// The Thieves' Den's bear.
+/// The Thieves' Den's bear market: the shops standing in the dungeon once its pickups are placed sell
+/// at half price (a potion shop's spawn comes after them and keeps its price).
 /// </summary>
 public class ThiefDen_Bear : OccupiedSlot
 {
@@ -12,8 +11,13 @@ public class ThiefDen_Bear : OccupiedSlot
 		spriteNumber	= 51212;
 	}
 
-	public override void PickupGeneration( DungeonBuilderBase _builder )
+	public override void PostPlacementEffect( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		GridLevel grid = _builder.MyGrid;
+		for( int i = 0; i < grid.xBlocks; i++ )
+			for( int j = 0; j < grid.yBlocks; j++ )
+				foreach( PickupBase pickup in grid.GetPickupList( i, j ) )
+					if( pickup is ShopInteraction )
+						((ShopInteraction)pickup).price /= 2;
 	}
 }

@@ -1,7 +1,5 @@
-using System;
-
 /// <summary>
-/// Smugglers' goods from the Thieves' Den.
+/// Smugglers bring a shop of a vicious item into the dungeon.
 /// </summary>
 public class ThiefDen_Smugglers : OccupiedSlot
 {
@@ -14,6 +12,6 @@ public class ThiefDen_Smugglers : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		throw new NotImplementedException( "J35" );
+		PlaceShop( _builder, (InventoryItem)System.Activator.CreateInstance( Recipe.Choose( InfoCarrier.GetInfoCarrier().ViciousItemPool.ToArray(), RandomType.Random ) ) );
 	}
 }
