@@ -13,11 +13,4 @@ public class Alchemist_lvl2 : BuildingBase
 		slots.Add( new Alchemist_TransmutationSeal() );
 		slots.Add( new Alchemist_TranslocationSeal() );
 	}
-
-	/// <summary>
-	/// The building has no next level: an upgrade leaves it as it is.
-	/// </summary>
-	public override void Upgrade()
-	{
-	}
 }

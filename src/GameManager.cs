@@ -24,6 +24,7 @@ public class GameManager : MonoBehaviour
 			dungeon = (DungeonBuilderBase)InstanceBuilder.Build(carrier.Dungeon);
 			gridManager = new GridManager(dungeon);
 			player = new PlayerObject((PlayerClass)InstanceBuilder.Build(carrier.ClassChoice), (PlayerRace)InstanceBuilder.Build(carrier.RaceChoice, carrier.ForceFemale));
+			player.Gold = carrier.GoldAllowance;
 			SetupScene();
 		}
 		catch (System.Exception e)

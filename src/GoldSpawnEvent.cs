@@ -14,7 +14,7 @@ public class GoldSpawnEvent : SpawnPickupEventBase
 	/// <summary>
 	/// For the dungeon builder, which places the pile later; the amount is drawn from the chooser.
 	/// </summary>
-	public GoldSpawnEvent(Chooser _amountChooser) : base()
+	public GoldSpawnEvent(GridLevel _grid, GridPos _pos, Chooser _amountChooser) : base(_grid, _pos)
 	{
 		amount = (int)_amountChooser.Choose();
 	}

@@ -22,6 +22,7 @@ public class DungeonTests
         carrier.Dungeon = _dungeon;
         carrier.ClassChoice = typeof(ClassFighter);
         carrier.RaceChoice = typeof(RaceHuman);
+        carrier.GoldAllowance = 30;
         new GameObject("GameManager").AddComponent<GameManager>();
         Engine.Frame();
     }
@@ -37,13 +38,14 @@ public class DungeonTests
         return found;
     }
 
-    // J35: the scene builds the level, the player stands on revealed floor, the spawn handlers placed enemies, boss and pickups.
+    // J35: the scene builds the level, the player stands on revealed floor with the run's gold allowance, the spawn handlers placed enemies, boss and pickups.
     [Fact]
     public void EnteringTheDungeonBuildsTheLevelWithPlayerEnemiesAndPickups()
     {
         GridLevel grid = GameManager.gridManager.CurrentGrid;
         PlayerObject player = GameManager.player;
         Assert.True(grid.IsPassable(player.GridPosX, player.GridPosY) && grid.IsRevealed(player.GridPosX, player.GridPosY));
+        Assert.Equal(30, player.Gold);
         List<EnemyBase> enemies = All((g, x, y) => g.GetEnemy(x, y));
         Assert.Contains(enemies, e => e.IsBoss && e.Level == 10);
         Assert.Contains(All((g, x, y) => g.GetPickupList(x, y).Find(p => p is PickupInteraction)), p => ((PickupInteraction)p).item is HealthPotionItem);
@@ -206,6 +208,7 @@ public class DungeonTests
     {
         GridLevel grid = GameManager.gridManager.CurrentGrid;
         PlayerObject player = GameManager.player;
+        player.Gold = 0;
         int x = player.GridPosX, y = player.GridPosY;
         new PickupInteraction(new StrengthPotionItem()).PlaceInGrid(grid, x, y);
         new GoldPickup(7).PlaceInGrid(grid, x + 1, y);
