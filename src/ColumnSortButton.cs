@@ -83,7 +83,6 @@ public class ColumnSortButton : ButtonBase {
 		button.mouseOverSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite((int)_spriteSheet | 3, _width, _height, button.myEdgeX, button.myEdgeY, false);
 		button.AddChild(button.mouseOverSprite);
 		button.mouseOverSprite.transform.localPosition = new Vector3(-0.1f, 0.1f, 0.2f);
-		button.mouseOverSprite.Visible = false;
 		
 		//Clicked sprite
 		button.clickedSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite((int)_spriteSheet | 6, _width, _height, button.myEdgeX, button.myEdgeY, false);	
@@ -120,6 +119,7 @@ public class ColumnSortButton : ButtonBase {
 		ButtonAttach _attach = (ButtonAttach)button.mouseOverSprite.gameObject.AddComponent(typeof(ButtonAttach));
 		button.mouseOverSprite.gameObject.AddComponent(typeof(BoxCollider));
 		_attach.Button = button;
+		button.mouseOverSprite.Visible = false;
 		button.ButtonEnabled = true;
 
 		return button;

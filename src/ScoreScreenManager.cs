@@ -19,7 +19,7 @@ public class ScoreScreenManager : MonoBehaviour
 		ScoreData scoreData = carrier.ScoreData;
 
 		MainStatPanel mainPanel = MainStatPanel.CreateNew(scoreData);
-		mainPanel.MoveToCenterOfScreen(-30f);
+		mainPanel.MoveToCenterOfScreen(-3f);
 		PrepStatPanel prepPanel = PrepStatPanel.CreateNew(scoreData);
 		prepPanel.transform.position = mainPanel.transform.position - new Vector3(prepPanel.Width, 0f, 0f);
 

@@ -62,6 +62,30 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.True(carrier.ReturnedFromDungeon);
     }
 
+    // The daily's score screen as the player meets it: its board opens over the score panels and a
+    // column's button under the pointer takes the click.
+    [Fact]
+    public void J34_OnADailysScoreScreenAClickOnAColumnSortsTheBoard()
+    {
+        carrier.DailyDungeon = true;
+        EventManager.AddEvent(new DungeonDeathExitEvent());
+        Engine.Frame();
+        Engine.Frame();
+        EventManager.AddEvent(new ShowLeaderboardEvent(false, false, true));
+        Engine.Frame();
+        DailyLeaderboardWeekdayPanel board = ScoreScreenManager.WeekdayLeaderboardPanel;
+        Assert.True(board.transform.position.z < ScoreScreenManager.RestartButton.transform.position.z);
+        ColumnSortButton xp = board.GetComponentsInChildren<ColumnSortButton>()[1];
+        Input.mouse = Camera.main.WorldToScreenPoint(xp.transform.position + new Vector3(1f, 0.4f, 0f));
+        for (int frame = 0; frame < 4; frame++)
+        {
+            Input.SetButton(0, frame == 1);
+            Engine.Frame();
+            Input.EndFrame();
+        }
+        Assert.Equal(DailyLeaderboardHandler.xpColumnName, board.sortColumn);
+    }
+
     static CodexMenuPanel OpenMenu()
     {
         Input.keysUp.Add(KeyCode.Escape);
