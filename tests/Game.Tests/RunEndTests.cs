@@ -10,6 +10,13 @@ public class RunEndTests : IClassFixture<DailyServer>
 
     public RunEndTests()
     {
+        // Nothing other tests left behind (their InfoCarrier, a kingdom).
+        foreach (GameObject go in Engine.objects.ToArray())
+        {
+            go.keepOnLoad = false;
+        }
+        Engine.sceneLoader = null;
+        Engine.LoadNow("");
         new GameObject("EventManager").AddComponent<EventManager>();
         carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
         carrier.SaveData = new SaveData();
@@ -173,13 +180,17 @@ public class RunEndTests : IClassFixture<DailyServer>
     }
 
     [Fact]
-    public void ARunThatCannotStartIsMarkedCrashedAndGoesBackToTheKingdom()
+    public void ARunThatCannotStartIsMarkedCrashedAndTheKingdomRefundsItsPrepsOnce()
     {
         carrier.Dungeon = typeof(DungeonBuilderBase);
+        carrier.Preparations.Add(new Bazaar_Apothecary());
+        Engine.sceneLoader = name => new GameObject("KingdomManager").AddComponent<KingdomManager>();
         new GameObject("GameManager").AddComponent<GameManager>();
-        Engine.Frame();
-        Assert.True(carrier.Crashed);
+        for (int i = 0; i < 5; i++) Engine.Frame();
+        Engine.sceneLoader = null;
         Assert.Equal("KingdomScene", Engine.sceneName);
+        Assert.Equal(200, KingdomManager.kingdom.Gold);
+        Assert.False(carrier.Crashed);
     }
 
     [Fact]
