@@ -10,6 +10,13 @@ public class RunEndTests : IClassFixture<DailyServer>
 
     public RunEndTests()
     {
+        // Nothing other tests left behind (their InfoCarrier, a kingdom).
+        foreach (GameObject go in Engine.objects.ToArray())
+        {
+            go.keepOnLoad = false;
+        }
+        Engine.sceneLoader = null;
+        Engine.LoadNow("");
         new GameObject("EventManager").AddComponent<EventManager>();
         carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
         carrier.SaveData = new SaveData();
@@ -60,6 +67,30 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.Equal(140, carrier.SaveData.KingdomGold);
         Assert.Contains(carrier.DungeonRunData, carrier.DungeonRunUploadQueue);
         Assert.True(carrier.ReturnedFromDungeon);
+    }
+
+    // The daily's score screen as the player meets it: its board opens over the score panels and a
+    // column's button under the pointer takes the click.
+    [Fact]
+    public void J34_OnADailysScoreScreenAClickOnAColumnSortsTheBoard()
+    {
+        carrier.DailyDungeon = true;
+        EventManager.AddEvent(new DungeonDeathExitEvent());
+        Engine.Frame();
+        Engine.Frame();
+        EventManager.AddEvent(new ShowLeaderboardEvent(false, false, true));
+        Engine.Frame();
+        DailyLeaderboardWeekdayPanel board = ScoreScreenManager.WeekdayLeaderboardPanel;
+        Assert.True(board.transform.position.z < ScoreScreenManager.RestartButton.transform.position.z);
+        ColumnSortButton xp = board.GetComponentsInChildren<ColumnSortButton>()[1];
+        Input.mouse = Camera.main.WorldToScreenPoint(xp.transform.position + new Vector3(1f, 0.4f, 0f));
+        for (int frame = 0; frame < 4; frame++)
+        {
+            Input.SetButton(0, frame == 1);
+            Engine.Frame();
+            Input.EndFrame();
+        }
+        Assert.Equal(DailyLeaderboardHandler.xpColumnName, board.sortColumn);
     }
 
     static CodexMenuPanel OpenMenu()
@@ -149,13 +180,17 @@ public class RunEndTests : IClassFixture<DailyServer>
     }
 
     [Fact]
-    public void ARunThatCannotStartIsMarkedCrashedAndGoesBackToTheKingdom()
+    public void ARunThatCannotStartIsMarkedCrashedAndTheKingdomRefundsItsPrepsOnce()
     {
         carrier.Dungeon = typeof(DungeonBuilderBase);
+        carrier.Preparations.Add(new Bazaar_Apothecary());
+        Engine.sceneLoader = name => new GameObject("KingdomManager").AddComponent<KingdomManager>();
         new GameObject("GameManager").AddComponent<GameManager>();
-        Engine.Frame();
-        Assert.True(carrier.Crashed);
+        for (int i = 0; i < 5; i++) Engine.Frame();
+        Engine.sceneLoader = null;
         Assert.Equal("KingdomScene", Engine.sceneName);
+        Assert.Equal(200, KingdomManager.kingdom.Gold);
+        Assert.False(carrier.Crashed);
     }
 
     [Fact]
