@@ -17,6 +17,10 @@ public class ScoreScreenManager : MonoBehaviour
 	{
 		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
 		ScoreData scoreData = carrier.ScoreData;
+		// The game menu a surrender came from closes with the run.
+		foreach (CodexMainPanel menu in FindObjectsOfType<CodexMainPanel>())
+			if (menu.Registered)
+				menu.Destroy();
 
 		MainStatPanel mainPanel = MainStatPanel.CreateNew(scoreData);
 		mainPanel.MoveToCenterOfScreen(-3f);

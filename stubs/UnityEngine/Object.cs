@@ -31,6 +31,11 @@ namespace UnityEngine
             return copy;
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Component
+        {
+            return Engine.objects.FindAll(o => o.activeInHierarchy && o.GetComponent<T>() != null).ConvertAll(o => o.GetComponent<T>()).ToArray();
+        }
+
         public static void Destroy(Object obj)
         {
             if (obj != null)

@@ -111,6 +111,12 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.Equal("Surrender", menu.btnRetire.Text);
         menu.btnRetire.FireEvent(InputEventType.MouseRelease);
         Assert.Single(EventManager.GetUnProcessessedEventsByType<ConfirmChoiceEvent>());
+        Engine.Frame();
+        Find<ConfirmationPanel>().buttons[0].FireEvent(InputEventType.MouseRelease);
+        Engine.Frame();
+        Engine.Frame();
+        Assert.NotNull(GameObject.Find("ScoreScreenManager"));
+        Assert.DoesNotContain(Engine.objects, o => o.GetComponent<CodexMainPanel>() != null && o.GetComponent<CodexMainPanel>().Registered);
     }
 
     [Fact]
