@@ -203,6 +203,12 @@ public class KingdomStateHandler : GameEventHandler
 		{
 			return;
 		}
+		// A daily played before leaves its shops and monsters in the carrier; a kingdom run has the dungeon's own.
+		carrier.ShopCount = 0;
+		carrier.ShopItemTypes.Clear();
+		carrier.PotionItemTypes.Clear();
+		carrier.EnemyTypes.Clear();
+		carrier.BossTypes.Clear();
 		carrier.Preparations = new List<BuildingSlot>();
 		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
 		{

@@ -225,6 +225,8 @@ public class KingdomTests
         EventManager.AddEvent(new SetPotionPrepEvent(potion, true));
         Frames(2);
         Assert.True(KingdomManager.interfaceManager.CharInfoPanel.playButton.ButtonEnabled);
+        InfoCarrier.GetInfoCarrier().EnemyTypes.Add(typeof(Zombie));
+        InfoCarrier.GetInfoCarrier().ShopCount = DailyRunHandler.dailyShopNumber;
         EventManager.AddEvent(new GoPlayEvent());
         Frames(5);
         Assert.Equal("GameplayScene", loaded[loaded.Count - 1]);
@@ -234,6 +236,7 @@ public class KingdomTests
         Assert.Equal(typeof(ClassFighter), carrier.ClassChoice);
         Assert.Equal(new List<BuildingSlot> { potion }, carrier.Preparations);
         Assert.Equal(100 - potion.Cost, KingdomManager.kingdom.Gold);
+        Assert.Equal(0, carrier.ShopCount + carrier.EnemyTypes.Count);
     }
 
     [Fact]
