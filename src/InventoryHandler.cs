@@ -36,13 +36,14 @@ public class InventoryHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// Items that cannot be used now are left alone.
+	/// Items that cannot be used now are left alone; a used one's slot shows its charges left.
 	/// </summary>
 	public virtual void ProcessGameEvent(InventoryTryUseItemEvent _event)
 	{
 		if (_event.item != null && _event.item.CanUseNow())
 		{
 			_event.item.UseItem();
+			EventManager.AddEvent(new UIRefreshTabPanelsEvent());
 		}
 	}
 

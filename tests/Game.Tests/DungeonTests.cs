@@ -254,7 +254,7 @@ public class DungeonTests
         Assert.Equal(2, GameManager.gridManager.GridStack.Count);
     }
 
-    // J41 (use and hotkey): a click on its slot, hovered first, uses the health potion, whose last charge leaves the inventory; so does the "p" hotkey.
+    // J41 (use and hotkey): a click on its slot, hovered first, uses the health potion, whose last charge leaves the inventory; so does the "p" hotkey, the slot showing the charges left.
     [Fact]
     public void TheHotkeyUsesAnItemFromTheInventory()
     {
@@ -268,9 +268,20 @@ public class DungeonTests
         Frame();
         Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
         player.Inventory.AddItem(new HealthPotionItem());
+        player.Inventory.AddItem(new HealthPotionItem());
+        player.Inventory.AddItem(new HealthPotionItem());
+        EventManager.AddEvent(new UIRefreshTabPanelsEvent());
+        Frame();
         Input.typed = "p";
         Frame();
         Frame();
+        Assert.Contains(Engine.objects, o => o.activeInHierarchy && o.GetComponent<TextMeshBase>() != null && o.GetComponent<TextMeshBase>().Text == "2");
+        for (int i = 0; i < 2; i++)
+        {
+            Input.typed = "p";
+            Frame();
+            Frame();
+        }
         Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
     }
 
