@@ -203,9 +203,10 @@ public class KingdomStateHandler : GameEventHandler
 		{
 			return;
 		}
-		// A daily played before leaves its shops and monsters in the carrier; a kingdom run has the dungeon's own.
+		// A daily played before leaves its shops and monsters in the carrier; a kingdom run has the dungeon's own,
+		// its shops selling no vetoed item.
 		carrier.ShopCount = 0;
-		carrier.ShopItemTypes.Clear();
+		carrier.ShopItemTypes = carrier.itemTier1.FindAll(type => !KingdomManager.kingdom.VetoItems.Contains(type));
 		carrier.PotionItemTypes.Clear();
 		carrier.EnemyTypes.Clear();
 		carrier.BossTypes.Clear();

@@ -23,6 +23,8 @@ public class PreparationHandler : GameEventHandler
 		typeList.Add(typeof(DragLockerableItemEvent));
 		typeList.Add(typeof(DragSlotReleaseEvent));
 		typeList.Add(typeof(RealeaseOnLockerEvent));
+		typeList.Add(typeof(DragVetoSlotReleaseEvent));
+		typeList.Add(typeof(RealeaseOnVetoSlotEvent));
 	}
 
 	private static BuildingBase Guild()
@@ -163,6 +165,26 @@ public class PreparationHandler : GameEventHandler
 	public virtual void ProcessGameEvent(RealeaseOnLockerEvent _event)
 	{
 		EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, _event.GetType()));
+		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	/// <summary>
+	/// A shop item dropped on a veto slot of the Bazaar's card is vetoed in that slot.
+	/// </summary>
+	public virtual void ProcessGameEvent(DragVetoSlotReleaseEvent _event)
+	{
+		if (draggedItem == null)
+		{
+			return;
+		}
+		int index = _event.panel.slotButtons.IndexOf(_event.button);
+		EventManager.AddEvent(new VetoItemEvent(draggedItem.GetType(), index));
+		EventManager.AddEvent(new RealeaseOnVetoSlotEvent(index, _event.panel));
+		draggedItem = null;
+	}
+
+	public virtual void ProcessGameEvent(RealeaseOnVetoSlotEvent _event)
+	{
 		KingdomManager.interfaceManager.RefreshPanels();
 	}
 

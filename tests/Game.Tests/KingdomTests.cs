@@ -354,6 +354,33 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J20_AShopItemDraggedOntoAVetoSlotIsNotSoldInAKingdomRun()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl3)));
+        save.kingdomBuilderList.Add(new AddVetoSlotEvent());
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
+        Return(save);
+        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<Bazaar_lvl3>()));
+        Frames(30);
+        BuildingPanel_Veto panel = GameObject.Find("BuildingPanel_Veto").GetComponent<BuildingPanel_Veto>();
+        panel.GetComponentsInChildren<PrepOverlayButton>()[0].FireEvent(InputEventType.MouseDrag);
+        panel.slotButtons[0].FireEvent(InputEventType.MouseDragRelease);
+        Frames(5);
+        Assert.Equal(typeof(HealthPotionItem), KingdomManager.kingdom.VetoItems[0]);
+        Assert.Contains(new FileIO().LoadProfile("kingdom-tests").KingdomBuilderList, e => e is VetoItemEvent);
+        Engine.sceneLoader = name => { };
+        DungeonBuildingBase dungeon = KingdomManager.kingdom.Dungeons[0];
+        EventManager.AddEvent(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, true));
+        EventManager.AddEvent(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+        EventManager.AddEvent(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+        EventManager.AddEvent(new GoPlayEvent());
+        Frames(5);
+        Assert.Equal(InfoCarrier.GetInfoCarrier().itemTier1.Count - 1, InfoCarrier.GetInfoCarrier().ShopItemTypes.Count);
+        Assert.DoesNotContain(typeof(HealthPotionItem), InfoCarrier.GetInfoCarrier().ShopItemTypes);
+    }
+
+    [Fact]
     public void J28_AFinishedRunIsKeptWithItsDungeonAndReadBack()
     {
         SaveData save = new SaveData();
