@@ -7,6 +7,11 @@ public class KingdomTests
 {
     public KingdomTests()
     {
+        Clean();
+    }
+
+    internal static void Clean()
+    {
         // Nothing other tests left behind: their objects go, and a fresh InfoCarrier is kept as startup keeps it.
         foreach (GameObject go in Engine.objects.ToArray())
         {
@@ -25,7 +30,7 @@ public class KingdomTests
         }
     }
 
-    static void Enter(SaveData _save)
+    internal static void Enter(SaveData _save)
     {
         Engine.sceneLoader = name =>
         {
@@ -38,7 +43,7 @@ public class KingdomTests
     }
 
     // A kingdom entered on coming back from a run: no intro toast holds the buildings' setup back.
-    static void Return(SaveData _save)
+    internal static void Return(SaveData _save)
     {
         _save.profileName = "kingdom-tests";
         InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = true;
@@ -47,7 +52,7 @@ public class KingdomTests
         Frames(100);
     }
 
-    static void Frames(int _n)
+    internal static void Frames(int _n)
     {
         for (int i = 0; i < _n; i++)
         {
@@ -56,7 +61,7 @@ public class KingdomTests
         }
     }
 
-    static void Click(GameObject _target)
+    internal static void Click(GameObject _target)
     {
         Input.mouse = Camera.main.WorldToScreenPoint(_target.GetComponent<Collider>().bounds.center);
         Input.SetButton(0, true);

@@ -1,52 +1,20 @@
 using UnityEngine;
 using Xunit;
+using static KingdomTests;
 
 // The dungeon info cards on the kingdom's map, in a kingdom entered on coming back from a run.
 public class MapInfoTests
 {
     public MapInfoTests()
     {
-        foreach (GameObject go in Engine.objects.ToArray())
-        {
-            go.keepOnLoad = false;
-        }
-        Engine.sceneLoader = null;
-        Engine.LoadNow("");
-        Object.DontDestroyOnLoad(new GameObject("InfoCarrier").AddComponent<InfoCarrier>().gameObject);
+        Clean();
         SaveData save = new SaveData();
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
         save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
         save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(HalflingDungeon_Building)));
-        Engine.sceneLoader = name =>
-        {
-            new GameObject("Main Camera").AddComponent<Camera>();
-            new GameObject("KingdomManager").AddComponent<KingdomManager>();
-        };
-        InfoCarrier.GetInfoCarrier().SaveData = save;
-        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = true;
-        Engine.LoadNow("KingdomScene");
-        Frames(150);
-        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = false;
+        Return(save);
         EventManager.AddEvent(new SetStateEvent(KingdomState.Map));
         Frames(2);
-    }
-
-    static void Frames(int _n)
-    {
-        for (int i = 0; i < _n; i++)
-        {
-            Engine.Frame();
-            Input.EndFrame();
-        }
-    }
-
-    static void Click(GameObject _target)
-    {
-        Input.mouse = Camera.main.WorldToScreenPoint(_target.GetComponent<Collider>().bounds.center);
-        Input.SetButton(0, true);
-        Frames(1);
-        Input.SetButton(0, false);
-        Frames(5);
     }
 
     // The card's texts, or null while it is parked off the screen.

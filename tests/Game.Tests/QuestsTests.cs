@@ -1,49 +1,14 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static KingdomTests;
 
 // Kingdom quests, advisor hands and a restarted run's record, in the kingdom scene as the Player builds it.
 public class QuestsTests
 {
     public QuestsTests()
     {
-        foreach (GameObject go in Engine.objects.ToArray())
-        {
-            go.keepOnLoad = false;
-        }
-        Engine.sceneLoader = null;
-        Engine.LoadNow("");
-        Object.DontDestroyOnLoad(new GameObject("InfoCarrier").AddComponent<InfoCarrier>().gameObject);
-        if (System.IO.Directory.Exists(FileIO.ProfileFolder("quests-tests")))
-        {
-            System.IO.Directory.Delete(FileIO.ProfileFolder("quests-tests"), true);
-        }
-    }
-
-    // A kingdom entered on coming back from a run, so no intro toast holds the buildings back.
-    static void Return(SaveData _save)
-    {
-        _save.profileName = "quests-tests";
-        Engine.sceneLoader = name =>
-        {
-            new GameObject("Main Camera").AddComponent<Camera>();
-            new GameObject("KingdomManager").AddComponent<KingdomManager>();
-        };
-        InfoCarrier.GetInfoCarrier().SaveData = _save;
-        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = true;
-        Engine.LoadNow("KingdomScene");
-        Frames(30);
-        InfoCarrier.GetInfoCarrier().ReturnedFromDungeon = false;
-        Frames(200);
-    }
-
-    static void Frames(int _n)
-    {
-        for (int i = 0; i < _n; i++)
-        {
-            Engine.Frame();
-            Input.EndFrame();
-        }
+        Clean();
     }
 
     static UIShowAdvisorHandPanelEvent Hands(List<GameEvent> _onClose)
@@ -114,8 +79,8 @@ public class QuestsTests
         new GameObject("Main Camera").AddComponent<Camera>();
         InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
         carrier.SaveData = new SaveData();
-        carrier.SaveData.profileName = "quests-tests";
-        carrier.ProfileName = "quests-tests";
+        carrier.SaveData.profileName = "kingdom-tests";
+        carrier.ProfileName = "kingdom-tests";
         carrier.Preparations = new List<BuildingSlot>();
         carrier.ClassChoice = typeof(ClassFighter);
         carrier.RaceChoice = typeof(RaceHuman);
@@ -124,7 +89,7 @@ public class QuestsTests
         EventManager.AddHandler(new SaveLoadHandler());
         EventManager.AddEvent(new RestartRunEvent(false, false));
         Frames(2);
-        DungeonRunSaveData run = DungeonRunParser.ParseDungeonRunString(System.IO.File.ReadAllText(System.IO.Directory.GetFiles(FileIO.RunFolder("quests-tests"))[0]));
+        DungeonRunSaveData run = DungeonRunParser.ParseDungeonRunString(System.IO.File.ReadAllText(System.IO.Directory.GetFiles(FileIO.RunFolder("kingdom-tests"))[0]));
         Assert.True(run.Escape);
         Assert.Equal(typeof(TutorialDungeon01), run.DungeonType.Type);
         Assert.Empty(carrier.DungeonRunUploadQueue);
