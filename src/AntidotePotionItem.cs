@@ -6,27 +6,16 @@ using UnityEngine;
 public class AntidotePotionItem : PotionBaseItem
 {
     public AntidotePotionItem () 
-        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_AntidotePotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped)
+        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_AntidotePotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.Lockerable)
     {
-        this.itemType |= InventoryItemType.Lockerable;
         this.description = TextManager.getTextManager().GetText("InvItemDescription_AntidotePotion");
         this.explanation = TextManager.getTextManager().GetText("InvItemExplanation_AntidotePotion");
         this.SetAllSpriteNumbers(17410);
-
-        this.usable = true;
-        this.Charges = 1;
-        this.ConvertPerCharge = true;
-        this.valuePerCharge = this.val;
-
-        this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
     }
 
     public override void UseItem () {
         this.SpendCharge();
-
         EventManager.AddHandler(new PlayerAntidoteHandler());
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
-
-        base.UseItem();
+        this.FinishQuaff();
     }
 }

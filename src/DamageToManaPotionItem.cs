@@ -6,27 +6,16 @@ using UnityEngine;
 public class DamageToManaPotionItem : PotionBaseItem
 {
     public DamageToManaPotionItem () 
-        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_DamageToManaPotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped)
+        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_DamageToManaPotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.Lockerable)
     {
-        this.itemType |= InventoryItemType.Lockerable;
         this.description = TextManager.getTextManager().GetText("InvItemDescription_DamageToManaPotion");
         this.explanation = TextManager.getTextManager().GetText("InvItemExplanation_DamageToManaPotion");
         this.SetAllSpriteNumbers(17413);
-
-        this.usable = true;
-        this.Charges = 1;
-        this.ConvertPerCharge = true;
-        this.valuePerCharge = this.val;
-
-        this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
     }
 
     public override void UseItem () {
         this.SpendCharge();
-
         EventManager.AddHandler(new DamageToManaHandler());
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
-
-        base.UseItem();
+        this.FinishQuaff();
     }
 }

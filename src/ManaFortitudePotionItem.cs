@@ -6,29 +6,18 @@ using UnityEngine;
 public class ManaFortitudePotionItem : PotionBaseItem
 {
     public ManaFortitudePotionItem () 
-        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_ManaFortitudePotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped)
+        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_ManaFortitudePotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.Lockerable)
     {
-        this.itemType |= InventoryItemType.Lockerable;
         this.description = TextManager.getTextManager().GetText("InvItemDescription_ManaFortitudePotion");
         this.explanation = TextManager.getTextManager().GetText("InvItemExplanation_ManaFortitudePotion");
         this.SetAllSpriteNumbers(17416);
         this.RemovedEffects.AddEffect(typeof(ManaBurnEffect));
-
-        this.usable = true;
-        this.Charges = 1;
-        this.ConvertPerCharge = true;
-        this.valuePerCharge = this.val;
-
-        this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
     }
 
     public override void UseItem () {
         this.SpendCharge();
-
         owner.Effects.RemoveEffect(typeof(ManaBurnEffect));
         owner.ManaMax += 1;
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
-
-        base.UseItem();
+        this.FinishQuaff();
     }
 }

@@ -7,22 +7,12 @@ public class ManaPotionItem : PotionBaseItem
     {
         this.description = TextManager.getTextManager().GetText("InvItemDescription_ManaPotion");
         this.SetAllSpriteNumbers(17409);
-
-        this.usable = true;
-        this.Charges = 1;
-        this.ConvertPerCharge = true;
-        this.valuePerCharge = this.val;
-
-        this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
     }
 
     public override void UseItem () {
         this.SpendCharge();
-
         EventManager.AddEvent(new QuaffManaPotionEvent(owner, 1));
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
-
-        base.UseItem();
+        this.FinishQuaff();
     }
 
     public override void MouseOverItem () {

@@ -9,6 +9,13 @@ public class PotionBaseItem : InventoryItem
     public PotionBaseItem (int _value, int _conversionValue, string _name, string _spriteName, InventoryItemType _itemType)
         : base(_value, _conversionValue, _name, _spriteName, _itemType)
     {
+        // One charge worth the full value, drunk by the player or dragged onto a target.
+        this.usable = true;
+        this.Charges = 1;
+        this.ConvertPerCharge = true;
+        this.valuePerCharge = this.val;
+
+        this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
     }
 
     /// <summary>
@@ -24,6 +31,15 @@ public class PotionBaseItem : InventoryItem
     }
 
     public override void UseItem () {
+        EventManager.AddEvent(new QuaffAnyPotionEvent(owner, this));
+        base.UseItem();
+    }
+
+    /// <summary>
+    /// Ends a potion's own UseItem after its charge and effect: the quaff sound, then the announcement above.
+    /// </summary>
+    protected void FinishQuaff () {
+        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
         EventManager.AddEvent(new QuaffAnyPotionEvent(owner, this));
         base.UseItem();
     }

@@ -6,27 +6,16 @@ using UnityEngine;
 public class StrengthPotionItem : PotionBaseItem
 {
     public StrengthPotionItem () 
-        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_StrengthPotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped)
+        : base(10, 10, TextManager.getTextManager().GetText("InvItemName_StrengthPotion"), "textures/Bang", InventoryItemType.Key | InventoryItemType.Dropped | InventoryItemType.Lockerable)
     {
-        this.itemType |= InventoryItemType.Lockerable;
         this.description = TextManager.getTextManager().GetText("InvItemDescription_StrengthPotion");
         this.explanation = TextManager.getTextManager().GetText("InvItemExplanation_StrengthPotion");
         this.SetAllSpriteNumbers(17415);
-
-        this.usable = true;
-        this.Charges = 1;
-        this.ConvertPerCharge = true;
-        this.valuePerCharge = this.val;
-
-        this.useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Targeted;
     }
 
     public override void UseItem () {
         this.SpendCharge();
-
         EventManager.AddHandler(new ManaStrengthHandler());
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
-
-        base.UseItem();
+        this.FinishQuaff();
     }
 }
