@@ -32,12 +32,7 @@ public class DeathProtectionGlyph : GlyphItem
     }
 
     public override void UseItem () {
-        int cost = owner.CalcManaCost(this.manaCost);
-        if (owner.Mana < cost) {
-            EventManager.AddEvent(new NotEnoughManaEvent(owner, this));
-            return;
-        }
-        owner.Mana -= cost;
-        EventManager.AddHandler(new PlayerDeathProtectionHandler());
+        if (this.PayMana())
+            EventManager.AddHandler(new PlayerDeathProtectionHandler());
     }
 }

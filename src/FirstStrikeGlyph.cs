@@ -31,12 +31,7 @@ public class FirstStrikeGlyph : GlyphItem
     }
 
     public override void UseItem () {
-        int cost = owner.CalcManaCost(this.manaCost);
-        if (owner.Mana < cost) {
-            EventManager.AddEvent(new NotEnoughManaEvent(owner, this));
-            return;
-        }
-        owner.Mana -= cost;
-        owner.Effects.AddEffect(typeof(OnceOffFirstStrikeEffect));
+        if (this.PayMana())
+            owner.Effects.AddEffect(typeof(OnceOffFirstStrikeEffect));
     }
 }

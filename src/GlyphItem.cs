@@ -66,4 +66,18 @@ public class GlyphItem : InventoryItem
         }
         base.UseItem();
     }
+
+    /// <summary>
+    /// For glyphs that act at once on use: takes the mana cost from the owner, or raises
+    /// NotEnoughManaEvent and answers false when the owner has too little.
+    /// </summary>
+    protected bool PayMana () {
+        int cost = owner.CalcManaCost(this.manaCost);
+        if (owner.Mana < cost) {
+            EventManager.AddEvent(new NotEnoughManaEvent(owner, this));
+            return false;
+        }
+        owner.Mana -= cost;
+        return true;
+    }
 }
