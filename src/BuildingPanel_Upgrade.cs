@@ -7,8 +7,6 @@ public class BuildingPanel_Upgrade : BuildingSubPanel_Base
 {
 	protected static BuildingPanel_Upgrade myPanel;
 
-	protected SpriteBase	headerSprite;
-	protected TextMeshBase	titleText;
 	protected PaperTextButton	upgradeButton;
 	protected SpriteBase	costSprite;
 	protected TextMeshBase	costText;
@@ -17,29 +15,9 @@ public class BuildingPanel_Upgrade : BuildingSubPanel_Base
 	{
 	}
 
-	public override void Update()
-	{
-		base.Update();
-
-		//This is to avoid messy drawing of pixel fonts when text is changed
-		if( stoppedMoving && !normalisedText )
-		{
-			normalisedText = true;
-			titleText.NormalisePosition();
-			headerSprite.NormalisePosition();
-		}
-	}
-
 	public static BuildingPanel_Upgrade CreateNew()
 	{
-		if( myPanel == null )
-		{
-			GameObject go = new GameObject();
-			myPanel = (BuildingPanel_Upgrade)go.AddComponent( typeof( BuildingPanel_Upgrade ) );
-			myPanel.PopulatePanel();
-		}
-		myPanel.transform.localPosition = new Vector3( -100f, -100f, 0f );
-		return myPanel;
+		return ParkShared( ref myPanel );
 	}
 
 	/// <summary>
@@ -47,28 +25,12 @@ public class BuildingPanel_Upgrade : BuildingSubPanel_Base
 	/// </summary>
 	public static BuildingSubPanel_Base CreateNew( BuildingPanel_Base _parent )
 	{
-		if( myPanel == null )
-		{
-			GameObject go = new GameObject();
-			myPanel = (BuildingPanel_Upgrade)go.AddComponent( typeof( BuildingPanel_Upgrade ) );
-			myPanel.PopulatePanel();
-		}
-		myPanel.parentPanel = _parent;
-		myPanel.DestroySidePanel();
-		myPanel.RefreshPanel();
-		return myPanel;
+		return BindShared( ref myPanel, _parent );
 	}
 
 	protected override void PopulatePanel()
 	{
-		headerSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 51207, 6.6666665f, 1.3f );
-		AddChild( headerSprite );
-
-		titleText = TextMeshBase.CreateNew( "fonts/PortCred_20" );
-		titleText.DefaultColor = Color.black;
-		AddChild( titleText );
-		titleText.Text = textManager.GetText( "BuildingPanel_upgrade" );
-		titleText.Width = 5f;
+		CreateTitle( "BuildingPanel_upgrade" );
 
 		upgradeButton = PaperTextButton.CreateNew( 3f, 1f, textManager.GetText( "BuildingPanel_upgrade" ), 0 );
 		AddChild( upgradeButton );
@@ -88,18 +50,6 @@ public class BuildingPanel_Upgrade : BuildingSubPanel_Base
 		LayoutTitle( upgradeButton.transform.localPosition.y + upgradeButton.Height );
 
 		base.PopulatePanel();
-	}
-
-	/// <summary>
-	/// Puts the header above the contents and sizes the paper background to them.
-	/// </summary>
-	protected void LayoutTitle( float _contentTop )
-	{
-		headerSprite.transform.localPosition = new Vector3( Width / 2f - headerSprite.Width / 2f, _contentTop + 0.2f, -0.1f );
-		titleText.transform.localPosition = new Vector3( Width / 2f - titleText.Width / 2f, headerSprite.transform.localPosition.y + headerSprite.Height - 0.23333333f, -0.15f );
-
-		SpriteBase background = SpriteLoader.GetSpriteLoader().CreatePaperSprite( baseWidth, titleText.transform.localPosition.y + 0.3f, 1 );
-		SetBackground( background );
 	}
 
 	public override void RefreshPanel()
@@ -125,9 +75,9 @@ public class BuildingPanel_Upgrade : BuildingSubPanel_Base
 			costText.Text = "!#a#!" + costText.Text;
 		}
 
-		titleText.NormalisePosition();
+		cardTitleText.NormalisePosition();
 		costText.NormalisePosition();
 		costSprite.NormalisePosition();
-		headerSprite.NormalisePosition();
+		cardHeaderSprite.NormalisePosition();
 	}
 }

@@ -8,8 +8,6 @@ public class BuildingPanel_Veto : BuildingSubPanel_Base
 {
 	protected static BuildingPanel_Veto myPanel;
 
-	protected SpriteBase	headerSprite;
-	protected TextMeshBase	titleText;
 	// One button a shop item to drag onto a slot, and one line a veto slot: its button, the vetoed item's name and, for a filled slot, a button to clear it.
 	protected System.Collections.Generic.List<DDGameObject>	rows = new System.Collections.Generic.List<DDGameObject>();
 	// The veto slots' buttons, by slot index.
@@ -19,29 +17,9 @@ public class BuildingPanel_Veto : BuildingSubPanel_Base
 	{
 	}
 
-	public override void Update()
-	{
-		base.Update();
-
-		//This is to avoid messy drawing of pixel fonts when text is changed
-		if( stoppedMoving && !normalisedText )
-		{
-			normalisedText = true;
-			titleText.NormalisePosition();
-			headerSprite.NormalisePosition();
-		}
-	}
-
 	public static BuildingPanel_Veto CreateNew()
 	{
-		if( myPanel == null )
-		{
-			GameObject go = new GameObject();
-			myPanel = (BuildingPanel_Veto)go.AddComponent( typeof( BuildingPanel_Veto ) );
-			myPanel.PopulatePanel();
-		}
-		myPanel.transform.localPosition = new Vector3( -100f, -100f, 0f );
-		return myPanel;
+		return ParkShared( ref myPanel );
 	}
 
 	/// <summary>
@@ -49,55 +27,22 @@ public class BuildingPanel_Veto : BuildingSubPanel_Base
 	/// </summary>
 	public static BuildingSubPanel_Base CreateNew( BuildingPanel_Base _parent )
 	{
-		if( myPanel == null )
-		{
-			GameObject go = new GameObject();
-			myPanel = (BuildingPanel_Veto)go.AddComponent( typeof( BuildingPanel_Veto ) );
-			myPanel.PopulatePanel();
-		}
-		myPanel.parentPanel = _parent;
-		myPanel.DestroySidePanel();
-		myPanel.RefreshPanel();
-		return myPanel;
+		return BindShared( ref myPanel, _parent );
 	}
 
 	protected override void PopulatePanel()
 	{
-		headerSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 51207, 6.6666665f, 1.3f );
-		AddChild( headerSprite );
-
-		titleText = TextMeshBase.CreateNew( "fonts/PortCred_20" );
-		titleText.DefaultColor = Color.black;
-		AddChild( titleText );
-		titleText.Text = textManager.GetText( "BuildingPanel_veto" );
-		titleText.Width = 5f;
+		CreateTitle( "BuildingPanel_veto" );
 
 		LayoutTitle( 1f );
 
 		base.PopulatePanel();
 	}
 
-	/// <summary>
-	/// Puts the header above the contents and sizes the paper background to them.
-	/// </summary>
-	protected void LayoutTitle( float _contentTop )
-	{
-		headerSprite.transform.localPosition = new Vector3( Width / 2f - headerSprite.Width / 2f, _contentTop + 0.2f, -0.1f );
-		titleText.transform.localPosition = new Vector3( Width / 2f - titleText.Width / 2f, headerSprite.transform.localPosition.y + headerSprite.Height - 0.23333333f, -0.15f );
-
-		SpriteBase background = SpriteLoader.GetSpriteLoader().CreatePaperSprite( baseWidth, titleText.transform.localPosition.y + 0.3f, 1 );
-		SetBackground( background );
-	}
-
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		foreach( DDGameObject row in rows )
-		{
-			RemoveChild( row );
-			row.Destroy();
-		}
-		rows.Clear();
+		ClearRows( rows );
 		slotButtons.Clear();
 
 		// The items the dungeon shops draw from, three a row as the locker lays out its loot.

@@ -18,14 +18,7 @@ public class DungeonPanel_Classes : BuildingSubPanel_Base
 	/// </summary>
 	public static DungeonPanel_Classes CreateNew()
 	{
-		if (myPanel == null)
-		{
-			GameObject go = new GameObject();
-			myPanel = (DungeonPanel_Classes)go.AddComponent(typeof(DungeonPanel_Classes));
-			myPanel.PopulatePanel();
-		}
-		myPanel.transform.localPosition = new Vector3(-100, -100, 0);
-		return myPanel;
+		return ParkShared(ref myPanel);
 	}
 
 	/// <summary>
@@ -41,16 +34,8 @@ public class DungeonPanel_Classes : BuildingSubPanel_Base
 
 	protected override void PopulatePanel()
 	{
-		titleText = TextMeshBase.CreateNew("fonts/PortCred_20");
-		AddChild(titleText);
-		titleText.DefaultColor = Color.black;
-		titleText.Text = textManager.GetText("DungeonPanel_Classes_title");
-		titleText.Width = 5f;
-
-		bodyText = TextMeshBase.CreateNew("fonts/Arial 24");
-		AddChild(bodyText);
-		bodyText.DefaultColor = new Color(0.24f, 0.12f, 0f);
-		bodyText.Width = 8f;
+		titleText = CreateTitleText("DungeonPanel_Classes_title");
+		bodyText = CreateBodyText();
 
 		base.PopulatePanel();
 	}
@@ -61,9 +46,7 @@ public class DungeonPanel_Classes : BuildingSubPanel_Base
 		foreach (Type classType in dungeon.WinningClasses)
 			text += ((PlayerClass)InstanceBuilder.Build(classType)).Name + "\n";
 		bodyText.Text = text.TrimEnd('\n');
-		bodyText.transform.localPosition = new Vector3(0.5f, 0.3f + bodyText.Height, -0.1f);
-		titleText.transform.localPosition = new Vector3(Width / 2f - titleText.Width / 2f, bodyText.transform.localPosition.y + titleText.Height + 0.2f, -0.15f);
-		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(baseWidth, titleText.transform.localPosition.y + 0.3f, 1));
+		LayoutBody(titleText, bodyText);
 		base.RefreshPanel();
 	}
 }

@@ -17,14 +17,7 @@ public class DungeonPanel_Details : BuildingSubPanel_Base
 	/// </summary>
 	public static DungeonPanel_Details CreateNew()
 	{
-		if (myPanel == null)
-		{
-			GameObject go = new GameObject();
-			myPanel = (DungeonPanel_Details)go.AddComponent(typeof(DungeonPanel_Details));
-			myPanel.PopulatePanel();
-		}
-		myPanel.transform.localPosition = new Vector3(-100, -100, 0);
-		return myPanel;
+		return ParkShared(ref myPanel);
 	}
 
 	/// <summary>
@@ -40,16 +33,8 @@ public class DungeonPanel_Details : BuildingSubPanel_Base
 
 	protected override void PopulatePanel()
 	{
-		titleText = TextMeshBase.CreateNew("fonts/PortCred_20");
-		AddChild(titleText);
-		titleText.DefaultColor = Color.black;
-		titleText.Text = textManager.GetText("DungeonPanel_Details_title");
-		titleText.Width = 5f;
-
-		bodyText = TextMeshBase.CreateNew("fonts/Arial 24");
-		AddChild(bodyText);
-		bodyText.DefaultColor = new Color(0.24f, 0.12f, 0f);
-		bodyText.Width = 8f;
+		titleText = CreateTitleText("DungeonPanel_Details_title");
+		bodyText = CreateBodyText();
 
 		base.PopulatePanel();
 	}
@@ -57,9 +42,7 @@ public class DungeonPanel_Details : BuildingSubPanel_Base
 	public override void RefreshPanel()
 	{
 		bodyText.Text = dungeon.Description + "\n" + textManager.GetText("DungeonPanel_Runs") + " " + dungeon.DungeonRuns.Count;
-		bodyText.transform.localPosition = new Vector3(0.5f, 0.3f + bodyText.Height, -0.1f);
-		titleText.transform.localPosition = new Vector3(Width / 2f - titleText.Width / 2f, bodyText.transform.localPosition.y + titleText.Height + 0.2f, -0.15f);
-		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(baseWidth, titleText.transform.localPosition.y + 0.3f, 1));
+		LayoutBody(titleText, bodyText);
 		base.RefreshPanel();
 	}
 }

@@ -18,14 +18,7 @@ public class DungeonPanel_Header : BuildingSubPanel_Base
 	/// </summary>
 	public static DungeonPanel_Header CreateNew()
 	{
-		if (myPanel == null)
-		{
-			GameObject go = new GameObject();
-			myPanel = (DungeonPanel_Header)go.AddComponent(typeof(DungeonPanel_Header));
-			myPanel.PopulatePanel();
-		}
-		myPanel.transform.localPosition = new Vector3(-100, -100, 0);
-		return myPanel;
+		return ParkShared(ref myPanel);
 	}
 
 	/// <summary>
@@ -42,11 +35,7 @@ public class DungeonPanel_Header : BuildingSubPanel_Base
 
 	protected override void PopulatePanel()
 	{
-		titleText = TextMeshBase.CreateNew("fonts/PortCred_20");
-		AddChild(titleText);
-		titleText.DefaultColor = Color.black;
-		titleText.Text = textManager.GetText("DungeonPanel_Header_title");
-		titleText.Width = 5f;
+		titleText = CreateTitleText("DungeonPanel_Header_title");
 
 		helpButton = PaperTextButton.CreateNew(2f, 0.8f, textManager.GetText("DungeonPanel_Help"));
 		AddChild(helpButton);

@@ -16,28 +16,13 @@ public class QuestPanel_Header : BuildingSubPanel_Base
 	/// </summary>
 	public static QuestPanel_Header CreateNew()
 	{
-		if (myPanel == null)
-		{
-			GameObject go = new GameObject();
-			myPanel = (QuestPanel_Header)go.AddComponent(typeof(QuestPanel_Header));
-			myPanel.PopulatePanel();
-		}
-		myPanel.transform.localPosition = new Vector3(-100, -100, 0);
-		return myPanel;
+		return ParkShared(ref myPanel);
 	}
 
 	protected override void PopulatePanel()
 	{
-		titleText = TextMeshBase.CreateNew("fonts/PortCred_20");
-		AddChild(titleText);
-		titleText.DefaultColor = Color.black;
-		titleText.Text = textManager.GetText("QuestPanel_Header_title");
-		titleText.Width = 5f;
-
-		descText = TextMeshBase.CreateNew("fonts/Arial 24");
-		AddChild(descText);
-		descText.DefaultColor = new Color(0.24f, 0.12f, 0f);
-		descText.Width = 8f;
+		titleText = CreateTitleText("QuestPanel_Header_title");
+		descText = CreateBodyText();
 
 		base.PopulatePanel();
 	}
