@@ -108,10 +108,16 @@ public class KingdomStateHandler : GameEventHandler
 		EventManager.AddEvent(new SetStateEvent(KingdomState.Building));
 	}
 
+	/// <summary>
+	/// The run panel's buttons turn auto advance off for this setup; only its toggle changes the saved choice.
+	/// </summary>
 	public virtual void ProcessGameEvent(SetAutoAdvanceEvent _event)
 	{
 		KingdomManager.kingdom.AutoAdvance = _event.autoAdvance;
-		InfoCarrier.GetInfoCarrier().SaveData.autoAdvance = _event.autoAdvance;
+		if (_event.fromToggle)
+		{
+			InfoCarrier.GetInfoCarrier().SaveData.autoAdvance = _event.autoAdvance;
+		}
 	}
 
 	/// <summary>

@@ -245,6 +245,19 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J24_TheMapButtonStopsAutoAdvanceForThisSetupButTheSaveKeepsTheToggledChoice()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        Return(save);
+        CurrentCharPanel panel = KingdomManager.interfaceManager.CharInfoPanel;
+        Click(panel.autoAdvanceButton.gameObject);
+        Click(panel.mapButton.gameObject);
+        Assert.False(KingdomManager.kingdom.AutoAdvance);
+        Assert.True(KingdomManager.GetKingdomSaveData().autoAdvance);
+    }
+
+    [Fact]
     public void J21_ThePrepWindowOfABuildingTakesItsSlotAndDropsItAgain()
     {
         SaveData save = new SaveData();
