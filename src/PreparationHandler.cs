@@ -79,6 +79,7 @@ public class PreparationHandler : GameEventHandler
 		if (locker != null)
 		{
 			locker.Item = (InventoryItem)InstanceBuilder.Build(_event.newItemType.Type);
+			guild.SetupPrepOverlayButtons();
 		}
 	}
 
@@ -156,6 +157,7 @@ public class PreparationHandler : GameEventHandler
 		InventoryItem replaced = _event.slot.Item;
 		_event.slot.Item = draggedItem;
 		draggedItem = null;
+		_event.building.SetupPrepOverlayButtons();
 		EventManager.AddEvent(new RealeaseOnLockerEvent(_event.building.Slots.IndexOf(_event.slot), _event.panel, replaced));
 	}
 

@@ -334,6 +334,22 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J19_ALoadedOrStoredLockerItemCanBeChosenAsAPreparation()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.LockerItems.Add(new TypeWrapper(typeof(FineSwordItem)));
+        Return(save);
+        BuildingBase guild = KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>();
+        EventManager.AddEvent(new DragLockerableItemEvent(new TowerShieldItem(), null));
+        EventManager.AddEvent(new DragSlotReleaseEvent(guild.Slots[1], guild, null));
+        Frames(5);
+        System.Type[] prepItems = System.Array.ConvertAll(GameObject.Find("LayerButton_AdventurersGuild").GetComponentsInChildren<PrepOverlayToggleButton>(), b => b.itemType);
+        Assert.Contains(typeof(FineSwordItem), prepItems);
+        Assert.Contains(typeof(TowerShieldItem), prepItems);
+    }
+
+    [Fact]
     public void J20_AVetoedShopItemIsKeptUntilCleared()
     {
         SaveData save = new SaveData();
