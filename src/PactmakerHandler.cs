@@ -35,43 +35,41 @@ public class PactmakerHandler : BaseGodHandler
 
 	public virtual void ProcessGameEvent(BoonAlchemistPactEvent _event)
 	{
-		TakeBoon(_event);
-		pact = typeof(TriggerAlchemistPactEvent);
-		EventManager.AddEvent(new PactAcceptEvent(_event.god));
+		AcceptPact(_event, typeof(TriggerAlchemistPactEvent));
 	}
 
 	public virtual void ProcessGameEvent(BoonBodyPactEvent _event)
 	{
-		TakeBoon(_event);
-		pact = typeof(TriggerBodyPactEvent);
-		EventManager.AddEvent(new PactAcceptEvent(_event.god));
+		AcceptPact(_event, typeof(TriggerBodyPactEvent));
 	}
 
 	public virtual void ProcessGameEvent(BoonMindPactEvent _event)
 	{
-		TakeBoon(_event);
-		pact = typeof(TriggerMindPactEvent);
-		EventManager.AddEvent(new PactAcceptEvent(_event.god));
+		AcceptPact(_event, typeof(TriggerMindPactEvent));
 	}
 
 	public virtual void ProcessGameEvent(BoonScholarPactEvent _event)
 	{
-		TakeBoon(_event);
-		pact = typeof(TriggerScholarPactEvent);
-		EventManager.AddEvent(new PactAcceptEvent(_event.god));
+		AcceptPact(_event, typeof(TriggerScholarPactEvent));
 	}
 
 	public virtual void ProcessGameEvent(BoonSpiritPactEvent _event)
 	{
-		TakeBoon(_event);
-		pact = typeof(TriggerSpiritPactEvent);
-		EventManager.AddEvent(new PactAcceptEvent(_event.god));
+		AcceptPact(_event, typeof(TriggerSpiritPactEvent));
 	}
 
 	public virtual void ProcessGameEvent(BoonWarriorPactEvent _event)
 	{
+		AcceptPact(_event, typeof(TriggerWarriorPactEvent));
+	}
+
+	/// <summary>
+	/// A pact boon is taken and its pact, the trigger event, waits to be accepted.
+	/// </summary>
+	private void AcceptPact(GodBoonEvent _event, Type _pact)
+	{
 		TakeBoon(_event);
-		pact = typeof(TriggerWarriorPactEvent);
+		pact = _pact;
 		EventManager.AddEvent(new PactAcceptEvent(_event.god));
 	}
 

@@ -6,7 +6,6 @@ using UnityEngine;
 public class QuestPanel_Reward : BuildingSubPanel_Base
 {
 	protected TextMeshBase titleText;
-	protected TextMeshBase descText;
 
 	private static QuestPanel_Reward myPanel;
 
@@ -22,20 +21,7 @@ public class QuestPanel_Reward : BuildingSubPanel_Base
 	protected override void PopulatePanel()
 	{
 		titleText = CreateTitleText("QuestPanel_Reward_title");
-		descText = CreateBodyText();
 
 		base.PopulatePanel();
-	}
-
-	/// <summary>
-	/// Shows the quest chosen for the next run.
-	/// </summary>
-	public override void RefreshPanel()
-	{
-		QuestBase quest = InfoCarrier.GetInfoCarrier().ActiveQuest;
-		descText.Text = quest == null ? string.Empty : quest.Reward.ToString();
-		descText.transform.localPosition = new Vector3(0.5f, 0.3f + descText.Height, -0.1f);
-		titleText.transform.localPosition = new Vector3(0.5f, descText.transform.localPosition.y + 0.2f + titleText.Height, -0.1f);
-		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(baseWidth, titleText.transform.localPosition.y + 0.3f, 1));
 	}
 }

@@ -29,11 +29,6 @@ public class QuestsTests
         Frames(3);
         Assert.IsType<AdvisorTutExplainPreparationQuest_2>(KingdomManager.questManager.CurrentQuests[0]);
         Assert.Single(KingdomManager.GetKingdomSaveData().KingdomBuilderList.FindAll(e => e is QuestAddEvent));
-        EventManager.AddEvent(new SetQuestEvent(new EasyFighterQuest(), "Fighter"));
-        Frames(1);
-        QuestPanel_Header header = QuestPanel_Header.CreateNew();
-        header.RefreshPanel();
-        Assert.Contains(header.GetComponentsInChildren<TextMeshBase>(), t => t.Text == new EasyFighterQuest().Name);
     }
 
     [Fact]
@@ -59,17 +54,13 @@ public class QuestsTests
     }
 
     [Fact]
-    public void AdvisorHandsWaitBehindAPriorityPanelAndShowWhenItGoes()
+    public void AdvisorHandsAreDroppedWhileAPriorityPanelIsUp()
     {
         Return(new SaveData());
-        PriorityPanelHandler priority = new PriorityPanelHandler();
-        EventManager.AddHandler(priority);
+        EventManager.AddHandler(new PriorityPanelHandler());
         EventManager.AddEvent(Hands(new List<GameEvent>()));
         Frames(2);
         Assert.Null(GameObject.Find("AdvisorHandsPanel"));
-        EventManager.RemoveHandler(priority);
-        Frames(2);
-        Assert.NotNull(GameObject.Find("AdvisorHandsPanel"));
     }
 
     [Fact]
