@@ -28,6 +28,8 @@ public class ScoreHandler : GameEventHandler
 		typeList.Add(typeof(EnemyDeathEvent));
 		typeList.Add(typeof(LevelUpEvent));
 		typeList.Add(typeof(ExperienceEvent));
+		typeList.Add(typeof(PlayerDealMeleeDamageEvent));
+		typeList.Add(typeof(PlayerDealSpellDamageEvent));
 		typeList.Add(typeof(DungeonDeathExitEvent));
 		typeList.Add(typeof(DungeonExitEvent));
 		typeList.Add(typeof(UIIncreaseGoldTextValue));
@@ -62,6 +64,21 @@ public class ScoreHandler : GameEventHandler
 	{
 		scoreData.totalXP += _event.experience;
 		scoreData.bonusXP += _event.bonusExperience;
+	}
+
+	/// <summary>
+	/// Each melee strike is an attack; its damage and a spell's add to the damage dealt.
+	/// </summary>
+	public virtual void ProcessGameEvent(PlayerDealMeleeDamageEvent _event)
+	{
+		scoreData.numAttacks++;
+		scoreData.totalDamageDealt += _event.damage;
+	}
+
+	public virtual void ProcessGameEvent(PlayerDealSpellDamageEvent _event)
+	{
+		// less the magic resistance the glyph handler takes off
+		scoreData.totalDamageDealt += _event.damage - (_event.applyResist ? Mathf.FloorToInt(_event.damage * _event.enemy.GetMagicResist() / 100f) : 0);
 	}
 
 	/// <summary>
