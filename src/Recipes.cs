@@ -4,6 +4,7 @@
 public static class Recipes
 {
     public static readonly RandomType[] ALL_PLACEMENTS_SEEDED = new RandomType[] {
+        RandomType.Random,
         RandomType.EnemyChoice,
         RandomType.EnemyPlacement,
         RandomType.GlyphPlacement,

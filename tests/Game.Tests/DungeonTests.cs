@@ -54,6 +54,23 @@ public class DungeonTests
         Assert.NotNull(GameObject.Find("InterfaceManager"));
     }
 
+    // J32: the day's seed lays out the daily's level, whatever the player's engine drew before.
+    [Fact]
+    public void J32_TwoPlayersOfOneDayGetTheSameLevel()
+    {
+        string Layout()
+        {
+            Recipe.SetSeed(20261214);
+            Recipe.Set(Recipes.ALL_PLACEMENTS_SEEDED, Recipes.SEEDED_DAILY_CHOICES);
+            UnityEngine.Random.Range(0, 100);
+            Enter(typeof(StartingDungeon01));
+            return GameManager.player.GridPosX + "," + GameManager.player.GridPosY + string.Concat(All((g, x, y) => g.IsPassable(x, y) ? null : x + "," + y + ";"));
+        }
+        string first = Layout();
+        Assert.Equal(first, Layout());
+        Recipe.Set();
+    }
+
     // J35: each dungeon on the map leads to a main dungeon of its own, whose level holds the kinds its name implies.
     [Fact]
     public void EachMapDungeonLeadsToItsOwnMainDungeon()
