@@ -13,6 +13,8 @@ public class DailyLeaderboardWeekdayPanel : DailyLeaderboardPanel
 	protected List<WeekdayLeaderboardEntry> entries;
 	protected List<LeaderboardWeekdayData> data;
 	protected DateTime day;
+	protected PaperTextButton previousDayButton;
+	protected PaperTextButton nextDayButton;
 
 	public static DailyLeaderboardWeekdayPanel CreateNew()
 	{
@@ -30,6 +32,15 @@ public class DailyLeaderboardWeekdayPanel : DailyLeaderboardPanel
 		AddSortButton(DailyLeaderboardHandler.xpColumnName, 15.75f);
 		AddSortButton(DailyLeaderboardHandler.pietyColumnName, 18.25f);
 		AddSortButton(DailyLeaderboardHandler.timeColumnName, 20.75f);
+		// the day before and the day after, within the last week
+		previousDayButton = PaperTextButton.CreateNew(1.5f, 1.5f, "<", 0);
+		previousDayButton.name = "<";
+		AddChild(previousDayButton);
+		previousDayButton.LocalPosition = new Vector3(1f, Height - 2.5f, -0.5f);
+		nextDayButton = PaperTextButton.CreateNew(1.5f, 1.5f, ">", 0);
+		nextDayButton.name = ">";
+		AddChild(nextDayButton);
+		nextDayButton.LocalPosition = new Vector3(Width - 3.5f, Height - 2.5f, -0.5f);
 
 		entries = new List<WeekdayLeaderboardEntry>();
 		for (int i = 0; i < numRows; i++)
@@ -66,6 +77,12 @@ public class DailyLeaderboardWeekdayPanel : DailyLeaderboardPanel
 		headerText.Text = string.Format(TextManager.Text("Leaderboard_DayHeader"), day.ToString("dddd"));
 		base.RefreshPanel();
 		myPositionIndicator.MoveOffScreen();
+		previousDayButton.ClearAllEvents();
+		previousDayButton.AddEvent(InputEventType.MouseRelease, typeof(ChangeLeaderboardDayEvent), dayOffset - 1);
+		previousDayButton.ButtonEnabled = dayOffset > -6;
+		nextDayButton.ClearAllEvents();
+		nextDayButton.AddEvent(InputEventType.MouseRelease, typeof(ChangeLeaderboardDayEvent), dayOffset + 1);
+		nextDayButton.ButtonEnabled = dayOffset < 0;
 		for (int i = 0; i < entries.Count; i++)
 		{
 			if (data != null && i < numRows && i < data.Count)

@@ -223,5 +223,9 @@ public class DailyTests : IClassFixture<DailyServer>, IDisposable
         RunUntil(() => Texts(board.GetComponentsInChildren<WeekdayLeaderboardEntry>()[0]).StartsWith("1|"));
         Assert.StartsWith("1|" + name + "|33|999999|7|", Texts(board.GetComponentsInChildren<WeekdayLeaderboardEntry>()[0]));
         Assert.Equal(DailyLeaderboardHandler.xpColumnName, board.sortColumn);
+        // the day before
+        Array.Find(board.GetComponentsInChildren<PaperTextButton>(), b => b.name == "<").FireEvent(InputEventType.MouseRelease);
+        RunUntil(() => Texts(board).StartsWith(DateTime.Today.AddDays(-1).ToString("dddd") + "|"));
+        Assert.False(board.GetComponentsInChildren<WeekdayLeaderboardEntry>()[0].Visible);
     }
 }
