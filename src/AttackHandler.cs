@@ -93,6 +93,8 @@ public class AttackHandler : GameEventHandler
 		EnemyBase enemy = _event.enemy;
 		enemy.Kill();
 		enemy.ParentLevel.RemoveEnemy(enemy.GridPosX, enemy.GridPosY);
+		if (enemy.IsBoss)
+			EventManager.AddEvent(new CodexAddBossEntryEvent(enemy.GetType().ToString()));
 		if (enemy.DropItem != null)
 			EventManager.AddEvent(new ItemSpawnEvent(enemy.ParentLevel, new GridPos(enemy.GridPosX, enemy.GridPosY), enemy.DropItem));
 		if (_event.player.Effects.CheckEffect(typeof(BloodMagePowerHungryEffect)))

@@ -82,6 +82,14 @@ public class EffectManager
 			existing.Combine(_effect);
 		else
 			effects.Add(_effect);
+		// an effect met on the player or an enemy unlocks its codex text; the player's may complete RoboCop
+		if (owner is PlayerObject)
+		{
+			EventManager.AddEvent(new CodexAddEffectPlayerEntryEvent("EffectCodex_" + _type.Name));
+			EventManager.AddEvent(new TestRoboCopEvent());
+		}
+		else if (owner is EnemyBase)
+			EventManager.AddEvent(new CodexAddEffectEnemyEntryEvent("EffectCodex_" + _type.Name));
 		EffectsChanged();
 	}
 

@@ -60,6 +60,7 @@ public class GodHandler : GameEventHandler
 		EventManager.AddHandler(godHandler);
 		_event.god.ActivateAltar();
 		EventManager.AddEvent(new OnWorshipEvent());
+		EventManager.AddEvent(new CodexAddGodMainEntryEvent(_event.god.GetType()));
 	}
 
 	/// <summary>

@@ -27,5 +27,7 @@ public class GraveStoneHandler : GameEventHandler
 		Vector2 pos = SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _stone.gridX, _stone.gridY);
 		SpeechBubblePanel panel = SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText(_key), null, ImageAlign.left, pos);
 		EventManager.AddEvent(new UIRegisterPopupPanelEvent(panel, 0.3f));
+		// an epitaph read is lore for the codex
+		EventManager.AddEvent(new CodexAddLoreEntryEvent(_key));
 	}
 }

@@ -23,6 +23,8 @@ public class ScoreScreenManager : MonoBehaviour
 				menu.Destroy();
 
 		MainStatPanel mainPanel = MainStatPanel.CreateNew(scoreData);
+		// the run's statistics, its end among them, go to the game server
+		EventManager.AddEvent(new UploadStatAccumulatorEvent());
 		mainPanel.MoveToCenterOfScreen(-3f);
 		PrepStatPanel prepPanel = PrepStatPanel.CreateNew(scoreData);
 		prepPanel.transform.position = mainPanel.transform.position - new Vector3(prepPanel.Width, 0f, 0f);

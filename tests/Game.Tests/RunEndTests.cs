@@ -231,6 +231,60 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.Equal(190, carrier.SaveData.KingdomGold);
     }
 
+    // J83/J33: melee strikes are the attacks; their damage and a spell's are the damage dealt that the score screen shows and the daily uploads.
+    [Fact]
+    public void J83_TheScoreScreenShowsTheDamageDealtAndTheAttacks()
+    {
+        EventManager.AddEvent(new PlayerDealMeleeDamageEvent(GameManager.player, null, 4, false, 0f, null));
+        EventManager.AddEvent(new PlayerDealSpellDamageEvent(GameManager.player, null, 3, false, null));
+        EventManager.AddEvent(new DungeonDeathExitEvent());
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Equal((7, 1), (carrier.ScoreData.totalDamageDealt, carrier.ScoreData.numAttacks));
+        Assert.Contains(Find<MainStatPanel>().GetComponentsInChildren<TextMeshBase>(), t => t.Text == "7");
+    }
+
+    // J84: a boss killed, an effect met by the player or an enemy, a god worshipped and an epitaph read unlock their codex entries.
+    [Fact]
+    public void J84_KillsEffectsWorshipAndEpitaphsUnlockTheirCodexEntries()
+    {
+        EventManager.AddHandler(new AttackHandler());
+        EventManager.AddHandler(new GodHandler());
+        EventManager.AddHandler(new GraveStoneHandler());
+        EnemyBoss boss = new EnemyBoss(10, "Boss", 0, 1f, 1f);
+        boss.Setup();
+        boss.PlaceInGrid(GameManager.gridManager.CurrentGrid, 4, 5);
+        boss.Effects.AddEffect(typeof(SlowedEffect));
+        GameManager.player.Effects.AddEffect(typeof(MightEffect));
+        EventManager.AddEvent(new EnemyDeathEvent(GameManager.player, boss));
+        GodBinlor god = new GodBinlor();
+        EventManager.AddEvent(new WorshipGodEvent(god.HandlerType, god));
+        QuestTrigger stone = new QuestTrigger(typeof(GraveStoneReadEvent01), 3084);
+        stone.PlaceInGrid(GameManager.gridManager.CurrentGrid, 1, 2);
+        EventManager.AddEvent(new GraveStoneReadEvent01(stone));
+        Engine.Frame();
+        Assert.Subset(carrier.CodexEntries, new HashSet<string> { "3|EnemyBoss", "6|EffectCodex_MightEffect", "7|EffectCodex_SlowedEffect", "9|main|GodBinlor", "8|DungeonSign_GraveStone01" });
+    }
+
+    // J86: the score screen sends the run's statistics to the game server.
+    [Fact]
+    public void J86_TheScoreScreenUploadsTheStatistics()
+    {
+        EventManager.AddHandler(new StatsHandler());
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("EnemyKill", "Goblin", 2));
+        System.Environment.SetEnvironmentVariable("GAME_SERVER", DailyServer.address);
+        try
+        {
+            EventManager.AddEvent(new DungeonDeathExitEvent());
+            for (int i = 0; i < 200 && !(carrier.StatsList.ContainsKey("EnemyKill|Goblin") && carrier.StatsList["EnemyKill|Goblin"] == 0); i++) Engine.Frame();
+            Assert.Equal(0, carrier.StatsList["EnemyKill|Goblin"]);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SERVER", null);
+        }
+    }
+
     [Fact]
     public void AProtectedDeathEndsNothing()
     {
@@ -258,7 +312,6 @@ public class RunEndTests : IClassFixture<DailyServer>
             GameManager.player.Effects.AddEffect(typeof(MightEffect));
             GameManager.player.Effects.AddEffect(typeof(DeathProtectionEffect));
             GameManager.player.Effects.AddEffect(typeof(StoneSkinEffect));
-            EventManager.AddEvent(new TestRoboCopEvent());
             Engine.Frame();
             int kills;
             bool robocop;
