@@ -67,6 +67,8 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new CodexHandler());
 		EventManager.AddHandler(new SteamAchievementHandler());
 		EventManager.AddHandler(new ClickHandler());
+		// before the move handler, so the score sees each revealed block before it regenerates
+		EventManager.AddHandler(new ScoreHandler(new ScoreData()));
 		EventManager.AddHandler(new MoveHandler());
 		EventManager.AddHandler(new AttackHandler());
 		EventManager.AddHandler(new EnemyAbilityHandler());
@@ -84,7 +86,6 @@ public class GameManager : MonoBehaviour
 		EventManager.AddHandler(new GlyphHandler());
 		EventManager.AddHandler(new BurnDamageHandler());
 		EventManager.AddHandler(new PlayerDeathHandler());
-		EventManager.AddHandler(new ScoreHandler(new ScoreData()));
 		EventManager.AddHandler(new StatsHandler());
 		EventManager.AddHandler(new DailyRunHandler());
 		EventManager.AddHandler(new GodHandler());

@@ -1,7 +1,7 @@
 using Common;
 
 /// <summary>
-/// Reports how many tiles were explored in the dungeon.
+/// Reports, at a won run's end, how many revealed blocks regenerated health or mana already full.
 /// </summary>
 public class RecordTileWasteEvent : GameEvent
 {

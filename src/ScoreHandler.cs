@@ -30,6 +30,7 @@ public class ScoreHandler : GameEventHandler
 		typeList.Add(typeof(ExperienceEvent));
 		typeList.Add(typeof(PlayerDealMeleeDamageEvent));
 		typeList.Add(typeof(PlayerDealSpellDamageEvent));
+		typeList.Add(typeof(RevealEvent));
 		typeList.Add(typeof(DungeonDeathExitEvent));
 		typeList.Add(typeof(DungeonExitEvent));
 		typeList.Add(typeof(UIIncreaseGoldTextValue));
@@ -79,6 +80,27 @@ public class ScoreHandler : GameEventHandler
 	{
 		// less the magic resistance the glyph handler takes off
 		scoreData.totalDamageDealt += _event.damage - (_event.applyResist ? Mathf.FloorToInt(_event.damage * _event.enemy.GetMagicResist() / 100f) : 0);
+	}
+
+	/// <summary>
+	/// A block revealed on the way regenerates health and mana (after this, by the move handler):
+	/// it is wasted on each that is already full.
+	/// </summary>
+	public virtual void ProcessGameEvent(RevealEvent _event)
+	{
+		if (!_event.regenEnemy)
+		{
+			return;
+		}
+		PlayerObject player = GameManager.player;
+		if (player.Health < player.HealthMax)
+			scoreData.healthTiles++;
+		else
+			scoreData.healthTilesWasted++;
+		if (player.Mana < player.ManaMax)
+			scoreData.manaTiles++;
+		else
+			scoreData.manaTilesWasted++;
 	}
 
 	/// <summary>
@@ -148,6 +170,7 @@ public class ScoreHandler : GameEventHandler
 		if (runData.Victory)
 		{
 			EventManager.AddEvent(new SaveStatAccumulatorEvent("DungeonWin", carrier.Dungeon.Name, 1));
+			EventManager.AddEvent(new RecordTileWasteEvent(scoreData.healthTilesWasted + scoreData.manaTilesWasted));
 		}
 		EventManager.AddEvent(new SaveStatAccumulatorEvent("DungeonTime", carrier.Dungeon.Name, scoreData.playTime / 60));
 

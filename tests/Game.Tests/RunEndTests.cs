@@ -312,13 +312,22 @@ public class RunEndTests : IClassFixture<DailyServer>
             GameManager.player.Effects.AddEffect(typeof(MightEffect));
             GameManager.player.Effects.AddEffect(typeof(DeathProtectionEffect));
             GameManager.player.Effects.AddEffect(typeof(StoneSkinEffect));
+            // a won standard run: a block revealed below full health is a used health tile, at full mana a wasted mana tile
+            carrier.Dungeon = typeof(HalflingDungeon);
+            carrier.IsValueDungeon = true;
+            GameManager.player.Health = 5;
+            EventManager.AddEvent(new RevealEvent(GameManager.gridManager.CurrentGrid, 1, 1, true));
+            EventManager.AddEvent(new PlayerVictoryEvent());
+            EventManager.AddEvent(new DungeonExitEvent());
             Engine.Frame();
             int kills;
-            bool robocop;
+            bool robocop, tileWaste;
             Steamworks.SteamInterface.Stats.GetStat("EnemyKill", out kills);
             Steamworks.SteamInterface.Stats.GetAchievement("ACHIEVEMENT_ROBOCOP", out robocop);
+            Steamworks.SteamInterface.Stats.GetAchievement("ACHIEVEMENT_TILEWASTE", out tileWaste);
             Assert.Equal(3, kills);
-            Assert.True(robocop);
+            Assert.True(robocop && tileWaste);
+            Assert.Equal((1, 0, 0, 1), (carrier.ScoreData.healthTiles, carrier.ScoreData.healthTilesWasted, carrier.ScoreData.manaTiles, carrier.ScoreData.manaTilesWasted));
             Assert.Equal(3, carrier.StatsList["EnemyKill|Goblin"]);
         }
         finally
