@@ -216,6 +216,8 @@ public class KingdomStateHandler : GameEventHandler
 		carrier.PotionItemTypes.Clear();
 		carrier.EnemyTypes.Clear();
 		carrier.BossTypes.Clear();
+		// nor its seeded draws (the day board seeds them too): the level is the player's own
+		Recipe.Set();
 		carrier.Preparations = new List<BuildingSlot>();
 		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
 		{
