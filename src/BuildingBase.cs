@@ -952,6 +952,7 @@ public class BuildingBase
 
 		switch( kingdomStates )
 		{
+		case KingdomState.Nightfall:
 		case KingdomState.Building:
 			
 			buttonEnabled = true;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// One preparation slot of a building. A plain BuildingSlot is an unbought placeholder that a
@@ -69,11 +70,23 @@ public class BuildingSlot
 	}
 
 	/// <summary>
-	/// Runs when the slot is clicked in its building. A placeholder holds nothing to prepare, so
-	/// only the slot kinds override this.
+	/// Runs when the slot is clicked in its building. A placeholder holds nothing to prepare: it
+	/// opens the building's purchase card, a buy button for each slot kind the building can take and
+	/// has not bought, at that kind's cost (SlotPurchaseEvent puts the bought slot in its place).
 	/// </summary>
 	public virtual void Activate( BuildingBase _building, InfoPanelBase _panel )
 	{
+		List<ButtonBase> buttons = new List<ButtonBase>();
+		foreach( Type slotType in _building.SlotTypes )
+		{
+			BuildingSlot slot = (BuildingSlot)InstanceBuilder.Build( slotType );
+			PaperTextButton buy = PaperTextButton.CreateNew( 6f, 1f, slot.ListText + " " + slot.Cost, 1 );
+			buy.ButtonEnabled = KingdomManager.kingdom.Gold >= slot.Cost && !_building.Slots.Exists( s => s.GetType() == slotType );
+			buy.AddEvent( InputEventType.MouseRelease, typeof( AddKingdomGoldEvent ), -slot.Cost );
+			buy.AddEvent( InputEventType.MouseRelease, typeof( SlotPurchaseEvent ), _building.GetType(), slotType );
+			buttons.Add( buy );
+		}
+		_building.PurchasePanel = SpeechBubblePanel.CreateNew( ListText + "\n" + ToolTip, buttons, null, ImageAlign.left, new Vector2( 2f, 3f ) );
 	}
 
 	/// <summary>

@@ -1,5 +1,6 @@
 /// <summary>
-/// Build a tavern; finishing it opens random runs.
+/// Build a tavern; finishing it opens random runs and the city expands: the Town Crier, the
+/// Taxidermist, the Explorers' Guild and the Witch come to the town.
 /// </summary>
 public class CityExpansionQuest : QuestBase
 {
@@ -7,5 +8,9 @@ public class CityExpansionQuest : QuestBase
 		: base("CityExpansionQuest")
 	{
 		buildings.Add(typeof(Tavern));
+		completionEvents.Add(new BuildingSpawnEvent(typeof(TownCrier)));
+		completionEvents.Add(new BuildingSpawnEvent(typeof(Taxidermist)));
+		completionEvents.Add(new BuildingSpawnEvent(typeof(ExplorerGuild)));
+		completionEvents.Add(new BuildingSpawnEvent(typeof(Witch_lvl3)));
 	}
 }

@@ -37,7 +37,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Managers, handlers, the interface and the first level.
+	/// Managers, the quests the run carries, handlers, the interface and the first level.
 	/// </summary>
 	protected void SetupScene()
 	{
@@ -46,6 +46,10 @@ public class GameManager : MonoBehaviour
 		new GameObject("Animation Manager").AddComponent<AnimationManager>();
 		new GameObject("Sound Manager").AddComponent<SoundManager>();
 		questManager = new GameObject("QuestManager").AddComponent<QuestManager>();
+		if (InfoCarrier.GetInfoCarrier().QuestData != null)
+		{
+			questManager.CurrentQuests.AddRange(InfoCarrier.GetInfoCarrier().QuestData);
+		}
 
 		gridManager.SetCurrentGrid(dungeon.BuildLevel());
 		AddGameHandlers();

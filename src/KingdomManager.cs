@@ -464,6 +464,7 @@ public class KingdomManager : MonoBehaviour {
         data.tutorialEnabled = false;
 
         data.KingdomGold = kingdom.Gold;
+        data.completeQuests = new List<System.Type>(questManager.CompleteQuests);
         data.newQuests = infoCarrier.NewQuests;
         data.newPuzzles = infoCarrier.NewPuzzles;
         data.MonsterTrophyValues = kingdom.MonsterTrophyValues;
@@ -565,6 +566,9 @@ public class KingdomManager : MonoBehaviour {
 
         // populate items pool
         InfoCarrier.GetInfoCarrier().QuestItemPool = new List<System.Type>();
+
+        // quests finished before are not started again by the replay
+        if (_dataToLoadFrom.completeQuests != null) { questManager.CompleteQuests.AddRange(_dataToLoadFrom.completeQuests); }
 
         // process all events that created the data
         foreach (GameEvent ev in _dataToLoadFrom.KingdomBuilderList)

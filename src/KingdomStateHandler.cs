@@ -49,6 +49,44 @@ public class KingdomStateHandler : GameEventHandler
 	{
 		InfoCarrier.GetInfoCarrier().IsLoading = false;
 		KingdomManager.interfaceManager.RefreshPanels();
+		if (InfoCarrier.GetInfoCarrier().ReturnedFromDungeon && InfoCarrier.GetInfoCarrier().QuestData != null)
+		{
+			ComeHome(InfoCarrier.GetInfoCarrier());
+		}
+	}
+
+	/// <summary>
+	/// On the way back from a run: the quests it won are finished and paid, playing a class starts
+	/// its challenges, a daily's bonus gold is paid and its toast shown (the tasks' turn), then night
+	/// falls on the town, when a challenge can be picked for the next run; the kingdom is saved.
+	/// </summary>
+	private void ComeHome(InfoCarrier _carrier)
+	{
+		foreach (QuestBase runQuest in _carrier.QuestData)
+		{
+			foreach (QuestBase quest in KingdomManager.questManager.CurrentQuests)
+			{
+				if (runQuest.Complete && quest.GetType() == runQuest.GetType())
+				{
+					quest.Complete = true;
+				}
+			}
+		}
+		_carrier.QuestData = null;
+		foreach (Type challenge in KingdomManager.questManager.GetClassQuests(_carrier.PrevClassChoice))
+		{
+			EventManager.AddEvent(new QuestAddEvent(challenge));
+		}
+		if (_carrier.AwardDailyGoldBonus)
+		{
+			EventManager.AddEvent(new AddKingdomGoldEvent(DailyRunHandler.dailyBonusGoldReward));
+			_carrier.AwardDailyGoldBonus = false;
+			_carrier.ShowDailyGoldBonusToast = true;
+		}
+		EventManager.AddEvent(new SetStateEvent(KingdomState.QuestCompletion));
+		EventManager.AddEvent(new SetStateEvent(KingdomState.TaskCompletion));
+		EventManager.AddEvent(new SetStateEvent(KingdomState.Nightfall));
+		EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(_carrier.ProfileName, typeof(LoadRunsCompleteEvent)));
 	}
 
 	/// <summary>
@@ -84,7 +122,8 @@ public class KingdomStateHandler : GameEventHandler
 
 	/// <summary>
 	/// Each quest found complete is finished: its reward is paid and a message tells of it. While
-	/// the save replays, quests finished before complete again without paying twice.
+	/// the save replays, quests finished before complete again without paying twice. The kingdom
+	/// then stays in the state it was in.
 	/// </summary>
 	private void CompleteQuests()
 	{
@@ -105,7 +144,7 @@ public class KingdomStateHandler : GameEventHandler
 			}
 			KingdomManager.questManager.CompleteQuest(quest);
 		}
-		EventManager.AddEvent(new SetStateEvent(KingdomState.Building));
+		EventManager.AddEvent(new SetStateEvent(KingdomManager.kingdom.CurrentState));
 	}
 
 	/// <summary>
@@ -199,7 +238,7 @@ public class KingdomStateHandler : GameEventHandler
 
 	/// <summary>
 	/// With a dungeon, race and class chosen and the preparations paid for, the run starts: the
-	/// preparations go with the carrier, the kingdom is saved without their cost, and GameplayScene
+	/// preparations and the quests under way go with the carrier, the kingdom is saved without their cost, and GameplayScene
 	/// loads.
 	/// </summary>
 	public virtual void ProcessGameEvent(GoPlayEvent _event)
@@ -217,6 +256,7 @@ public class KingdomStateHandler : GameEventHandler
 		carrier.EnemyTypes.Clear();
 		carrier.BossTypes.Clear();
 		carrier.Preparations = new List<BuildingSlot>();
+		carrier.QuestData = new List<QuestBase>(KingdomManager.questManager.CurrentQuests);
 		foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
 		{
 			if (building.CurrentPrep != null)

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// A profile as written to disk. kingdomBuilderList holds the events that built the town;
-/// replaying them in order rebuilds it. The rest are the kingdom's gold, lockers, codex,
-/// settings and bookkeeping stamps.
+/// replaying them in order rebuilds it; completeQuests names the quests finished. The rest are
+/// the kingdom's gold, lockers, codex, settings and bookkeeping stamps.
 /// </summary>
 [Serializable]
 public class SaveData
@@ -23,6 +23,7 @@ public class SaveData
 	public bool raceClassSorting;
 	public TypeWrapper goldenMultiplierDungeon;
 	public int advisorTasksCompleted;
+	public List<Type> completeQuests;
 
 	int kingdomGold;
 	TaskBase[] advisorTaskArray;
@@ -82,6 +83,7 @@ public class SaveData
 		profileName = string.Empty;
 		uniqueSaveID = Guid.NewGuid().ToString();
 		kingdomBuilderList = new List<GameEvent>();
+		completeQuests = new List<Type>();
 		tutorialEnabled = true;
 		goldenMultiplierDungeon = new TypeWrapper();
 
@@ -112,6 +114,7 @@ public class SaveData
 		profileName = _other.profileName;
 		uniqueSaveID = _other.uniqueSaveID;
 		kingdomBuilderList = new List<GameEvent>(_other.kingdomBuilderList);
+		completeQuests = new List<Type>(_other.completeQuests);
 		orderStamp = _other.orderStamp;
 		orderStampUpload = _other.orderStampUpload;
 		tutorialEnabled = _other.tutorialEnabled;

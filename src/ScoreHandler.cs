@@ -128,6 +128,15 @@ public class ScoreHandler : GameEventHandler
 		runData.Badges = (int)gainedBadges;
 		runData.DailyRun = carrier.DailyDungeon;
 		carrier.DungeonRunData = runData;
+		// The run's chosen quest, and a quest set in this dungeon, is won with the run; else it fails this run.
+		foreach (QuestBase quest in GameManager.questManager.CurrentQuests)
+		{
+			if (quest == carrier.ActiveQuest || (quest.Dungeon != null && quest.Dungeon == carrier.Dungeon))
+			{
+				quest.Complete = runData.Victory;
+				quest.FailedThisRun = !runData.Victory;
+			}
+		}
 		if (runData.Victory)
 		{
 			EventManager.AddEvent(new SaveStatAccumulatorEvent("DungeonWin", carrier.Dungeon.Name, 1));

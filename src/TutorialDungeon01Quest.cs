@@ -1,5 +1,5 @@
 /// <summary>
-/// Clear the first tutorial dungeon.
+/// Clear the first tutorial dungeon; winning it starts the city's expansion.
 /// </summary>
 public class TutorialDungeon01Quest : QuestBase
 {
@@ -7,5 +7,6 @@ public class TutorialDungeon01Quest : QuestBase
 		: base("TutorialDungeon01Quest")
 	{
 		dungeon = typeof(TutorialDungeon01);
+		completionEvents.Add(new QuestAddEvent(typeof(CityExpansionQuest)));
 	}
 }

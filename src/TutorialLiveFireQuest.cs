@@ -1,5 +1,5 @@
 /// <summary>
-/// Clear the live-fire tutorial dungeon.
+/// Clear the live-fire tutorial dungeon; winning it starts the city's expansion.
 /// </summary>
 public class TutorialLiveFireQuest : QuestBase
 {
@@ -7,5 +7,6 @@ public class TutorialLiveFireQuest : QuestBase
 		: base("TutorialLiveFireQuest")
 	{
 		dungeon = typeof(TutorialDungeonLiveFire);
+		completionEvents.Add(new QuestAddEvent(typeof(CityExpansionQuest)));
 	}
 }
