@@ -58,7 +58,7 @@ public class KingdomStateHandler : GameEventHandler
 	/// <summary>
 	/// On the way back from a run: the quests it won are finished and paid, playing a class starts
 	/// its challenges, a daily's bonus gold is paid and its toast shown (the tasks' turn), then night
-	/// falls on the town, when a challenge can be picked for the next run; the kingdom is saved.
+	/// falls on the town, when a challenge can be picked for the next run.
 	/// </summary>
 	private void ComeHome(InfoCarrier _carrier)
 	{
@@ -86,7 +86,6 @@ public class KingdomStateHandler : GameEventHandler
 		EventManager.AddEvent(new SetStateEvent(KingdomState.QuestCompletion));
 		EventManager.AddEvent(new SetStateEvent(KingdomState.TaskCompletion));
 		EventManager.AddEvent(new SetStateEvent(KingdomState.Nightfall));
-		EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(_carrier.ProfileName, typeof(LoadRunsCompleteEvent)));
 	}
 
 	/// <summary>
@@ -122,8 +121,8 @@ public class KingdomStateHandler : GameEventHandler
 
 	/// <summary>
 	/// Each quest found complete is finished: its reward is paid and a message tells of it. While
-	/// the save replays, quests finished before complete again without paying twice. The kingdom
-	/// then stays in the state it was in.
+	/// the save replays, quests finished before complete again without paying twice. Out of the
+	/// replay the kingdom is saved; it stays in the state it was in.
 	/// </summary>
 	private void CompleteQuests()
 	{
@@ -143,6 +142,10 @@ public class KingdomStateHandler : GameEventHandler
 				EventManager.AddEvent(new UIShowMessageEvent(quest.Name + "\n\n" + TextManager.getTextManager().GetText("Quest_Complete")));
 			}
 			KingdomManager.questManager.CompleteQuest(quest);
+		}
+		if (!InfoCarrier.GetInfoCarrier().IsLoading)
+		{
+			EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, typeof(QuestBase)));
 		}
 		EventManager.AddEvent(new SetStateEvent(KingdomManager.kingdom.CurrentState));
 	}

@@ -466,6 +466,22 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J17_APlaceholderSlotOpensThePurchaseCardWhoseButtonBuysTheSlot()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ThiefDen_lvl1)));
+        save.KingdomGold = 200;
+        Return(save);
+        BuildingBase den = KingdomManager.kingdom.GetBuilding<ThiefDen_lvl1>();
+        EventManager.AddEvent(new ClickSlotEvent(den.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), den));
+        Frames(2);
+        den.PurchasePanel.GetComponentsInChildren<PaperTextButton>()[0].FireEvent(InputEventType.MouseRelease);
+        Frames(2);
+        Assert.Contains(den.Slots, slot => slot is ThiefDen_BossBet);
+        Assert.Equal(50, KingdomManager.kingdom.Gold);
+    }
+
+    [Fact]
     public void J25_AQuestCompletesWhenItsBuildingStandsAndSaysSo()
     {
         Return(new SaveData());

@@ -63,6 +63,51 @@ public class QuestsTests
         Assert.Null(GameObject.Find("AdvisorHandsPanel"));
     }
 
+    // A kingdom entered back from a run that carried _won, played as a Fighter.
+    static void BackFromARun(SaveData _save, QuestBase _won)
+    {
+        _won.Complete = true;
+        InfoCarrier.GetInfoCarrier().QuestData = new List<QuestBase> { _won };
+        InfoCarrier.GetInfoCarrier().ClassChoice = typeof(ClassFighter);
+        Return(_save);
+    }
+
+    [Fact]
+    public void J15_J25_WinningATutorialStopsTheIntroToastsExpandsTheCityAndBothStayAfterARestart()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        save.kingdomBuilderList.Add(new QuestAddEvent(typeof(TutorialDungeon01Quest)));
+        BackFromARun(save, new TutorialDungeon01Quest());
+        Assert.Contains(typeof(CityExpansionQuest), KingdomManager.questManager.CompleteQuests);
+        foreach (System.Type building in new System.Type[] { typeof(TownCrier), typeof(Taxidermist), typeof(ExplorerGuild), typeof(Witch_lvl3) })
+        {
+            Assert.True(KingdomStateHandler.BuildingExists(building));
+        }
+        Enter(new FileIO().LoadProfile("kingdom-tests"));
+        Assert.False(KingdomManager.toastManager.ShowingToasts);
+        Assert.Contains(typeof(TutorialDungeon01Quest), KingdomManager.questManager.CompleteQuests);
+        Assert.True(KingdomStateHandler.BuildingExists(typeof(Taxidermist)));
+    }
+
+    [Fact]
+    public void J25_J30_BackHomeAWonChallengeAndTheDailyBonusArePaidThenAtNightfallTheGuildStartsTheNextChallenge()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.kingdomBuilderList.Add(new QuestAddEvent(typeof(EasyFighterQuest)));
+        InfoCarrier.GetInfoCarrier().AwardDailyGoldBonus = true;
+        BackFromARun(save, new EasyFighterQuest());
+        Assert.Equal(25 + DailyRunHandler.dailyBonusGoldReward, KingdomManager.kingdom.Gold);
+        Assert.NotNull(GameObject.Find("ToastTextPanel - Daily bonus"));
+        Assert.Equal(KingdomState.Nightfall, KingdomManager.kingdom.CurrentState);
+        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>()));
+        Frames(5);
+        System.Array.Find(GameObject.Find("BuildingPanel_Classes").GetComponentsInChildren<ButtonBase>(), b => b.ToolTip.Contains("Click to play")).FireEvent(InputEventType.MouseRelease);
+        Frames(2);
+        Assert.IsType<FighterQuest_02>(InfoCarrier.GetInfoCarrier().ActiveQuest);
+    }
+
     [Fact]
     public void J28_ARestartedRunsRetreatRecordIsSavedAndParsedBack()
     {

@@ -232,6 +232,19 @@ public class RunEndTests : IClassFixture<DailyServer>
     }
 
     [Fact]
+    public void J25_AWonRunWinsItsChosenQuestButNotAQuestSetInAnotherDungeon()
+    {
+        carrier.ActiveQuest = new EasyFighterQuest();
+        GameManager.questManager.CurrentQuests.Add(carrier.ActiveQuest);
+        GameManager.questManager.CurrentQuests.Add(new TutorialDungeon01Quest());
+        EventManager.AddEvent(new PlayerVictoryEvent());
+        EventManager.AddEvent(new DungeonExitEvent());
+        Engine.Frame();
+        Assert.True(carrier.ActiveQuest.Complete);
+        Assert.False(GameManager.questManager.CurrentQuests[1].Complete);
+    }
+
+    [Fact]
     public void AProtectedDeathEndsNothing()
     {
         EventManager.AddHandler(new PlayerDeathProtectionHandler());
