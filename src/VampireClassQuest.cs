@@ -1,11 +1,12 @@
 /// <summary>
-/// Unlocks the vampire race-class.
+/// Unlocks the vampire race-class: win the vampires' crypt.
 /// </summary>
 public class VampireClassQuest : QuestBase
 {
 	public VampireClassQuest()
 		: base("VampireClassQuest")
 	{
+		dungeon = typeof(VampireCryptDungeon);
 		reward = 100;
 	}
 }

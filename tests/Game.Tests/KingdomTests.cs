@@ -491,7 +491,7 @@ public class KingdomTests
         EventManager.AddEvent(new BuildingSpawnEvent(typeof(Tavern)));
         Frames(5);
         Assert.Contains(typeof(CityExpansionQuest), KingdomManager.questManager.CompleteQuests);
-        Assert.Empty(KingdomManager.questManager.CurrentQuests);
+        Assert.DoesNotContain(KingdomManager.questManager.CurrentQuests, quest => quest is CityExpansionQuest);
         Assert.NotNull(GameObject.Find("MessagePanel"));
         Assert.Equal(KingdomState.Building, KingdomManager.kingdom.CurrentState);
         PuzzleBase puzzle = new PuzzleBase();

@@ -84,6 +84,7 @@ public class QuestsTests
         {
             Assert.True(KingdomStateHandler.BuildingExists(building));
         }
+        Assert.Contains(KingdomManager.kingdom.Dungeons, dungeon => dungeon.DungeonType == typeof(VampireCryptDungeon));
         Enter(new FileIO().LoadProfile("kingdom-tests"));
         Assert.False(KingdomManager.toastManager.ShowingToasts);
         Assert.Contains(typeof(TutorialDungeon01Quest), KingdomManager.questManager.CompleteQuests);
