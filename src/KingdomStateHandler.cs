@@ -241,8 +241,8 @@ public class KingdomStateHandler : GameEventHandler
 
 	/// <summary>
 	/// With a dungeon, race and class chosen and the preparations paid for, the run starts: the
-	/// preparations and the quests under way go with the carrier, the kingdom is saved without their cost, and GameplayScene
-	/// loads.
+	/// preparations and the quests under way go with the carrier, the kingdom is saved without the
+	/// preparations' cost, and GameplayScene loads.
 	/// </summary>
 	public virtual void ProcessGameEvent(GoPlayEvent _event)
 	{

@@ -67,7 +67,8 @@ public class SaveLoadHandler : GameEventHandler
 
 	/// <summary>
 	/// A new profile's save holds the starter town the demo builds (its buildings, gods and
-	/// dungeons) and a Tavern, where runs are set up, and the two tutorials' quests. The kingdom load that follows skips the theme intro.
+	/// dungeons) and a Tavern, where runs are set up, and the two tutorials' quests. The kingdom
+	/// load that follows skips the theme intro.
 	/// </summary>
 	private SaveData NewProfile(string _profileName)
 	{

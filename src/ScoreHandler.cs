@@ -128,7 +128,7 @@ public class ScoreHandler : GameEventHandler
 		runData.Badges = (int)gainedBadges;
 		runData.DailyRun = carrier.DailyDungeon;
 		carrier.DungeonRunData = runData;
-		// The run's chosen quest, and a quest set in this dungeon, is won with the run; else it fails this run.
+		// The run's chosen quest, and a quest set in this dungeon, is won with the run, else failed.
 		foreach (QuestBase quest in GameManager.questManager.CurrentQuests)
 		{
 			if (quest == carrier.ActiveQuest || (quest.Dungeon != null && quest.Dungeon == carrier.Dungeon))
