@@ -150,6 +150,7 @@ public class FileIO
 
 	/// <summary>
 	/// The answer comes back as UIShowUpdateStatusEvent: "text\nURL" when an update is offered.
+	/// A connection error is no answer: the start screen's update button tells of it.
 	/// </summary>
 	public void CheckForUpdate()
 	{
@@ -162,7 +163,16 @@ public class FileIO
 		form.AddField("action", "update");
 		WWW webConnection = new WWW("https://www.game-server.example/update.php?junkData=" + Guid.NewGuid().ToString(), form);
 		yield return webConnection;
-		EventManager.AddEvent(new UIShowUpdateStatusEvent(webConnection.error != null ? webConnection.error : webConnection.text));
+		GameObject playPanel = GameObject.Find("PlayPanel");
+		if (webConnection.error == null)
+		{
+			EventManager.AddEvent(new UIShowUpdateStatusEvent(webConnection.text));
+		}
+		else if (playPanel != null)
+		{
+			playPanel.GetComponent<StartupPlayPanel>().UpdateButtonText = TextManager.getTextManager().GetText("System_ServerConnectionError");
+			playPanel.GetComponent<StartupPlayPanel>().RefreshPanel();
+		}
 	}
 
 	/// <summary>

@@ -418,6 +418,8 @@ public class StartupSystemHandler : GameEventHandler
 				{
 					if(!_silentLogin)
 					{
+						InfoCarrier.GetInfoCarrier().passwordHash = string.Empty;
+						InfoCarrier.GetInfoCarrier().TestOnline = false;
 						StartupManager.SetState(StartupScreenStates.login_error_connection);
 					}
 					else
@@ -526,6 +528,8 @@ public class StartupSystemHandler : GameEventHandler
 		{
 			if(!_silentLogin)
 			{
+				InfoCarrier.GetInfoCarrier().passwordHash = string.Empty;
+				InfoCarrier.GetInfoCarrier().TestOnline = false;
 				StartupManager.SetState(StartupScreenStates.login_error_connection);
 			}
 			else if(newGame)

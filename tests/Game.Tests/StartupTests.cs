@@ -91,7 +91,7 @@ public class StartupTests : IDisposable
     }
 
     [Fact]
-    public void J03ALoginWithoutAServerEndsInTheConnectionError()
+    public void J03ALoginWithoutAServerEndsInTheConnectionErrorAndPlayGoesOffline()
     {
         Run(new LoginAttemptEvent("alice", md5.MD5("secret"), false));
         Assert.Equal(StartupScreenStates.login_attempt, StartupManager.State);
@@ -101,6 +101,9 @@ public class StartupTests : IDisposable
         }
         Assert.Equal(StartupScreenStates.login_error_connection, StartupManager.State);
         Assert.Equal("alice", PlayerPrefs.GetString("dd_user_email"));
+        Click("OK");
+        Click("Play");
+        Assert.Equal("KingdomScene", Application.loadedLevelName);
     }
 
     [Fact]
@@ -146,10 +149,10 @@ public class StartupTests : IDisposable
     }
 
     [Fact]
-    public void J06AnOfferedUpdateSetsTheButtonAndItsLink()
+    public void J06AConnectionErrorSaysSoAndAnOfferedUpdateSetsTheButtonAndItsLink()
     {
         StartupPlayPanel panel = GameObject.Find("PlayPanel").GetComponent<StartupPlayPanel>();
-        Assert.Equal("No update", panel.UpdateButtonText);
+        Assert.Equal("Could not connect to the server.", panel.UpdateButtonText);
         Run(new UIShowUpdateStatusEvent("Update available\nhttp://127.0.0.1/new"));
         Assert.Equal("http://127.0.0.1/new", panel.UpdateURL);
         Assert.Equal("Update available", GameObject.Find("UpdateButton").GetComponent<PaperTextButton>().Text);
