@@ -25,6 +25,8 @@ public class PreparationHandler : GameEventHandler
 		typeList.Add(typeof(RealeaseOnLockerEvent));
 		typeList.Add(typeof(DragVetoSlotReleaseEvent));
 		typeList.Add(typeof(RealeaseOnVetoSlotEvent));
+		typeList.Add(typeof(LockerShowPanelEvent));
+		typeList.Add(typeof(PrepItemDetailShowEvent));
 	}
 
 	private static BuildingBase Guild()
@@ -188,6 +190,37 @@ public class PreparationHandler : GameEventHandler
 	public virtual void ProcessGameEvent(RealeaseOnVetoSlotEvent _event)
 	{
 		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	/// <summary>
+	/// The run brought back items a locker can keep: the guild's locker card comes to the front.
+	/// </summary>
+	public virtual void ProcessGameEvent(LockerShowPanelEvent _event)
+	{
+		_event.panel.ParentPanel.OpenPanel(_event.panel);
+	}
+
+	/// <summary>
+	/// The item of a locker or of the run's loot is shown on paper beside the card, with the
+	/// event's action button when it brings one; the card closes it.
+	/// </summary>
+	public virtual void ProcessGameEvent(PrepItemDetailShowEvent _event)
+	{
+		_event.parentPanel.DestroySidePanel();
+		ItemInfoPanel info = ItemInfoPanel.CreateNew((InventoryItem)System.Activator.CreateInstance(_event.itemType), ItemInfoDisplayType.full, 5.5f, 1f, 6.2f);
+		InfoPanelBase side = new UnityEngine.GameObject("PrepItemDetail").AddComponent<InfoPanelBase>();
+		side.SetBackground(SpriteLoader.GetSpriteLoader().CreateSmallPaperSprite(6.5f, info.Height + (_event.actionName != null ? 2.2f : 1f)));
+		side.AddChild(info);
+		info.transform.localPosition = new UnityEngine.Vector3(0.5f, side.Height - info.Height - 0.5f, -0.1f);
+		if (_event.actionName != null)
+		{
+			PaperTextButton action = PaperTextButton.CreateNew(3f, 1f, _event.actionName, 0);
+			action.AddEvent(InputEventType.MouseRelease, _event.actionEventType, _event.actionEventArgs);
+			side.AddChild(action);
+			action.transform.localPosition = new UnityEngine.Vector3(1.75f, 0.4f, -0.1f);
+		}
+		side.transform.position = _event.parentPanel.transform.position + new UnityEngine.Vector3(-side.Width - 0.3f, 0f, -1f);
+		_event.parentPanel.SidePanel = side;
 	}
 
 	public virtual void ProcessGameEvent(RemovePrepEvent _event)

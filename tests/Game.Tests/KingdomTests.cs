@@ -347,6 +347,30 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J19_AFilledLockerShowsItsItemUnderTheMouse()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.LockerItems.Add(new TypeWrapper(typeof(FineSwordItem)));
+        Return(save);
+        Click(GameObject.Find("LayerButton_AdventurersGuild"));
+        Frames(60);
+        foreach (PrepOverlayButton button in Object.FindObjectsOfType<BuildingPanel_Preps>()[0].GetComponentsInChildren<PrepOverlayButton>())
+        {
+            Input.mouse = Camera.main.WorldToScreenPoint(button.GetComponent<Collider>().bounds.center);
+            Frames(2);
+            if (GameObject.Find("PrepItemDetail") != null)
+            {
+                break;
+            }
+        }
+        Assert.Contains(GameObject.Find("PrepItemDetail").GetComponentsInChildren<TextMeshBase>(), t => t.Text == "Fine Sword");
+        Input.mouse = Vector3.zero;
+        Frames(2);
+        Assert.Null(GameObject.Find("PrepItemDetail"));
+    }
+
+    [Fact]
     public void J19_ALoadedOrStoredLockerItemCanBeChosenAsAPreparation()
     {
         SaveData save = new SaveData();
