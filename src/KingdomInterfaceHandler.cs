@@ -15,11 +15,14 @@ public class KingdomInterfaceHandler : GameEventHandler
 	private bool lastQueueWasBuilding = false;
 	private bool checkedMusic = false;
 	private DungeonBuildingBase infoDungeon;
+	private LoadingPanel waitingPanel;
 
 	public KingdomInterfaceHandler(KingdomInterfaceManager _manager) :base(1) 
 	{
 		typeList.Add(typeof(UIInitiateNewKingdom));
 		typeList.Add(typeof(UIShowMessageEvent));
+		typeList.Add(typeof(UIUpdateWaitingPanelEvent));
+		typeList.Add(typeof(UIHideWaitingPanelEvent));
         typeList.Add(typeof(UIClosePanelEvent));
 		typeList.Add(typeof(UIRefreshPanelEvent));
         typeList.Add(typeof(UISetTextEvent));
@@ -106,6 +109,22 @@ public class KingdomInterfaceHandler : GameEventHandler
 	public void ProcessGameEvent(UIShowMessageEvent _event) {
 		// Messages are dropped, not queued, while a load is in progress.
 		if(!InfoCarrier.GetInfoCarrier().IsLoading) { manager.AddMessageToQueue(_event.message); }
+	}
+
+	/// <summary>
+	/// The waiting panel tells what the kingdom waits on (a login) until it is hidden.
+	/// </summary>
+	public void ProcessGameEvent(UIUpdateWaitingPanelEvent _event) {
+		ProcessGameEvent(new UIHideWaitingPanelEvent());
+		waitingPanel = LoadingPanel.CreateNew(_event.message);
+		waitingPanel.name = "WaitingPanel";
+	}
+
+	public void ProcessGameEvent(UIHideWaitingPanelEvent _event) {
+		if(waitingPanel != null) {
+			waitingPanel.Destroy();
+			waitingPanel = null;
+		}
 	}
     
     public void ProcessGameEvent(UISetTextEvent _event) {

@@ -8,6 +8,7 @@ using System.IO;
 public class SaveLoadHandler : GameEventHandler
 {
 	private int savingNum;
+	private bool kingdomLoaded;
 	private FileIO fileIO = new FileIO();
 
 	public SaveLoadHandler() : base(1)
@@ -91,11 +92,18 @@ public class SaveLoadHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The kingdom is rebuilt from the profile the carrier brought from the startup screen.
+	/// The kingdom is rebuilt from the profile the carrier brought from the startup screen, once:
+	/// a login from the kingdom's menu starts it again on a town already built. The login's
+	/// waiting panel goes.
 	/// </summary>
 	public virtual void ProcessGameEvent(LoadKingdomStartEvent _event)
 	{
-		KingdomManager.LoadSavedData(InfoCarrier.GetInfoCarrier().SaveData);
+		if (!kingdomLoaded)
+		{
+			kingdomLoaded = true;
+			KingdomManager.LoadSavedData(InfoCarrier.GetInfoCarrier().SaveData);
+		}
+		EventManager.AddEvent(new UIHideWaitingPanelEvent());
 	}
 
 	/// <summary>

@@ -142,6 +142,8 @@ public class SystemHandler : GameEventHandler
 		{
 			switchInitiated = true;
 			LoadingPanel.CreateNew();
+			if(_event.destroyInfoCarrier)
+				UnityEngine.Object.Destroy(InfoCarrier.GetInfoCarrier().gameObject);
 			
 			Application.LoadLevelAsync(_event.sceneName);
 		}
@@ -262,6 +264,11 @@ public class SystemHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(LoginAttemptEvent _event)
 	{
+		if(_event.forceLoginPanel)
+		{
+			LoginPanel.CreateNew();
+			return;
+		}
 		if(!InfoCarrier.GetInfoCarrier().DemoMode)
 		{
 			EventManager.AddEvent(new UIUpdateWaitingPanelEvent(TextManager.getTextManager().GetText("System_LoggingIn")));

@@ -347,6 +347,55 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J03_TheMenusLogInShowsALoginPanelThatWaitsOnTheServerWithoutRebuildingTheTown()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        Return(save);
+        EventManager.AddEvent(new LoginAttemptEvent(string.Empty, string.Empty, false, true));
+        Frames(2);
+        Click(GameObject.Find("UserEntry"));
+        Input.typed = "alice";
+        Frames(1);
+        Click(GameObject.Find("PasswordEntry"));
+        Input.typed = "secret";
+        Frames(1);
+        Input.mouse = Camera.main.WorldToScreenPoint(GameObject.Find("Log in").GetComponent<Collider>().bounds.center);
+        Input.SetButton(0, true);
+        Frames(1);
+        Input.SetButton(0, false);
+        Frames(1);
+        Assert.Equal("alice", PlayerPrefs.GetString("dd_user_email"));
+        Assert.Null(GameObject.Find("LoginPanel"));
+        Assert.Contains(GameObject.Find("WaitingPanel").GetComponentsInChildren<TextMeshBase>(), t => t.Text == "Logging in...");
+        EventManager.AddEvent(new LoadKingdomStartEvent("kingdom-tests"));
+        Frames(10);
+        Assert.Single(KingdomManager.kingdom.Buildings);
+        Assert.Null(GameObject.Find("WaitingPanel"));
+    }
+
+    [Fact]
+    public void J12_ALoggedOutPlayerGoesBackToTheStartScreenWithoutTheCarrier()
+    {
+        Return(new SaveData());
+        List<string> loaded = new List<string>();
+        Engine.sceneLoader = name => loaded.Add(name);
+        GameObject carrier = GameObject.Find("InfoCarrier");
+        EventManager.AddEvent(new LoginAttemptEvent(string.Empty, string.Empty, false, true));
+        Frames(2);
+        Click(GameObject.Find("Start screen"));
+        foreach (PaperTextButton button in GameObject.Find("Confirmation Panel").GetComponentsInChildren<PaperTextButton>())
+        {
+            if (button.Text == "OK")
+            {
+                Click(button.gameObject);
+            }
+        }
+        Assert.Equal(new List<string> { "StartupScene" }, loaded);
+        Assert.DoesNotContain(carrier, Engine.objects);
+    }
+
+    [Fact]
     public void J19_AFilledLockerShowsItsItemUnderTheMouse()
     {
         SaveData save = new SaveData();
