@@ -99,8 +99,9 @@ public class KingdomInterfaceManager : MonoBehaviour
 
 	public void Update()
 	{
+		// The demo's kingdom has no menu: Esc asks whether the player is done (the upsell prompt).
 		if( Input.GetKeyUp( KeyCode.Escape ) || Input.GetKeyUp( KeyCode.Menu ) )
-			EventManager.AddEvent( new UIShowMenuEvent() );
+			EventManager.AddEvent( InfoCarrier.GetInfoCarrier().DemoMode ? (GameEvent)new ConfirmUpsellEvent() : new UIShowMenuEvent() );
 
 		// Only one message panel is shown at a time.
 		if( messageQueue.Count >= 1 && messagePanel == null )

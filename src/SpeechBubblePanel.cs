@@ -73,7 +73,8 @@ public class SpeechBubblePanel : InfoPanelBase {
 
 	/// <summary>
 	/// Lays out the current page, the picture and the buttons, and places the bubble beside the
-	/// point it speaks from: above it, or below it for SpeechBubbleAlign.up.
+	/// point it speaks from: centred above it, or for SpeechBubbleAlign.up rising up and right from
+	/// it (the kingdom's prompt points at its bottom left corner).
 	/// </summary>
 	public override void RefreshPanel() {
 		messageText.Text = pages[Mathf.Min(messageIndex, pages.Length - 1)];
@@ -105,8 +106,8 @@ public class SpeechBubblePanel : InfoPanelBase {
 			button.LocalPosition = new Vector3(buttonX, EdgeMargin, -0.5f);
 		}
 
-		float y = bubbleAlign == SpeechBubbleAlign.up ? pointsTo.y - 0.5f - Height : pointsTo.y + 0.5f;
-		transform.position = NormalisePixels(new Vector3(pointsTo.x - Width / 2f, y, -10f));
+		float x = bubbleAlign == SpeechBubbleAlign.up ? pointsTo.x : pointsTo.x - Width / 2f;
+		transform.position = NormalisePixels(new Vector3(x, pointsTo.y + 0.5f, -10f));
 		base.RefreshPanel();
 	}
 

@@ -154,7 +154,9 @@ public class KingdomTests
         };
         Engine.LoadNow("KingdomScene");
         Frames(30);
-        EventManager.AddEvent(new ConfirmUpsellEvent());
+        Input.SetKey(KeyCode.Escape, true);
+        Frames(1);
+        Input.SetKey(KeyCode.Escape, false);
         Frames(2);
         PaperTextButton tellMeMore = null;
         foreach (PaperTextButton button in GameObject.Find("SpeechBubblePanel").GetComponentsInChildren<PaperTextButton>())
