@@ -30,7 +30,8 @@ public class SettingsPanel : InfoPanelBase {
 		panel.AddRow("Settings_Effects", () => Mathf.RoundToInt(carrier.EffectsVolumeMaster * 100) + "%",
 			"0%", typeof(EffectsVolumeSetEvent), 0f, "50%", typeof(EffectsVolumeSetEvent), 0.5f, "100%", typeof(EffectsVolumeSetEvent), 1f);
 		panel.AddRow("Settings_Music", () => Mathf.RoundToInt(MusicManager.GetMusicManager().Volume * 100) + "%",
-			"0%", typeof(MusicSetGlobalVolumeEvent), 0f, "50%", typeof(MusicSetGlobalVolumeEvent), 0.5f, "100%", typeof(MusicSetGlobalVolumeEvent), 1f);
+			"0%", typeof(MusicSetGlobalVolumeEvent), 0f, "50%", typeof(MusicSetGlobalVolumeEvent), 0.5f, "100%", typeof(MusicSetGlobalVolumeEvent), 1f,
+			TextManager.getTextManager().GetText("Startup_Soundtrack"), typeof(FindSoundTrackEvent), null);
 		panel.AddRow("Settings_Selector", () => Mathf.RoundToInt(carrier.SelectorOpacity * 100) + "%",
 			"0%", typeof(SelectorOpacitySetEvent), 0f, "50%", typeof(SelectorOpacitySetEvent), 0.5f, "100%", typeof(SelectorOpacitySetEvent), 1f);
 		panel.AddRow("Settings_Screen", () => Screen.fullScreen ? TextManager.getTextManager().GetText("System_Fullscreen") : Screen.width + "x" + Screen.height,
