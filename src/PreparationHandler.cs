@@ -117,7 +117,8 @@ public class PreparationHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// Buying back a lost item for its price puts it in its locker again; the kingdom is saved.
+	/// Buying back a lost item for its price puts it in its locker again; the kingdom is saved and
+	/// the achievements look at the lockers.
 	/// </summary>
 	public virtual void ProcessGameEvent(ReclaimLockerEvent _event)
 	{
@@ -135,6 +136,7 @@ public class PreparationHandler : GameEventHandler
 				guild.Slots[i] = locker;
 				EventManager.AddEvent(new AddKingdomGoldEvent(-_event.cost));
 				EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, _event.GetType()));
+				EventManager.AddEvent(new LockerNotifyAchievementEvent());
 				guild.SetupPrepOverlayButtons();
 				KingdomManager.interfaceManager.RefreshPanels();
 				return;
@@ -164,10 +166,11 @@ public class PreparationHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The locker's new item is kept in the save.
+	/// The locker's new item is kept in the save; the achievements look at the lockers.
 	/// </summary>
 	public virtual void ProcessGameEvent(RealeaseOnLockerEvent _event)
 	{
+		EventManager.AddEvent(new LockerNotifyAchievementEvent());
 		EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, _event.GetType()));
 		KingdomManager.interfaceManager.RefreshPanels();
 	}

@@ -422,6 +422,26 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J19_FillingEveryLockerUnlocksItsAchievement()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        Return(save);
+        Steamworks.SteamInterface = new ManagedSteam.Steam(480, 7, new List<ulong>());
+        BuildingBase guild = KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>();
+        foreach (BuildingSlot slot in guild.Slots.FindAll(s => s.GetType() == typeof(LockerSlot)))
+        {
+            EventManager.AddEvent(new DragLockerableItemEvent(new TowerShieldItem(), null));
+            EventManager.AddEvent(new DragSlotReleaseEvent(slot, guild, null));
+            Frames(2);
+        }
+        bool achieved;
+        Steamworks.SteamInterface.Stats.GetAchievement("ACHIEVEMENT_LOCKER", out achieved);
+        Steamworks.SteamInterface = null;
+        Assert.True(achieved);
+    }
+
+    [Fact]
     public void J19_ALoadedOrStoredLockerItemCanBeChosenAsAPreparation()
     {
         SaveData save = new SaveData();
