@@ -154,7 +154,9 @@ public class KingdomTests
         };
         Engine.LoadNow("KingdomScene");
         Frames(30);
-        EventManager.AddEvent(new ConfirmUpsellEvent());
+        Input.SetKey(KeyCode.Escape, true);
+        Frames(1);
+        Input.SetKey(KeyCode.Escape, false);
         Frames(2);
         PaperTextButton tellMeMore = null;
         foreach (PaperTextButton button in GameObject.Find("SpeechBubblePanel").GetComponentsInChildren<PaperTextButton>())
@@ -344,6 +346,99 @@ public class KingdomTests
         Assert.IsType<LockerSlot>(guild.Slots[0]);
         Assert.Equal(5000 - price, KingdomManager.kingdom.Gold);
         Assert.Equal(typeof(TowerShieldItem), new FileIO().LoadProfile("kingdom-tests").LockerItems[1].Type);
+    }
+
+    [Fact]
+    public void J03_TheMenusLogInShowsALoginPanelThatWaitsOnTheServerWithoutRebuildingTheTown()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        Return(save);
+        EventManager.AddEvent(new LoginAttemptEvent(string.Empty, string.Empty, false, true));
+        Frames(2);
+        Click(GameObject.Find("UserEntry"));
+        Input.typed = "alice";
+        Frames(1);
+        Click(GameObject.Find("PasswordEntry"));
+        Input.typed = "secret";
+        Frames(1);
+        Input.mouse = Camera.main.WorldToScreenPoint(GameObject.Find("Log in").GetComponent<Collider>().bounds.center);
+        Input.SetButton(0, true);
+        Frames(1);
+        Input.SetButton(0, false);
+        Frames(1);
+        Assert.Equal("alice", PlayerPrefs.GetString("dd_user_email"));
+        Assert.Null(GameObject.Find("LoginPanel"));
+        Assert.Contains(GameObject.Find("WaitingPanel").GetComponentsInChildren<TextMeshBase>(), t => t.Text == "Logging in...");
+        EventManager.AddEvent(new LoadKingdomStartEvent("kingdom-tests"));
+        Frames(10);
+        Assert.Single(KingdomManager.kingdom.Buildings);
+        Assert.Null(GameObject.Find("WaitingPanel"));
+    }
+
+    [Fact]
+    public void J12_ALoggedOutPlayerGoesBackToTheStartScreenWithoutTheCarrier()
+    {
+        Return(new SaveData());
+        List<string> loaded = new List<string>();
+        Engine.sceneLoader = name => loaded.Add(name);
+        GameObject carrier = GameObject.Find("InfoCarrier");
+        EventManager.AddEvent(new LoginAttemptEvent(string.Empty, string.Empty, false, true));
+        Frames(2);
+        Click(GameObject.Find("Start screen"));
+        foreach (PaperTextButton button in GameObject.Find("Confirmation Panel").GetComponentsInChildren<PaperTextButton>())
+        {
+            if (button.Text == "OK")
+            {
+                Click(button.gameObject);
+            }
+        }
+        Assert.Equal(new List<string> { "StartupScene" }, loaded);
+        Assert.DoesNotContain(carrier, Engine.objects);
+    }
+
+    [Fact]
+    public void J19_AFilledLockerShowsItsItemUnderTheMouse()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.LockerItems.Add(new TypeWrapper(typeof(FineSwordItem)));
+        Return(save);
+        Click(GameObject.Find("LayerButton_AdventurersGuild"));
+        Frames(60);
+        foreach (PrepOverlayButton button in Object.FindObjectsOfType<BuildingPanel_Preps>()[0].GetComponentsInChildren<PrepOverlayButton>())
+        {
+            Input.mouse = Camera.main.WorldToScreenPoint(button.GetComponent<Collider>().bounds.center);
+            Frames(2);
+            if (GameObject.Find("PrepItemDetail") != null)
+            {
+                break;
+            }
+        }
+        Assert.Contains(GameObject.Find("PrepItemDetail").GetComponentsInChildren<TextMeshBase>(), t => t.Text == "Fine Sword");
+        Input.mouse = Vector3.zero;
+        Frames(2);
+        Assert.Null(GameObject.Find("PrepItemDetail"));
+    }
+
+    [Fact]
+    public void J19_FillingEveryLockerUnlocksItsAchievement()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        Return(save);
+        Steamworks.SteamInterface = new ManagedSteam.Steam(480, 7, new List<ulong>());
+        BuildingBase guild = KingdomManager.kingdom.GetBuilding<AdventurersGuild_lvl2>();
+        foreach (BuildingSlot slot in guild.Slots.FindAll(s => s.GetType() == typeof(LockerSlot)))
+        {
+            EventManager.AddEvent(new DragLockerableItemEvent(new TowerShieldItem(), null));
+            EventManager.AddEvent(new DragSlotReleaseEvent(slot, guild, null));
+            Frames(2);
+        }
+        bool achieved;
+        Steamworks.SteamInterface.Stats.GetAchievement("ACHIEVEMENT_LOCKER", out achieved);
+        Steamworks.SteamInterface = null;
+        Assert.True(achieved);
     }
 
     [Fact]
