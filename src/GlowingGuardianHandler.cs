@@ -45,6 +45,7 @@ public class GlowingGuardianHandler : BaseGodHandler
 		PlayerObject player = GameManager.player;
 		player.Level -= 1;
 		player.HealthMax += 5;
+		EventManager.AddEvent(new ChangeLevelNumberEvent());
 	}
 
 	public virtual void ProcessGameEvent(BoonEnlightenEvent _event)

@@ -33,7 +33,7 @@ public class EncounterTests
     readonly PlayerObject player;
     readonly SeenHandler seen = new SeenHandler(typeof(UIRegisterPopupPanelEvent), typeof(SpendGoldEvent), typeof(EarnGoldEvent),
         typeof(ExperienceEvent), typeof(InventoryAddItemEvent), typeof(InventoryRemoveItemEvent), typeof(ItemSpawnEvent),
-        typeof(MoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent), typeof(SeaWarriorReactEvent), typeof(UIClosePanelEvent));
+        typeof(MoveEvent), typeof(FloorRemoveEvent), typeof(FloorAddEvent), typeof(PlayerPietyEvent), typeof(AnimConcealEvent), typeof(EnemyQuietRemoveEvent), typeof(EnemyBlinkEvent), typeof(SeaWarriorReactEvent), typeof(UIClosePanelEvent));
 
     public EncounterTests()
     {
@@ -219,6 +219,7 @@ public class EncounterTests
     public void J72_TrollsInOrderOnTheirCellsOpenTheFloor()
     {
         Enter(new NewWorldSubDungeon());
+        Assert.Equal(new GridPos(7, 5), seen.Of<FloorRemoveEvent>().Single().pos);
         List<EnemyBase> trolls = new List<EnemyBase> { Enemies<WorldTroll02>()[0], Enemies<WorldTroll01>()[0], Enemies<WorldTroll03>()[0] };
         for (int i = 0; i < 3; i++)
         {

@@ -73,6 +73,21 @@ public class GodTests
         Assert.Equal(2, player.Piety);
     }
 
+    // J56: Humility takes a level other than by levelling up, which the burn text hears.
+    [Fact]
+    public void HumilityTakesALevelAndSaysTheLevelChanged()
+    {
+        GodBase guardian = Worship(new GodGlowingGuardian());
+        player.Level = 3;
+        player.Piety = 50;
+        EventRecorder recorder = new EventRecorder(typeof(ChangeLevelNumberEvent));
+        EventManager.AddHandler(recorder);
+        EventManager.AddEvent(new BoonHumilityEvent(0, guardian, "Humility"));
+        Engine.Frame();
+        Assert.Equal(2, player.Level);
+        Assert.Single(recorder.seen);
+    }
+
     [Fact]
     public void ConvertingPaysTheConvertCostAndChangesGod()
     {
