@@ -136,7 +136,7 @@ public class DungeonBuilderBase
 
 	/// <summary>
 	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
-	/// pickups and auras; the altars of the run's gods are placed at once. A main dungeon first
+	/// pickups and auras; the altars of the run's gods, a chest and a signpost are placed at once. A main dungeon first
 	/// places stairs down to one or two random encounter sub-dungeons, and one of each glyph among
 	/// its pickups; a sub-dungeon holds only its encounter.
 	/// </summary>
@@ -177,6 +177,11 @@ public class DungeonBuilderBase
 				GridPos altarPos = myGrid.GetRandomClearGridPos(RandomType.Random);
 				new AltarInteraction((GodBase)Activator.CreateInstance(godType)).PlaceInGrid(myGrid, altarPos.x, altarPos.y);
 			}
+			// a chest holding an item of the first tier, and a signpost telling of the dungeon
+			GridPos chestPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+			new ChestInteraction((InventoryItem)Activator.CreateInstance(Recipe.Choose(InfoCarrier.GetInfoCarrier().itemTier1.ToArray(), RandomType.Random)), 3080).PlaceInGrid(myGrid, chestPos.x, chestPos.y);
+			GridPos signPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+			new SignpostInteraction(TextManager.getTextManager().GetText(nameKey + "_Building_ToolTip"), 3082).PlaceInGrid(myGrid, signPos.x, signPos.y);
 		}
 		EventManager.AddEvent(new ItemGenerationEvent(this));
 		EventManager.AddEvent(new ItemPlacementEvent(this));

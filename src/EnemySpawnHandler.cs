@@ -171,6 +171,7 @@ public class EnemySpawnHandler : GameEventHandler {
 				EventManager.AddEvent(new AudioBossKillEvent(0));
                 //If we are on a puzzle level, spawn player victory, so the player still gets their trophy.
                 EventManager.AddEvent(new PlayerVictoryEvent());
+                EventManager.AddEvent(new DungeonVictoryEvent());
                 EventManager.AddEvent(new PuzzleVictoryEvent());
             }
 			else 

@@ -86,7 +86,9 @@ public class PickupHandler : GameEventHandler
 	{
 		List<Type> potions = InfoCarrier.GetInfoCarrier().PotionItemTypes;
 		InventoryItem item = (InventoryItem)Activator.CreateInstance(Recipe.Choose(potions.Count > 0 ? potions.ToArray() : new Type[] { typeof(HealthPotionItem), typeof(ManaPotionItem) }, RandomType.Random));
-		new ShopInteraction(item, item.Value, item.droppedSpriteNumber).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+		ShopInteraction shop = new ShopInteraction(item, item.Value, item.droppedSpriteNumber);
+		shop.pickupEventType = typeof(UIAddPotionShopPanel);
+		shop.PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
 	}
 
 	/// <summary>
@@ -105,11 +107,13 @@ public class PickupHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The last boss leaves the way out where it fell.
+	/// The last boss leaves the way out where it fell, with the boss exit's panel.
 	/// </summary>
 	public virtual void ProcessGameEvent(DungeonBossExitSpawnEvent _event)
 	{
-		new DungeonExitInteraction(3083).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+		DungeonExitInteraction exit = new DungeonExitInteraction(3083);
+		exit.pickupEventType = typeof(UIAddDungeonBossExitPanel);
+		exit.PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
 	}
 
 	/// <summary>

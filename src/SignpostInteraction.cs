@@ -12,4 +12,9 @@ public class SignpostInteraction : PickupBase
 		message = _message;
 		firstTime = true;
 	}
+
+	public override InfoPanelBase CreateInfoPanel()
+	{
+		return SignpostPanel.CreateNew(this);
+	}
 }

@@ -23,6 +23,14 @@ public class SignpostPanel : InfoPanelBase {
 	}
 
 	/// <summary>
+	/// Interacting shows the sign's message again.
+	/// </summary>
+	public override void PlayerInteract() {
+		base.PlayerInteract();
+		EventManager.AddEvent(new UIShowSignSpeechBubbleEvent(this));
+	}
+
+	/// <summary>
 	/// The speech bubble goes with the panel.
 	/// </summary>
 	public override void Destroy() {

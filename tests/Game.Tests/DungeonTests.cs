@@ -232,11 +232,13 @@ public class DungeonTests
         Assert.Equal(1, player.Gold);
         Assert.True(player.Inventory.HasItemType(typeof(ReflexPotionItem)));
 
-        ChestInteraction chest = new ChestInteraction(new DodgePotionItem(), 0);
-        chest.PlaceInGrid(grid, x, y);
-        EventManager.AddEvent(new ChestOpenEvent(chest));
+        // the level's chest: stepping on it shows its panel, whose Open leaves the item in its place
+        ChestInteraction chest = (ChestInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is ChestInteraction))[0];
+        EventManager.AddEvent(new MoveEvent(chest.gridX, chest.gridY, true));
         Frame();
-        Assert.IsType<DodgePotionItem>(((PickupInteraction)grid.GetPickupList(x, y).Find(p => p is PickupInteraction)).item);
+        GameManager.interfaceManager.PanelStack.CurrentPanel.PlayerInteract();
+        Frame();
+        Assert.Same(chest.item, ((PickupInteraction)grid.GetPickupList(chest.gridX, chest.gridY).Find(p => p is PickupInteraction)).item);
 
         DungeonStairsInteraction down = (DungeonStairsInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is DungeonStairsInteraction))[0];
         Assert.False(down.subDungeon.IsRoot);
@@ -252,6 +254,51 @@ public class DungeonTests
         Assert.Same(grid, GameManager.gridManager.CurrentGrid);
         Assert.Equal(new[] { down.gridX, down.gridY }, new[] { player.GridPosX, player.GridPosY });
         Assert.Equal(2, GameManager.gridManager.GridStack.Count);
+    }
+
+    // J40: the level's signpost shows its message in a bubble on the first visit; interacting shows it again.
+    [Fact]
+    public void TheSignpostShowsItsMessage()
+    {
+        SignpostInteraction sign = (SignpostInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is SignpostInteraction))[0];
+        EventManager.AddEvent(new MoveEvent(sign.gridX, sign.gridY, true));
+        Frame();
+        SignpostPanel panel = Assert.IsType<SignpostPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
+        Assert.NotNull(panel.attachedPanel);
+        panel.attachedPanel.Destroy();
+        Frame();
+        panel.PlayerInteract();
+        Frame();
+        Assert.NotNull(panel.attachedPanel);
+    }
+
+    // J57: the live-fire tutorial plays its own level, its first enemy by the waypoints; the boss's death is the victory that opens the way out,
+    // and its head, picked up from the trophy panel, goes home in the loot.
+    [Fact]
+    public void TheLiveFireTutorialPlaysItsLevelToItsWayOut()
+    {
+        Enter(typeof(TutorialDungeonLiveFire));
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        Assert.Equal((9, 9), (GameManager.player.GridPosX, GameManager.player.GridPosY));
+        Assert.Equal(1, grid.GetEnemy(11, 8).Level);
+        Assert.IsType<FireballGlyph>(((PickupInteraction)grid.GetPickupList(16, 10)[0]).item);
+        EnemyBase boss = grid.GetEnemy(3, 8);
+        Assert.True(grid.IsWall(3, 4));
+        EventManager.AddEvent(new EnemyDeathEvent(GameManager.player, boss));
+        Frame();
+        Frame();
+        Assert.False(grid.IsWall(3, 4));
+        EventManager.AddEvent(new MoveEvent(3, 8, true));
+        Frame();
+        Assert.NotNull(GameObject.Find("AdvisorHandDungeonPanel"));
+        GameManager.interfaceManager.PanelStack.CurrentPanel.PlayerInteract();
+        Frame();
+        EventManager.AddEvent(new MoveEvent(3, 4, true));
+        Frame();
+        Assert.IsType<DungeonExitPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
+        EventManager.AddEvent(new DungeonExitEvent());
+        Frame();
+        Assert.Contains(InfoCarrier.GetInfoCarrier().LootData.loot, i => i is GooBlobBossHeadItem);
     }
 
     // J41 (use and hotkey): a click on its slot, hovered first, uses the health potion, whose last charge leaves the inventory; so does the "p" hotkey, the slot showing the charges left.

@@ -63,6 +63,7 @@ public class PrepsTests
         Assert.Single(shops, s => carrier.ViciousItemPool.Contains(s.item.GetType()));
         ShopInteraction potion = shops.Find(s => s.item is AntidotePotionItem);
         Assert.Equal(potion.item.Value, potion.price);
+        Assert.Equal(typeof(UIAddPotionShopPanel), potion.pickupEventType);
     }
 
     // PlaceShops places the run's count of shops from its pool; without them two shops of tier 1.

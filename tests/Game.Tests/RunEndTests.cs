@@ -214,7 +214,7 @@ public class RunEndTests : IClassFixture<DailyServer>
         EventManager.AddEvent(new EnemyDeathEvent(GameManager.player, boss));
         Engine.Frame();
         DungeonExitInteraction exit = (DungeonExitInteraction)GameManager.gridManager.CurrentGrid.GetPickupList(4, 5)[0];
-        Assert.NotNull(exit);
+        Assert.Equal(typeof(UIAddDungeonBossExitPanel), exit.pickupEventType);
         // the exit panel's Leave button; another handler may call the leaving off
         EventManager.AddEvent(new DungeonExitEvent { cancelled = true });
         Engine.Frame();
