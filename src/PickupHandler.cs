@@ -29,7 +29,7 @@ public class PickupHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The chest goes and its item lies in its place.
+	/// The chest goes, with its panel, and its item lies in its place.
 	/// </summary>
 	public virtual void ProcessGameEvent(ChestOpenEvent _event)
 	{
@@ -37,6 +37,7 @@ public class PickupHandler : GameEventHandler
 		chest.Kill();
 		chest.ParentLevel.RemovePickup(chest.gridX, chest.gridY, chest);
 		EventManager.AddEvent(new ItemSpawnEvent(chest.ParentLevel, new GridPos(chest.gridX, chest.gridY), chest.item));
+		EventManager.AddEvent(new PickupRefreshEvent());
 	}
 
 	/// <summary>

@@ -238,6 +238,7 @@ public class DungeonTests
         Frame();
         GameManager.interfaceManager.PanelStack.CurrentPanel.PlayerInteract();
         Frame();
+        Assert.IsNotType<ChestInfoPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
         Assert.Same(chest.item, ((PickupInteraction)grid.GetPickupList(chest.gridX, chest.gridY).Find(p => p is PickupInteraction)).item);
 
         DungeonStairsInteraction down = (DungeonStairsInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is DungeonStairsInteraction))[0];
