@@ -29,7 +29,7 @@ public class PickupHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The chest goes and its item lies in its place.
+	/// The chest goes, with its panel, and its item lies in its place.
 	/// </summary>
 	public virtual void ProcessGameEvent(ChestOpenEvent _event)
 	{
@@ -37,6 +37,7 @@ public class PickupHandler : GameEventHandler
 		chest.Kill();
 		chest.ParentLevel.RemovePickup(chest.gridX, chest.gridY, chest);
 		EventManager.AddEvent(new ItemSpawnEvent(chest.ParentLevel, new GridPos(chest.gridX, chest.gridY), chest.item));
+		EventManager.AddEvent(new PickupRefreshEvent());
 	}
 
 	/// <summary>
@@ -86,7 +87,9 @@ public class PickupHandler : GameEventHandler
 	{
 		List<Type> potions = InfoCarrier.GetInfoCarrier().PotionItemTypes;
 		InventoryItem item = (InventoryItem)Activator.CreateInstance(Recipe.Choose(potions.Count > 0 ? potions.ToArray() : new Type[] { typeof(HealthPotionItem), typeof(ManaPotionItem) }, RandomType.Random));
-		new ShopInteraction(item, item.Value, item.droppedSpriteNumber).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+		ShopInteraction shop = new ShopInteraction(item, item.Value, item.droppedSpriteNumber);
+		shop.pickupEventType = typeof(UIAddPotionShopPanel);
+		shop.PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
 	}
 
 	/// <summary>
@@ -105,11 +108,13 @@ public class PickupHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The last boss leaves the way out where it fell.
+	/// The last boss leaves the way out where it fell, with the boss exit's panel.
 	/// </summary>
 	public virtual void ProcessGameEvent(DungeonBossExitSpawnEvent _event)
 	{
-		new DungeonExitInteraction(3083).PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
+		DungeonExitInteraction exit = new DungeonExitInteraction(3083);
+		exit.pickupEventType = typeof(UIAddDungeonBossExitPanel);
+		exit.PlaceInGrid(_event.grid, _event.gridX, _event.gridY);
 	}
 
 	/// <summary>
