@@ -6,7 +6,7 @@ public class AltarAuraPickup : PickupBase
 	public AltarInteraction altar;
 
 	public AltarAuraPickup(AltarInteraction _altar)
-		: base(null, -1)
+		: base(typeof(AltarAuraPickupEvent), -1)
 	{
 		altar = _altar;
 	}

@@ -4,10 +4,15 @@ using UnityEngine;
 /// The standard melee attack: resolves an AttackEvent into strikes, retaliation and death. Who
 /// strikes first comes from the attack info; the one struck back at only if still alive. A slain
 /// enemy leaves the grid, drops its item (and a blood pool for a blood mage) and gives its level in
-/// experience; an ExperienceEvent, from a kill or elsewhere, is added to the player.
+/// experience; an ExperienceEvent, from a kill or elsewhere, is added to the player. The player's
+/// dodge chance may turn an enemy's blow aside, and a poisoning strike leaves poison stacks.
 /// </summary>
 public class AttackHandler : GameEventHandler
 {
+	// A reflex potion rolls the next dodge ahead, so the preview knows it.
+	protected bool dodgeRolled;
+	protected bool dodges;
+
 	public AttackHandler()
 		: base(1)
 	{
@@ -19,6 +24,8 @@ public class AttackHandler : GameEventHandler
 		typeList.Add(typeof(SimulateNextAttackEvent));
 		typeList.Add(typeof(PlayerNonCombatDamageEvent));
 		typeList.Add(typeof(ExperienceEvent));
+		typeList.Add(typeof(PlayerDodgeRollEvent));
+		typeList.Add(typeof(EnemyPoisonStackEvent));
 		simulatedTypeList.Add(typeof(AttackEvent));
 	}
 
@@ -56,13 +63,54 @@ public class AttackHandler : GameEventHandler
 	{
 		_event.enemy.TakeDamage(_event.damage);
 		_event.attackInfo.enemyHealthEnd = _event.enemy.Health;
+		AppliedEffect poisonStrike = _event.player.Effects.GetEffectInstance(typeof(PoisonStackStrikeEffect));
+		if (poisonStrike != null && _event.enemy.Health > 0)
+			EventManager.AddEvent(new EnemyPoisonStackEvent(_event.player, _event.enemy, poisonStrike.EffectCount));
 		if (_event.enemy.Health > 0 && _event.allowRetaliation)
 			EventManager.AddEvent(new EnemyAttemptMeleeDamageEvent(_event.player, _event.enemy, EnemyDamage(_event.attackInfo), false, 0f, _event.attackInfo));
 	}
 
+	/// <summary>
+	/// The player's dodge chance (the DodgeEffects, in percent) against a blow.
+	/// </summary>
+	protected bool RollDodge(PlayerObject _player)
+	{
+		AppliedEffect dodge = _player.Effects.GetEffectInstance(typeof(DodgeEffect));
+		return dodge != null && Recipe.Range(0, 100, RandomType.Random) < dodge.EffectCount;
+	}
+
+	public virtual void ProcessGameEvent(PlayerDodgeRollEvent _event)
+	{
+		dodgeRolled = true;
+		dodges = RollDodge(_event.player);
+	}
+
+	/// <summary>
+	/// A dodged blow deals no damage; the fight goes on.
+	/// </summary>
 	public virtual void ProcessGameEvent(EnemyAttemptMeleeDamageEvent _event)
 	{
-		EventManager.AddEvent(new EnemyDealMeleeDamageEvent(_event.player, _event.enemy, _event.damage, _event.allowRetaliation, _event.delay, true, _event.attackInfo));
+		bool dodged = dodgeRolled ? dodges : RollDodge(_event.player);
+		dodgeRolled = false;
+		if (dodged)
+			EventManager.AddEvent(new PlayerDodgeEvent(_event.player));
+		EventManager.AddEvent(new EnemyDealMeleeDamageEvent(_event.player, _event.enemy, _event.damage, _event.allowRetaliation, _event.delay, !dodged, _event.attackInfo));
+	}
+
+	/// <summary>
+	/// Poison stacks eat into the enemy's regeneration; the first ones put their marker on it.
+	/// </summary>
+	public virtual void ProcessGameEvent(EnemyPoisonStackEvent _event)
+	{
+		EffectManager effects = _event.enemy.Effects;
+		bool marked = effects.CheckEffect(typeof(PoisonStackEnemyEffect));
+		effects.AddEffectInstance(typeof(PoisonStackEnemyEffect), new PoisonStackEnemyEffect(effects, _event.poisonStacks, _event.enemy));
+		PoisonStackEnemyEffect stacks = (PoisonStackEnemyEffect)effects.GetEffectInstance(typeof(PoisonStackEnemyEffect));
+		if (!marked && _event.enemy.InGameObject != null)
+		{
+			stacks.marker = new EnemyPoisonStackEffectHandler(_event.enemy.InGameObject, stacks);
+			EventManager.AddHandler(stacks.marker);
+		}
 	}
 
 	public virtual void ProcessGameEvent(EnemyDealMeleeDamageEvent _event)
@@ -91,6 +139,9 @@ public class AttackHandler : GameEventHandler
 	public virtual void ProcessGameEvent(EnemyDeathEvent _event)
 	{
 		EnemyBase enemy = _event.enemy;
+		PoisonStackEnemyEffect stacks = enemy.Effects.GetEffectInstance(typeof(PoisonStackEnemyEffect)) as PoisonStackEnemyEffect;
+		if (stacks != null && stacks.marker != null)
+			EventManager.RemoveHandler(stacks.marker);
 		enemy.Kill();
 		enemy.ParentLevel.RemoveEnemy(enemy.GridPosX, enemy.GridPosY);
 		if (enemy.DropItem != null)
@@ -110,14 +161,24 @@ public class AttackHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// Shows the predicted outcome of the next attack in the player's thought bubble.
+	/// Shows the predicted outcome of the next attack in the player's thought bubble: death, victory,
+	/// a dodge already rolled, what the enemy's strike will do to the player, else safety.
 	/// </summary>
 	public virtual void ProcessGameEvent(SimulateNextAttackEvent _event)
 	{
+		EffectManager enemyEffects = _event.enemy.Effects;
 		if (_event.attackInfo.playerDied)
 			EventManager.AddEvent(new ThoughtBubbleDeathEvent(_event.player, _event.enemy));
 		else if (_event.attackInfo.enemyHealthEnd == 0)
 			EventManager.AddEvent(new ThoughtBubbleVictoryEvent(_event.player, _event.enemy));
+		else if (dodgeRolled && dodges)
+			EventManager.AddEvent(new ThoughtBubbleDodgeEvent(_event.player, _event.enemy));
+		else if (enemyEffects.CheckEffect(typeof(PoisonStrikeEffect)))
+			EventManager.AddEvent(new ThoughtBubblePoisonEvent(_event.player, _event.enemy));
+		else if (enemyEffects.CheckEffect(typeof(ManaBurnStrikeEffect)))
+			EventManager.AddEvent(new ThoughtBubbleManaBurnEvent(_event.player, _event.enemy));
+		else if (enemyEffects.CheckEffect(typeof(CorrosiveStrikeEffect)))
+			EventManager.AddEvent(new ThoughtBubbleCorrosionEvent(_event.player, _event.enemy));
 		else
 			EventManager.AddEvent(new ThoughtBubbleSafeEvent(_event.player, _event.enemy));
 	}
@@ -129,7 +190,7 @@ public class AttackHandler : GameEventHandler
 	{
 		AttackInfoObject info = _event.attackInfo;
 		int playerDamage = PlayerDamage(info);
-		int enemyDamage = EnemyDamage(info);
+		int enemyDamage = dodgeRolled && dodges ? 0 : EnemyDamage(info);
 		if (info.playerStrikesFirst)
 			info.enemyHealthEnd = Mathf.Max(0, info.enemyHealthStart - playerDamage);
 		if (info.enemyHealthEnd > 0)

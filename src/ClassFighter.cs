@@ -4,5 +4,6 @@ public class ClassFighter : PlayerClass
 		: base("Fighter", 22560, 53256)
 	{
 		traits.Add(typeof(DeathProtectionEffect));
+		handlers.Add(typeof(PlayerDeathProtectionHandler));
 	}
 }

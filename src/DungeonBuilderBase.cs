@@ -76,8 +76,17 @@ public class DungeonBuilderBase
 		AddItemEvent(_eventType, new object[0], new GridPos());
 	}
 
+	/// <summary>
+	/// Queues a spawn event of _eventType built from the level, the block and _args; an item type
+	/// (as a preparation's PickupSwapGenEvent names it) is queued as an ItemSpawnEvent of a new one.
+	/// </summary>
 	public void AddItemEvent(Type _eventType, object[] _args, GridPos _pos)
 	{
+		if (_eventType.IsSubclassOf(typeof(InventoryItem)))
+		{
+			_args = new object[] { Activator.CreateInstance(_eventType) };
+			_eventType = typeof(ItemSpawnEvent);
+		}
 		object[] args = new object[_args.Length + 2];
 		args[0] = myGrid;
 		args[1] = _pos;
@@ -86,13 +95,14 @@ public class DungeonBuilderBase
 	}
 
 	/// <summary>
-	/// Takes out the first spawn of that event type, if there is one.
+	/// Takes out the first spawn of that event type (or of an item of that type), if there is one.
 	/// </summary>
 	public void RemoveItemEvent(Type _eventType)
 	{
 		for (int i = 0; i < itemList.Count; i++)
 		{
-			if (itemList[i].GetType() == _eventType)
+			ItemSpawnEvent itemSpawn = itemList[i] as ItemSpawnEvent;
+			if (itemList[i].GetType() == _eventType || (itemSpawn != null && itemSpawn.item.GetType() == _eventType))
 			{
 				itemList.RemoveAt(i);
 				return;

@@ -1,6 +1,7 @@
 /// <summary>
 /// Present while a targeted glyph is being aimed: the next grid click casts it on that cell. It
-/// stands in for the click handler, which comes back when it goes.
+/// stands in for the click handler, which comes back when it goes, and previews the glyph on a
+/// hovered enemy.
 /// </summary>
 public class GlyphClickHandler : GameEventHandler
 {
@@ -12,6 +13,7 @@ public class GlyphClickHandler : GameEventHandler
 	{
 		glyph = _glyph;
 		typeList.Add(typeof(GridClickEvent));
+		typeList.Add(typeof(EnemyPredictionEvent));
 	}
 
 	public GlyphItem Glyph
@@ -37,6 +39,11 @@ public class GlyphClickHandler : GameEventHandler
 	public void RemoveHandler()
 	{
 		EventManager.RemoveHandler(this);
+	}
+
+	public virtual void ProcessGameEvent(EnemyPredictionEvent _event)
+	{
+		glyph.DoEnemyPrediction(_event.player, _event.enemy);
 	}
 
 	/// <summary>

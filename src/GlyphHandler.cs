@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Casting glyphs. A glyph cast on the player spends its mana as it is loaded; a targeted glyph
 /// waits for its target through a GlyphClickHandler. SpendManaEvent casts when the mana is there
-/// and raises its fail event, spending nothing, when it is not.
+/// and raises its fail event, spending nothing, when it is not. Aimed at an enemy, a poison or petrify
+/// glyph's preview shows in the player's thought bubble.
 /// </summary>
 public class GlyphHandler : GameEventHandler
 {
@@ -34,6 +35,9 @@ public class GlyphHandler : GameEventHandler
 		typeList.Add(typeof(PlayerDealSpellDamageEvent));
 		typeList.Add(typeof(PlayerDealMeleeDamageEvent));
 		typeList.Add(typeof(EnemyRemoveSlowEvent));
+		simulatedTypeList.Add(typeof(SpendManaEvent));
+		simulatedTypeList.Add(typeof(PoisonGlyphCastEvent));
+		simulatedTypeList.Add(typeof(PetrifyGlyphCastEvent));
 	}
 
 	/// <summary>
@@ -55,6 +59,22 @@ public class GlyphHandler : GameEventHandler
 		{
 			EventManager.AddEvent(_event.failEvent);
 		}
+	}
+
+	public virtual void ProcessSimulatedGameEvent(SpendManaEvent _event)
+	{
+		if (_event.player.Mana >= _event.amount)
+			EventManager.AddSimulatedEvent(_event.successEvent);
+	}
+
+	public virtual void ProcessSimulatedGameEvent(PoisonGlyphCastEvent _event)
+	{
+		EventManager.AddEvent(new ThoughtBubblePoisonEvent(_event.player, _event.enemy));
+	}
+
+	public virtual void ProcessSimulatedGameEvent(PetrifyGlyphCastEvent _event)
+	{
+		EventManager.AddEvent(new ThoughtBubblePetrifyEvent(_event.player, _event.enemy));
 	}
 
 	#region loading
@@ -179,9 +199,13 @@ public class GlyphHandler : GameEventHandler
 		}
 	}
 
+	/// <summary>
+	/// The poison stops the enemy's regeneration until it is hurt, and leaves level x10 poison stacks.
+	/// </summary>
 	public virtual void ProcessGameEvent(PoisonGlyphCastEvent _event)
 	{
 		EventManager.AddEvent(new EnemyPoisonEvent(_event.player, _event.enemy));
+		EventManager.AddEvent(new EnemyPoisonStackEvent(_event.player, _event.enemy, _event.player.Level * 10));
 	}
 
 	/// <summary>

@@ -369,6 +369,7 @@ public class InfoCarrier : MonoBehaviour
             typeof(KegOHealthItem),
             typeof(KegOManaItem),
             typeof(AlchemistsScrollItem),
+            typeof(AngerScrollItem),
             typeof(WickedGuitarItem),
             typeof(YendorAmuletItem),
             typeof(ZotOrbItem)

@@ -276,7 +276,7 @@ public class InterfaceManager : MonoBehaviour
 
     void CheckDirectionInput()
     {
-        if (Controls.MouseMode)
+        if (Controls.MouseMode && GameManager.player.Health > 0)
         {
             bool keyPressStarted = false;
             // keySelectX and keySelectY stay within -1 to 1, so the selection is never more than

@@ -54,9 +54,10 @@ public class MoveHandler : GameEventHandler
 			Reveal(level, block.x, block.y, true);
 		}
 
-		// A move that ends where it began (a second click on the block) shows no panel again.
+		// A move that ends where it began (a second click on the block, a worship, an item dropped
+		// at the player's feet) shows the panels of the block afresh, not a second time.
 		if (player.GridPosX == _event.sourceXGridPos && player.GridPosY == _event.sourceYGridPos)
-			return;
+			EventManager.AddEvent(new PickupRefreshEvent());
 		foreach (PickupBase pickup in level.GetPickupList(player.GridPosX, player.GridPosY).ToArray())
 		{
 			GoldPickup gold = pickup as GoldPickup;

@@ -32,6 +32,26 @@ public class OccupiedSlot : BuildingSlot
 	}
 
 	/// <summary>
+	/// Each of the dungeon's _from items becomes a _to item, through the run's EnchantmentHandler.
+	/// </summary>
+	protected void SwapPickups( DungeonBuilderBase _builder, System.Type _from, System.Type _to )
+	{
+		System.Collections.Generic.List<System.Type> removed = new System.Collections.Generic.List<System.Type>();
+		System.Collections.Generic.List<System.Type> added = new System.Collections.Generic.List<System.Type>();
+		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
+		{
+			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == _from )
+			{
+				removed.Add( _from );
+				added.Add( _to );
+			}
+		}
+		if( !EventManager.HandlerExists<EnchantmentHandler>() )
+			EventManager.AddHandler( new EnchantmentHandler() );
+		EventManager.AddEvent( new PickupSwapGenEvent( _builder, added, removed ) );
+	}
+
+	/// <summary>
 	/// Places a shop selling the item for its value on a clear block of the dungeon.
 	/// </summary>
 	protected void PlaceShop( DungeonBuilderBase _builder, InventoryItem _item )

@@ -122,7 +122,7 @@ public class PickupHandler : GameEventHandler
 			return;
 		shop.spent = true;
 		EventManager.AddEvent(new SpendGoldEvent(GameManager.player, shop.price));
-		GameManager.player.Inventory.AddItem(shop.item);
+		EventManager.AddEvent(new InventoryAddItemEvent(GameManager.player, shop.item));
 		shop.Kill();
 		shop.ParentLevel.RemovePickup(shop.gridX, shop.gridY, shop);
 		EventManager.AddEvent(new PickupRefreshEvent());

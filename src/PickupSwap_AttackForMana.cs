@@ -12,8 +12,6 @@ public class PickupSwap_AttackForMana : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
-			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == typeof( StrengthPotionItem ) )
-				((ItemSpawnEvent)spawn).item = new ManaPotionItem();
+		SwapPickups( _builder, typeof( StrengthPotionItem ), typeof( ManaPotionItem ) );
 	}
 }

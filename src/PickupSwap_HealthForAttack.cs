@@ -12,8 +12,6 @@ public class PickupSwap_HealthForAttack : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
-			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == typeof( HealthPotionItem ) )
-				((ItemSpawnEvent)spawn).item = new StrengthPotionItem();
+		SwapPickups( _builder, typeof( HealthPotionItem ), typeof( StrengthPotionItem ) );
 	}
 }

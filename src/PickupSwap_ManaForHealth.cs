@@ -12,8 +12,6 @@ public class PickupSwap_ManaForHealth : OccupiedSlot
 
 	public override void PickupGeneration( DungeonBuilderBase _builder )
 	{
-		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
-			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == typeof( ManaPotionItem ) )
-				((ItemSpawnEvent)spawn).item = new HealthPotionItem();
+		SwapPickups( _builder, typeof( ManaPotionItem ), typeof( HealthPotionItem ) );
 	}
 }

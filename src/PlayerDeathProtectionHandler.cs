@@ -1,5 +1,5 @@
 /// <summary>
-/// Added by the death protection glyph: the next death is turned back, leaving the player at 1
+/// Added by the death protection glyph, the Fighter's trait and the gods: the next death is turned back, leaving the player at 1
 /// health, and the protection is used up.
 /// </summary>
 public class PlayerDeathProtectionHandler : GameEventHandler
@@ -20,7 +20,7 @@ public class PlayerDeathProtectionHandler : GameEventHandler
 		{
 			EventManager.RemoveHandler(this);
 		}
-		else
+		else if (!GameManager.player.Effects.CheckEffect(typeof(DeathProtectionEffect)))
 		{
 			GameManager.player.Effects.AddEffect(typeof(DeathProtectionEffect));
 		}

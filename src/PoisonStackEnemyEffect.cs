@@ -7,6 +7,8 @@ public class PoisonStackEnemyEffect : AppliedEffect
 	public int poisonStacks;
 	public int numTiles;
 	protected EnemyBase enemy;
+	// The mark on the enemy while the stacks last.
+	public EnemyPoisonStackEffectHandler marker;
 
 	public PoisonStackEnemyEffect(EffectManager _manager)
 		: this(_manager, 1, _manager.Owner as EnemyBase)
@@ -31,6 +33,8 @@ public class PoisonStackEnemyEffect : AppliedEffect
 	{
 		poisonStacks -= ((PoisonStackEnemyEffect)_other).poisonStacks;
 		base.Separate(_other);
+		if (poisonStacks <= 0 && marker != null)
+			EventManager.RemoveHandler(marker);
 		return poisonStacks <= 0;
 	}
 }

@@ -179,7 +179,7 @@ public class DungeonTests
         Assert.False(EventManager.HandlerExists<RadialSelectionHandler>());
     }
 
-    // J38: the enemy strikes first at equal level, the player strikes back (the summary shows it); the kill's XP and an ExperienceEvent's give a level-up, and 0 health is death, whose panel stays up.
+    // J38: the enemy strikes first at equal level, the player strikes back (the summary shows it); the kill's XP and an ExperienceEvent's give a level-up; the Fighter's trait turns back the first death, the next is death, whose panel stays up; J36: the dead hero walks no more.
     [Fact]
     public void ClickingAnAdjacentEnemyFightsItToDeathAndLevelsUp()
     {
@@ -195,14 +195,58 @@ public class DungeonTests
 
         player.Health = 2;
         EnemyBase next = GoblinBesideThePlayer(3);
-        EventManager.AddEvent(new AttackEvent(player, next, new AttackInfoObject(player, next)));
-        Frame();
-        Assert.Equal((0, 26), (player.Health, next.Health));
+        for (int i = 1; i >= 0; i--)
+        {
+            EventManager.AddEvent(new AttackEvent(player, next, new AttackInfoObject(player, next)));
+            Frame();
+            Assert.Equal((i, 26), (player.Health, next.Health));
+        }
         Click(player.GridPosX, player.GridPosY);
         Assert.IsType<DeathPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
+        int x = player.GridPosX;
+        GameManager.gridManager.CurrentGrid.terrain[x - 1, player.GridPosY].Flags = GridFlags.Passable;
+        GameManager.gridManager.CurrentGrid.SetEnemy(x - 1, player.GridPosY, null);
+        Key(KeyCode.LeftArrow);
+        Assert.Equal(x, player.GridPosX);
     }
 
-    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it; a chest opens; the level's stairs lead down to an encounter, leaving their panel behind, and back up.
+    // J37, J46, J55: aimed at a hovered enemy, the poison glyph's preview shows in the thought bubble; the cast poisons the enemy with level x10 poison stacks, which mark it.
+    [Fact]
+    public void ThePoisonGlyphPreviewsInTheBubbleAndMarksTheEnemyWithPoisonStacks()
+    {
+        EnemyBase goblin = GoblinBesideThePlayer();
+        EventRecorder bubble = new EventRecorder(typeof(ThoughtBubblePoisonEvent));
+        EventManager.AddHandler(bubble);
+        PoisonGlyph glyph = new PoisonGlyph();
+        GameManager.player.Inventory.AddItem(glyph);
+        EventManager.AddEvent(new InventoryTryUseItemEvent(GameManager.player.Inventory.GetSlot(glyph), glyph));
+        Click(goblin.GridPosX, goblin.GridPosY);
+        Assert.Same(goblin, ((ThoughtBubblePoisonEvent)Assert.Single(bubble.seen)).enemy);
+        Assert.Equal(10, ((PoisonStackEnemyEffect)goblin.Effects.GetEffectInstance(typeof(PoisonStackEnemyEffect))).poisonStacks);
+        Assert.Equal(2, System.Array.FindAll(goblin.InGameObject.GetComponentsInChildren<SpriteBase>(), s => s.name.EndsWith("sheet6")).Length);
+    }
+
+    // J42, J60: a reflex potion rolls the dodge ahead, which the hover shows; the enemy's blow is dodged, using the potion's dodge up.
+    [Fact]
+    public void AReflexPotionDodgesTheNextBlow()
+    {
+        PlayerObject player = GameManager.player;
+        EnemyBase goblin = GoblinBesideThePlayer(3);
+        player.Effects.AddEffectInstance(typeof(DodgeEffect), new DodgeEffect(player.Effects, 90));
+        EventRecorder seen = new EventRecorder(typeof(ThoughtBubbleDodgeEvent), typeof(PlayerDodgeEvent));
+        EventManager.AddHandler(seen);
+        ReflexPotionItem potion = new ReflexPotionItem();
+        player.Inventory.AddItem(potion);
+        EventManager.AddEvent(new InventoryTryUseItemEvent(player.Inventory.GetSlot(potion), potion));
+        Frame();
+        Click(goblin.GridPosX, goblin.GridPosY);
+        Assert.IsType<ThoughtBubbleDodgeEvent>(seen.seen[0]);
+        Assert.IsType<PlayerDodgeEvent>(seen.seen[1]);
+        Assert.Equal(10, player.Health);
+        Assert.Equal(90, player.Effects.GetEffectInstance(typeof(DodgeEffect)).EffectCount);
+    }
+
+    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it, the item going in as the handlers hear it; a chest opens; the level's stairs lead down to an encounter, leaving their panel behind, and back up.
     [Fact]
     public void PickupsShopsChestsAndStairs()
     {
@@ -227,10 +271,13 @@ public class DungeonTests
         Frame();
         Assert.False(player.Inventory.HasItemType(typeof(ReflexPotionItem)));
         player.Gold = 9;
+        EventRecorder heard = new EventRecorder(typeof(InventoryAddItemEvent));
+        EventManager.AddHandler(heard);
         EventManager.AddEvent(new ShopPickupEvent(shop));
         Frame();
         Assert.Equal(1, player.Gold);
         Assert.True(player.Inventory.HasItemType(typeof(ReflexPotionItem)));
+        Assert.Same(shop.item, ((InventoryAddItemEvent)Assert.Single(heard.seen)).item);
 
         ChestInteraction chest = new ChestInteraction(new DodgePotionItem(), 0);
         chest.PlaceInGrid(grid, x, y);

@@ -25,17 +25,31 @@ public class GodTests
         return _god;
     }
 
+    // J58: Worship at the altar the player stands on adds the god's handler and reopens the altar's panel, now with its boons; J60: a step on the altar's aura gives a piety.
     [Fact]
     public void WorshippingAtTheAltarAddsTheGodsHandlerAndOpensItsBoons()
     {
         GodBinlor binlor = new GodBinlor();
         AltarInteraction altar = new AltarInteraction(binlor);
+        player.PlaceInGrid(grid, 2, 2);
+        altar.PlaceInGrid(grid, 2, 2);
+        EventManager.AddHandler(new MoveHandler());
+        EventManager.AddHandler(new AuraHandler());
+        EventRecorder reopened = new EventRecorder(typeof(UIAddAltarPanel));
+        EventManager.AddHandler(reopened);
         InfoPanelBase panel = altar.CreateInfoPanel();
         TextButton[] buttons = panel.GetComponentsInChildren<TextButton>();
         Assert.Equal(2, buttons.Length);
         buttons[0].FireEvent(InputEventType.MouseRelease);
         Engine.Frame();
         Assert.NotNull(EventManager.GetHandlerByType(typeof(BinlorHandler)));
+        Assert.Same(altar, ((UIAddAltarPanel)Assert.Single(reopened.seen)).altar);
+        int piety = player.Piety;
+        EventManager.AddEvent(new GenerateAurasEvent(grid));
+        grid.SetGridFlags(new GridPos(3, 2), GridFlags.Passable);
+        EventManager.AddEvent(new MoveEvent(3, 2, true));
+        Engine.Frame();
+        Assert.Equal(piety + 1, player.Piety);
         Assert.Equal(5, altar.CreateInfoPanel().GetComponentsInChildren<BoonButton>().Length);
         Assert.True(altar.IsActive);
         Worship(new GodDracul());

@@ -190,7 +190,7 @@ public class HeroesTests
     [Fact]
     public void TheLiveFireTutorialShowsItsHandsAndOffersARetryOnDeath()
     {
-        Hero(new ClassFighter());
+        Hero(new ClassThief());
         EventManager.AddHandler(new PlayerDeathHandler());
         new TutorialDungeonLiveFire().AddEncounter(grid);
         Assert.Null(EventManager.GetHandlerByType(typeof(PlayerDeathHandler)));

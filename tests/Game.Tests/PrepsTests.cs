@@ -48,7 +48,7 @@ public class PrepsTests
         Assert.InRange(gods.Count, 3, 4);
     }
 
-    // The Bazaar's and the Thieves' Den's shops sell from their pools (the apothecary's through PotionShopSpawnEvent, from the run's potions); the bear halves the prices of the shops placed with the pickups; no quest items, no quest shop.
+    // The Bazaar's and the Thieves' Den's shops sell from their pools (the tier-3 trader's holds the anger scroll; the apothecary's through PotionShopSpawnEvent, from the run's potions); the bear halves the prices of the shops placed with the pickups; no quest items, no quest shop.
     [Fact]
     public void ShopPrepsPlaceShopsOfTheirPools()
     {
@@ -59,6 +59,7 @@ public class PrepsTests
         Assert.Equal(6, shops.Count);
         Assert.Single(shops, s => s.item is SummonGlyph);
         ShopInteraction tier3 = shops.Find(s => carrier.itemTier3.Contains(s.item.GetType()));
+        Assert.Contains(typeof(AngerScrollItem), carrier.itemTier3);
         Assert.Equal(tier3.item.Value / 2, tier3.price);
         Assert.Single(shops, s => carrier.ViciousItemPool.Contains(s.item.GetType()));
         ShopInteraction potion = shops.Find(s => s.item is AntidotePotionItem);
@@ -80,7 +81,7 @@ public class PrepsTests
         Assert.All(shops, s => Assert.Contains(s.item.GetType(), carrier.itemTier1));
     }
 
-    // The swaps turn the dungeon's health potions into strength potions, then its mana potions into health potions; the blacksmith's big sword and bear mace reach the pack.
+    // The swaps turn the dungeon's health potions into strength potions, then its mana potions into health potions, through the run's EnchantmentHandler; the blacksmith's big sword and bear mace reach the pack.
     [Fact]
     public void SwapAndBlacksmithPrepsChangeTheItems()
     {
@@ -88,6 +89,7 @@ public class PrepsTests
         Assert.Equal(3, pickups.FindAll(p => p.item is StrengthPotionItem).Count);
         Assert.Equal(3, pickups.FindAll(p => p.item is HealthPotionItem).Count);
         Assert.DoesNotContain(pickups, p => p.item is ManaPotionItem);
+        Assert.True(EventManager.HandlerExists<EnchantmentHandler>());
         Engine.Frame();
         Assert.True(GameManager.player.Inventory.HasItemType(typeof(WhurrSwordItem)));
         Assert.True(GameManager.player.Inventory.HasItemType(typeof(CorrosiveStickItem)));
