@@ -179,6 +179,8 @@ public class AttackHandler : GameEventHandler
 			EventManager.AddEvent(new ThoughtBubbleManaBurnEvent(_event.player, _event.enemy));
 		else if (enemyEffects.CheckEffect(typeof(CorrosiveStrikeEffect)))
 			EventManager.AddEvent(new ThoughtBubbleCorrosionEvent(_event.player, _event.enemy));
+		else if (enemyEffects.CheckEffect(typeof(CurseStrikeEffect)))
+			EventManager.AddEvent(new ThoughtBubbleLowerResistEvent(_event.player, _event.enemy));
 		else
 			EventManager.AddEvent(new ThoughtBubbleSafeEvent(_event.player, _event.enemy));
 	}
