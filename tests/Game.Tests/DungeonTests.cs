@@ -298,6 +298,7 @@ public class DungeonTests
 
         // the level's chest: stepping on it shows its panel, whose Open leaves the item in its place
         ChestInteraction chest = (ChestInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is ChestInteraction))[0];
+        grid.SetEnemy(chest.gridX, chest.gridY, null);
         EventManager.AddEvent(new MoveEvent(chest.gridX, chest.gridY, true));
         Frame();
         GameManager.interfaceManager.PanelStack.CurrentPanel.PlayerInteract();
@@ -326,6 +327,7 @@ public class DungeonTests
     public void TheSignpostShowsItsMessage()
     {
         SignpostInteraction sign = (SignpostInteraction)All((g, i, j) => g.GetPickupList(i, j).Find(p => p is SignpostInteraction))[0];
+        GameManager.gridManager.CurrentGrid.SetEnemy(sign.gridX, sign.gridY, null);
         EventManager.AddEvent(new MoveEvent(sign.gridX, sign.gridY, true));
         Frame();
         SignpostPanel panel = Assert.IsType<SignpostPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
