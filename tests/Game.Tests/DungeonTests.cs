@@ -272,6 +272,7 @@ public class DungeonTests
         player.Gold = 0;
         int x = player.GridPosX, y = player.GridPosY;
         new PickupInteraction(new StrengthPotionItem()).PlaceInGrid(grid, x, y);
+        grid.GetPickupList(x + 1, y).Clear();
         new GoldPickup(7).PlaceInGrid(grid, x + 1, y);
         grid.terrain[x + 1, y].Flags = GridFlags.Passable;
         grid.SetEnemy(x + 1, y, null);
