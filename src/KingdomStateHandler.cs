@@ -258,6 +258,8 @@ public class KingdomStateHandler : GameEventHandler
 		carrier.PotionItemTypes.Clear();
 		carrier.EnemyTypes.Clear();
 		carrier.BossTypes.Clear();
+		// A kingdom run earns its gold, as a daily does (the score screen pays only a value dungeon's)
+		carrier.IsValueDungeon = true;
 		// nor its seeded draws (the day board seeds them too): the level is the player's own
 		Recipe.Set();
 		carrier.Preparations = new List<BuildingSlot>();

@@ -244,6 +244,8 @@ public class KingdomTests
         Assert.Equal(new List<BuildingSlot> { potion }, carrier.Preparations);
         Assert.Equal(100 - potion.Cost, KingdomManager.kingdom.Gold);
         Assert.Equal(0, carrier.ShopCount + carrier.EnemyTypes.Count);
+        // a kingdom run earns gold on its score screen, as a daily does
+        Assert.True(carrier.IsValueDungeon);
     }
 
     [Fact]
