@@ -579,6 +579,27 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J17_ThePurchaseCardOfTheChurchShowsEveryGodOnTheScreen()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Church_lvl1)));
+        Return(save);
+        // the kingdom's camera as the Player's scene places it
+        Camera.main.transform.position = new Vector3(13.5f, 10f, -10f);
+        Camera.main.orthographicSize = 10f;
+        BuildingBase church = KingdomManager.kingdom.GetBuilding<Church_lvl1>();
+        EventManager.AddEvent(new ClickSlotEvent(church.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), church));
+        Frames(2);
+        PaperTextButton[] buttons = church.PurchasePanel.GetComponentsInChildren<PaperTextButton>();
+        Assert.Equal(7, buttons.Length);
+        foreach (PaperTextButton button in buttons)
+        {
+            Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position).x, 0f, Screen.width);
+            Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position + new Vector3(button.Width, 0f, 0f)).x, 0f, Screen.width);
+        }
+    }
+
+    [Fact]
     public void J25_AQuestCompletesWhenItsBuildingStandsAndSaysSo()
     {
         Return(new SaveData());
