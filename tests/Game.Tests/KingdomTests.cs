@@ -244,6 +244,8 @@ public class KingdomTests
         Assert.Equal(new List<BuildingSlot> { potion }, carrier.Preparations);
         Assert.Equal(100 - potion.Cost, KingdomManager.kingdom.Gold);
         Assert.Equal(0, carrier.ShopCount + carrier.EnemyTypes.Count);
+        // a kingdom run earns gold on its score screen, as a daily does
+        Assert.True(carrier.IsValueDungeon);
     }
 
     [Fact]
@@ -574,6 +576,27 @@ public class KingdomTests
         Frames(2);
         Assert.Contains(den.Slots, slot => slot is ThiefDen_BossBet);
         Assert.Equal(50, KingdomManager.kingdom.Gold);
+    }
+
+    [Fact]
+    public void J17_ThePurchaseCardOfTheChurchShowsEveryGodOnTheScreen()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Church_lvl1)));
+        Return(save);
+        // the kingdom's camera as the Player's scene places it
+        Camera.main.transform.position = new Vector3(13.5f, 10f, -10f);
+        Camera.main.orthographicSize = 10f;
+        BuildingBase church = KingdomManager.kingdom.GetBuilding<Church_lvl1>();
+        EventManager.AddEvent(new ClickSlotEvent(church.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), church));
+        Frames(2);
+        PaperTextButton[] buttons = church.PurchasePanel.GetComponentsInChildren<PaperTextButton>();
+        Assert.Equal(7, buttons.Length);
+        foreach (PaperTextButton button in buttons)
+        {
+            Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position).x, 0f, Screen.width);
+            Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position + new Vector3(button.Width, 0f, 0f)).x, 0f, Screen.width);
+        }
     }
 
     [Fact]
