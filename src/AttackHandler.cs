@@ -4,7 +4,8 @@ using UnityEngine;
 /// The standard melee attack: resolves an AttackEvent into strikes, retaliation and death. Who
 /// strikes first comes from the attack info; the one struck back at only if still alive. A slain
 /// enemy leaves the grid, drops its item (and a blood pool for a blood mage) and gives its level in
-/// experience; an ExperienceEvent, from a kill or elsewhere, is added to the player.
+/// experience, and its level again as bonus for each level it stood above the player (the score
+/// screen's bonus XP); an ExperienceEvent, from a kill or elsewhere, is added to the player.
 /// </summary>
 public class AttackHandler : GameEventHandler
 {
@@ -100,7 +101,8 @@ public class AttackHandler : GameEventHandler
 		if (!enemy.Effects.CheckEffect(typeof(NoExperienceEffect)))
 		{
 			EventManager.AddEvent(new EnemyXPDeathEvent(_event.player, enemy));
-			EventManager.AddEvent(new ExperienceEvent(_event.player, enemy, enemy.Level));
+			int bonus = Mathf.Max(0, enemy.Level - _event.player.Level) * enemy.Level;
+			EventManager.AddEvent(new ExperienceEvent(_event.player, enemy, enemy.Level + bonus, bonus));
 		}
 	}
 

@@ -101,6 +101,24 @@ public class HeroesTests
         Assert.False(goblin.Effects.CheckEffect(typeof(DeathProtectionEffect)));
     }
 
+    // J38: a kill gives the enemy's level in XP and, for an enemy above the player, its level again per level between as bonus (the score screen's bonus XP).
+    [Fact]
+    public void AKillAboveThePlayersLevelGivesBonusExperience()
+    {
+        PlayerObject player = Hero(new ClassFighter());
+        EventManager.AddHandler(new AttackHandler());
+        EventRecorder recorder = new EventRecorder(typeof(ExperienceEvent));
+        EventManager.AddHandler(recorder);
+        Goblin goblin = new Goblin(3);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 3, 2);
+        goblin.TakeDamage(goblin.Health);
+        Engine.Frame();
+        ExperienceEvent xp = (ExperienceEvent)recorder.seen[0];
+        Assert.Equal((9, 6), (xp.experience, xp.bonusExperience));
+        Assert.Equal((2, 4), (player.Level, player.Experience));
+    }
+
     [Fact]
     public void AnEnemyRegeneratesPerRevealedTileLessWhenBurningAndNotWhenPoisoned()
     {
