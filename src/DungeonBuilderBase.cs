@@ -135,8 +135,9 @@ public class DungeonBuilderBase
 	}
 
 	/// <summary>
-	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, then the
-	/// pickups and auras; the altars of the run's gods are placed at once. A main dungeon first
+	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, one fewer
+	/// of each level up to the boss's (nine of level 1 below a level-10 boss), so a level's kills can
+	/// fill the player's bar of that level (5 experience per level); then the pickups and auras; the altars of the run's gods are placed at once. A main dungeon first
 	/// places stairs down to one or two random encounter sub-dungeons, and one of each glyph among
 	/// its pickups; a sub-dungeon holds only its encounter.
 	/// </summary>
@@ -155,7 +156,7 @@ public class DungeonBuilderBase
 			Type[] kinds = enemyTypes.Count > 0 ? enemyTypes.ToArray() : enemyKinds;
 			for (int level = 1; level < bossLevel; level++)
 			{
-				for (int count = Mathf.Max(1, ((int)bossLevel - level) / 2); count > 0; count--)
+				for (int count = (int)bossLevel - level; count > 0; count--)
 				{
 					Type kind = kinds[Recipe.Range(0, kinds.Length, RandomType.EnemyChoice)];
 					EventManager.AddEvent(new EnemySpawnEvent(kind, level, myGrid, GetSpawnPos(level / bossLevel)));

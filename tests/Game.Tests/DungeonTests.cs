@@ -54,6 +54,16 @@ public class DungeonTests
         Assert.NotNull(GameObject.Find("InterfaceManager"));
     }
 
+    // J82: each level below the boss has as many enemies as it stands below the boss, so the level-1 kills fill the first experience bar.
+    [Fact]
+    public void EachLevelBelowTheBossHasEnoughEnemiesToFillItsExperienceBar()
+    {
+        List<EnemyBase> enemies = All((g, x, y) => g.GetEnemy(x, y));
+        for (int level = 1; level < 10; level++)
+            Assert.Equal(10 - level, enemies.FindAll(e => e.Level == level && !e.IsBoss).Count);
+        Assert.True(enemies.FindAll(e => e.Level == 1).Count >= GameManager.player.ExperienceMax);
+    }
+
     // J35: each dungeon on the map leads to a main dungeon of its own, whose level holds the kinds its name implies.
     [Fact]
     public void EachMapDungeonLeadsToItsOwnMainDungeon()
