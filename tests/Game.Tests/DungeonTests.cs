@@ -64,6 +64,20 @@ public class DungeonTests
         Assert.True(enemies.FindAll(e => e.Level == 1).Count >= GameManager.player.ExperienceMax);
     }
 
+    // J82: the boss's death wins the run and leaves the way out where it fell.
+    [Fact]
+    public void KillingTheBossWinsAndLeavesTheExit()
+    {
+        EventRecorder recorder = new EventRecorder(typeof(PlayerVictoryEvent));
+        EventManager.AddHandler(recorder);
+        EnemyBase boss = All((g, x, y) => g.GetEnemy(x, y)).Find(e => e.IsBoss);
+        boss.TakeDamage(boss.Health);
+        Frame();
+        Frame();
+        Assert.Single(recorder.seen);
+        Assert.Contains(GameManager.gridManager.CurrentGrid.GetPickupList(boss.GridPosX, boss.GridPosY), p => p is DungeonExitInteraction);
+    }
+
     // J35: each dungeon on the map leads to a main dungeon of its own, whose level holds the kinds its name implies.
     [Fact]
     public void EachMapDungeonLeadsToItsOwnMainDungeon()
