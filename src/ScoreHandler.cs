@@ -186,7 +186,8 @@ public class ScoreHandler : GameEventHandler
 		LootData lootData = new LootData();
 		lootData.loot = GameManager.player.Inventory.GetAllItems();
 		lootData.goldPocket = GameManager.player.Gold;
-		lootData.goldTotal = lootData.goldPocket;
+		// the pocket is earned only in a value dungeon, by a hero who survived (MonsterKillStatPanel)
+		lootData.goldTotal = carrier.IsValueDungeon && scoreData.survival ? lootData.goldPocket : 0;
 		carrier.LootData = lootData;
 		carrier.ScoreData = scoreData;
 

@@ -51,6 +51,7 @@ public class RunEndTests : IClassFixture<DailyServer>
     [Fact]
     public void DeathShowsThePanelWhoseButtonOpensTheScoreScreenAndContinueTakesTheRunHome()
     {
+        carrier.IsValueDungeon = true;
         GameManager.player.Gold = 40;
         EventManager.AddHandler(new ClickHandler());
         EventManager.AddEvent(new PlayerDeathEvent(GameManager.player));
@@ -64,7 +65,8 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.False(carrier.DungeonRunData.Victory || carrier.DungeonRunData.Escape);
         ScoreScreenManager.ContinueButton.FireEvent(InputEventType.MouseRelease);
         Engine.Frame();
-        Assert.Equal(140, carrier.SaveData.KingdomGold);
+        // a dead hero's pocket is lost
+        Assert.Equal(100, carrier.SaveData.KingdomGold);
         Assert.Contains(carrier.DungeonRunData, carrier.DungeonRunUploadQueue);
         Assert.True(carrier.ReturnedFromDungeon);
     }
