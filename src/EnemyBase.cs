@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// A monster on a grid level. Its stats follow the level: health (level + 6) * level - 1 and
-/// damage (level * level + 5 * level) / 2, scaled by the kind's multipliers and then by the
-/// level's toughness. The sprite number is sheet|index.
+/// A monster on a grid level. Its stats follow the level as the hero's do: health 10 * level - 1 and
+/// damage 5 * level / 2, so a hero at full health beats one of its own level that strikes first
+/// and one a level above takes most or all of its health. They are scaled by the kind's
+/// multipliers and then by the level's toughness. The sprite number is sheet|index.
 /// </summary>
 public class EnemyBase
 {
@@ -103,9 +104,9 @@ public class EnemyBase
 	/// </summary>
 	public virtual void Setup()
 	{
-		healthMax = Mathf.RoundToInt(((level + 6) * level - 1) * healthMultiplier);
+		healthMax = Mathf.RoundToInt((10 * level - 1) * healthMultiplier);
 		health = healthMax;
-		damage = Mathf.RoundToInt((level * level + 5 * level) / 2f * damageMultiplier);
+		damage = Mathf.RoundToInt(5 * level / 2f * damageMultiplier);
 		AddTraits();
 	}
 

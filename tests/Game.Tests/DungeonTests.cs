@@ -194,7 +194,7 @@ public class DungeonTests
         Frame();
         Frame();
         Assert.Same(goblin, ((EnemyInfoPanel)GameManager.interfaceManager.PanelStack.CurrentPanel).Enemy);
-        Assert.Equal((6, 10), (goblin.Health, GameManager.player.Health));
+        Assert.Equal((9, 10), (goblin.Health, GameManager.player.Health));
         Assert.NotNull(GameObject.Find("ThoughtBubble"));
     }
 
@@ -227,8 +227,8 @@ public class DungeonTests
         PlayerObject player = GameManager.player;
         EnemyBase goblin = GoblinBesideThePlayer();
         Click(goblin.GridPosX, goblin.GridPosY);
-        Assert.Equal((1, 7), (goblin.Health, player.Health));
-        Assert.Contains(GameObject.Find("PlayerInfoPanel").GetComponentsInChildren<TextMeshBase>(), t => t.Text == "HP 7/10");
+        Assert.Equal((4, 8), (goblin.Health, player.Health));
+        Assert.Contains(GameObject.Find("PlayerInfoPanel").GetComponentsInChildren<TextMeshBase>(), t => t.Text == "HP 8/10");
         EventManager.AddEvent(new ExperienceEvent(player, null, 4));
         Click(goblin.GridPosX, goblin.GridPosY);
         Assert.Null(GameManager.gridManager.CurrentGrid.GetEnemy(goblin.GridPosX, goblin.GridPosY));
@@ -240,7 +240,7 @@ public class DungeonTests
         {
             EventManager.AddEvent(new AttackEvent(player, next, new AttackInfoObject(player, next)));
             Frame();
-            Assert.Equal((i, 26), (player.Health, next.Health));
+            Assert.Equal((i, 29), (player.Health, next.Health));
         }
         Click(player.GridPosX, player.GridPosY);
         Assert.IsType<DeathPanel>(GameManager.interfaceManager.PanelStack.CurrentPanel);
@@ -249,6 +249,23 @@ public class DungeonTests
         GameManager.gridManager.CurrentGrid.SetEnemy(x - 1, player.GridPosY, null);
         Key(KeyCode.LeftArrow);
         Assert.Equal(x, player.GridPosX);
+    }
+
+    // J82: at every level a hero at full health beats an enemy of its own level, which strikes first.
+    [Fact]
+    public void AHeroAtFullHealthBeatsAnEnemyOfItsOwnLevel()
+    {
+        PlayerObject player = GameManager.player;
+        for (int n = 1; n <= 10; n++)
+        {
+            player.AddExperience(n == 1 ? 0 : player.ExperienceMax - player.Experience);
+            EnemyBase goblin = GoblinBesideThePlayer(n);
+            Assert.False(new AttackInfoObject(player, goblin).playerStrikesFirst);
+            for (int i = 0; i < 5 && goblin.Health > 0; i++)
+                Click(goblin.GridPosX, goblin.GridPosY);
+            Assert.Null(GameManager.gridManager.CurrentGrid.GetEnemy(goblin.GridPosX, goblin.GridPosY));
+            Assert.True(player.Health > 1, "level " + n);
+        }
     }
 
     // J37, J46, J55: aimed at a hovered enemy, the poison glyph's preview shows in the thought bubble; the cast poisons the enemy with level x10 poison stacks, which mark it.

@@ -94,12 +94,12 @@ public class ItemsTests
         Use(Give(new CrushingPotionItem()));
         Assert.Equal(5 + 2 + 6, player.BaseDamage);
         Assert.Equal(0, player.Mana);
-        // health 26: the crushing blow takes 15 more than the hit of 5, leaving 25% after the hit
+        // health 29: the crushing blow takes 17 more than the hit of 5, leaving 25% after the hit
         PlayerDealMeleeDamageEvent hit = new PlayerDealMeleeDamageEvent(player, enemy, 5, true, 0f, new AttackInfoObject(player, enemy));
         EventManager.AddEvent(hit);
         Engine.Frame();
-        Assert.Equal(20, hit.damage);
-        Assert.Equal(11, enemy.Health);
+        Assert.Equal(22, hit.damage);
+        Assert.Equal(12, enemy.Health);
         Assert.Equal(5, player.BaseDamage);
         Assert.False(player.Effects.CheckEffect(typeof(CrushingBlowEffect)));
         Assert.False(EventManager.HandlerExists<PlayerCrushingBlowHandler>());
