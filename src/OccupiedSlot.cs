@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// A slot holding a preparation. Clicking it while the kingdom prepares a run makes it the
 /// building's current preparation; clicking the chosen one again drops it.
@@ -36,8 +38,8 @@ public class OccupiedSlot : BuildingSlot
 	/// </summary>
 	protected void SwapPickups( DungeonBuilderBase _builder, System.Type _from, System.Type _to )
 	{
-		System.Collections.Generic.List<System.Type> removed = new System.Collections.Generic.List<System.Type>();
-		System.Collections.Generic.List<System.Type> added = new System.Collections.Generic.List<System.Type>();
+		List<System.Type> removed = new List<System.Type>();
+		List<System.Type> added = new List<System.Type>();
 		foreach( SpawnPickupEventBase spawn in _builder.ItemList )
 		{
 			if( spawn is ItemSpawnEvent && ((ItemSpawnEvent)spawn).item.GetType() == _from )

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Keeps the preparations chosen for the next run (one per building, the Witch's potion too),
@@ -211,18 +212,18 @@ public class PreparationHandler : GameEventHandler
 	{
 		_event.parentPanel.DestroySidePanel();
 		ItemInfoPanel info = ItemInfoPanel.CreateNew((InventoryItem)System.Activator.CreateInstance(_event.itemType), ItemInfoDisplayType.full, 5.5f, 1f, 6.2f);
-		InfoPanelBase side = new UnityEngine.GameObject("PrepItemDetail").AddComponent<InfoPanelBase>();
+		InfoPanelBase side = new GameObject("PrepItemDetail").AddComponent<InfoPanelBase>();
 		side.SetBackground(SpriteLoader.GetSpriteLoader().CreateSmallPaperSprite(6.5f, info.Height + (_event.actionName != null ? 2.2f : 1f)));
 		side.AddChild(info);
-		info.transform.localPosition = new UnityEngine.Vector3(0.5f, side.Height - info.Height - 0.5f, -0.1f);
+		info.transform.localPosition = new Vector3(0.5f, side.Height - info.Height - 0.5f, -0.1f);
 		if (_event.actionName != null)
 		{
 			PaperTextButton action = PaperTextButton.CreateNew(3f, 1f, _event.actionName, 0);
 			action.AddEvent(InputEventType.MouseRelease, _event.actionEventType, _event.actionEventArgs);
 			side.AddChild(action);
-			action.transform.localPosition = new UnityEngine.Vector3(1.75f, 0.4f, -0.1f);
+			action.transform.localPosition = new Vector3(1.75f, 0.4f, -0.1f);
 		}
-		side.transform.position = _event.parentPanel.transform.position + new UnityEngine.Vector3(-side.Width - 0.3f, 0f, -1f);
+		side.transform.position = _event.parentPanel.transform.position + new Vector3(-side.Width - 0.3f, 0f, -1f);
 		_event.parentPanel.SidePanel = side;
 	}
 

@@ -55,12 +55,7 @@ public class ClassesTests
     [Fact]
     public void ADungeonDrawsItsEnemiesAndBossFromTheCarriersListsWhenSet()
     {
-        GameObject cam = new GameObject("Main Camera");
-        cam.AddComponent<Camera>().orthographicSize = 10f;
-        InfoCarrier carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
-        carrier.Dungeon = typeof(StartingDungeon01);
-        carrier.ClassChoice = typeof(ClassFighter);
-        carrier.RaceChoice = typeof(RaceHuman);
+        InfoCarrier carrier = PrepsTests.Carrier();
         carrier.EnemyTypes = new List<Type> { typeof(MeatMan) };
         carrier.BossTypes = new List<Type> { typeof(SerpentBoss) };
         new GameObject("GameManager").AddComponent<GameManager>();

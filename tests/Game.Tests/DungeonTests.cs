@@ -11,7 +11,7 @@ public class DungeonTests
         Enter(typeof(StartingDungeon01));
     }
 
-    static void Enter(Type _dungeon)
+    internal static void Enter(Type _dungeon)
     {
         Engine.LoadNow("");
         GameObject cam = new GameObject("Main Camera");

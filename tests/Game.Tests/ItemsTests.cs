@@ -311,17 +311,7 @@ public class ItemsTests
     [Fact]
     public void AHoveredInventoryButtonStillTakesItsClick()
     {
-        Engine.LoadNow("");
-        GameObject cam = new GameObject("Main Camera");
-        cam.transform.position = new Vector3(14f, 10f, -10f);
-        cam.AddComponent<Camera>().orthographicSize = 10f;
-        cam.AddComponent<MainCameraAttach>();
-        InfoCarrier carrier = new GameObject("InfoCarrier").AddComponent<InfoCarrier>();
-        carrier.Dungeon = typeof(StartingDungeon01);
-        carrier.ClassChoice = typeof(ClassFighter);
-        carrier.RaceChoice = typeof(RaceHuman);
-        new GameObject("GameManager").AddComponent<GameManager>();
-        Engine.Frame();
+        DungeonTests.Enter(typeof(StartingDungeon01));
         EventManager.AddEvent(new InventoryAddItemEvent(GameManager.player, new HealthPotionItem()));
         GameManager.player.Health = 1;
         Engine.Frame();

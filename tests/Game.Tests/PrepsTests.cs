@@ -6,7 +6,7 @@ using Xunit;
 public class PrepsTests
 {
     // GameplayScene entered the way the kingdom does, with the carrier's preparations set first.
-    static InfoCarrier Carrier()
+    internal static InfoCarrier Carrier()
     {
         Engine.LoadNow("");
         GameObject cam = new GameObject("Main Camera");
