@@ -135,12 +135,14 @@ public class BuildingHandler : GameEventHandler
 		if (b != null)
 		{
 			b.SetupRaceClassOverlayButtons();
+			((ExplorerGuild)b).GatherPuzzle();
 		}
 		b = KingdomManager.kingdom.GetBuilding<ExplorerGuild_lvl2>();
 		if (b != null)
 		{
 
 			b.SetupRaceClassOverlayButtons();
+			((ExplorerGuild)b).GatherPuzzle();
 		}
 	}
 

@@ -29,6 +29,27 @@ public class ExplorerGuild : BuildingBase
 		ShowBuildingPanel( true );
 	}
 
+	/// <summary>
+	/// A guild built in play gathers its pieces once the dungeons spawned with it stand.
+	/// </summary>
+	public override void SetupBuilding()
+	{
+		base.SetupBuilding();
+		EventManager.AddEventAtEndOfQueue( new RefreshExplorersGuildEvent() );
+	}
+
+	/// <summary>
+	/// The guild's puzzle: a piece from each dungeon on the map.
+	/// </summary>
+	public void GatherPuzzle()
+	{
+		PuzzleBase puzzle = new PuzzleBase();
+		foreach( DungeonBuildingBase building in KingdomManager.kingdom.Dungeons )
+			puzzle.PuzzleList.Add( new PuzzleBase( building.Dungeon ) );
+		InfoCarrier.GetInfoCarrier().Puzzles.Clear();
+		InfoCarrier.GetInfoCarrier().Puzzles.Add( puzzle );
+	}
+
 	public override void Upgrade()
 	{
 		base.Upgrade();

@@ -58,7 +58,8 @@ public class KingdomStateHandler : GameEventHandler
 	/// <summary>
 	/// On the way back from a run: the quests it won are finished and paid, playing a class starts
 	/// its challenges, a daily's bonus gold is paid and its toast shown (the tasks' turn), then night
-	/// falls on the town, when a challenge can be picked for the next run.
+	/// falls on the town, when a challenge can be picked for the next run. A hero back alive shows
+	/// the Explorers' Guild the puzzle piece the run found.
 	/// </summary>
 	private void ComeHome(InfoCarrier _carrier)
 	{
@@ -86,6 +87,10 @@ public class KingdomStateHandler : GameEventHandler
 		EventManager.AddEvent(new SetStateEvent(KingdomState.QuestCompletion));
 		EventManager.AddEvent(new SetStateEvent(KingdomState.TaskCompletion));
 		EventManager.AddEvent(new SetStateEvent(KingdomState.Nightfall));
+		if (_carrier.ScoreData.survival)
+		{
+			EventManager.AddEvent(new UIShowCompletedPuzzleEvent());
+		}
 	}
 
 	/// <summary>

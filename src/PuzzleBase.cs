@@ -32,12 +32,21 @@ public class PuzzleBase
 	}
 
 	/// <summary>
-	/// Asks the pieces: the puzzle becomes complete when it has pieces and all are complete.
+	/// Asks the pieces: the puzzle becomes complete when it has pieces and all are complete. A piece
+	/// is found once a hero came back alive from its dungeon (a run kept there as a victory or an
+	/// escape).
 	/// </summary>
 	public void PollContents()
 	{
 		if (puzzleList.Count == 0)
 		{
+			foreach (DungeonBuildingBase building in KingdomManager.kingdom.Dungeons)
+			{
+				if (dungeon != null && building.DungeonType == dungeon.GetType() && building.DungeonRuns.Exists(run => run.Victory || run.Escape))
+				{
+					isComplete = true;
+				}
+			}
 			return;
 		}
 		bool allComplete = true;

@@ -612,14 +612,6 @@ public class KingdomTests
         Assert.DoesNotContain(KingdomManager.questManager.CurrentQuests, quest => quest is CityExpansionQuest);
         Assert.NotNull(GameObject.Find("MessagePanel"));
         Assert.Equal(KingdomState.Building, KingdomManager.kingdom.CurrentState);
-        PuzzleBase puzzle = new PuzzleBase();
-        puzzle.PuzzleList.Add(new PuzzleBase(new TutorialDungeon01()));
-        InfoCarrier.GetInfoCarrier().Puzzles.Add(puzzle);
-        EventManager.AddEvent(new BuildingSpawnEvent(typeof(ExplorerGuild)));
-        Frames(100);
-        EventManager.AddEvent(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding<ExplorerGuild>()));
-        Frames(5);
-        Assert.Contains(GameObject.Find("BuildingPanel_Puzzles").GetComponentsInChildren<TextMeshBase>(), t => t.Text.EndsWith(": not found yet"));
     }
 
     [Fact]

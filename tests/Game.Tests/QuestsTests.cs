@@ -110,6 +110,30 @@ public class QuestsTests
     }
 
     [Fact]
+    public void J25_AHeroBackAliveFromADungeonFindsItsPuzzlePieceAndTheExplorersGuildShowsIt()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ExplorerGuild)));
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon02_Building)));
+        Return(save);
+        DungeonRunSaveData run = new DungeonRunSaveData("run-1", save.uniqueSaveID);
+        run.DungeonType = new TypeWrapper(typeof(TutorialDungeon01));
+        run.Escape = true;
+        InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue.Add(run);
+        Frames(3);
+        InfoCarrier.GetInfoCarrier().Dungeon = typeof(TutorialDungeon01);
+        ScoreData score = new ScoreData();
+        score.survival = true;
+        InfoCarrier.GetInfoCarrier().ScoreData = score;
+        InfoCarrier.GetInfoCarrier().QuestData = new List<QuestBase>();
+        Return(save);
+        TextMeshBase[] rows = GameObject.Find("BuildingPanel_Puzzles").GetComponentsInChildren<TextMeshBase>();
+        Assert.Contains(rows, t => t.Text == "Tutorial 1: found");
+        Assert.Contains(rows, t => t.Text == "Tutorial 2: not found yet");
+    }
+
+    [Fact]
     public void J28_ARestartedRunsRetreatRecordIsSavedAndParsedBack()
     {
         new GameObject("EventManager").AddComponent<EventManager>();
