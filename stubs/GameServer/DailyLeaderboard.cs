@@ -33,7 +33,9 @@ static class DailyLeaderboard
         {
             case "CanPlay":
                 string result = todays != null ? "hasplayed" : me == null || me["name_leaderboard"] == string.Empty ? "needsname" : "true";
-                return "num_streak_attempt:" + (me == null ? "0" : me["num_streak_attempt"]) + "\ncurrent_date:" + Day(today) + "\nresult:" + Token(result);
+                // A streak lasts while the last daily was today or yesterday, as StartRun counts it.
+                bool streak = me != null && (me["last_played"] == Day(today) || me["last_played"] == Day(today.AddDays(-1)));
+                return "num_streak_attempt:" + (streak ? me["num_streak_attempt"] : "0") + "\ncurrent_date:" + Day(today) + "\nresult:" + Token(result);
             case "SetName":
                 string name = Get(form, "name").Trim();
                 if (name == string.Empty || players.Any(p => p.Key != key && p.Value["name_leaderboard"] == name))
