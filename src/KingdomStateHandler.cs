@@ -57,8 +57,9 @@ public class KingdomStateHandler : GameEventHandler
 
 	/// <summary>
 	/// On the way back from a run: the quests it won are finished and paid, playing a class starts
-	/// its challenges, a daily's bonus gold is paid and its toast shown (the tasks' turn), then night
-	/// falls on the town, when a challenge can be picked for the next run.
+	/// its challenges, a daily's bonus gold (armed by the day's check) is paid and its toast shown once
+	/// a daily has been started (the tasks' turn), then night falls on the town, when a challenge can
+	/// be picked for the next run.
 	/// </summary>
 	private void ComeHome(InfoCarrier _carrier)
 	{
@@ -77,7 +78,7 @@ public class KingdomStateHandler : GameEventHandler
 		{
 			EventManager.AddEvent(new QuestAddEvent(challenge));
 		}
-		if (_carrier.AwardDailyGoldBonus)
+		if (_carrier.AwardDailyGoldBonus && _carrier.DailyAuthID != string.Empty)
 		{
 			EventManager.AddEvent(new AddKingdomGoldEvent(DailyRunHandler.dailyBonusGoldReward));
 			_carrier.AwardDailyGoldBonus = false;

@@ -98,6 +98,7 @@ public class QuestsTests
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
         save.kingdomBuilderList.Add(new QuestAddEvent(typeof(EasyFighterQuest)));
         InfoCarrier.GetInfoCarrier().AwardDailyGoldBonus = true;
+        InfoCarrier.GetInfoCarrier().DailyAuthID = "started";
         BackFromARun(save, new EasyFighterQuest());
         Assert.Equal(25 + DailyRunHandler.dailyBonusGoldReward, KingdomManager.kingdom.Gold);
         Assert.NotNull(GameObject.Find("ToastTextPanel - Daily bonus"));
@@ -107,6 +108,15 @@ public class QuestsTests
         System.Array.Find(GameObject.Find("BuildingPanel_Classes").GetComponentsInChildren<ButtonBase>(), b => b.ToolTip.Contains("Click to play")).FireEvent(InputEventType.MouseRelease);
         Frames(2);
         Assert.IsType<FighterQuest_02>(InfoCarrier.GetInfoCarrier().ActiveQuest);
+    }
+
+    [Fact]
+    public void J30_TheDailyBonusTheLoginsCheckArmsWaitsForTheDailyAndIsNotPaidForAKingdomRun()
+    {
+        InfoCarrier.GetInfoCarrier().AwardDailyGoldBonus = true;
+        BackFromARun(new SaveData(), new EasyFighterQuest());
+        Assert.Equal(0, KingdomManager.kingdom.Gold);
+        Assert.True(InfoCarrier.GetInfoCarrier().AwardDailyGoldBonus);
     }
 
     [Fact]
