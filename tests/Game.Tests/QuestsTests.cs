@@ -98,6 +98,7 @@ public class QuestsTests
         save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
         save.kingdomBuilderList.Add(new QuestAddEvent(typeof(EasyFighterQuest)));
         InfoCarrier.GetInfoCarrier().AwardDailyGoldBonus = true;
+        InfoCarrier.GetInfoCarrier().DailyAuthID = "started";
         BackFromARun(save, new EasyFighterQuest());
         Assert.Equal(25 + DailyRunHandler.dailyBonusGoldReward, KingdomManager.kingdom.Gold);
         Assert.NotNull(GameObject.Find("ToastTextPanel - Daily bonus"));
@@ -131,6 +132,15 @@ public class QuestsTests
         TextMeshBase[] rows = GameObject.Find("BuildingPanel_Puzzles").GetComponentsInChildren<TextMeshBase>();
         Assert.Contains(rows, t => t.Text == "Tutorial 1: found");
         Assert.Contains(rows, t => t.Text == "Tutorial 2: not found yet");
+    }
+
+    [Fact]
+    public void J30_TheDailyBonusTheLoginsCheckArmsWaitsForTheDailyAndIsNotPaidForAKingdomRun()
+    {
+        InfoCarrier.GetInfoCarrier().AwardDailyGoldBonus = true;
+        BackFromARun(new SaveData(), new EasyFighterQuest());
+        Assert.Equal(0, KingdomManager.kingdom.Gold);
+        Assert.True(InfoCarrier.GetInfoCarrier().AwardDailyGoldBonus);
     }
 
     [Fact]
