@@ -61,6 +61,7 @@ public class StartupManager : MonoBehaviour
 		EventManager.AddHandler(new SaveLoadHandler());
 		EventManager.AddHandler(new SoundHandler());
 		EventManager.AddHandler(new MusicHandler());
+		EventManager.AddHandler(new MouseOverHandler());
 
 		InfoCarrier.LoadPlayerPrefs();
 		if (PlayerPrefs.GetFloat("resMultiplier", 0f) > 0f)

@@ -400,6 +400,25 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J22_TheHumanHomesRaceButtonShowsItsDescriptionBesideItUntilTheMouseLeaves()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(HumanHome_lvl1)));
+        Return(save);
+        EventManager.AddEvent(new SetStateEvent(KingdomState.RaceClassChoice));
+        Frames(2);
+        PrepOverlayToggleButton race = GameObject.Find("LayerButton_HumanHome").GetComponentsInChildren<PrepOverlayToggleButton>()[0];
+        Input.mouse = Camera.main.WorldToScreenPoint(race.GetComponent<Collider>().bounds.center);
+        Frames(2);
+        GameObject tooltip = GameObject.Find("MouseOverPanel");
+        Assert.Equal(race.ToolTip, tooltip.GetComponentsInChildren<TextMeshBase>()[0].Text);
+        Assert.Equal(race.transform.position.y + race.Height, tooltip.transform.position.y, 1);
+        Input.mouse = Vector3.zero;
+        Frames(2);
+        Assert.Null(GameObject.Find("MouseOverPanel"));
+    }
+
+    [Fact]
     public void J19_AFilledLockerShowsItsItemUnderTheMouse()
     {
         SaveData save = new SaveData();
