@@ -73,6 +73,7 @@ public class BuildingSlot
 	/// Runs when the slot is clicked in its building. A placeholder holds nothing to prepare: it
 	/// opens the building's purchase card, a buy button for each slot kind the building can take and
 	/// has not bought, at that kind's cost (SlotPurchaseEvent puts the bought slot in its place),
+	/// and a Cancel button, as the kingdom's other cards have, that closes it unbought; it stands
 	/// under the middle of the view, so the seven gods of the Church fit on the screen.
 	/// </summary>
 	public virtual void Activate( BuildingBase _building, InfoPanelBase _panel )
@@ -81,12 +82,13 @@ public class BuildingSlot
 		foreach( Type slotType in _building.SlotTypes )
 		{
 			BuildingSlot slot = (BuildingSlot)InstanceBuilder.Build( slotType );
-			PaperTextButton buy = PaperTextButton.CreateNew( 4.4f, 1f, slot.ListText + " " + slot.Cost, 1 );
+			PaperTextButton buy = PaperTextButton.CreateNew( 3.9f, 1f, slot.ListText + " " + slot.Cost, 1 );
 			buy.ButtonEnabled = KingdomManager.kingdom.Gold >= slot.Cost && !_building.Slots.Exists( s => s.GetType() == slotType );
 			buy.AddEvent( InputEventType.MouseRelease, typeof( AddKingdomGoldEvent ), -slot.Cost );
 			buy.AddEvent( InputEventType.MouseRelease, typeof( SlotPurchaseEvent ), _building.GetType(), slotType );
 			buttons.Add( buy );
 		}
+		buttons.Add( PaperTextButton.CreateNew( 2.5f, 1f, TextManager.getTextManager().GetText( "Kingdom_cancel_button" ), 1 ) );
 		_building.PurchasePanel = SpeechBubblePanel.CreateNew( ListText + "\n" + ToolTip, buttons, null, ImageAlign.left, new Vector2( Camera.main.transform.position.x, 3f ) );
 	}
 

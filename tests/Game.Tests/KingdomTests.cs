@@ -579,6 +579,19 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J17_ThePurchaseCardWithNothingAffordableClosesOnItsCancelButton()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ThiefDen_lvl1)));
+        Return(save);
+        BuildingBase den = KingdomManager.kingdom.GetBuilding<ThiefDen_lvl1>();
+        EventManager.AddEvent(new ClickSlotEvent(den.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), den));
+        Frames(2);
+        Click(System.Array.Find(den.PurchasePanel.GetComponentsInChildren<PaperTextButton>(), button => button.ButtonEnabled).gameObject);
+        Assert.Null(GameObject.Find("SpeechBubblePanel"));
+    }
+
+    [Fact]
     public void J17_ThePurchaseCardOfTheChurchShowsEveryGodOnTheScreen()
     {
         SaveData save = new SaveData();
@@ -591,7 +604,7 @@ public class KingdomTests
         EventManager.AddEvent(new ClickSlotEvent(church.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), church));
         Frames(2);
         PaperTextButton[] buttons = church.PurchasePanel.GetComponentsInChildren<PaperTextButton>();
-        Assert.Equal(7, buttons.Length);
+        Assert.Equal(8, buttons.Length);
         foreach (PaperTextButton button in buttons)
         {
             Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position).x, 0f, Screen.width);
