@@ -8,6 +8,8 @@ public class Witch_lvl3 : BuildingBase
 		name				= "Witch_lvl3";
 		layerButtonName		= "Witch";
 		level				= 3;
+		// The middle of the hut's 60-pixel button at (125, 345) in the kingdom's layer file, y down.
+		overlayCenterPoint	= new UnityEngine.Vector3( 155f / 30f, -375f / 30f, 0f );
 		slots.Add( new Witch_Potion( typeof( DodgePotionItem ), 60 ) );
 		slots.Add( new Witch_Potion( typeof( ReflexPotionItem ), 60 ) );
 		slots.Add( new Witch_Potion( typeof( StrengthPotionItem ), 80 ) );

@@ -592,6 +592,25 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J21_TheWitchsPotionCardOpensWhollyOnTheScreen()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Witch_lvl3)));
+        Return(save);
+        // the kingdom's camera as the Player's scene places it
+        Camera.main.transform.position = new Vector3(13.5f, 10f, -10f);
+        Camera.main.orthographicSize = 10f;
+        BuildingBase witch = KingdomManager.kingdom.GetBuilding<Witch_lvl3>();
+        EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+        EventManager.AddEvent(new ClickSlotEvent(witch.Slots[0], witch));
+        Frames(2);
+        WitchPanel card = GameObject.Find("Witch Panel").GetComponent<WitchPanel>();
+        Vector3 low = Camera.main.WorldToScreenPoint(card.transform.position);
+        Vector3 high = Camera.main.WorldToScreenPoint(card.transform.position + new Vector3(card.Width, card.Height, 0f));
+        Assert.True(low.x >= 0f && low.y >= 0f && high.x <= Screen.width && high.y <= Screen.height);
+    }
+
+    [Fact]
     public void J17_ThePurchaseCardOfTheChurchShowsEveryGodOnTheScreen()
     {
         SaveData save = new SaveData();
