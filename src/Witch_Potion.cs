@@ -1,8 +1,9 @@
 using System;
 
 /// <summary>
-/// One potion the Witch brews. Several can be picked at once through the WitchPanel, so the
-/// potion keeps its own toggle instead of being the building's single current preparation.
+/// One potion the Witch brews, picked through the WitchPanel. Picking it makes it the Witch's
+/// single current preparation, replacing the potion picked before; its toggle shows whether it is
+/// the one chosen.
 /// </summary>
 public class Witch_Potion : OccupiedSlot
 {

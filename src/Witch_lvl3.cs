@@ -1,5 +1,6 @@
 /// <summary>
-/// The Witch brews potions; any number of them can be taken on a run, chosen in the WitchPanel.
+/// The Witch brews potions; one of them can be taken on a run, chosen in the WitchPanel, where
+/// choosing another replaces it.
 /// </summary>
 public class Witch_lvl3 : BuildingBase
 {
