@@ -399,7 +399,8 @@ public class DungeonTests
         Assert.False(grid.IsWall(3, 4));
         EventManager.AddEvent(new MoveEvent(3, 8, true));
         Frame();
-        Assert.NotNull(GameObject.Find("AdvisorHandDungeonPanel"));
+        // the hand points at the trophy panel beside the grid
+        Assert.Equal(new Vector2(22f, 3f), (Vector2)GameObject.Find("AdvisorHandDungeonPanel").transform.position);
         GameManager.interfaceManager.PanelStack.CurrentPanel.PlayerInteract();
         Frame();
         EventManager.AddEvent(new MoveEvent(3, 4, true));
