@@ -1,5 +1,6 @@
 /// <summary>
-/// The Witch brews potions; any number of them can be taken on a run, chosen in the WitchPanel.
+/// The Witch brews potions; one of them can be taken on a run, chosen in the WitchPanel, where
+/// choosing another replaces it.
 /// </summary>
 public class Witch_lvl3 : BuildingBase
 {
@@ -8,6 +9,8 @@ public class Witch_lvl3 : BuildingBase
 		name				= "Witch_lvl3";
 		layerButtonName		= "Witch";
 		level				= 3;
+		// The middle of the hut's 60-pixel button at (125, 345) in the kingdom's layer file, y down.
+		overlayCenterPoint	= new UnityEngine.Vector3( 155f / 30f, -375f / 30f, 0f );
 		slots.Add( new Witch_Potion( typeof( DodgePotionItem ), 60 ) );
 		slots.Add( new Witch_Potion( typeof( ReflexPotionItem ), 60 ) );
 		slots.Add( new Witch_Potion( typeof( StrengthPotionItem ), 80 ) );

@@ -598,6 +598,38 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J17_ThePurchaseCardWithNothingAffordableClosesOnItsCancelButton()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ThiefDen_lvl1)));
+        Return(save);
+        BuildingBase den = KingdomManager.kingdom.GetBuilding<ThiefDen_lvl1>();
+        EventManager.AddEvent(new ClickSlotEvent(den.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), den));
+        Frames(2);
+        Click(System.Array.Find(den.PurchasePanel.GetComponentsInChildren<PaperTextButton>(), button => button.ButtonEnabled).gameObject);
+        Assert.Null(GameObject.Find("SpeechBubblePanel"));
+    }
+
+    [Fact]
+    public void J21_TheWitchsPotionCardOpensWhollyOnTheScreen()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Witch_lvl3)));
+        Return(save);
+        // the kingdom's camera as the Player's scene places it
+        Camera.main.transform.position = new Vector3(13.5f, 10f, -10f);
+        Camera.main.orthographicSize = 10f;
+        BuildingBase witch = KingdomManager.kingdom.GetBuilding<Witch_lvl3>();
+        EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+        EventManager.AddEvent(new ClickSlotEvent(witch.Slots[0], witch));
+        Frames(2);
+        WitchPanel card = GameObject.Find("Witch Panel").GetComponent<WitchPanel>();
+        Vector3 low = Camera.main.WorldToScreenPoint(card.transform.position);
+        Vector3 high = Camera.main.WorldToScreenPoint(card.transform.position + new Vector3(card.Width, card.Height, 0f));
+        Assert.True(low.x >= 0f && low.y >= 0f && high.x <= Screen.width && high.y <= Screen.height);
+    }
+
+    [Fact]
     public void J17_ThePurchaseCardOfTheChurchShowsEveryGodOnTheScreen()
     {
         SaveData save = new SaveData();
@@ -610,7 +642,7 @@ public class KingdomTests
         EventManager.AddEvent(new ClickSlotEvent(church.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), church));
         Frames(2);
         PaperTextButton[] buttons = church.PurchasePanel.GetComponentsInChildren<PaperTextButton>();
-        Assert.Equal(7, buttons.Length);
+        Assert.Equal(8, buttons.Length);
         foreach (PaperTextButton button in buttons)
         {
             Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position).x, 0f, Screen.width);
