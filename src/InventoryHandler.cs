@@ -23,6 +23,7 @@ public class InventoryHandler : GameEventHandler
 		typeList.Add(typeof(InventoryDragReleaseAbortedEvent));
 		typeList.Add(typeof(FireItemAtEnemyEvent));
 		typeList.Add(typeof(FireItemAtGridEvent));
+		typeList.Add(typeof(InventoryTrySetHotkeyEvent));
 	}
 
 	public virtual void ProcessGameEvent(InventoryAddItemEvent _event)
@@ -55,6 +56,14 @@ public class InventoryHandler : GameEventHandler
 	public virtual void ProcessGameEvent(InventoryMouseExitItemEvent _event)
 	{
 		mouseOverSlot = null;
+	}
+
+	public virtual void ProcessGameEvent(InventoryTrySetHotkeyEvent _event)
+	{
+		if (mouseOverSlot != null && mouseOverSlot.ContainsItem())
+		{
+			_event.inventory.SetShortCut(_event.key, mouseOverSlot.GetItem().GetType());
+		}
 	}
 
 	/// <summary>

@@ -441,6 +441,25 @@ public class DungeonTests
         Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
     }
 
+    // J41 (set a hotkey): Shift+k over the potion's button binds k to it, and k then drinks it.
+    [Fact]
+    public void ShiftAndALetterOverAnItemMakesTheLetterItsHotkey()
+    {
+        PlayerObject player = GameManager.player;
+        player.Inventory.AddItem(new HealthPotionItem());
+        EventManager.AddEvent(new UIRefreshTabPanelsEvent());
+        Frame();
+        MouseAt(GameObject.Find("InventoryItemButton").transform.position + new Vector3(0f, -1.2f, 0f));
+        Input.SetKey(KeyCode.LeftShift, true);
+        Input.typed = "K";
+        Frame();
+        Input.SetKey(KeyCode.LeftShift, false);
+        Input.typed = "k";
+        Frame();
+        Frame();
+        Assert.False(player.Inventory.HasItemType(typeof(HealthPotionItem)));
+    }
+
     // Drags an item from its slot as its button does, let go on a slot or, with none, under the mouse.
     static void Drag(InventoryItem _item, InventorySlot _to)
     {
