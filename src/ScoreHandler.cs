@@ -30,6 +30,7 @@ public class ScoreHandler : GameEventHandler
 		typeList.Add(typeof(ExperienceEvent));
 		typeList.Add(typeof(PlayerDealMeleeDamageEvent));
 		typeList.Add(typeof(PlayerDealSpellDamageEvent));
+		typeList.Add(typeof(SpendManaEvent));
 		typeList.Add(typeof(RevealEvent));
 		typeList.Add(typeof(DungeonDeathExitEvent));
 		typeList.Add(typeof(DungeonExitEvent));
@@ -83,8 +84,17 @@ public class ScoreHandler : GameEventHandler
 	}
 
 	/// <summary>
+	/// A glyph's mana, paid when the player has it (after this, by the glyph handler).
+	/// </summary>
+	public virtual void ProcessGameEvent(SpendManaEvent _event)
+	{
+		if (_event.player.Mana >= _event.amount)
+			scoreData.numManaSpend += _event.amount;
+	}
+
+	/// <summary>
 	/// A block revealed on the way regenerates health and mana (after this, by the move handler):
-	/// it is wasted on each that is already full.
+	/// it is wasted on each that is already full, and what it gives back is counted.
 	/// </summary>
 	public virtual void ProcessGameEvent(RevealEvent _event)
 	{
@@ -101,6 +111,10 @@ public class ScoreHandler : GameEventHandler
 			scoreData.manaTiles++;
 		else
 			scoreData.manaTilesWasted++;
+		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
+			scoreData.healthRegen += Mathf.Min(player.HealthMax - player.Health, Mathf.RoundToInt(player.HealthRegen * player.Level));
+		if (!player.Effects.CheckEffect(typeof(ManaBurnEffect)))
+			scoreData.manaRegen += Mathf.Min(player.ManaMax - player.Mana, player.ManaRegen);
 	}
 
 	/// <summary>

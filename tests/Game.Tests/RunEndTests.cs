@@ -246,6 +246,26 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.Contains(Find<MainStatPanel>().GetComponentsInChildren<TextMeshBase>(), t => t.Text == "7");
     }
 
+    // J83: the mana paid for a glyph and the health and mana that revealed blocks give back are the score screen's Mana spent and Regen.
+    [Fact]
+    public void J83_TheScoreScreenShowsTheManaSpentOnGlyphsAndTheRegen()
+    {
+        EventManager.AddHandler(new MoveHandler());
+        EventManager.AddHandler(new GlyphHandler());
+        PlayerObject player = GameManager.player;
+        player.Inventory.AddSlot(new InventorySlot(InventoryItemType.Key, 1));
+        MightGlyph might = new MightGlyph();
+        EventManager.AddEvent(new InventoryAddItemEvent(player, might));
+        EventManager.AddEvent(new InventoryTryUseItemEvent(null, might));
+        Engine.Frame();
+        player.Health = 5;
+        MoveHandler.Reveal(GameManager.gridManager.CurrentGrid, 5, 5, true);
+        EventManager.AddEvent(new DungeonDeathExitEvent());
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Equal((2, 5, 2), (carrier.ScoreData.numManaSpend, carrier.ScoreData.healthRegen, carrier.ScoreData.manaRegen));
+    }
+
     // J84: a boss killed, an effect met by the player or an enemy, a god worshipped and an epitaph read unlock their codex entries.
     [Fact]
     public void J84_KillsEffectsWorshipAndEpitaphsUnlockTheirCodexEntries()
