@@ -147,6 +147,7 @@ public class InfoCarrier : MonoBehaviour
 
     public string DailyAuthID { get { return dailyAuthID; } set { dailyAuthID = value; } }
     public Dictionary<string, int> StatsList { get { return statsList; } set { statsList = value; } }
+    public List<SaveStatEvent> PendingStats { get { return pendingStats; } set { pendingStats = value; } }
 
     //Account identification variables
     public string username;
@@ -277,6 +278,7 @@ public class InfoCarrier : MonoBehaviour
     DeselectOnMoveEnum deselectOnMoveMode;
 
     Dictionary<string, int> statsList;
+    List<SaveStatEvent> pendingStats;
 
     Type lockerKill;
 
@@ -426,6 +428,7 @@ public class InfoCarrier : MonoBehaviour
         goldenMultiplierDungeonType = new TypeWrapper();
 
         statsList = new Dictionary<string, int>();
+        pendingStats = new List<SaveStatEvent>();
         dailyAuthID = string.Empty;
     }
 

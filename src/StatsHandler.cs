@@ -5,8 +5,8 @@ using UnityEngine;
 /// <summary>
 /// Collects play statistics: accumulated counters go into InfoCarrier.StatsList under
 /// "code|subcode" and go on to the Steam stats when Steam runs, and each recorded action waits
-/// in a list until it is uploaded. An upload posts both to the game server and, once it
-/// arrives, starts them afresh.
+/// in InfoCarrier.PendingStats, across scene loads, until it is uploaded. An upload posts both
+/// to the game server and, once it arrives, starts them afresh.
 /// </summary>
 public class StatsHandler : GameEventHandler
 {
@@ -18,7 +18,7 @@ public class StatsHandler : GameEventHandler
 		typeList.Add(typeof(SaveStatEvent));
 		typeList.Add(typeof(UploadStatAccumulatorEvent));
 		typeList.Add(typeof(EncouragementsShowEvent));
-		pendingStats = new List<SaveStatEvent>();
+		pendingStats = InfoCarrier.GetInfoCarrier().PendingStats;
 	}
 
 	public virtual void ProcessGameEvent(SaveStatAccumulatorEvent _event)

@@ -307,6 +307,19 @@ public class RunEndTests : IClassFixture<DailyServer>
         }
     }
 
+    // J86: the retreat "Restart run" records waits through the scene's reload, so the restarted run's score screen has both run ends to upload.
+    [Fact]
+    public void J86_ARestartedRunsStatWaitsThroughTheReload()
+    {
+        EventManager.AddHandler(new StatsHandler());
+        Engine.sceneLoader = name => { new GameObject("Main Camera").AddComponent<Camera>(); new GameObject("GameManager").AddComponent<GameManager>(); };
+        EventManager.AddEvent(new RestartRunEvent(false, false));
+        for (int i = 0; i < 3; i++) Engine.Frame();
+        EventManager.AddEvent(new DungeonDeathExitEvent());
+        for (int i = 0; i < 3; i++) Engine.Frame();
+        Assert.Equal(new List<string> { "RunEnd", "RunEnd" }, carrier.PendingStats.ConvertAll(s => s.action));
+    }
+
     [Fact]
     public void J25_AWonRunWinsItsChosenQuestButNotAQuestSetInAnotherDungeon()
     {
