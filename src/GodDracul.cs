@@ -114,6 +114,11 @@ public class GodDracul : GodBase
 		{
 			GameManager.player.Health = GameManager.player.HealthMax;
 		}
+		// A hero left with no health dies, as after a blow.
+		if (GameManager.player.Health <= 0)
+		{
+			EventManager.AddEvent(new PlayerDeathEvent(GameManager.player));
+		}
 		// Refreshes the tab panels so the lower health values show.
 		EventManager.AddEvent(new UIRefreshTabPanelsEvent());
 	}

@@ -130,6 +130,20 @@ public class GodTests
         Assert.Equal(0, player.Piety);
     }
 
+    // J63: Dracul's punishment takes 20 max health; a hero it leaves with no health dies as after a blow.
+    [Fact]
+    public void DraculsPunishmentKillsTheHeroItLeavesWithNoHealth()
+    {
+        GodBase dracul = Worship(new GodDracul());
+        EventRecorder died = new EventRecorder(typeof(PlayerDeathEvent));
+        EventManager.AddHandler(died);
+        new AltarInteraction(dracul).PlaceInGrid(grid, 1, 1);
+        EventManager.AddEvent(new AltarSmashLocationEvent(grid, new GridPos(1, 1), false));
+        Engine.Frame();
+        Assert.Equal(-10, player.Health);
+        Assert.Single(died.seen);
+    }
+
     [Fact]
     public void PietyBelowZeroBringsThePunishmentOnlyOnce()
     {
