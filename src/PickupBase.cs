@@ -51,10 +51,11 @@ public class PickupBase
 	}
 
 	/// <summary>
-	/// Removes the pickup's sprite; taking it off the grid is the caller's.
+	/// Removes the pickup's sprite and takes it off its block.
 	/// </summary>
 	public void Kill()
 	{
+		parentLevel.RemovePickup(gridX, gridY, this);
 		if (graphic != null)
 		{
 			graphic.Destroy();

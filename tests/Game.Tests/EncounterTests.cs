@@ -257,15 +257,18 @@ public class EncounterTests
         Assert.Single(seen.Of<UIRegisterPopupPanelEvent>());
     }
 
+    // J75: read anyway, the sign leaves its cell, so a double-click there finds the loot under it.
     [Fact]
-    public void J75_SignDropsItsLootOnceAndReadingItExplodes()
+    public void J75_SignDropsItsLootOnceAndReadingItExplodesAndLeavesItsCell()
     {
         Enter(new ExplodingSignSubDungeon());
         player.Health = 10;
-        Press(Buttons(Open(2, 2)).Single());
-        Assert.Equal(1, player.Health);
+        SpeechBubblePanel bubble = Open(2, 2);
         Open(2, 2);
+        Press(Buttons(bubble).Single());
+        Assert.Equal(1, player.Health);
         Assert.Equal(2, seen.Of<ItemSpawnEvent>().Count);
+        Assert.Empty(level.GetPickupList(2, 2));
     }
 
     [Fact]
