@@ -61,12 +61,15 @@ public class PickupHandler : GameEventHandler
 					foreach (PickupBase pickup in dungeon.MyGrid.GetPickupList(i, j))
 						if (pickup is DungeonStairsInteraction && ((DungeonStairsInteraction)pickup).subDungeon.MyGrid == from)
 							GameManager.player.PlaceInGrid(dungeon.MyGrid, i, j);
+			// the stairs the player arrives on show their panel, as after a step
+			EventManager.AddEvent(new MoveEvent(GameManager.player.GridPosX, GameManager.player.GridPosY, false));
 			return;
 		}
 		GameManager.gridManager.SetCurrentGrid(dungeon.BuildLevel());
 		new DungeonStairsInteraction(GameManager.gridManager.RootDungeon, 3083).PlaceInGrid(dungeon.MyGrid, GameManager.player.GridPosX, GameManager.player.GridPosY);
 		dungeon.AddEncounter(dungeon.MyGrid);
 		dungeon.Populate();
+		EventManager.AddEvent(new MoveEvent(GameManager.player.GridPosX, GameManager.player.GridPosY, false));
 	}
 
 	public virtual void ProcessGameEvent(ItemSpawnEvent _event)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -174,6 +175,22 @@ public class DungeonTests
         Assert.True(player.Health > 1);
     }
 
+    // J84: the codex holds the traits of the enemies met, on revealed blocks, and of no other; revealing one unlocks its own.
+    [Fact]
+    public void OnlyTheEnemiesMetUnlockTheirTraitsInTheCodex()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        EnemyBase enemy = All((g, i, j) => g.GetEnemy(i, j)).Find(e => e.Effects.Count > 0 && e.GridPosX > 0 && !e.IsRevealed);
+        int x = enemy.GridPosX - 1, y = enemy.GridPosY;
+        grid.terrain[x, y].Flags = GridFlags.Passable;
+        grid.SetEnemy(x, y, null);
+        EventManager.AddEvent(new MoveEvent(x, y, true));
+        Frame();
+        Assert.True(enemy.IsRevealed);
+        IEnumerable<Type> traits = All((g, i, j) => g.GetEnemy(i, j)).FindAll(e => e.IsRevealed).SelectMany(e => typeof(AppliedEffect).Assembly.GetTypes().Where(e.Effects.CheckEffect));
+        Assert.Equal(traits.Select(t => "7|EffectCodex_" + t.Name).ToHashSet(), InfoCarrier.GetInfoCarrier().CodexEntries.Where(k => k.StartsWith("7|")).ToHashSet());
+    }
+
     // A goblin next to the player, on revealed floor; at level 1 it has 6 health and 3 damage, at 3 it has 26 and 12.
     static EnemyBase GoblinBesideThePlayer(int _level = 1)
     {
@@ -304,7 +321,7 @@ public class DungeonTests
         Assert.Equal(90, player.Effects.GetEffectInstance(typeof(DodgeEffect)).EffectCount);
     }
 
-    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it, the item going in as the handlers hear it; a chest opens; the level's stairs lead down to an encounter, leaving their panel behind, and back up.
+    // J40: a double-click takes a potion; stepping on gold takes it; a shop refuses without the gold and sells with it, the item going in as the handlers hear it; a chest opens; the level's stairs lead down to an encounter, leaving their panel behind for the panel of the stairs arrived on, whose Space leads back up.
     [Fact]
     public void PickupsShopsChestsAndStairs()
     {
@@ -355,12 +372,13 @@ public class DungeonTests
         Frame();
         GridLevel sub = GameManager.gridManager.CurrentGrid;
         Assert.Same(down.subDungeon.MyGrid, sub);
-        Assert.Equal(1, GameManager.interfaceManager.PanelStack.Count);
+        Assert.Equal(2, GameManager.interfaceManager.PanelStack.Count);
         Assert.True(sub.IsRevealed(player.GridPosX, player.GridPosY));
-        EventManager.AddEvent(new DungeonStairsEvent((DungeonStairsInteraction)sub.GetPickupList(player.GridPosX, player.GridPosY)[0]));
-        Frame();
+        // the stairs arrived on show their panel, so Space takes them back up
+        Key(KeyCode.Space);
         Assert.Same(grid, GameManager.gridManager.CurrentGrid);
         Assert.Equal(new[] { down.gridX, down.gridY }, new[] { player.GridPosX, player.GridPosY });
+        Assert.Equal(2, GameManager.interfaceManager.PanelStack.Count);
         Assert.Equal(2, GameManager.gridManager.GridStack.Count);
     }
 
