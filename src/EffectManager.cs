@@ -82,15 +82,25 @@ public class EffectManager
 			existing.Combine(_effect);
 		else
 			effects.Add(_effect);
-		// an effect met on the player or an enemy unlocks its codex text; the player's may complete RoboCop
+		// an effect met on the player or on an enemy the player has met unlocks its codex text; the
+		// player's may complete RoboCop
 		if (owner is PlayerObject)
 		{
 			EventManager.AddEvent(new CodexAddEffectPlayerEntryEvent("EffectCodex_" + _type.Name));
 			EventManager.AddEvent(new TestRoboCopEvent());
 		}
-		else if (owner is EnemyBase)
+		else if (owner is EnemyBase && ((EnemyBase)owner).IsRevealed)
 			EventManager.AddEvent(new CodexAddEffectEnemyEntryEvent("EffectCodex_" + _type.Name));
 		EffectsChanged();
+	}
+
+	/// <summary>
+	/// The player meets the enemy that owns these effects: they unlock their codex texts.
+	/// </summary>
+	public void AddEnemyCodexEntries()
+	{
+		foreach (AppliedEffect effect in effects)
+			EventManager.AddEvent(new CodexAddEffectEnemyEntryEvent("EffectCodex_" + effect.GetType().Name));
 	}
 
 	public void RemoveEffect(Type _type)

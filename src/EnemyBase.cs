@@ -71,6 +71,11 @@ public class EnemyBase
 
 	public int GridPosY { get { return gridPosY; } }
 
+	/// <summary>
+	/// Whether the player has met the enemy: it stands on a revealed block.
+	/// </summary>
+	public bool IsRevealed { get { return parentLevel != null && parentLevel.IsRevealed(gridPosX, gridPosY); } }
+
 	public DDGameObject InGameObject { get { return inGameObject; } }
 
 	public InventoryItem DropItem
@@ -126,7 +131,7 @@ public class EnemyBase
 
 	/// <summary>
 	/// Puts the enemy on a block, draws it there, gives it the standard regeneration handler and
-	/// has its hidden-enemy indicator evaluated.
+	/// has its hidden-enemy indicator evaluated; on a revealed block the player meets it at once.
 	/// </summary>
 	public void PlaceInGrid(GridLevel _level, int _x, int _y)
 	{
@@ -143,6 +148,8 @@ public class EnemyBase
 		regenHandler = new EnemyRegenHandler(this);
 		EventManager.AddHandler(regenHandler);
 		EventManager.AddEvent(new EnemyEvaluateIndicatorEvent(this));
+		if (IsRevealed)
+			effects.AddEnemyCodexEntries();
 	}
 
 	/// <summary>

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 /// Walks the player along the path to a MoveEvent's block, revealing the blocks around each step,
 /// picks up the gold and drinks the blood pool where the player stops and shows the panels of what
 /// else lies there. Each block revealed on the way regenerates the player's health (per level)
-/// unless poisoned, and mana unless burnt.
+/// unless poisoned, and mana unless burnt; an enemy on a revealed block is met, and its effects
+/// unlock their codex texts.
 /// </summary>
 public class MoveHandler : GameEventHandler
 {
@@ -82,6 +83,8 @@ public class MoveHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(RevealEvent _event)
 	{
+		if (_event.grid.IsEnemy(_event.xGridPos, _event.yGridPos))
+			_event.grid.GetEnemy(_event.xGridPos, _event.yGridPos).Effects.AddEnemyCodexEntries();
 		if (!_event.regenEnemy)
 			return;
 		PlayerObject player = GameManager.player;

@@ -246,13 +246,14 @@ public class RunEndTests : IClassFixture<DailyServer>
         Assert.Contains(Find<MainStatPanel>().GetComponentsInChildren<TextMeshBase>(), t => t.Text == "7");
     }
 
-    // J84: a boss killed, an effect met by the player or an enemy, a god worshipped and an epitaph read unlock their codex entries.
+    // J84: a boss killed, an effect met by the player or on an enemy met, a god worshipped and an epitaph read unlock their codex entries.
     [Fact]
     public void J84_KillsEffectsWorshipAndEpitaphsUnlockTheirCodexEntries()
     {
         EventManager.AddHandler(new AttackHandler());
         EventManager.AddHandler(new GodHandler());
         EventManager.AddHandler(new GraveStoneHandler());
+        GameManager.gridManager.CurrentGrid.terrain[4, 5].RevealLevel = 2;
         EnemyBoss boss = new EnemyBoss(10, "Boss", 0, 1f, 1f);
         boss.Setup();
         boss.PlaceInGrid(GameManager.gridManager.CurrentGrid, 4, 5);
