@@ -88,8 +88,13 @@ public class MoveHandler : GameEventHandler
 		if (!_event.regenEnemy)
 			return;
 		PlayerObject player = GameManager.player;
-		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
+		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)) && player.Health > 0)
+		{
 			player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
+			// held to a maximum of 0 or less, the hero dies, as after a blow
+			if (player.Health <= 0)
+				EventManager.AddEvent(new PlayerDeathEvent(player));
+		}
 		if (!player.Effects.CheckEffect(typeof(ManaBurnEffect)))
 			player.AddMana(player.ManaRegen);
 	}

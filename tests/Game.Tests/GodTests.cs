@@ -130,15 +130,21 @@ public class GodTests
         Assert.Equal(0, player.Piety);
     }
 
-    // J63: Dracul's punishment takes 20 max health; a hero it leaves with no health dies as after a blow.
+    // J63: Dracul's punishment takes 20 max health; a hero it leaves with no health dies as after a blow: the Fighter's protection turns that death back once, and the next tile's regeneration, held to the maximum, kills.
     [Fact]
     public void DraculsPunishmentKillsTheHeroItLeavesWithNoHealth()
     {
         GodBase dracul = Worship(new GodDracul());
+        EventManager.AddHandler(new PlayerDeathProtectionHandler());
+        EventManager.AddHandler(new MoveHandler());
         EventRecorder died = new EventRecorder(typeof(PlayerDeathEvent));
         EventManager.AddHandler(died);
         new AltarInteraction(dracul).PlaceInGrid(grid, 1, 1);
         EventManager.AddEvent(new AltarSmashLocationEvent(grid, new GridPos(1, 1), false));
+        Engine.Frame();
+        Assert.Equal(1, player.Health);
+        EventManager.AddEvent(new RevealEvent(grid, 0, 0, true));
+        EventManager.AddEvent(new RevealEvent(grid, 0, 1, true));
         Engine.Frame();
         Assert.Equal(-10, player.Health);
         Assert.Single(died.seen);
