@@ -5,7 +5,8 @@ using System.Collections.Generic;
 /// Walks the player along the path to a MoveEvent's block, revealing the blocks around each step,
 /// picks up the gold and drinks the blood pool where the player stops and shows the panels of what
 /// else lies there. Each block revealed on the way regenerates the player's health (per level)
-/// unless poisoned, and mana unless burnt.
+/// unless poisoned, and mana unless burnt; an enemy on a revealed block is met, and its effects
+/// unlock their codex texts.
 /// </summary>
 public class MoveHandler : GameEventHandler
 {
@@ -82,11 +83,18 @@ public class MoveHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(RevealEvent _event)
 	{
+		if (_event.grid.IsEnemy(_event.xGridPos, _event.yGridPos))
+			_event.grid.GetEnemy(_event.xGridPos, _event.yGridPos).Effects.AddEnemyCodexEntries();
 		if (!_event.regenEnemy)
 			return;
 		PlayerObject player = GameManager.player;
-		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
+		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)) && player.Health > 0)
+		{
 			player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
+			// held to a maximum of 0 or less, the hero dies, as after a blow
+			if (player.Health <= 0)
+				EventManager.AddEvent(new PlayerDeathEvent(player));
+		}
 		if (!player.Effects.CheckEffect(typeof(ManaBurnEffect)))
 			player.AddMana(player.ManaRegen);
 	}
