@@ -59,8 +59,8 @@ public class MouseOverHandler : GameEventHandler
 
 	/// <summary>
 	/// The text keeps its colour codes and sits under the picture, if any. The paper goes below the
-	/// button when docked at the Bottom, else above it, and starts at its left edge when docked
-	/// LeftIn, else past its right edge.
+	/// button when docked at the Bottom or when it would not fit above it, else above it, and starts
+	/// at its left edge when docked LeftIn, else past its right edge.
 	/// </summary>
 	protected void ShowTooltip(string _text, SpriteBase _image, ButtonBase _button)
 	{
@@ -82,6 +82,11 @@ public class MouseOverHandler : GameEventHandler
 		Vector3 pos = _button.transform.position;
 		float x = _button.ToolTipHorizontalDock == ToolTipHDock.LeftIn ? pos.x : pos.x + _button.Width;
 		float y = _button.ToolTipVerticalDock == ToolTipVDock.Bottom ? pos.y - tooltipPanel.Height : pos.y + _button.Height;
+		// paper that would reach past the top of the view goes below the button, as buttons high on the layer dock it
+		if (y + tooltipPanel.Height > Camera.main.transform.position.y + Camera.main.orthographicSize)
+		{
+			y = pos.y - tooltipPanel.Height;
+		}
 		tooltipPanel.transform.position = DDGameObject.NormalisePixels(new Vector3(x, y, -20f));
 	}
 }
