@@ -408,6 +408,8 @@ public class KingdomTests
         EventManager.AddEvent(new SetStateEvent(KingdomState.RaceClassChoice));
         Frames(2);
         PrepOverlayToggleButton race = GameObject.Find("LayerButton_HumanHome").GetComponentsInChildren<PrepOverlayToggleButton>()[0];
+        Camera.main.transform.position = new Vector3(13.5f, 10f, -10f);
+        Camera.main.orthographicSize = 10f;
         Input.mouse = Camera.main.WorldToScreenPoint(race.GetComponent<Collider>().bounds.center);
         Frames(2);
         GameObject tooltip = GameObject.Find("MouseOverPanel");
