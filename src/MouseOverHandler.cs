@@ -82,7 +82,8 @@ public class MouseOverHandler : GameEventHandler
 		Vector3 pos = _button.transform.position;
 		float x = _button.ToolTipHorizontalDock == ToolTipHDock.LeftIn ? pos.x : pos.x + _button.Width;
 		float y = _button.ToolTipVerticalDock == ToolTipVDock.Bottom ? pos.y - tooltipPanel.Height : pos.y + _button.Height;
-		// paper that would reach past the top of the view goes below the button, as buttons high on the layer dock it
+		// paper that would reach past the top of the view goes below the button, as buttons high on
+		// the layer dock it
 		if (y + tooltipPanel.Height > Camera.main.transform.position.y + Camera.main.orthographicSize)
 		{
 			y = pos.y - tooltipPanel.Height;
