@@ -106,6 +106,12 @@ public class KingdomStateHandler : GameEventHandler
 			return;
 		}
 		KingdomManager.kingdom.CurrentState = _event.newState;
+		// A building's panel is taken down when the view moves on from the town's buildings,
+		// whose buttons work only in the Building and Nightfall states.
+		if (_event.newState != KingdomState.Building && _event.newState != KingdomState.Nightfall)
+		{
+			EventManager.AddEvent(new UIHideBuildingPanelEvent());
+		}
 		if (_event.newState == KingdomState.Map)
 		{
 			EventManager.AddEvent(new UIShowMapEvent());

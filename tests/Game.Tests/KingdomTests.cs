@@ -143,6 +143,19 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J13_ABuildingsOpenPanelGoesWhenTheViewMovesOnToTheMap()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bank_lvl2)));
+        Return(save);
+        Click(GameObject.Find("LayerButton_Bank"));
+        EventManager.AddEvent(new SetStateEvent(KingdomState.Map));
+        Frames(2);
+        Assert.Null(KingdomManager.interfaceManager.BuildingPanel);
+        Assert.True(KingdomManager.interfaceManager.MainMapPanel.Visible);
+    }
+
+    [Fact]
     public void J29_TheDemosUpsellPromptsTellMeMoreLoadsTheUpsellScene()
     {
         List<string> loaded = new List<string>();
