@@ -125,8 +125,11 @@ public class CodexHandler : GameEventHandler
 	public virtual void ProcessGameEvent(UIShowMenuEvent _event)
 	{
 		// Runs as a coroutine, so the loading panel can draw for a frame before the codex is
-		// built.
-		CoroutineUtils.instance.StartCoroutine(LoadCodexRoutine());
+		// built. A menu already open (its panel registered) is not opened a second time.
+		if(!System.Array.Exists(Object.FindObjectsOfType<CodexMainPanel>(), menu => menu.Registered))
+		{
+			CoroutineUtils.instance.StartCoroutine(LoadCodexRoutine());
+		}
 	}
 
 	/// <summary>

@@ -143,6 +143,17 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J79_EscOnAnOpenMenuOpensNoSecondMenu()
+    {
+        Return(new SaveData());
+        Input.keysUp.Add(KeyCode.Escape);
+        Frames(10);
+        Input.keysUp.Add(KeyCode.Escape);
+        Frames(10);
+        Assert.Single(Object.FindObjectsOfType<CodexMainPanel>());
+    }
+
+    [Fact]
     public void J29_TheDemosUpsellPromptsTellMeMoreLoadsTheUpsellScene()
     {
         List<string> loaded = new List<string>();
