@@ -52,5 +52,6 @@ public class ExplodingSignHandler : GameEventHandler
         GameManager.player.TakeNonLethalDamage(9999);
 
         _event.item.Kill();
+        EventManager.AddEvent(new MoveEvent(GameManager.player.GridPosX, GameManager.player.GridPosY, false));
     }
 }

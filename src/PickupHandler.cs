@@ -106,7 +106,7 @@ public class PickupHandler : GameEventHandler
 			EventManager.AddEvent(new InventoryAddItemEvent(GameManager.player, _event.item));
 			_event.pickup.Kill();
 			_event.pickup.ParentLevel.RemovePickup(_event.pickup.gridX, _event.pickup.gridY, _event.pickup);
-			EventManager.AddEvent(new PickupRefreshEvent());
+			EventManager.AddEvent(new MoveEvent(GameManager.player.GridPosX, GameManager.player.GridPosY, false));
 		}
 	}
 

@@ -399,6 +399,25 @@ public class DungeonTests
         Assert.NotNull(panel.attachedPanel);
     }
 
+    // J75, J40: the exploding sign read anyway where the hero stands goes, and its loot's panels show at once, so Space takes both items.
+    [Fact]
+    public void TheExplodingSignReadAnywayLeavesItsLootToTakeWithSpace()
+    {
+        GridLevel grid = GameManager.gridManager.CurrentGrid;
+        grid.terrain[2, 2].Flags = GridFlags.Passable;
+        grid.SetEnemy(2, 2, null);
+        grid.GetPickupList(2, 2).Clear();
+        new ExplodingSignSubDungeon().AddEncounter(grid);
+        EventManager.AddEvent(new MoveEvent(2, 2, true));
+        Frame();
+        GameObject.Find("PaperTextButton(Clone)").GetComponent<PaperTextButton>().FireEvent(InputEventType.MouseRelease);
+        Frame();
+        Key(KeyCode.Space);
+        Key(KeyCode.Space);
+        Assert.True(GameManager.player.Inventory.HasItemType(typeof(CompressionSealItem)));
+        Assert.True(GameManager.player.Inventory.HasItemType(typeof(DamageToManaPotionItem)));
+    }
+
     // J57: the live-fire tutorial plays its own level, its first enemy by the waypoints; the boss's death is the victory that opens the way out,
     // and its head, picked up from the trophy panel, goes home in the loot.
     [Fact]
