@@ -60,7 +60,8 @@ public class MouseOverHandler : GameEventHandler
 	/// <summary>
 	/// The text keeps its colour codes and sits under the picture, if any. The paper goes below the
 	/// button when docked at the Bottom or when it would not fit above it, else above it, and starts
-	/// at its left edge when docked LeftIn, else past its right edge.
+	/// at its left edge when docked LeftIn, else past its right edge, or ends at its right edge when
+	/// it would not fit in the view.
 	/// </summary>
 	protected void ShowTooltip(string _text, SpriteBase _image, ButtonBase _button)
 	{
@@ -87,6 +88,11 @@ public class MouseOverHandler : GameEventHandler
 		if (y + tooltipPanel.Height > Camera.main.transform.position.y + Camera.main.orthographicSize)
 		{
 			y = pos.y - tooltipPanel.Height;
+		}
+		// paper that would reach past the right of the view ends at the button's right edge instead
+		if (x + tooltipPanel.Width > Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x)
+		{
+			x = pos.x + _button.Width - tooltipPanel.Width;
 		}
 		tooltipPanel.transform.position = DDGameObject.NormalisePixels(new Vector3(x, y, -20f));
 	}

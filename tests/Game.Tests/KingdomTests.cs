@@ -421,6 +421,22 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J16_TheBazaarsApothecaryTooltipStaysInsideTheRightOfTheView()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl2)));
+        Return(save);
+        Camera.main.transform.position = new Vector3(13.5f, 10f, -10f);
+        Camera.main.orthographicSize = 10f;
+        Click(GameObject.Find("LayerButton_Bazaar"));
+        Frames(30);
+        Input.mouse = new Vector3(1079f, 223f, 0f);
+        Frames(2);
+        InfoPanelBase tooltip = GameObject.Find("MouseOverPanel").GetComponent<InfoPanelBase>();
+        Assert.InRange(Camera.main.WorldToScreenPoint(tooltip.transform.position + new Vector3(tooltip.Width, 0f, 0f)).x, 0f, Screen.width);
+    }
+
+    [Fact]
     public void J19_AFilledLockerShowsItsItemUnderTheMouse()
     {
         SaveData save = new SaveData();
