@@ -82,7 +82,7 @@ public class BuildingSlot
 		foreach( Type slotType in _building.SlotTypes )
 		{
 			BuildingSlot slot = (BuildingSlot)InstanceBuilder.Build( slotType );
-			PaperTextButton buy = PaperTextButton.CreateNew( 3.9f, 1f, slot.ListText + " " + slot.Cost, 1 );
+			PaperTextButton buy = PaperTextButton.CreateNew( 3.9f, 1f, slot.ListText + "\n" + slot.Cost, 1, "fonts/DDcalli_15" );
 			buy.ButtonEnabled = KingdomManager.kingdom.Gold >= slot.Cost && !_building.Slots.Exists( s => s.GetType() == slotType );
 			buy.AddEvent( InputEventType.MouseRelease, typeof( AddKingdomGoldEvent ), -slot.Cost );
 			buy.AddEvent( InputEventType.MouseRelease, typeof( SlotPurchaseEvent ), _building.GetType(), slotType );

@@ -669,6 +669,25 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J17_ThePurchaseCardsOfTheBazaarAndTheChurchKeepEachLabelInsideItsButton()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl2)));
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Church_lvl1)));
+        Return(save);
+        foreach (BuildingBase building in new BuildingBase[] { KingdomManager.kingdom.GetBuilding<Bazaar_lvl2>(), KingdomManager.kingdom.GetBuilding<Church_lvl1>() })
+        {
+            EventManager.AddEvent(new ClickSlotEvent(building.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), building));
+            Frames(2);
+            foreach (PaperTextButton button in building.PurchasePanel.GetComponentsInChildren<PaperTextButton>())
+            {
+                Vector3 label = button.TextMesh.transform.position - button.transform.position;
+                Assert.True(label.x >= 0f && label.x + button.TextMesh.Width <= button.Width && label.y - button.TextMesh.Height >= 0f && label.y <= button.Height, button.Text);
+            }
+        }
+    }
+
+    [Fact]
     public void J25_AQuestCompletesWhenItsBuildingStandsAndSaysSo()
     {
         Return(new SaveData());
