@@ -445,6 +445,22 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J16_TheBazaarsApothecaryTooltipStaysInsideTheRightOfTheView()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl2)));
+        Return(save);
+        Camera.main.transform.position = new Vector3(13.5f, 10f, -10f);
+        Camera.main.orthographicSize = 10f;
+        Click(GameObject.Find("LayerButton_Bazaar"));
+        Frames(30);
+        Input.mouse = new Vector3(1079f, 223f, 0f);
+        Frames(2);
+        InfoPanelBase tooltip = GameObject.Find("MouseOverPanel").GetComponent<InfoPanelBase>();
+        Assert.InRange(Camera.main.WorldToScreenPoint(tooltip.transform.position + new Vector3(tooltip.Width, 0f, 0f)).x, 0f, Screen.width);
+    }
+
+    [Fact]
     public void J19_AFilledLockerShowsItsItemUnderTheMouse()
     {
         SaveData save = new SaveData();
@@ -673,6 +689,25 @@ public class KingdomTests
         {
             Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position).x, 0f, Screen.width);
             Assert.InRange(Camera.main.WorldToScreenPoint(button.transform.position + new Vector3(button.Width, 0f, 0f)).x, 0f, Screen.width);
+        }
+    }
+
+    [Fact]
+    public void J17_ThePurchaseCardsOfTheBazaarAndTheChurchKeepEachLabelInsideItsButton()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Bazaar_lvl2)));
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Church_lvl1)));
+        Return(save);
+        foreach (BuildingBase building in new BuildingBase[] { KingdomManager.kingdom.GetBuilding<Bazaar_lvl2>(), KingdomManager.kingdom.GetBuilding<Church_lvl1>() })
+        {
+            EventManager.AddEvent(new ClickSlotEvent(building.Slots.Find(slot => slot.GetType() == typeof(BuildingSlot)), building));
+            Frames(2);
+            foreach (PaperTextButton button in building.PurchasePanel.GetComponentsInChildren<PaperTextButton>())
+            {
+                Vector3 label = button.TextMesh.transform.position - button.transform.position;
+                Assert.True(label.x >= 0f && label.x + button.TextMesh.Width <= button.Width && label.y - button.TextMesh.Height >= 0f && label.y <= button.Height, button.Text);
+            }
         }
     }
 
