@@ -374,7 +374,10 @@ public class DungeonTests
         Assert.Same(down.subDungeon.MyGrid, sub);
         Assert.Equal(2, GameManager.interfaceManager.PanelStack.Count);
         Assert.True(sub.IsRevealed(player.GridPosX, player.GridPosY));
-        // the stairs arrived on show their panel, so Space takes them back up
+        // the stairs arrived on show their panel, so Space takes them back up, once an encounter's
+        // speech on arrival (Pan's labyrinth) is read
+        if (GameManager.interfaceManager.FullscreenBlocking)
+            Key(KeyCode.Space);
         Key(KeyCode.Space);
         Assert.Same(grid, GameManager.gridManager.CurrentGrid);
         Assert.Equal(new[] { down.gridX, down.gridY }, new[] { player.GridPosX, player.GridPosY });
