@@ -15,6 +15,8 @@ public class DungeonTests
     internal static void Enter(Type _dungeon)
     {
         Engine.LoadNow("");
+        // the mouse an earlier test left over the grid would show the panel of an enemy placed under it
+        Input.mouse = Vector3.zero;
         GameObject cam = new GameObject("Main Camera");
         cam.transform.position = new Vector3(14f, 10f, -10f);
         cam.AddComponent<Camera>().orthographicSize = 10f;
@@ -330,7 +332,7 @@ public class DungeonTests
         player.Gold = 0;
         int x = player.GridPosX, y = player.GridPosY;
         new PickupInteraction(new StrengthPotionItem()).PlaceInGrid(grid, x, y);
-        grid.GetPickupList(x + 1, y).Clear();
+        grid.GetPickupList(x + 1, y).RemoveAll(p => p is GoldPickup);
         new GoldPickup(7).PlaceInGrid(grid, x + 1, y);
         grid.terrain[x + 1, y].Flags = GridFlags.Passable;
         grid.SetEnemy(x + 1, y, null);
