@@ -129,7 +129,6 @@ public class GodHandler : GameEventHandler
 	{
 		AltarInteraction altar = _event.altar;
 		altar.Kill();
-		altar.ParentLevel.RemovePickup(altar.gridX, altar.gridY, altar);
 		EventManager.AddEvent(new PickupRefreshEvent());
 		if (godHandler != null && godHandler.GodType == altar.god.GetType())
 		{

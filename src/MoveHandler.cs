@@ -65,13 +65,11 @@ public class MoveHandler : GameEventHandler
 			if (gold != null)
 			{
 				gold.Kill();
-				level.RemovePickup(gold.gridX, gold.gridY, gold);
 				EventManager.AddEvent(new EarnGoldEvent(player, gold.amount));
 			}
 			else if (pickup is BloodPickup)
 			{
 				pickup.Kill();
-				level.RemovePickup(pickup.gridX, pickup.gridY, pickup);
 				EventManager.AddEvent(new PlayerDrinkBloodpoolEvent(player));
 			}
 			else if (pickup.pickupEventType != null)

@@ -35,7 +35,6 @@ public class PickupHandler : GameEventHandler
 	{
 		ChestInteraction chest = _event.chest;
 		chest.Kill();
-		chest.ParentLevel.RemovePickup(chest.gridX, chest.gridY, chest);
 		EventManager.AddEvent(new ItemSpawnEvent(chest.ParentLevel, new GridPos(chest.gridX, chest.gridY), chest.item));
 		EventManager.AddEvent(new PickupRefreshEvent());
 	}
@@ -105,7 +104,6 @@ public class PickupHandler : GameEventHandler
 		{
 			EventManager.AddEvent(new InventoryAddItemEvent(GameManager.player, _event.item));
 			_event.pickup.Kill();
-			_event.pickup.ParentLevel.RemovePickup(_event.pickup.gridX, _event.pickup.gridY, _event.pickup);
 			EventManager.AddEvent(new MoveEvent(GameManager.player.GridPosX, GameManager.player.GridPosY, false));
 		}
 	}
@@ -132,7 +130,6 @@ public class PickupHandler : GameEventHandler
 		EventManager.AddEvent(new SpendGoldEvent(GameManager.player, shop.price));
 		EventManager.AddEvent(new InventoryAddItemEvent(GameManager.player, shop.item));
 		shop.Kill();
-		shop.ParentLevel.RemovePickup(shop.gridX, shop.gridY, shop);
 		EventManager.AddEvent(new PickupRefreshEvent());
 	}
 
