@@ -4,9 +4,10 @@ using UnityEngine;
 /// The standard melee attack: resolves an AttackEvent into strikes, retaliation and death. Who
 /// strikes first comes from the attack info; the one struck back at only if still alive. A slain
 /// enemy leaves the grid, drops its item (and a blood pool for a blood mage) and gives its level in
-/// experience, and its level again as bonus for each level it stood above the player (the score
-/// screen's bonus XP); an ExperienceEvent, from a kill or elsewhere, is added to the player. The player's
-/// dodge chance may turn an enemy's blow aside, and a poisoning strike leaves poison stacks.
+/// experience, and its level again as bonus for each level it stood above the player and for each
+/// stack of the player's learning (the score screen's bonus XP); an ExperienceEvent, from a kill or
+/// elsewhere, is added to the player. The player's dodge chance may turn an enemy's blow aside, a
+/// poisoning strike leaves poison stacks, and a blow that hurts heals a life-stealing player.
 /// </summary>
 public class AttackHandler : GameEventHandler
 {
@@ -31,12 +32,14 @@ public class AttackHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// (base + extra) raised by the bonus percentage, less the enemy's physical resistance.
+	/// (base + extra) raised by the bonus percentage, less the enemy's physical resistance (its magic
+	/// resistance for a magic attack).
 	/// </summary>
 	protected int PlayerDamage(AttackInfoObject _info)
 	{
 		float damage = (_info.playerBaseDamage + _info.playerExtraDamage) * (100 + _info.playerBonusDamage) / 100f;
-		return Mathf.Max(0, Mathf.FloorToInt(damage * (100 - _info.enemyPhysicalResist) / 100f));
+		int resist = _info.playerMagicAttack ? _info.enemyMagicResist : _info.enemyPhysicalResist;
+		return Mathf.Max(0, Mathf.FloorToInt(damage * (100 - resist) / 100f));
 	}
 
 	/// <summary>
@@ -64,6 +67,9 @@ public class AttackHandler : GameEventHandler
 	{
 		_event.enemy.TakeDamage(_event.damage);
 		_event.attackInfo.enemyHealthEnd = _event.enemy.Health;
+		AppliedEffect lifeSteal = _event.player.Effects.GetEffectInstance(typeof(PlayerLifeStealEffect));
+		if (lifeSteal != null && _event.damage > 0)
+			_event.player.Health = Mathf.Min(_event.player.HealthMax, _event.player.Health + lifeSteal.EffectCount);
 		AppliedEffect poisonStrike = _event.player.Effects.GetEffectInstance(typeof(PoisonStackStrikeEffect));
 		if (poisonStrike != null && _event.enemy.Health > 0)
 			EventManager.AddEvent(new EnemyPoisonStackEvent(_event.player, _event.enemy, poisonStrike.EffectCount));
@@ -154,7 +160,8 @@ public class AttackHandler : GameEventHandler
 		if (!enemy.Effects.CheckEffect(typeof(NoExperienceEffect)))
 		{
 			EventManager.AddEvent(new EnemyXPDeathEvent(_event.player, enemy));
-			int bonus = Mathf.Max(0, enemy.Level - _event.player.Level) * enemy.Level;
+			AppliedEffect learning = _event.player.Effects.GetEffectInstance(typeof(LearningEffect));
+			int bonus = (Mathf.Max(0, enemy.Level - _event.player.Level) + (learning != null ? learning.EffectCount : 0)) * enemy.Level;
 			EventManager.AddEvent(new ExperienceEvent(_event.player, enemy, enemy.Level + bonus, bonus));
 		}
 	}

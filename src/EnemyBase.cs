@@ -190,12 +190,13 @@ public class EnemyBase
 		}
 	}
 
+	/// <summary>
+	/// The magic resistance the player's spells meet, as an attack reads it: none under the player's
+	/// spell pierce, all when immune to magic.
+	/// </summary>
 	public float GetMagicResist()
 	{
-		MagicResistEffect resist = effects.GetEffectInstance(typeof(MagicResistEffect)) as MagicResistEffect;
-		if (resist == null)
-			return 0f;
-		return resist.resistancePercentage;
+		return new AttackInfoObject(GameManager.player, this).enemyMagicResist;
 	}
 
 	/// <summary>

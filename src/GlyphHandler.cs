@@ -222,13 +222,17 @@ public class GlyphHandler : GameEventHandler
 	}
 
 	/// <summary>
-	/// The enemy leaves the grid and its block becomes a wall.
+	/// The enemy leaves the grid and its block becomes a wall. It gives its level in experience, once
+	/// more for each stack of the player's petrify experience.
 	/// </summary>
 	public virtual void ProcessGameEvent(PetrifyGlyphCastEvent _event)
 	{
 		_event.enemy.ParentLevel.RemoveEnemy(_event.enemy.GridPosX, _event.enemy.GridPosY);
 		_event.enemy.Kill();
 		EventManager.AddEvent(new EnemyPetrifyEvent(_event.player, _event.enemy));
+		AppliedEffect stacks = _event.player.Effects.GetEffectInstance(typeof(PetrifyExperienceEffect));
+		if (!_event.enemy.Effects.CheckEffect(typeof(NoExperienceEffect)))
+			EventManager.AddEvent(new ExperienceEvent(_event.player, _event.enemy, _event.enemy.Level * (1 + (stacks != null ? stacks.EffectCount : 0))));
 	}
 
 	/// <summary>

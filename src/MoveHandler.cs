@@ -4,9 +4,9 @@ using System.Collections.Generic;
 /// <summary>
 /// Walks the player along the path to a MoveEvent's block, revealing the blocks around each step,
 /// picks up the gold and drinks the blood pool where the player stops and shows the panels of what
-/// else lies there. Each block revealed on the way regenerates the player's health (per level)
-/// unless poisoned, and mana unless burnt; an enemy on a revealed block is met, and its effects
-/// unlock their codex texts.
+/// else lies there. Each block revealed on the way regenerates the player's health (per level, twice
+/// as fast with fast regeneration) unless poisoned, and mana unless burnt; an enemy on a revealed
+/// block is met, and its effects unlock their codex texts.
 /// </summary>
 public class MoveHandler : GameEventHandler
 {
@@ -88,7 +88,7 @@ public class MoveHandler : GameEventHandler
 		PlayerObject player = GameManager.player;
 		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)) && player.Health > 0)
 		{
-			player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level));
+			player.Health = Mathf.Min(player.HealthMax, player.Health + Mathf.RoundToInt(player.HealthRegen * player.Level * (player.Effects.CheckEffect(typeof(FastRegenEffect)) ? 2 : 1)));
 			// held to a maximum of 0 or less, the hero dies, as after a blow
 			if (player.Health <= 0)
 				EventManager.AddEvent(new PlayerDeathEvent(player));

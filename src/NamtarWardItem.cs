@@ -17,11 +17,14 @@ public class NamtarWardItem : InventoryItem
 
     public override void AddedToInventory(PlayerObject _player) {
         _player.Effects.AddEffectInstance(typeof(DeathProtectionEffect), new DeathProtectionEffect(_player.Effects));
+        EventManager.AddHandler(new PlayerDeathProtectionHandler());
         base.AddedToInventory(_player);
     }
 
     public override void RemovedFromInventory(PlayerObject _player) {
         _player.Effects.RemoveEffectInstance(typeof(DeathProtectionEffect), new DeathProtectionEffect(_player.Effects));
+        if (!_player.Effects.CheckEffect(typeof(DeathProtectionEffect)))
+            EventManager.RemoveHandler(EventManager.GetHandlerByType(typeof(PlayerDeathProtectionHandler)));
         base.RemovedFromInventory(_player);
     }
 }

@@ -112,7 +112,7 @@ public class ScoreHandler : GameEventHandler
 		else
 			scoreData.manaTilesWasted++;
 		if (!player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
-			scoreData.healthRegen += Mathf.Min(player.HealthMax - player.Health, Mathf.RoundToInt(player.HealthRegen * player.Level));
+			scoreData.healthRegen += Mathf.Min(player.HealthMax - player.Health, Mathf.RoundToInt(player.HealthRegen * player.Level * (player.Effects.CheckEffect(typeof(FastRegenEffect)) ? 2 : 1)));
 		if (!player.Effects.CheckEffect(typeof(ManaBurnEffect)))
 			scoreData.manaRegen += Mathf.Min(player.ManaMax - player.Mana, player.ManaRegen);
 	}

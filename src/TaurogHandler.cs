@@ -55,7 +55,9 @@ public class TaurogHandler : BaseGodHandler
 	{
 		TakeBoon(_event);
 		PlayerObject player = GameManager.player;
-		player.Effects.AddEffectInstance(typeof(PlayerBerserkEffect), new PlayerBerserkEffect(player.Effects, 2));
+		PlayerBerserkEffect rage = new PlayerBerserkEffect(player.Effects);
+		player.Effects.AddEffectInstance(typeof(PlayerBerserkEffect), rage);
+		player.BonusDamagePercentage += rage.bonusDamage;
 	}
 
 	public virtual void ProcessGameEvent(BoonPenetrationEvent _event)

@@ -150,6 +150,27 @@ public class GodTests
         Assert.Single(died.seen);
     }
 
+    // J59: Taurog's Rage raises the hero's blow by its bonus percentage.
+    [Fact]
+    public void TaurogsRageRaisesTheBlow()
+    {
+        GodBase taurog = Worship(new GodTaurog());
+        player.Piety = 50;
+        player.PlaceInGrid(grid, 2, 2);
+        player.Level = 2;
+        EventManager.AddHandler(new AttackHandler());
+        MeleeRecorder recorder = new MeleeRecorder();
+        EventManager.AddHandler(recorder);
+        EventManager.AddEvent(new BoonRageEvent(20, taurog, "Rage"));
+        Engine.Frame();
+        Goblin goblin = new Goblin(1);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 3, 2);
+        EventManager.AddEvent(new AttackEvent(player, goblin, new AttackInfoObject(player, goblin)));
+        Engine.Frame();
+        Assert.Equal(6, recorder.damage[0]);
+    }
+
     [Fact]
     public void PietyBelowZeroBringsThePunishmentOnlyOnce()
     {

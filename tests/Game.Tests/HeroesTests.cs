@@ -119,6 +119,39 @@ public class HeroesTests
         Assert.Equal((2, 4), (player.Level, player.Experience));
     }
 
+    // J54: the Vampire's blow that hurts heals it by its life steal; one that deals nothing does not.
+    [Fact]
+    public void TheVampiresBlowHealsIt()
+    {
+        PlayerObject vampire = Hero(new ClassVampire());
+        vampire.Health = 5;
+        EventManager.AddHandler(new AttackHandler());
+        Goblin goblin = new Goblin(3);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 3, 2);
+        EventManager.AddEvent(new PlayerDealMeleeDamageEvent(vampire, goblin, 2, false, 0f, new AttackInfoObject(vampire, goblin)));
+        Engine.Frame();
+        Assert.Equal(6, vampire.Health);
+        EventManager.AddEvent(new PlayerDealMeleeDamageEvent(vampire, goblin, 0, false, 0f, new AttackInfoObject(vampire, goblin)));
+        Engine.Frame();
+        Assert.Equal(6, vampire.Health);
+    }
+
+    // J65: learning (the Knowledge Grove's reply, Tikki Tooki's boon) gives a kill's level again as bonus experience.
+    [Fact]
+    public void AKillWhileLearningGivesMoreExperience()
+    {
+        PlayerObject player = Hero(new ClassFighter());
+        player.Effects.AddEffect(typeof(LearningEffect));
+        EventManager.AddHandler(new AttackHandler());
+        Goblin goblin = new Goblin(1);
+        goblin.Setup();
+        goblin.PlaceInGrid(grid, 3, 2);
+        goblin.TakeDamage(goblin.Health);
+        Engine.Frame();
+        Assert.Equal(2, player.Experience);
+    }
+
     [Fact]
     public void AnEnemyRegeneratesPerRevealedTileLessWhenBurningAndNotWhenPoisoned()
     {

@@ -211,6 +211,75 @@ public class ItemsTests
         Assert.Equal(5, player.Mana);
     }
 
+    // J47, J65: with a stack of petrify experience (the Knowledge Grove's reply), a petrified enemy gives its level twice over.
+    [Fact]
+    public void APetrifiedEnemyGivesExperienceRaisedByItsStacks()
+    {
+        EventManager.AddHandler(new AttackHandler());
+        player.Effects.AddEffectInstance(typeof(PetrifyExperienceEffect), new PetrifyExperienceEffect(player.Effects, 1));
+        Enemy(2, 4, 3);
+        Cast(Give(new PetrifyGlyph()), 4, 3);
+        Assert.Equal(4, player.Experience);
+    }
+
+    // J43: a Battle Mage's blow meets the enemy's magic resistance, not its physical; the Pierce Wand lets a fireball past its magic resistance.
+    [Fact]
+    public void AMagicBlowMeetsMagicResistance_AndSpellPierceLetsAFireballPass()
+    {
+        player.Level = 2;
+        EventManager.AddHandler(new AttackHandler());
+        MeleeRecorder recorder = new MeleeRecorder();
+        EventManager.AddHandler(recorder);
+        Give(new BattleMageItem());
+        EnemyBase enemy = Enemy(1, 4, 3);
+        enemy.Effects.AddEffectInstance(typeof(PhysicalResistEffect), new PhysicalResistEffect(enemy.Effects, 50, 100));
+        enemy.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(enemy.Effects, 40, 100));
+        EventManager.AddEvent(new AttackEvent(player, enemy, new AttackInfoObject(player, enemy)));
+        Engine.Frame();
+        Assert.Equal(3, recorder.damage[0]);
+
+        EnemyBase warded = Enemy(3, 0, 3);
+        warded.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(warded.Effects, 50, 100));
+        Give(new PierceWandItem());
+        EventManager.AddHandler(new ClickHandler());
+        Use(Give(new FireballGlyph()));
+        EventManager.AddEvent(new GridClickEvent(new GridPos(0, 3)));
+        Engine.Frame();
+        Assert.Equal(warded.HealthMax - 8, warded.Health);
+    }
+
+    // J43: the Namtar Ward turns a killing blow back once, leaving 1 health.
+    [Fact]
+    public void TheNamtarWardLeavesOneHealthAfterAKillingBlow()
+    {
+        EventManager.AddHandler(new AttackHandler());
+        Give(new NamtarWardItem());
+        player.Health = 1;
+        EnemyBase enemy = Enemy(3, 4, 3);
+        EventManager.AddEvent(new AttackEvent(player, enemy, new AttackInfoObject(player, enemy)));
+        Engine.Frame();
+        Assert.Equal(1, player.Health);
+        Assert.Null(EventManager.GetHandlerByType(typeof(PlayerDeathProtectionHandler)));
+    }
+
+    // J43: the Troll Heart's hero regenerates twice as fast on each revealed block.
+    [Fact]
+    public void TheTrollHeartsHeroRegeneratesFaster()
+    {
+        EventManager.AddHandler(new MoveHandler());
+        player.Level = 3;
+        player.HealthMax = 40;
+        player.Health = 1;
+        EventManager.AddEvent(new RevealEvent(level, 0, 0, true));
+        Engine.Frame();
+        int regen = player.Health - 1;
+        Give(new TrollHeartItem());
+        player.Health = 1;
+        EventManager.AddEvent(new RevealEvent(level, 0, 1, true));
+        Engine.Frame();
+        Assert.Equal(1 + 2 * regen, player.Health);
+    }
+
     [Fact]
     public void J48_KnockBackPushesTheEnemyAwayAndHurtsItAgainstAWall()
     {
