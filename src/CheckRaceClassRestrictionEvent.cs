@@ -1,5 +1,5 @@
 /// <summary>
-/// Not stored for replay; checks the chosen race and class against the active quest's restrictions.
+/// Not stored for replay; checks the chosen race and class against the kingdom's restricted race-classes.
 /// </summary>
 public class CheckRaceClassRestrictionEvent : GameEvent
 {

@@ -147,10 +147,10 @@ public class DungeonBuilderBase
 	/// <summary>
 	/// Queues the level's enemies, from level 1 near the start to the boss furthest away, one fewer
 	/// of each level up to the boss's (nine of level 1 below a level-10 boss), so a level's kills can
-	/// fill the player's bar of that level (5 experience per level); then the pickups and auras; the
-	/// altars of the run's gods, a chest and a signpost are placed at once. A main dungeon first
-	/// places stairs down to one or two random encounter sub-dungeons, and one of each glyph among
-	/// its pickups; a sub-dungeon holds only its encounter.
+	/// fill the player's bar of that level (5 experience per level); then the pickups and auras. A
+	/// main dungeon first places stairs down to one or two random encounter sub-dungeons, the altars
+	/// of the run's gods, a chest and a signpost, so that no enemy is given their blocks, and one of
+	/// each glyph among its pickups; a sub-dungeon holds only its encounter.
 	/// </summary>
 	public virtual void Populate()
 	{
@@ -161,6 +161,16 @@ public class DungeonBuilderBase
 				GridPos pos = myGrid.GetRandomClearGridPos(RandomType.Random);
 				new DungeonStairsInteraction((DungeonBuilderBase)Activator.CreateInstance(Recipe.Choose(subDungeonKinds, RandomType.Random)), 3083).PlaceInGrid(myGrid, pos.x, pos.y);
 			}
+			foreach (Type godType in InfoCarrier.GetInfoCarrier().GodTypes)
+			{
+				GridPos altarPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+				new AltarInteraction((GodBase)Activator.CreateInstance(godType)).PlaceInGrid(myGrid, altarPos.x, altarPos.y);
+			}
+			// a chest holding an item of the first tier, and a signpost telling of the dungeon
+			GridPos chestPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+			new ChestInteraction((InventoryItem)Activator.CreateInstance(Recipe.Choose(InfoCarrier.GetInfoCarrier().itemTier1.ToArray(), RandomType.Random)), 3080).PlaceInGrid(myGrid, chestPos.x, chestPos.y);
+			GridPos signPos = myGrid.GetRandomClearGridPos(RandomType.Random);
+			new SignpostInteraction(TextManager.getTextManager().GetText(nameKey + "_Building_ToolTip"), 3082).PlaceInGrid(myGrid, signPos.x, signPos.y);
 			// The run's own enemy and boss lists (a daily's) replace the builder's when set.
 			List<Type> enemyTypes = InfoCarrier.GetInfoCarrier().EnemyTypes;
 			List<Type> bossTypes = InfoCarrier.GetInfoCarrier().BossTypes;
@@ -184,16 +194,6 @@ public class DungeonBuilderBase
 				AddItemEvent(typeof(GoldSpawnEvent), new object[] { Recipe.Range(1, 6, RandomType.GoldPickupAmount) }, new GridPos());
 			foreach (Type glyphType in glyphKinds)
 				AddItemEvent(typeof(ItemSpawnEvent), new object[] { Activator.CreateInstance(glyphType) }, new GridPos());
-			foreach (Type godType in InfoCarrier.GetInfoCarrier().GodTypes)
-			{
-				GridPos altarPos = myGrid.GetRandomClearGridPos(RandomType.Random);
-				new AltarInteraction((GodBase)Activator.CreateInstance(godType)).PlaceInGrid(myGrid, altarPos.x, altarPos.y);
-			}
-			// a chest holding an item of the first tier, and a signpost telling of the dungeon
-			GridPos chestPos = myGrid.GetRandomClearGridPos(RandomType.Random);
-			new ChestInteraction((InventoryItem)Activator.CreateInstance(Recipe.Choose(InfoCarrier.GetInfoCarrier().itemTier1.ToArray(), RandomType.Random)), 3080).PlaceInGrid(myGrid, chestPos.x, chestPos.y);
-			GridPos signPos = myGrid.GetRandomClearGridPos(RandomType.Random);
-			new SignpostInteraction(TextManager.getTextManager().GetText(nameKey + "_Building_ToolTip"), 3082).PlaceInGrid(myGrid, signPos.x, signPos.y);
 		}
 		EventManager.AddEvent(new ItemGenerationEvent(this));
 		EventManager.AddEvent(new ItemPlacementEvent(this));

@@ -39,6 +39,23 @@ public class ExplorerGuild : BuildingBase
 	}
 
 	/// <summary>
+	/// The monster race-classes whose unlock holds join the guild before its buttons are set up.
+	/// </summary>
+	public override void SetupRaceClassOverlayButtons()
+	{
+		raceClassTypes.Clear();
+		if( KingdomManager.questManager.CompleteQuests.Contains( typeof( VampireClassQuest ) ) )
+			raceClassTypes.Add( typeof( RaceVampire ), typeof( ClassVampire ) );
+		if( KingdomManager.questManager.CompleteQuests.Contains( typeof( GorgonClassQuest ) ) )
+			raceClassTypes.Add( typeof( RaceGorgon ), typeof( ClassGorgon ) );
+		if( KingdomManager.questManager.CompleteQuests.Contains( typeof( HalfDragonQuest ) ) )
+			raceClassTypes.Add( typeof( RaceHalfDragon ), typeof( ClassHalfDragon ) );
+		if( KingdomStateHandler.BuildingExists( typeof( GoatGlade_lvl1 ) ) )
+			raceClassTypes.Add( typeof( RaceGoatMan ), typeof( ClassGoatMan ) );
+		base.SetupRaceClassOverlayButtons();
+	}
+
+	/// <summary>
 	/// The guild's puzzle: a piece from each dungeon on the map.
 	/// </summary>
 	public void GatherPuzzle()

@@ -17,6 +17,7 @@ public class KingdomStateHandler : GameEventHandler
 		typeList.Add(typeof(SetQuestEvent));
 		typeList.Add(typeof(RaceChoiceEvent));
 		typeList.Add(typeof(ClassChoiceEvent));
+		typeList.Add(typeof(CheckRaceClassRestrictionEvent));
 		typeList.Add(typeof(RandomRunEvent));
 		typeList.Add(typeof(ClearSetupEvent));
 		typeList.Add(typeof(GoPlayEvent));
@@ -206,6 +207,23 @@ public class KingdomStateHandler : GameEventHandler
 		InfoCarrier.GetInfoCarrier().ClassChoice = _event.classType;
 		InfoCarrier.GetInfoCarrier().ClassName = _event.className;
 		KingdomManager.interfaceManager.RefreshPanels();
+	}
+
+	/// <summary>
+	/// An ordinary race or class button raises this before its own choice: a monster race goes only
+	/// with its own class, so after a race-class the race falls back to RaceHuman and the class is
+	/// cleared.
+	/// </summary>
+	public virtual void ProcessGameEvent(CheckRaceClassRestrictionEvent _event)
+	{
+		InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+		if (KingdomManager.kingdom.RestrictedRaceClassList.Contains(carrier.RaceChoice))
+		{
+			carrier.RaceChoice = typeof(RaceHuman);
+			carrier.RaceName = new RaceHuman(false).Name;
+			carrier.ClassChoice = null;
+			carrier.ClassName = string.Empty;
+		}
 	}
 
 	/// <summary>

@@ -12,7 +12,7 @@ public class DungeonTests
         Enter(typeof(StartingDungeon01));
     }
 
-    internal static void Enter(Type _dungeon)
+    internal static void Enter(Type _dungeon, params Type[] _gods)
     {
         Engine.LoadNow("");
         // the mouse an earlier test left over the grid would show the panel of an enemy placed under it
@@ -26,6 +26,7 @@ public class DungeonTests
         carrier.ClassChoice = typeof(ClassFighter);
         carrier.RaceChoice = typeof(RaceHuman);
         carrier.GoldAllowance = 30;
+        carrier.GodTypes = new List<Type>(_gods);
         new GameObject("GameManager").AddComponent<GameManager>();
         Engine.Frame();
     }
@@ -82,6 +83,17 @@ public class DungeonTests
         for (int level = 1; level < 10; level++)
             Assert.Equal(10 - level, enemies.FindAll(e => e.Level == level && !e.IsBoss).Count);
         Assert.True(enemies.FindAll(e => e.Level == 1).Count >= GameManager.player.ExperienceMax);
+    }
+
+    // J58: the altars, the chest and the signpost take their blocks before the enemies' are picked, so no enemy stands on one.
+    [Fact]
+    public void NoEnemyStandsOnAnAltarTheChestOrTheSignpost()
+    {
+        for (int run = 0; run < 10; run++)
+        {
+            Enter(typeof(StartingDungeon01), DailyRunHandler.dailyGodTypes);
+            Assert.Empty(All((g, x, y) => g.GetPickupList(x, y).Exists(p => p is AltarInteraction || p is ChestInteraction || p is SignpostInteraction) ? g.GetEnemy(x, y) : null));
+        }
     }
 
     // J82: the boss's death wins the run and leaves the way out where it fell.

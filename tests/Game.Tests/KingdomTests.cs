@@ -444,6 +444,41 @@ public class KingdomTests
         Assert.Null(GameObject.Find("MouseOverPanel"));
     }
 
+    // J22: the Explorers' Guild offers the Vampire once its quest is won, and no monster race-class before.
+    [Fact]
+    public void J22_TheExplorersGuildOffersTheVampireOnceItsQuestIsWon()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ExplorerGuild)));
+        Return(save);
+        Assert.Empty(KingdomManager.kingdom.GetBuilding<ExplorerGuild>().RaceClassTypes);
+        save.completeQuests.Add(typeof(VampireClassQuest));
+        Return(save);
+        Assert.Equal(typeof(ClassVampire), KingdomManager.kingdom.GetBuilding<ExplorerGuild>().RaceClassTypes[typeof(RaceVampire)]);
+    }
+
+    // J22: the Vampire's button sets race and class at once; an ordinary class chosen after it takes a human race.
+    [Fact]
+    public void J22_AnOrdinaryClassChosenAfterTheVampireLeavesNoVampireRace()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ExplorerGuild)));
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(AdventurersGuild_lvl2)));
+        save.completeQuests.Add(typeof(VampireClassQuest));
+        Return(save);
+        EventManager.AddEvent(new SetStateEvent(KingdomState.RaceClassChoice));
+        Frames(2);
+        InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+        System.Array.Find(GameObject.Find("LayerButton_ExplorerGuild").GetComponentsInChildren<PrepOverlayToggleButton>(), b => b.raceClassType == typeof(ClassVampire)).FireEvent(InputEventType.MouseRelease);
+        Frames(2);
+        Assert.Equal(typeof(RaceVampire), carrier.RaceChoice);
+        Assert.Equal(typeof(ClassVampire), carrier.ClassChoice);
+        System.Array.Find(GameObject.Find("LayerButton_AdventurersGuild").GetComponentsInChildren<PrepOverlayToggleButton>(), b => b.raceClassType == typeof(ClassFighter)).FireEvent(InputEventType.MouseRelease);
+        Frames(2);
+        Assert.Equal(typeof(RaceHuman), carrier.RaceChoice);
+        Assert.Equal(typeof(ClassFighter), carrier.ClassChoice);
+    }
+
     [Fact]
     public void J16_TheBazaarsApothecaryTooltipStaysInsideTheRightOfTheView()
     {
