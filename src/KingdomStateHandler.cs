@@ -59,8 +59,9 @@ public class KingdomStateHandler : GameEventHandler
 	/// <summary>
 	/// On the way back from a run: the quests it won are finished and paid, playing a class starts
 	/// its challenges, a daily's bonus gold (armed by the day's check) is paid and its toast shown once
-	/// a daily has been started (the tasks' turn), then night falls on the town, when a challenge can
-	/// be picked for the next run. A hero back alive shows the Explorers' Guild the puzzle piece the
+	/// a daily has been started (the tasks' turn), the Explorers' Guild offers the race-classes the
+	/// won quests unlock, then night falls on the town, when a challenge can be picked for the next
+	/// run. A hero back alive shows the Explorers' Guild the puzzle piece the
 	/// run found.
 	/// </summary>
 	private void ComeHome(InfoCarrier _carrier)
@@ -87,6 +88,7 @@ public class KingdomStateHandler : GameEventHandler
 			_carrier.ShowDailyGoldBonusToast = true;
 		}
 		EventManager.AddEvent(new SetStateEvent(KingdomState.QuestCompletion));
+		EventManager.AddEvent(new RefreshExplorersGuildEvent());
 		EventManager.AddEvent(new SetStateEvent(KingdomState.TaskCompletion));
 		EventManager.AddEvent(new SetStateEvent(KingdomState.Nightfall));
 		if (_carrier.ScoreData.survival)

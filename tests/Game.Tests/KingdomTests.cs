@@ -444,19 +444,6 @@ public class KingdomTests
         Assert.Null(GameObject.Find("MouseOverPanel"));
     }
 
-    // J22: the Explorers' Guild offers the Vampire once its quest is won, and no monster race-class before.
-    [Fact]
-    public void J22_TheExplorersGuildOffersTheVampireOnceItsQuestIsWon()
-    {
-        SaveData save = new SaveData();
-        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ExplorerGuild)));
-        Return(save);
-        Assert.Empty(KingdomManager.kingdom.GetBuilding<ExplorerGuild>().RaceClassTypes);
-        save.completeQuests.Add(typeof(VampireClassQuest));
-        Return(save);
-        Assert.Equal(typeof(ClassVampire), KingdomManager.kingdom.GetBuilding<ExplorerGuild>().RaceClassTypes[typeof(RaceVampire)]);
-    }
-
     // J22: the Vampire's button sets race and class at once; an ordinary class chosen after it takes a human race.
     [Fact]
     public void J22_AnOrdinaryClassChosenAfterTheVampireLeavesNoVampireRace()

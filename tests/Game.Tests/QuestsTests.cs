@@ -110,6 +110,19 @@ public class QuestsTests
         Assert.IsType<FighterQuest_02>(InfoCarrier.GetInfoCarrier().ActiveQuest);
     }
 
+    // J22, J25: back from the won crypt, the Explorers' Guild offers the Vampire, which it did not before.
+    [Fact]
+    public void J22_J25_BackFromTheWonCryptTheExplorersGuildOffersTheVampire()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(ExplorerGuild)));
+        save.kingdomBuilderList.Add(new QuestAddEvent(typeof(VampireClassQuest)));
+        Return(save);
+        Assert.Empty(KingdomManager.kingdom.GetBuilding<ExplorerGuild>().RaceClassTypes);
+        BackFromARun(save, new VampireClassQuest());
+        Assert.Equal(typeof(ClassVampire), KingdomManager.kingdom.GetBuilding<ExplorerGuild>().RaceClassTypes[typeof(RaceVampire)]);
+    }
+
     [Fact]
     public void J25_AHeroBackAliveFromADungeonFindsItsPuzzlePieceAndTheExplorersGuildShowsIt()
     {
