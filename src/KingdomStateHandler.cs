@@ -61,8 +61,7 @@ public class KingdomStateHandler : GameEventHandler
 	/// its challenges, a daily's bonus gold (armed by the day's check) is paid and its toast shown once
 	/// a daily has been started (the tasks' turn), the Explorers' Guild offers the race-classes the
 	/// won quests unlock, then night falls on the town, when a challenge can be picked for the next
-	/// run. A hero back alive shows the Explorers' Guild the puzzle piece the
-	/// run found.
+	/// run. A hero back alive shows the Explorers' Guild the puzzle piece the run found.
 	/// </summary>
 	private void ComeHome(InfoCarrier _carrier)
 	{
