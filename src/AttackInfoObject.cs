@@ -316,7 +316,7 @@ public class AttackInfoObject
 
         playerBaseDamageMod = 0;
         playerBonusDamageMod = 0;
-        playerExtraDamageMod = _copyMe.enemyExtraDamageMod;
+        playerExtraDamageMod = 0;
         playerCorrosiveStacks = _copyMe.playerCorrosiveStacks;
 
         enemyBaseDamageMod = 0;
