@@ -934,6 +934,7 @@ public class BuildingBase
 			foreach( PrepOverlayToggleButton button in prepButtons )
 			{
 				button.ToggledOn = false;
+				button.Visible = false;
 				button.ButtonEnabled = false;
 				
 				button.transform.localPosition = new Vector3( button.transform.localPosition.x,
