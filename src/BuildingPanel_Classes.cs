@@ -206,8 +206,8 @@ public class BuildingPanel_Classes : BuildingSubPanel_Base
             Type[] challengeTypes = KingdomManager.questManager.GetClassQuests(currentType);
             QuestBase[] relevantQuestArr = new QuestBase[3] { null, null, null };
             // Values 4 to 6 pick a locked frame per challenge; each applicable case subtracts 4,
-            // so running gives 0 to 2 and complete gives 0 to 2 too, while a quest both running
-            // and complete would go negative.
+            // so running gives 0 to 2 and complete gives 0 to 2 too, and a quest both running
+            // and complete is reduced only once.
             int[] types = new int[3] { 4, 5, 6 };
             bool[] completes = new bool[3] { false, false, false };
 
@@ -238,7 +238,8 @@ public class BuildingPanel_Classes : BuildingSubPanel_Base
                     }
                     if (KingdomManager.questManager.CompleteQuests.Contains(challengeTypes[j]))
                     {
-                        types[j] -= 4;
+                        if (types[j] >= 4)
+                            types[j] -= 4;
                         completes[j] = true;
                         // A finished challenge shows as replayable with no reward and no
                         // completion events, so replaying gives nothing.
