@@ -139,13 +139,16 @@ public class BuildingPanel_Preps : BuildingSubPanel_Base
 		string panelName = textManager.GetText("BuildingPanel_preps");
 
 		int spriteSheetNo = 51200;
-		// Both lists are built in pairs of nine, so slotButtons[i] exists for every index of
-		// lootButtons only while lootButtons has not grown; every button is parked at (1, 1, 5)
+		// Both lists are built in pairs of nine, but lootButtons may grow, so each list is reset
+		// in its own loop; every button is parked at (1, 1, 5)
 		// and stripped of its events before the layout is rebuilt.
 		for(int i = 0; i < lootButtons.Count; i++)
 		{
 			lootButtons[i].transform.localPosition = new Vector3(1, 1, 5);
 			lootButtons[i].ClearAllEvents();
+		}
+		for(int i = 0; i < slotButtons.Count; i++)
+		{
 			slotButtons[i].transform.localPosition = new Vector3(1, 1, 5);
 			slotButtons[i].ClearAllEvents();
 		}
