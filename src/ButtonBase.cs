@@ -650,6 +650,7 @@ public class ButtonBase : DDGameObject {
 				}
 				errorString += ")";
 				Debug.LogError(errorString);
+				continue;
 			}
 			var newEvent = (GameEvent)constructorInfo.Invoke(eventArgs[(int)_inputEvent][i]);
 			// Events are queued in registration order, real events before simulated ones.
@@ -677,6 +678,7 @@ public class ButtonBase : DDGameObject {
 				}
 				errorString += ")";
 				Debug.LogError(errorString);
+				continue;
 			}
 			var newEvent = (GameEvent)constructorInfo.Invoke(simulatedEventArgs[(int)_inputEvent][i]);
 			EventManager.AddEvent(newEvent);
@@ -930,6 +932,7 @@ public class ButtonBase : DDGameObject {
 		// clone of the normal sprite. Replacements are placed at z 0, not the 0.2 used at
 		// creation.
 		if (mouseOverSprite != _mouseOverSprite) {
+			bool wasCurrent = currentSprite == mouseOverSprite;
 			wasVisible = false;
 			if (mouseOverSprite != null) {
 				wasVisible = mouseOverSprite.Visible;
@@ -945,9 +948,13 @@ public class ButtonBase : DDGameObject {
 			AddChild(mouseOverSprite);
 			mouseOverSprite.transform.localPosition = new Vector3();
 			mouseOverSprite.Visible = wasVisible;
+			if (wasCurrent) {
+				currentSprite = mouseOverSprite;
+			}
 		}
 		
 		if (clickedSprite != _clickedSprite) {
+			bool wasCurrent = currentSprite == clickedSprite;
 			wasVisible = false;
 			if (clickedSprite != null) {
 				wasVisible = clickedSprite.Visible;
@@ -962,8 +969,12 @@ public class ButtonBase : DDGameObject {
 			AddChild(clickedSprite);
 			clickedSprite.transform.localPosition = new Vector3();
 			clickedSprite.Visible = wasVisible;
+			if (wasCurrent) {
+				currentSprite = clickedSprite;
+			}
 		}
 		if (disabledSprite != _disabledSprite) {
+			bool wasCurrent = currentSprite == disabledSprite;
 			wasVisible = false;
 			if (disabledSprite != null) {
 				wasVisible = disabledSprite.Visible;
@@ -980,6 +991,9 @@ public class ButtonBase : DDGameObject {
 			AddChild(disabledSprite);
 			disabledSprite.transform.localPosition = new Vector3();
 			disabledSprite.Visible = wasVisible;
+			if (wasCurrent) {
+				currentSprite = disabledSprite;
+			}
 		}
 		
 	}
