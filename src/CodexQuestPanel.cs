@@ -269,8 +269,9 @@ public class CodexQuestPanel : CodexBasePanel
 						pos = finished;
 					}
 					SpriteBase s = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", pos, 0.7f,0.7f);
-					// Status sprites are never added to questStatusSprite, so the clearing above
-					// never removes them.
+					// Status sprites are tracked in questStatusSprite so the clearing above
+					// removes them.
+					questStatusSprite.Add(s);
 					AddChild(s);
 					s.transform.localPosition = new Vector3(questTitle.transform.localPosition.x + questTitle.Width + 0.2f, questTitle.transform.localPosition.y - questTitle.Height/2f - s.Height/2f,-0.1f);
 				}
@@ -281,6 +282,12 @@ public class CodexQuestPanel : CodexBasePanel
 				{
 					questTitle.Destroy();
 					questDescText.Destroy();
+					if (inGame)
+					{
+						SpriteBase droppedSprite = questStatusSprite[questStatusSprite.Count - 1];
+						questStatusSprite.RemoveAt(questStatusSprite.Count - 1);
+						droppedSprite.Destroy();
+					}
 				}
 				else
 				{
