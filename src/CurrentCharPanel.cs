@@ -614,6 +614,7 @@ public class CurrentCharPanel : InfoPanelBase
                 setDungeon = false;
                 setClassChoice = false;
                 setRaceChoice = false;
+                prevRunButton.RemoveEvent(InputEventType.MouseRelease, typeof(SetDungeonEvent));
             }
         }
         if (InfoCarrier.GetInfoCarrier().PrevRaceChoice != null)
@@ -644,8 +645,8 @@ public class CurrentCharPanel : InfoPanelBase
         {
             prevRunButton.AddEvent(InputEventType.MouseRelease, typeof(SetStateEvent), new object[] { KingdomState.RaceClassChoice });
         }
-        // When nothing could be restored, the button is disabled. This method does not re-enable
-        // it later.
+        // When nothing could be restored, the button is disabled. Otherwise it is enabled.
+        prevRunButton.ButtonEnabled = true;
         if (!setDungeon && !setRaceChoice && !setClassChoice)
         {
             prevRunButton.ButtonEnabled = false;

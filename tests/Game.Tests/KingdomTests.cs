@@ -273,6 +273,23 @@ public class KingdomTests
     }
 
     [Fact]
+    public void J24_ThePreviousRunAfterTheTutorialTakesItsHeroButNotTheTutorial()
+    {
+        SaveData save = new SaveData();
+        save.kingdomBuilderList.Add(new BuildingSpawnEvent(typeof(Tavern)));
+        save.kingdomBuilderList.Add(new DungeonBuildingSpawnEvent(typeof(TutorialDungeon01_Building)));
+        InfoCarrier carrier = InfoCarrier.GetInfoCarrier();
+        carrier.Dungeon = typeof(TutorialDungeon01);
+        carrier.RaceChoice = typeof(RaceHuman);
+        carrier.ClassChoice = typeof(ClassFighter);
+        Return(save);
+        KingdomManager.interfaceManager.CharInfoPanel.prevRunButton.FireEvent(InputEventType.MouseRelease);
+        Frames(2);
+        Assert.Null(carrier.Dungeon);
+        Assert.Equal(typeof(ClassFighter), carrier.ClassChoice);
+    }
+
+    [Fact]
     public void J24_TheMapButtonStopsAutoAdvanceForThisSetupButTheSaveKeepsTheToggledChoice()
     {
         SaveData save = new SaveData();
