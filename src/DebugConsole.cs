@@ -49,7 +49,7 @@ public class DebugConsole : AutoSingletonBehaviour<DebugConsole> {
         get { return !instance._allowInRegularBuilds; }
         set {
             instance._allowInRegularBuilds = !value;
-            instance.CaptureLogs(value);
+            instance.CaptureLogs(instance._captureLogs);
         }
     }
 
