@@ -46,7 +46,7 @@ public class InfoSection : DDGameObject
 				maxWidth = contents[i].Width;
 			}
 		
-			maxHeight += contents[i].Height;
+			maxHeight += contents[i].Height + (i > 0 ? 0.2f : 0f);
 		}
 
 		Width = maxWidth + 0.6666667f;
