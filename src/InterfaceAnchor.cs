@@ -60,8 +60,7 @@ public class InterfaceAnchor : DDGameObject
 	}
 
 	/// <summary>
-	/// Removes itself only from the game manager or the dangling list; an anchor registered with
-	/// the kingdom manager is not removed here.
+	/// Removes itself from the game manager, the dangling list, or the kingdom manager.
 	/// </summary>
 	public override void Destroy()
 	{
@@ -72,6 +71,10 @@ public class InterfaceAnchor : DDGameObject
 		else if (InterfaceAnchor.danglingAnchors.Contains(this))
 		{
 			InterfaceAnchor.danglingAnchors.Remove(this);
+		}
+		else if (KingdomManager.interfaceManager != null)
+		{
+			KingdomManager.interfaceManager.RemoveInterfaceAnchor(this);
 		}
 		base.Destroy();
 	}

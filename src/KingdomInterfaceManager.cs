@@ -212,4 +212,12 @@ public class KingdomInterfaceManager : MonoBehaviour
 			anchorList.Add( _anchor.Name, _anchor );
 		}
 	}
+
+	public void RemoveInterfaceAnchor( InterfaceAnchor _anchor )
+	{
+		if( anchorList.ContainsValue( _anchor ) )
+		{
+			anchorList.Remove( _anchor.Name );
+		}
+	}
 }
