@@ -311,12 +311,12 @@ public class ItemDrawerPanel : DDGameObject
 		{
 			movementState = ItemDrawerPanel.MovementState.Hiding;
 		}
-		// In mouse mode the quick-use strip is never used, and leaving the drawer closes it, with
-		// OnMouseOver re-opening it each frame the pointer is over it.
+		// In mouse mode the quick-use strip is never used, and leaving the drawer closes it unless
+		// it is hiding or hidden, with OnMouseOver re-opening it each frame the pointer is over it.
 		if (Controls.MouseMode)
 		{
 			quickUsePanel.MoveOffScreen();
-			if (!IsUnderMouse)
+			if (!IsUnderMouse && movementState != ItemDrawerPanel.MovementState.Hiding && movementState != ItemDrawerPanel.MovementState.Hidden)
 			{
 				Close();
 			}
