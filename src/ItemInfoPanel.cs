@@ -329,6 +329,10 @@ public class ItemInfoPanel : InfoPanelBase
                 while (descLong.Height > boss.y - aaa)
                 {
                     int iii = descLong.Text.LastIndexOf(" ");
+                    if (iii < 0)
+                    {
+                        break;
+                    }
                     descLong.Text = descLong.Text.Substring(0, iii) + "...";
                 }
 
@@ -627,7 +631,7 @@ public class ItemInfoPanel : InfoPanelBase
         {
             multi = 0.6f;
         }
-        while (descLong.Height > maxHeight - multi - 1.0f - spacer)
+        while (descLong.Height > maxHeight - multi - 1.0f - spacer && initialdesc.LastIndexOf(" ") >= 0)
         {
             descLong.Text = initialdesc;
             int lastSpace = descLong.Text.LastIndexOf(" ");
