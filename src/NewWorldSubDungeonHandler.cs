@@ -22,8 +22,10 @@ public class NewWorldSubDungeonHandler : GameEventHandler
     //Functions
     public void GridFillCheck()
     {
-        // Called after every retreat, knockback, swap and blink. dungeon must already be set by a
-        // WorldTroll01 spawn. IsEnemy guards each GetEnemy.
+        // Called after every retreat, knockback, swap and blink. Does nothing until dungeon is set
+        // by a WorldTroll01 spawn. IsEnemy guards each GetEnemy.
+        if(dungeon == null)
+            return;
         if(dungeon.IsEnemy(6, 8) && dungeon.GetEnemy(6, 8).GetType() == typeof(WorldTroll01))
         {
             if(dungeon.IsEnemy(7, 8) && dungeon.GetEnemy(7, 8).GetType() == typeof(WorldTroll02))
