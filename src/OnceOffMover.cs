@@ -28,13 +28,14 @@ public class OnceOffMover : DDGameObject
 	}
 
 	/// <summary>
-	/// Both axis blocks add deltaTime to the same timer, so while both axes are moving time
-	/// advances twice per frame and the move finishes in about half of totalTime.
+	/// Both axis blocks share one timer, which advances once per frame while either axis
+	/// is still moving.
 	/// </summary>
 	public void Update()
 	{
 		//Y movement
-		if(Mathf.Abs(transform.position.y - endPos.y) > 0.05f)
+		bool movingY = Mathf.Abs(transform.position.y - endPos.y) > 0.05f;
+		if(movingY)
 		{
 
 			currentTime += Time.deltaTime;
@@ -64,7 +65,8 @@ public class OnceOffMover : DDGameObject
 		//X movement
 		if (Mathf.Abs(transform.position.x - endPos.x) > 0.05f)
 		{
-			currentTime += Time.deltaTime;
+			if (!movingY)
+				currentTime += Time.deltaTime;
 			
 			float newX = transform.position.x;
 			
