@@ -58,8 +58,11 @@ public class PaperTextButton : ButtonBase
 			base.Width = value;
 			// Resizing rebuilds the current sprite from normalTexture with 10-pixel borders, then
 			// recentres the text.
+			bool wasNormal = currentSprite == normalSprite;
 			currentSprite.Destroy();
 			currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(normalTexture, new Vector4(0f, 0f, 50f, 50f), value, Height, 10, 10, true);
+			if (wasNormal)
+				normalSprite = currentSprite;
 			AddChild(currentSprite);
 			currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
 			
@@ -73,8 +76,11 @@ public class PaperTextButton : ButtonBase
 		set
 		{
 			base.Height = value;
+			bool wasNormal = currentSprite == normalSprite;
 			currentSprite.Destroy();
 			currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(normalTexture, new Vector4(0f, 0f, 50f, 50f), Width, value, 10, 10, true);
+			if (wasNormal)
+				normalSprite = currentSprite;
 			AddChild(currentSprite);
 			currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
 			
