@@ -438,8 +438,10 @@ public class SystemHandler : GameEventHandler
 							                                                        1f,
 							                                                        "Log out",
 							                                                        0);
+							continueButton.AddEvent(InputEventType.MouseRelease, typeof(LogoutGameEvent), new object[]{});
 
 							buttonList.Add(retryButton);
+							buttonList.Add(continueButton);
 
 							
 							ChoicePanel.CreateNew("Someone else logged in while you were playing, you need to log in again, or log out and continue without cloud saves",
