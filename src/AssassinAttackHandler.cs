@@ -31,13 +31,13 @@ public class AssassinAttackHandler : AttackHandler
         }
         else
         {
-            bool flag = false;
+            bool surroundingsRevealed = false;
             // Without first strike, if every in-bounds tile of the 3x3 around the foe is revealed,
             // strike order is set from the negated CheckStrikeOrder.
             if (!(_event.player.Effects.CheckEffect(typeof(FirstStrikeEffect)))
                 && !(_event.player.Effects.CheckEffect(typeof(OnceOffFirstStrikeEffect))))
             {
-                flag = true;
+                surroundingsRevealed = true;
                 for (int i = _event.enemy.GridPosX - 1; i <= _event.enemy.GridPosX + 1; i++)
                 {
                     for (int j = _event.enemy.GridPosY - 1; j <= _event.enemy.GridPosY + 1; j++)
@@ -46,18 +46,18 @@ public class AssassinAttackHandler : AttackHandler
                         if (!GameManager.gridManager.CurrentGrid.IsRevealed(i, j) && GameManager.gridManager.CurrentGrid.InBounds(i, j))
                         {
 
-                            flag = false;
+                            surroundingsRevealed = false;
                         }
                     }
                 }
-                if (flag)
+                if (surroundingsRevealed)
                 {
                     _event.attackInfo.playerStrikesFirst = !_event.attackInfo.CheckStrikeOrder
                         (_event.player, _event.enemy, true);
                     base.ProcessGameEvent(_event);
                 }
             }
-            if(!flag)
+            if(!surroundingsRevealed)
             {
                 base.ProcessGameEvent(_event);
             }
@@ -94,12 +94,12 @@ public class AssassinAttackHandler : AttackHandler
         else
         {
            
-            bool flag = false;
+            bool surroundingsRevealed = false;
 
             // Here the 3x3 check applies only when the player does not already strike first.
             if (!_event.attackInfo.playerStrikesFirst)
             {
-                flag = true;
+                surroundingsRevealed = true;
                 for (int i = _event.enemy.GridPosX - 1; i <= _event.enemy.GridPosX + 1; i++)
                 {
                     for (int j = _event.enemy.GridPosY - 1; j <= _event.enemy.GridPosY + 1; j++)
@@ -107,18 +107,18 @@ public class AssassinAttackHandler : AttackHandler
                         if (!GameManager.gridManager.CurrentGrid.IsRevealed(i, j) && GameManager.gridManager.CurrentGrid.InBounds(i, j))
                         {
 
-                            flag = false;
+                            surroundingsRevealed = false;
                         }
                     }
                 }
-                if(flag)
+                if(surroundingsRevealed)
                 {
                     _event.attackInfo.playerStrikesFirst = !_event.attackInfo.CheckStrikeOrder
                         (_event.player, _event.enemy, true);
                     base.ProcessSimulatedGameEvent(_event);
                 }
             }
-            if (!flag)
+            if (!surroundingsRevealed)
             {
 
                 base.ProcessSimulatedGameEvent(_event);

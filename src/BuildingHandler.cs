@@ -62,24 +62,24 @@ public class BuildingHandler : GameEventHandler
 		}
 		else
 		{
-			bool flag = false, flag2 = false;
+			bool glade0Built = false, glade1Built = false;
 			foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
 			{
 				if (building.GetType() == typeof(GoatGlade_lvl0) )
 				{
-					flag = true;
+					glade0Built = true;
 				}
 				if(building.GetType() == typeof(GoatGlade_lvl1))
 				{
-					flag2 = true;
+					glade1Built = true;
 				}
 			}
 			// maxGlade 0 restores only lvl0, and maxGlade 1 restores only lvl1.
-			if (maxGlade==0 && !flag)
+			if (maxGlade==0 && !glade0Built)
 			{
 				EventManager.AddEvent(new BuildingSpawnEvent(typeof(GoatGlade_lvl0)));
 			}
-			if (maxGlade==1 && !flag2)
+			if (maxGlade==1 && !glade1Built)
 			{
 				EventManager.AddEvent(new BuildingSpawnEvent(typeof(GoatGlade_lvl1)));
 			}
@@ -105,13 +105,13 @@ public class BuildingHandler : GameEventHandler
 		{
 			if (KingdomManager.kingdom.Gold >= a.UpgradeCost || InfoCarrier.GetInfoCarrier().IsLoading)
 			{
-                bool flag2 = true;
+                bool upgradeAllowed = true;
                 // A Bank_lvl3 upgrade is refused once GoldAllowance reaches 30.
                 if (_event.BuildingType.Type == typeof(Bank_lvl3) && InfoCarrier.GetInfoCarrier().GoldAllowance >= 30)
                 {
-                    flag2 = false;
+                    upgradeAllowed = false;
                 }
-                if (flag2)
+                if (upgradeAllowed)
                 {
                     a.Upgrade();
                     // The event is recorded for the save both in play and while loading.
@@ -200,7 +200,7 @@ public class BuildingHandler : GameEventHandler
 	/// </summary>
 	public virtual void ProcessGameEvent(BuildingSpawnEvent _event)
 	{
-		bool flag = true;
+		bool notBuilt = true;
 
 		if (_event.buildingType.Type == null)
 		{
@@ -225,24 +225,24 @@ public class BuildingHandler : GameEventHandler
 		{
 			if (building.GetType() == _event.buildingType.Type) 
 			{ 
-				flag = false; 
+				notBuilt = false; 
 			}
 		}
 
-		if (flag) 
+		if (notBuilt) 
 		{
             // The building is constructed before the series check. If a series member already
             // stands, it is demolished at once instead of being set up.
             BuildingBase buildingBase = (BuildingBase)InstanceBuilder.Build(_event.BuildingType.Type);
-            bool flag2 = false;
+            bool seriesBuilt = false;
             foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
             {
                 if (buildingBase.SeriesBuildings.Contains(building.GetType()))
                 {
-                    flag2 = true;
+                    seriesBuilt = true;
                 }
             }
-            if (flag2)
+            if (seriesBuilt)
             {
                 buildingBase.Demolish();
             }
@@ -273,17 +273,17 @@ public class BuildingHandler : GameEventHandler
 
 	public virtual void ProcessGameEvent(DungeonBuildingSpawnEvent _event)
 	{
-		bool flag = true;
+		bool notBuilt = true;
 
 		foreach (DungeonBuildingBase building in KingdomManager.kingdom.Dungeons)
 		{
 			if (building.GetType() == _event.dungeonBuildingType) 
 			{ 
-				flag = false; 
+				notBuilt = false; 
 			}
 		}
 
-		if (flag) 
+		if (notBuilt) 
 		{
 			// The dungeon type must have a public parameterless constructor.
 			ConstructorInfo constructor = _event.dungeonBuildingType.GetConstructor(Type.EmptyTypes);

@@ -279,25 +279,25 @@ public class GodBase
 	/// </summary>
 	public void SetBoonUsed(GodBoonEvent _boonEvent)
 	{
-		int num = -1;
+		int boonIndex = -1;
 		for (int i = 0; i < boons.Count; i++)
 		{
 			if (boons[i].boonEventType == _boonEvent.GetType())
 			{
-				num = i;
+				boonIndex = i;
 			}
 		}
-		if (num != -1)
+		if (boonIndex != -1)
 		{
 			// Copy, modify and store back, because BoonInfo is a struct.
-			BoonInfo value = boons[num];
-			if (!value.repeatable)
+			BoonInfo boon = boons[boonIndex];
+			if (!boon.repeatable)
 			{
-				value.used = true;
+				boon.used = true;
 			}
-			value.cost = boons[num].cost + value.costIncrease;
-			boons[num] = value;
-			EventManager.AddEvent(new LogBoonTakenEvent(value));
+			boon.cost = boons[boonIndex].cost + boon.costIncrease;
+			boons[boonIndex] = boon;
+			EventManager.AddEvent(new LogBoonTakenEvent(boon));
 		}
 	}
 
@@ -316,23 +316,23 @@ public class GodBase
 
 	public void SetBoonAvailable(GodBoonEvent _boonEvent)
 	{
-		int num = -1;
+		int boonIndex = -1;
 		for (int i = 0; i < boons.Count; i++)
 		{
 			if (boons[i].boonEventType == _boonEvent.GetType())
 			{
-				num = i;
+				boonIndex = i;
 			}
 		}
-		if (num != -1)
+		if (boonIndex != -1)
 		{
-			BoonInfo value = boons[num];
-			if (!value.repeatable)
+			BoonInfo boon = boons[boonIndex];
+			if (!boon.repeatable)
 			{
-				value.used = false;
+				boon.used = false;
 			}
-			value.cost = boons[num].cost + value.costIncrease;
-			boons[num] = value;
+			boon.cost = boons[boonIndex].cost + boon.costIncrease;
+			boons[boonIndex] = boon;
 		}
 	}
 

@@ -391,8 +391,7 @@ public class LayerSet : DDGameObject {
 		
 		FlagsBase newFlags = new FlagsBase();
 		foreach(string flagNumber in flagsPresent) {
-			int num = int.Parse(flagNumber);
-			newFlags.SetFlag(num, true);
+			newFlags.SetFlag(int.Parse(flagNumber), true);
 		}
 
 		return newFlags;
