@@ -45,76 +45,69 @@ public class WitchPanel : BuildingPanel_Base
 	{
 		this.panels = new System.Collections.Generic.List<BuildingSubPanel_Base>();
 		this.potionButtons = new System.Collections.Generic.List<PrepOverlayToggleButton>();
-		int num = 0;
+		int buttonInRow = 0;
 		// Buttons per row, top row first. Only slot counts 1 to 9 have a layout; any other count
 		// leaves every entry at zero.
-		int[] array = new int[4];
+		int[] rowCounts = new int[4];
 		switch (this.building.Slots.Count)
 		{
 		case 1:
-			array[0] = 1;
+			rowCounts[0] = 1;
 			break;
 		case 2:
-			array[0] = 2;
+			rowCounts[0] = 2;
 			break;
 		case 3:
-			array[0] = 2;
-			array[1] = 1;
+			rowCounts[0] = 2;
+			rowCounts[1] = 1;
 			break;
 		case 4:
-			array[0] = 2;
-			array[1] = 2;
+			rowCounts[0] = 2;
+			rowCounts[1] = 2;
 			break;
 		case 5:
-			array[0] = 3;
-			array[1] = 2;
+			rowCounts[0] = 3;
+			rowCounts[1] = 2;
 			break;
 		case 6:
-			array[0] = 3;
-			array[1] = 3;
+			rowCounts[0] = 3;
+			rowCounts[1] = 3;
 			break;
 		case 7:
-			array[0] = 2;
-			array[1] = 3;
-			array[2] = 2;
+			rowCounts[0] = 2;
+			rowCounts[1] = 3;
+			rowCounts[2] = 2;
 			break;
 		case 8:
-			array[0] = 3;
-			array[1] = 3;
-			array[2] = 2;
+			rowCounts[0] = 3;
+			rowCounts[1] = 3;
+			rowCounts[2] = 2;
 			break;
 		case 9:
-			array[0] = 3;
-			array[1] = 3;
-			array[2] = 3;
+			rowCounts[0] = 3;
+			rowCounts[1] = 3;
+			rowCounts[2] = 3;
 			break;
 		}
-		int num4 = 0;
-		float num5 = 0f;
-		float num6 = 0f;
-		float a = 0f;
-		float num8 = 0f;
-		// Counts the rows in use and finds the widest row, which sets the spacing used for every
-		// row.
-		int[] array2 = array;
-		foreach (int num9 in array2)
+		int row = 0;
+		float maxY = 0f;
+		float maxX = 0f;
+		float widestRow = 0f;
+		// Finds the widest row, which sets the spacing used for every row.
+		foreach (int rowCount in rowCounts)
 		{
-			if (num9 > 0)
+			if (rowCount > widestRow)
 			{
-				num8 += 1f;
-			}
-			if ((float)num9 > a)
-			{
-				a = (float)num9;
+				widestRow = rowCount;
 			}
 		}
 		foreach (OccupiedSlot slot in this.building.Slots)
 		{
-			num++;
+			buttonInRow++;
 			PrepOverlayToggleButton prepOverlayToggleButton = PrepOverlayToggleButton.CreateNew(PrepType.Prep);
 			// Every row shares the width of the widest row plus one button. With 5 slots the rows
 			// are 3 and 2, so this is 4 * (Width + 0.3).
-			float num10 = (a + 1f) * (prepOverlayToggleButton.Width + 0.3f);
+			float rowWidth = (widestRow + 1f) * (prepOverlayToggleButton.Width + 0.3f);
 			prepOverlayToggleButton.slotType = slot.GetType();
 			prepOverlayToggleButton.Cost = slot.Cost;
 			prepOverlayToggleButton.MouseOut();
@@ -131,22 +124,22 @@ public class WitchPanel : BuildingPanel_Base
 				prepOverlayToggleButton.AddEvent(InputEventType.MouseRelease, typeof(PrepTooltipShowWindowEvent), slot, prepOverlayToggleButton, this.building, true);
 			}
 			// Splits the shared width into rowCount + 1 gaps. With 5 slots, row 0 places buttons
-			// at 1, 2 and 3 quarters of num10, and row 1 at 1 and 2 thirds.
-			prepOverlayToggleButton.transform.localPosition = new UnityEngine.Vector3(num10 / (float)(array[num4] + 1) * (float)num - prepOverlayToggleButton.Width, (float)num4 * (prepOverlayToggleButton.Height + 0.6f) + 0.8f, -0.15f);
+			// at 1, 2 and 3 quarters of rowWidth, and row 1 at 1 and 2 thirds.
+			prepOverlayToggleButton.transform.localPosition = new UnityEngine.Vector3(rowWidth / (rowCounts[row] + 1) * buttonInRow - prepOverlayToggleButton.Width, row * (prepOverlayToggleButton.Height + 0.6f) + 0.8f, -0.15f);
 			// Tracks the far corner reached by the buttons so the background fits them with a 0.2
 			// margin.
-			num6 = UnityEngine.Mathf.Max(num6, prepOverlayToggleButton.transform.localPosition.x + prepOverlayToggleButton.Width);
-			num5 = UnityEngine.Mathf.Max(num5, prepOverlayToggleButton.transform.localPosition.y + prepOverlayToggleButton.Height);
+			maxX = UnityEngine.Mathf.Max(maxX, prepOverlayToggleButton.transform.localPosition.x + prepOverlayToggleButton.Width);
+			maxY = UnityEngine.Mathf.Max(maxY, prepOverlayToggleButton.transform.localPosition.y + prepOverlayToggleButton.Height);
 			this.potionButtons.Add(prepOverlayToggleButton);
 			prepOverlayToggleButton.Visible = true;
 			// Moves to the next row once the current row holds its count.
-			if (num >= array[num4])
+			if (buttonInRow >= rowCounts[row])
 			{
-				num4++;
-				num = 0;
+				row++;
+				buttonInRow = 0;
 			}
 		}
-		SpriteBase background = SpriteLoader.GetSpriteLoader().CreatePaperSprite(num6 + 0.2f, num5 + 0.2f, 1);
+		SpriteBase background = SpriteLoader.GetSpriteLoader().CreatePaperSprite(maxX + 0.2f, maxY + 0.2f, 1);
 		this.SetBackground(background);
 		base.transform.localPosition = new UnityEngine.Vector3(this.building.OverlayCentrePoint.x - this.Width, this.building.OverlayCentrePoint.y - this.Height / 2f + 20f, -10f);
 		// Close area placed at world origin behind the panel. Releasing on it closes the panel and
@@ -174,16 +167,16 @@ public class WitchPanel : BuildingPanel_Base
 	/// </summary>
 	public override void RefreshPanel()
 	{
-		int num = 0;
+		int buttonIndex = 0;
 		foreach (BuildingSlot slot in this.building.Slots)
 		{
 			// Drops the previous icon before a new one is assigned, so repeated refreshes do not
 			// pile up icons.
-			if (this.potionButtons[num].OverlayIcon != null)
+			if (this.potionButtons[buttonIndex].OverlayIcon != null)
 			{
-				this.potionButtons[num].OverlayIcon.Destroy();
+				this.potionButtons[buttonIndex].OverlayIcon.Destroy();
 			}
-			this.potionButtons[num].ToggledOn = false;
+			this.potionButtons[buttonIndex].ToggledOn = false;
 			// Enabling and toggle state are only set in Preparation; in other states the buttons
 			// just lose their toggle.
 			if (KingdomManager.kingdom.CurrentState == KingdomState.Preparation)
@@ -206,27 +199,25 @@ public class WitchPanel : BuildingPanel_Base
 						buttonEnabled = false;
 					}
 				}
-				this.potionButtons[num].ButtonEnabled = buttonEnabled;
+				this.potionButtons[buttonIndex].ButtonEnabled = buttonEnabled;
 				Witch_Potion witch_Potion = slot as Witch_Potion;
 				if (witch_Potion != null)
 				{
 					witch_Potion.CheckToggle();
-					this.potionButtons[num].ToggledOn = witch_Potion.Toggle;
+					this.potionButtons[buttonIndex].ToggledOn = witch_Potion.Toggle;
 				}
 			}
-			this.potionButtons[num].MouseOut();
+			this.potionButtons[buttonIndex].MouseOut();
 			// A sprite path takes precedence over a sprite number. With neither, no icon is shown.
 			if (slot.GetSpritePath().Length > 0)
 			{
-				SpriteBase overlayIcon = SpriteLoader.GetSpriteLoader().CreateSprite(slot.GetSpritePath(), 30, 30, 1f, 1f);
-				this.potionButtons[num].OverlayIcon = overlayIcon;
+				this.potionButtons[buttonIndex].OverlayIcon = SpriteLoader.GetSpriteLoader().CreateSprite(slot.GetSpritePath(), 30, 30, 1f, 1f);
 			}
 			else if (slot.GetSpriteNumber() > -1)
 			{
-				SpriteBase overlayIcon2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(slot.GetSpriteNumber(), 1f, 1f, slot.GetHueShift());
-				this.potionButtons[num].OverlayIcon = overlayIcon2;
+				this.potionButtons[buttonIndex].OverlayIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(slot.GetSpriteNumber(), 1f, 1f, slot.GetHueShift());
 			}
-			this.potionButtons[num].ToolTip = slot.ToolTip;
+			this.potionButtons[buttonIndex].ToolTip = slot.ToolTip;
 			// Cost lines are added only outside a mission and only for slots that cost something.
 			if (KingdomManager.kingdom.CurrentState != KingdomState.OnMission && slot.Cost > 0)
 			{
@@ -235,16 +226,14 @@ public class WitchPanel : BuildingPanel_Base
 				// instead of "y".
 				if (slot.Cost + KingdomManager.kingdom.PreparationCost > KingdomManager.kingdom.Gold)
 				{
-					PrepOverlayToggleButton prepOverlayToggleButton = this.potionButtons[num];
-					prepOverlayToggleButton.ToolTip = "!#a#!" + TextManager.getTextManager().GetText("Kingdom_prepcost_display") + slot.Cost + "\n!#w#!" + prepOverlayToggleButton.ToolTip;
+					this.potionButtons[buttonIndex].ToolTip = "!#a#!" + TextManager.getTextManager().GetText("Kingdom_prepcost_display") + slot.Cost + "\n!#w#!" + this.potionButtons[buttonIndex].ToolTip;
 				}
 				else
 				{
-					PrepOverlayToggleButton prepOverlayToggleButton2 = this.potionButtons[num];
-					prepOverlayToggleButton2.ToolTip = "!#y#!" + TextManager.getTextManager().GetText("Kingdom_prepcost_display") + slot.Cost + "\n!#w#!" + prepOverlayToggleButton2.ToolTip;
+					this.potionButtons[buttonIndex].ToolTip = "!#y#!" + TextManager.getTextManager().GetText("Kingdom_prepcost_display") + slot.Cost + "\n!#w#!" + this.potionButtons[buttonIndex].ToolTip;
 				}
 			}
-			num++;
+			buttonIndex++;
 		}
 	}
 
