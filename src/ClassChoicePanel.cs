@@ -100,89 +100,88 @@ public class ClassChoicePanel : InfoPanelBase
 					this.classButtons[i].RemoveFromParent();
 				}
 				this.sortingList.Clear();
-				System.Type type = null;
+				System.Type questDungeon = null;
 				if (InfoCarrier.GetInfoCarrier().ActiveQuest != null)
 				{
 					System.Collections.Generic.List<System.Type> viableDungeons = KingdomManager.questManager.GetViableDungeons(InfoCarrier.GetInfoCarrier().ActiveQuest);
 					if (viableDungeons.Count > 0)
 					{
 						// Only the first viable dungeon is used to filter classes.
-						type = viableDungeons[0];
+						questDungeon = viableDungeons[0];
 					}
 				}
-				int num = 0;
+				int classButtonIndex = 0;
 				foreach (BuildingBase buildingBase in KingdomManager.kingdom.Buildings)
 				{
-					int num2 = 0;
+					int buttonInGroup = 0;
 					if (buildingBase.ClassTypes.Count > 0)
 					{
 						// A two-character prefix orders the building groups. It is stripped again
 						// by Substring(2) to recover the containerList key, so the prefix must
 						// stay two characters.
-						string text = buildingBase.Name;
-						if (text.Contains("Adventurers"))
+						string sortKey = buildingBase.Name;
+						if (sortKey.Contains("Adventurers"))
 						{
-							text = "01" + text;
+							sortKey = "01" + sortKey;
 						}
 						else
 						{
-							if (text.Contains("Thief"))
+							if (sortKey.Contains("Thief"))
 							{
-								text = "02" + text;
+								sortKey = "02" + sortKey;
 							}
-							else if (text.Contains("Wizards"))
+							else if (sortKey.Contains("Wizards"))
 							{
-								text = "03" + text;
+								sortKey = "03" + sortKey;
 							}
-							else if (text.Contains("Church"))
+							else if (sortKey.Contains("Church"))
 							{
-								text = "04" + text;
+								sortKey = "04" + sortKey;
 							}
-							else if (text.Contains("Explorer"))
+							else if (sortKey.Contains("Explorer"))
 							{
-								text = "05" + text;
+								sortKey = "05" + sortKey;
 							}
 							else
 							{
-								text = "06" + text;
+								sortKey = "06" + sortKey;
 							}
 						}
-						this.sortingList.Add(text);
-						DDGameObject ddgameObject;
+						this.sortingList.Add(sortKey);
+						DDGameObject container;
 						// Containers are reused by building name and reset to 1x1 so they grow
 						// again to fit the new buttons.
 						if (!this.containerList.ContainsKey(buildingBase.Name))
 						{
-							ddgameObject = DDGameObject.CreateNew(1f, 1f);
-							ddgameObject.name = "Building Container";
-							this.AddChild(ddgameObject);
-							this.containerList.Add(buildingBase.Name, ddgameObject);
+							container = DDGameObject.CreateNew(1f, 1f);
+							container.name = "Building Container";
+							this.AddChild(container);
+							this.containerList.Add(buildingBase.Name, container);
 						}
 						else
 						{
-							ddgameObject = this.containerList[buildingBase.Name];
-							ddgameObject.Width = 1f;
-							ddgameObject.Height = 1f;
+							container = this.containerList[buildingBase.Name];
+							container.Width = 1f;
+							container.Height = 1f;
 						}
-						foreach (System.Type type2 in buildingBase.ClassTypes)
+						foreach (System.Type classType in buildingBase.ClassTypes)
 						{
-							PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(type2);
-							PrepOverlayToggleButton prepOverlayToggleButton = this.classButtons[num];
+							PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(classType);
+							PrepOverlayToggleButton prepOverlayToggleButton = this.classButtons[classButtonIndex];
 							prepOverlayToggleButton.ButtonEnabled = true;
-							num++;
+							classButtonIndex++;
 							prepOverlayToggleButton.ToolTip = "!#a#!" + playerClass.Name + "\n\n!#w#!" + playerClass.Description;
 							prepOverlayToggleButton.raceClassType = playerClass.GetType();
-							ddgameObject.AddChild(prepOverlayToggleButton);
-							UnityEngine.Transform transform = prepOverlayToggleButton.transform;
-							transform.localPosition = new UnityEngine.Vector3(0.5f + (float)num2 * (prepOverlayToggleButton.Width + 0.5f), 0.5f, -0.5f);
-							num2++;
-							if (prepOverlayToggleButton.transform.localPosition.x + prepOverlayToggleButton.Width + 0.5f > ddgameObject.Width)
+							container.AddChild(prepOverlayToggleButton);
+							prepOverlayToggleButton.transform.localPosition = new UnityEngine.Vector3(0.5f + buttonInGroup * (prepOverlayToggleButton.Width + 0.5f), 0.5f, -0.5f);
+							buttonInGroup++;
+							if (prepOverlayToggleButton.transform.localPosition.x + prepOverlayToggleButton.Width + 0.5f > container.Width)
 							{
-								ddgameObject.Width = prepOverlayToggleButton.transform.localPosition.x + prepOverlayToggleButton.Width + 0.5f;
+								container.Width = prepOverlayToggleButton.transform.localPosition.x + prepOverlayToggleButton.Width + 0.5f;
 							}
-							if (prepOverlayToggleButton.transform.localPosition.y + prepOverlayToggleButton.Height > ddgameObject.Height)
+							if (prepOverlayToggleButton.transform.localPosition.y + prepOverlayToggleButton.Height > container.Height)
 							{
-								ddgameObject.Height = prepOverlayToggleButton.transform.localPosition.y + prepOverlayToggleButton.Height;
+								container.Height = prepOverlayToggleButton.transform.localPosition.y + prepOverlayToggleButton.Height;
 							}
 							this.buttons.Add(prepOverlayToggleButton);
 							KingdomManager.kingdom.ClassGroup.AddButton(prepOverlayToggleButton);
@@ -190,12 +189,12 @@ public class ClassChoicePanel : InfoPanelBase
 							// before adding one for the new class, so only one handler is
 							// attached.
 							prepOverlayToggleButton.RemoveEvent(InputEventType.MouseRelease, typeof(ClassChoiceEvent));
-							prepOverlayToggleButton.AddEvent(InputEventType.MouseRelease, typeof(ClassChoiceEvent), type2, playerClass.Name);
+							prepOverlayToggleButton.AddEvent(InputEventType.MouseRelease, typeof(ClassChoiceEvent), classType, playerClass.Name);
 							if (InfoCarrier.GetInfoCarrier().ActiveQuest != null)
 							{
-								if (type != null)
+								if (questDungeon != null)
 								{
-									System.Collections.Generic.List<System.Type> viableClasses = KingdomManager.questManager.GetViableClasses(InfoCarrier.GetInfoCarrier().ActiveQuest, type);
+									System.Collections.Generic.List<System.Type> viableClasses = KingdomManager.questManager.GetViableClasses(InfoCarrier.GetInfoCarrier().ActiveQuest, questDungeon);
 									// An empty viable list leaves every class enabled; restriction
 									// applies only when the quest names some classes.
 									if (viableClasses.Count > 0 && !viableClasses.Contains(prepOverlayToggleButton.raceClassType))
@@ -212,64 +211,64 @@ public class ClassChoicePanel : InfoPanelBase
 					}
 				}
 			}
-			int num3 = 0;
-			int num4 = 0;
+			int column = 0;
+			int row = 0;
 			// A single group gets the full 18-unit width. With more groups, each of the two
 			// columns is 9 wide and containers are centred in theirs.
-			float num5 = 18f;
+			float columnWidth = 18f;
 			if (this.containerList.Count > 1)
 			{
-				num5 = 9f;
+				columnWidth = 9f;
 			}
 			this.sortingList.Sort();
-			foreach (string text2 in this.sortingList)
+			foreach (string sortKey in this.sortingList)
 			{
-				if (this.containerList.ContainsKey(text2.Substring(2)))
+				if (this.containerList.ContainsKey(sortKey.Substring(2)))
 				{
-					DDGameObject ddgameObject2 = this.containerList[text2.Substring(2)];
+					DDGameObject container = this.containerList[sortKey.Substring(2)];
 					// Rows go downward by each container's own height, so rows of different
 					// heights may overlap or leave gaps.
-					ddgameObject2.transform.localPosition = new UnityEngine.Vector3((float)num3 * num5 + num5 / 2f - ddgameObject2.Width / 2f, (float)num4 * -ddgameObject2.Height, 0f);
-					num3++;
-					if (num3 >= 2)
+					container.transform.localPosition = new UnityEngine.Vector3(column * columnWidth + columnWidth / 2f - container.Width / 2f, row * -container.Height, 0f);
+					column++;
+					if (column >= 2)
 					{
-						num4++;
-						num3 = 0;
+						row++;
+						column = 0;
 					}
 				}
 			}
 			// Finds the lowest row (most negative y) and shifts everything up so the lowest
 			// container sits at y = 0.
-			float num6 = 0f;
-			foreach (DDGameObject ddgameObject3 in this.containerList.Values)
+			float lowestY = 0f;
+			foreach (DDGameObject container in this.containerList.Values)
 			{
-				if (ddgameObject3.transform.localPosition.y < num6)
+				if (container.transform.localPosition.y < lowestY)
 				{
-					num6 = ddgameObject3.transform.localPosition.y;
+					lowestY = container.transform.localPosition.y;
 				}
 			}
-			foreach (DDGameObject ddgameObject4 in this.containerList.Values)
+			foreach (DDGameObject container in this.containerList.Values)
 			{
-				ddgameObject4.transform.localPosition = new UnityEngine.Vector3(ddgameObject4.transform.localPosition.x, ddgameObject4.transform.localPosition.y - num6, ddgameObject4.transform.localPosition.z);
+				container.transform.localPosition = new UnityEngine.Vector3(container.transform.localPosition.x, container.transform.localPosition.y - lowestY, container.transform.localPosition.z);
 			}
-			foreach (PrepOverlayToggleButton prepOverlayToggleButton2 in this.buttons)
+			foreach (PrepOverlayToggleButton classButton in this.buttons)
 			{
 				// Refreshes the icon from a fresh class instance and toggles on only the currently
 				// chosen class.
-				PlayerClass playerClass2 = (PlayerClass)InstanceBuilder.Build(prepOverlayToggleButton2.raceClassType);
-				prepOverlayToggleButton2.OverlayIcon.ChangeSpriteTo(playerClass2.SpriteNumber, 0f);
-				prepOverlayToggleButton2.ToggledOn = false;
-				if (prepOverlayToggleButton2.raceClassType == InfoCarrier.GetInfoCarrier().ClassChoice)
+				PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(classButton.raceClassType);
+				classButton.OverlayIcon.ChangeSpriteTo(playerClass.SpriteNumber, 0f);
+				classButton.ToggledOn = false;
+				if (classButton.raceClassType == InfoCarrier.GetInfoCarrier().ClassChoice)
 				{
-					prepOverlayToggleButton2.ToggledOn = true;
+					classButton.ToggledOn = true;
 				}
-				prepOverlayToggleButton2.MouseOut();
+				classButton.MouseOut();
 			}
 			if (this.buttons.Count > 0)
 			{
 				// The label sits 2.5 above the shifted top of the groups. The background height
 				// runs to just above the label.
-				this.label.transform.localPosition = new UnityEngine.Vector3(0.5f, -num6 + this.label.Height + 2.5f, -0.5f);
+				this.label.transform.localPosition = new UnityEngine.Vector3(0.5f, -lowestY + this.label.Height + 2.5f, -0.5f);
 				this.SetBackground(3, "textures/UI/panels/basePanel", new UnityEngine.Vector4(0f, 0f, 32f, 32f), 18f, this.label.transform.localPosition.y + 0.5f);
 				SpriteBase spriteBase = this.backGround as SpriteBase;
 				if (spriteBase != null)
