@@ -152,22 +152,22 @@ public class ItemDrawerPanel : DDGameObject
 			{
 				// The drawer collider is shifted right when the recent strip shows, matching the
 				// wider RightEdge of 26 instead of 25.55.
-				BoxCollider component = myPanel.gameObject.GetComponent<BoxCollider>();
-				if (component != null)
+				BoxCollider panelCollider = myPanel.gameObject.GetComponent<BoxCollider>();
+				if (panelCollider != null)
 				{
-					Vector3 center = component.center;
+					Vector3 center = panelCollider.center;
 					center.x = 0f + 10.49f;
-					component.center = center;
+					panelCollider.center = center;
 				}
 			}
 			else
 			{
-				BoxCollider component2 = myPanel.gameObject.GetComponent<BoxCollider>();
-				if (component2 != null)
+				BoxCollider panelCollider = myPanel.gameObject.GetComponent<BoxCollider>();
+				if (panelCollider != null)
 				{
-					Vector3 center2 = component2.center;
-					center2.x = 0f + 10f;
-					component2.center = center2;
+					Vector3 center = panelCollider.center;
+					center.x = 0f + 10f;
+					panelCollider.center = center;
 				}
 			}
 		}
@@ -338,11 +338,11 @@ public class ItemDrawerPanel : DDGameObject
 		}
 		// Per-frame pointer x velocity in world units per second; the last three samples are
 		// averaged while dragging, so a single jittery frame cannot flip the drawer's direction.
-		float num = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
-		float item = (num - mouseX) / Time.deltaTime;
-		mouseX = num;
+		float pointerX = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
+		float pointerVelocity = (pointerX - mouseX) / Time.deltaTime;
+		mouseX = pointerX;
 		currentX = GetComponent<Transform>().position.x;
-		mouseVelocities.Enqueue(item);
+		mouseVelocities.Enqueue(pointerVelocity);
 		if (mouseVelocities.Count > 3)
 		{
 			mouseVelocities.Dequeue();
@@ -382,8 +382,8 @@ public class ItemDrawerPanel : DDGameObject
 				// Past either edge the drag is damped: at the edge the ease input is 0 and
 				// velocity is kept, and the further out the drawer is (reaching full at 2 units)
 				// the more velocity is removed, giving a rubber-band feel.
-				float num2 = Easing.Ease(Mathf.Abs(targetX - currentX) / 2f, EasingType.ExponentialOut);
-				velocity -= velocity * num2;
+				float damping = Easing.Ease(Mathf.Abs(targetX - currentX) / 2f, EasingType.ExponentialOut);
+				velocity -= velocity * damping;
 			}
 			dragDistance += Mathf.Abs(Time.deltaTime * velocity);
 		}
@@ -403,17 +403,17 @@ public class ItemDrawerPanel : DDGameObject
 			// of 2 gives 1 + 32 + 6 = 39 units/s while a gap of 0.5 gives about 7.03.
 			velocity = Mathf.Sign(targetX - currentX) * (1f + Mathf.Pow(Mathf.Abs(targetX - currentX), 5f) + 6f);
 		}
-		float num3 = currentX + velocity * Time.deltaTime;
+		float newX = currentX + velocity * Time.deltaTime;
 		// Lands exactly on targetX when this frame's step would pass it, so the drawer never
 		// oscillates around the target; only the driven states settle, while Dragging never does.
-		if ((movementState == ItemDrawerPanel.MovementState.Sliding || movementState == ItemDrawerPanel.MovementState.Snapping || movementState == ItemDrawerPanel.MovementState.Hiding || movementState == ItemDrawerPanel.MovementState.Unhiding) && Mathf.Abs(currentX - targetX) < Mathf.Abs(currentX - num3))
+		if ((movementState == ItemDrawerPanel.MovementState.Sliding || movementState == ItemDrawerPanel.MovementState.Snapping || movementState == ItemDrawerPanel.MovementState.Hiding || movementState == ItemDrawerPanel.MovementState.Unhiding) && Mathf.Abs(currentX - targetX) < Mathf.Abs(currentX - newX))
 		{
-			num3 = targetX;
+			newX = targetX;
 			if (movementState == ItemDrawerPanel.MovementState.Hiding)
 			{
 				movementState = ItemDrawerPanel.MovementState.Hidden;
 			}
-			else if (num3 == LeftEdge)
+			else if (newX == LeftEdge)
 			{
 				movementState = ItemDrawerPanel.MovementState.Open;
 				enemySelectedPanel.SetShadowEffects();
@@ -442,23 +442,23 @@ public class ItemDrawerPanel : DDGameObject
 				bounceTimer += Time.deltaTime;
 				// While bouncing, the computed position is overridden: |sin| with BounceOut keeps
 				// the drawer between RightEdge - 1 and RightEdge, repeating every pi seconds.
-				num3 = RightEdge - Easing.Ease(Mathf.Abs(Mathf.Sin(bounceTimer)), EasingType.BounceOut);
+				newX = RightEdge - Easing.Ease(Mathf.Abs(Mathf.Sin(bounceTimer)), EasingType.BounceOut);
 			}
 		}
 		// Hard limit two units beyond the open edge; hitting it forces a snap back to the edge.
-		if (panelSprite.Visible && num3 < LeftEdge - 2f)
+		if (panelSprite.Visible && newX < LeftEdge - 2f)
 		{
-			num3 = LeftEdge - 2f;
+			newX = LeftEdge - 2f;
 			movementState = ItemDrawerPanel.MovementState.Snapping;
 		}
 		// A dead player pushes the drawer far below view rather than changing its state.
 		if (GameManager.player.Health <= 0)
 		{
-			base.transform.position = new Vector3(num3, -10f, -5f);
+			base.transform.position = new Vector3(newX, -10f, -5f);
 		}
 		else
 		{
-			base.transform.position = new Vector3(num3, Visible ? 0f : -2f, -5f);
+			base.transform.position = new Vector3(newX, Visible ? 0f : -2f, -5f);
 		}
 		quickUsePanel.transform.position = new Vector3(quickUsePanel.transform.position.x, quickUsePanel.transform.position.y, -4f);
 		pullRibbonSprite.transform.localPosition = new Vector3(-0.05f, Height - pullRibbonSprite.Height, 0.01f);
@@ -485,29 +485,29 @@ public class ItemDrawerPanel : DDGameObject
 			float x = quickUsePanel.transform.position.x;
 			if (quickUseState == ItemDrawerPanel.QuickUseState.Hiding)
 			{
-				float num4 = x + 6f * Time.deltaTime;
-				if (x >= QuickUseRightEdge || num4 >= QuickUseRightEdge)
+				float nextX = x + 6f * Time.deltaTime;
+				if (x >= QuickUseRightEdge || nextX >= QuickUseRightEdge)
 				{
 					quickUsePanel.transform.position = DDGameObject.NormalisePixels(new Vector3(QuickUseRightEdge, quickUsePanel.Position.y, quickUsePanel.Position.z));
 					quickUseState = ItemDrawerPanel.QuickUseState.Hidden;
 				}
 				else
 				{
-					quickUsePanel.transform.position = new Vector3(num4, quickUsePanel.Position.y, quickUsePanel.Position.z);
+					quickUsePanel.transform.position = new Vector3(nextX, quickUsePanel.Position.y, quickUsePanel.Position.z);
 				}
 			}
 			if (quickUseState == ItemDrawerPanel.QuickUseState.Unhiding)
 			{
 				pullRibbonSprite.MoveOffScreen();
-				float num5 = x - 6f * Time.deltaTime;
-				if (x <= QuickUseLeftEdge || num5 <= QuickUseLeftEdge)
+				float nextX = x - 6f * Time.deltaTime;
+				if (x <= QuickUseLeftEdge || nextX <= QuickUseLeftEdge)
 				{
 					quickUsePanel.transform.position = DDGameObject.NormalisePixels(new Vector3(QuickUseLeftEdge, quickUsePanel.Position.y, quickUsePanel.Position.z));
 					quickUseState = ItemDrawerPanel.QuickUseState.Showing;
 				}
 				else
 				{
-					quickUsePanel.transform.position = new Vector3(num5, quickUsePanel.Position.y, quickUsePanel.Position.z);
+					quickUsePanel.transform.position = new Vector3(nextX, quickUsePanel.Position.y, quickUsePanel.Position.z);
 				}
 			}
 		}
@@ -518,13 +518,13 @@ public class ItemDrawerPanel : DDGameObject
 	public void SetButtonCount(int _numButtons)
 	{
 		_numButtons++;
-		int num = numButtons;
+		int previousCount = numButtons;
 		// The incremented count is laid out three per column with three columns fitting by
 		// default, e.g. 11 buttons become 12 for 4 columns, so there is 1 extra column.
-		extraColumns = Mathf.Max(0, Mathf.CeilToInt((float)_numButtons / 3f - 3f));
+		extraColumns = Mathf.Max(0, Mathf.CeilToInt(_numButtons / 3f - 3f));
 		numButtons = _numButtons;
 		// Only the first call after the count was zero resets the drawer's position and state.
-		if (num == 0)
+		if (previousCount == 0)
 		{
 			Reset();
 		}
