@@ -209,18 +209,18 @@ public class ItemInfoPanel : InfoPanelBase
     public override void RefreshPanel()
     {
         base.RefreshPanel();
-        Vector3 boss = new Vector3(spacer, 0, -0.1f);
+        Vector3 nextPos = new Vector3(spacer, 0, -0.1f);
         // Only these types show the value and conversion row. inventory_use stops after that row
         // and skips effects and the long description.
         if (displayType == ItemInfoDisplayType.full || displayType == ItemInfoDisplayType.shop_full || displayType == ItemInfoDisplayType.inventory_use || displayType == ItemInfoDisplayType.codex)
         {
             goldValueButton.Visible = true;
             goldValueButton.ButtonEnabled = true;
-            goldValueButton.transform.localPosition = boss;
+            goldValueButton.transform.localPosition = nextPos;
             goldValue.Text = item.Value + "";
             // The text is raised by its own height so it lines up with the button on the row at
-            // boss.y.
-            goldValue.transform.localPosition = new Vector3(goldValueButton.transform.localPosition.x + goldValueButton.Width + spacer, boss.y + goldValue.Height, -0.1f);
+            // nextPos.y.
+            goldValue.transform.localPosition = new Vector3(goldValueButton.transform.localPosition.x + goldValueButton.Width + spacer, nextPos.y + goldValue.Height, -0.1f);
             // Frame 14 is used for a negative conversion value and frame 15 otherwise. A negative
             // value keeps the button but shows no number.
             int convnum = 15;
@@ -233,17 +233,17 @@ public class ItemInfoPanel : InfoPanelBase
             convertValueButton.Visible = true;
             convertValueButton.ButtonEnabled = true;
             // Right-aligned. The conversion number is then placed to the left of the button.
-            convertValueButton.transform.localPosition = new Vector3((maxWidth - spacer - convertValueButton.Width), boss.y, -0.1f);
+            convertValueButton.transform.localPosition = new Vector3((maxWidth - spacer - convertValueButton.Width), nextPos.y, -0.1f);
             if (item.ConversionValue >= 0)
             {
                 convertValue.Text = item.ConversionValue + "";
-                convertValue.transform.localPosition = new Vector3((convertValueButton.transform.localPosition.x - convertValue.Width - spacer), boss.y + convertValue.Height, -0.1f);
+                convertValue.transform.localPosition = new Vector3((convertValueButton.transform.localPosition.x - convertValue.Width - spacer), nextPos.y + convertValue.Height, -0.1f);
             }
             else
             {
                 convertValue.Text = string.Empty;
             }
-            boss = new Vector3(spacer, goldValue.transform.localPosition.y + spacer, -0.1f);
+            nextPos = new Vector3(spacer, goldValue.transform.localPosition.y + spacer, -0.1f);
 
             if (displayType != ItemInfoDisplayType.inventory_use)
             {
@@ -264,13 +264,13 @@ public class ItemInfoPanel : InfoPanelBase
                             plus.DefaultColor = new Color(1, 1, 1, 1);
                         }
                         plus.Text = "+";
-                        plus.transform.localPosition = new Vector3(boss.x, boss.y + plus.Height + spacer, -0.1f);
+                        plus.transform.localPosition = new Vector3(nextPos.x, nextPos.y + plus.Height + spacer, -0.1f);
                         item.AddedEffects.SetPortrait(addedEffects, false);
                         addedEffects.Visible = true;
-                        addedEffects.transform.localPosition = new Vector3(plus.transform.localPosition.x + plus.Width + spacer, boss.y, -0.1f);
+                        addedEffects.transform.localPosition = new Vector3(plus.transform.localPosition.x + plus.Width + spacer, nextPos.y, -0.1f);
                         // Removed effects now start in the right half. With no added effects they
                         // start at the left edge.
-                        boss = new Vector3(maxWidth / 2.0f + spacer, boss.y, boss.z);
+                        nextPos = new Vector3(maxWidth / 2.0f + spacer, nextPos.y, nextPos.z);
                     }
                     else
                     {
@@ -292,10 +292,10 @@ public class ItemInfoPanel : InfoPanelBase
                             minus.DefaultColor = new Color(1, 1, 1, 1);
                         }
                         minus.Text = "-";
-                        minus.transform.localPosition = new Vector3(boss.x, boss.y + minus.Height + spacer, -0.1f);
+                        minus.transform.localPosition = new Vector3(nextPos.x, nextPos.y + minus.Height + spacer, -0.1f);
                         item.RemovedEffects.SetPortrait(removedEffects, false);
                         removedEffects.Visible = true;
-                        removedEffects.transform.localPosition = new Vector3(minus.transform.localPosition.x + minus.Width + spacer, boss.y, -0.1f);
+                        removedEffects.transform.localPosition = new Vector3(minus.transform.localPosition.x + minus.Width + spacer, nextPos.y, -0.1f);
                     }
                     else
                     {
@@ -305,53 +305,53 @@ public class ItemInfoPanel : InfoPanelBase
                 }
                 // The description starts just under the portrait strip, counted down from
                 // maxHeight. shop_full also gives up 0.6 + spacer for the shop row.
-                boss = new Vector3(spacer, maxHeight - 1.2f - spacer, -0.1f);
+                nextPos = new Vector3(spacer, maxHeight - 1.2f - spacer, -0.1f);
 
                 if (displayType == ItemInfoDisplayType.shop_full)
                 {
-                    boss += new Vector3(0, -0.60f - spacer, 0);
+                    nextPos += new Vector3(0, -0.60f - spacer, 0);
                 }
 
                 // The !#r,g,b#! prefix sets the colour of the text that follows.
                 descLong.Text = "!#0.24,0.12,0#!" + item.Description;
-                descLong.transform.localPosition = boss;
+                descLong.transform.localPosition = nextPos;
 
                 // Space kept below the description: 1.6 when there is an effects row, 0.6 without.
-                float aaa = 1.6f;
+                float spaceBelow = 1.6f;
                 if (item.RemovedEffects.Count == 0 && item.AddedEffects.Count == 0)
                 {
-                    aaa = 0.6f;
+                    spaceBelow = 0.6f;
                 }
 
                 // Each pass cuts back to the last space and appends "...". The previous "..." goes
                 // with the cut word, e.g. "a big red orb" becomes "a big red..." and then "a
                 // big...".
-                while (descLong.Height > boss.y - aaa)
+                while (descLong.Height > nextPos.y - spaceBelow)
                 {
-                    int iii = descLong.Text.LastIndexOf(" ");
-                    if (iii < 0)
+                    int lastSpace = descLong.Text.LastIndexOf(" ");
+                    if (lastSpace < 0)
                     {
                         break;
                     }
-                    descLong.Text = descLong.Text.Substring(0, iii) + "...";
+                    descLong.Text = descLong.Text.Substring(0, lastSpace) + "...";
                 }
 
                 // The lowest description position that still keeps the panel at minHeight.
                 // Example: minHeight 5, spacer 0.1, effects present gives 5 - 1.2 - 0.1 - 1.6 =
                 // 2.1.
-                float bbb = minHeight - 1.2f - spacer - aaa;
+                float lowestDescY = minHeight - 1.2f - spacer - spaceBelow;
 
                 if (displayType == ItemInfoDisplayType.shop_full)
                 {
-                    bbb -= 0.60f + spacer;
+                    lowestDescY -= 0.60f + spacer;
                 }
 
-                // A short description shrinks the panel, but never below minHeight. With bbb = 2.1
-                // and aaa = 1.6, a 1.0-high text sits at 3.7 and a 2.5-high text at 4.1.
-                boss = new Vector3(spacer, Mathf.Max(bbb, descLong.Height) + aaa, -0.1f);
-                descLong.transform.localPosition = boss;
+                // A short description shrinks the panel, but never below minHeight. With lowestDescY
+                // = 2.1 and spaceBelow = 1.6, a 1.0-high text sits at 3.7 and a 2.5-high text at 4.1.
+                nextPos = new Vector3(spacer, Mathf.Max(lowestDescY, descLong.Height) + spaceBelow, -0.1f);
+                descLong.transform.localPosition = nextPos;
                 // The next row starts 0.2 + spacer above the description.
-                boss = new Vector3(spacer, descLong.transform.localPosition.y + spacer + 0.2f, -0.1f);
+                nextPos = new Vector3(spacer, descLong.transform.localPosition.y + spacer + 0.2f, -0.1f);
             }
             else
             {
@@ -380,12 +380,12 @@ public class ItemInfoPanel : InfoPanelBase
             descLong.Text = string.Empty;
         }
 
-        // In shop_top the detailed branch never ran, so boss is still at y = 0 and the shop row
+        // In shop_top the detailed branch never ran, so nextPos is still at y = 0 and the shop row
         // sits at the bottom.
         if (displayType == ItemInfoDisplayType.shop_full || displayType == ItemInfoDisplayType.shop_top)
         {
             shopCost.Text = "!#0.24,0.12,0#!" + item.Value;
-            shopCost.transform.localPosition = new Vector3(1.2f, boss.y + 0.51f, -0.2f);
+            shopCost.transform.localPosition = new Vector3(1.2f, nextPos.y + 0.51f, -0.2f);
 
             // Gold left after buying. Shown with a reddish tag when short, a greenish tag when
             // gold is left over, and the w tag at exactly zero.
@@ -401,12 +401,12 @@ public class ItemInfoPanel : InfoPanelBase
             }
 
             shopYourGold.Text = GameManager.player.Gold.ToString();
-            shopYourGold.transform.localPosition = new Vector3(2.8f, boss.y + 0.48f, -0.2f);
+            shopYourGold.transform.localPosition = new Vector3(2.8f, nextPos.y + 0.48f, -0.2f);
 
             shopRemainingGold.Text = line + costdiff;
-            shopRemainingGold.transform.localPosition = new Vector3(4.75f, boss.y + 0.48f, -0.2f);
+            shopRemainingGold.transform.localPosition = new Vector3(4.75f, nextPos.y + 0.48f, -0.2f);
 
-            boss = new Vector3(spacer, boss.y + spacer + 0.6f, -0.1f);
+            nextPos = new Vector3(spacer, nextPos.y + spacer + 0.6f, -0.1f);
         }
         else
         {
@@ -424,25 +424,25 @@ public class ItemInfoPanel : InfoPanelBase
         // Texture and hue shift are applied before the frame is picked from the sheet.
         portrait.SetTexture(itemSheetPath, item.HueShift);
         itemSheet.ChangeSpriteTo(portrait, itemSheetID);
-        portrait.transform.localPosition = boss;
+        portrait.transform.localPosition = nextPos;
         portrait.Visible = true;
 
         //numCharge
         if (item.Charges > 1)
         {
             numCharges.Text = string.Empty + item.Charges;
-            numCharges.transform.localPosition = new Vector3(boss.x, boss.y + numCharges.Height, -0.2f);
+            numCharges.transform.localPosition = new Vector3(nextPos.x, nextPos.y + numCharges.Height, -0.2f);
 
             numChargesBG.Visible = true;
             numChargesBG.Width = numCharges.Width;
             numChargesBG.Height = numCharges.Height;
 
-            numChargesBG.transform.localPosition = new Vector3(boss.x, boss.y, -0.15f);
+            numChargesBG.transform.localPosition = new Vector3(nextPos.x, nextPos.y, -0.15f);
         }
         else
         {
             numChargesBG.Visible = false;
-            numChargesBG.transform.localPosition = new Vector3(boss.x, boss.y, 3f);
+            numChargesBG.transform.localPosition = new Vector3(nextPos.x, nextPos.y, 3f);
 
             numCharges.Text = string.Empty;
         }
@@ -463,7 +463,7 @@ public class ItemInfoPanel : InfoPanelBase
             {
                 nameRTT.Text = item.Name;
             }
-            nameRTT.transform.localPosition = new Vector3(portrait.Width + spacer + 0.01f, boss.y + 0.95f + (40f / 300f), -0.15f);
+            nameRTT.transform.localPosition = new Vector3(portrait.Width + spacer + 0.01f, nextPos.y + 0.95f + (40f / 300f), -0.15f);
             // The stackable badge goes in the portrait row's top-right corner. The tier badge
             // below goes one badge-height lower.
             if ((item.ItemType & InventoryItemType.Stackable) == InventoryItemType.Stackable)
@@ -509,7 +509,7 @@ public class ItemInfoPanel : InfoPanelBase
                 shopInfoSprite.Visible = false;
                 shopInfoSprite.transform.localPosition = new Vector3(maxWidth - shopInfoSprite.Width - spacer, portrait.transform.localPosition.y + portrait.Height - shopInfoSprite.Height * 2 + 0.1f, 3);
             }
-            boss = new Vector3(portrait.Width + spacer, portrait.transform.localPosition.y, -0.1f);
+            nextPos = new Vector3(portrait.Width + spacer, portrait.transform.localPosition.y, -0.1f);
             GlyphItem glyphItem = item as GlyphItem;
             if (glyphItem != null)
             {
@@ -550,17 +550,17 @@ public class ItemInfoPanel : InfoPanelBase
                 {
                     manaCost.Text = "!#0.24,0.12,0#!" + manaCost.Text;
                 }
-                manaCost.transform.localPosition = new Vector3(boss.x, boss.y + manaSprite.Height / 2f + manaCost.Height / 2f, -0.1f);
+                manaCost.transform.localPosition = new Vector3(nextPos.x, nextPos.y + manaSprite.Height / 2f + manaCost.Height / 2f, -0.1f);
                 manaSprite.Visible = true;
-                manaSprite.transform.localPosition = new Vector3(boss.x + manaCost.Width + spacer / 2f, boss.y, -0.1f);
+                manaSprite.transform.localPosition = new Vector3(nextPos.x + manaCost.Width + spacer / 2f, nextPos.y, -0.1f);
                 // Moves past the cost sprite so the short description follows it on the same row.
-                boss = new Vector3(manaSprite.transform.localPosition.x + manaSprite.Width + spacer + spacer, boss.y, -0.1f);
+                nextPos = new Vector3(manaSprite.transform.localPosition.x + manaSprite.Width + spacer + spacer, nextPos.y, -0.1f);
             }
             else
             {
                 manaCost.Text = string.Empty;
                 manaSprite.Visible = false;
-                manaSprite.transform.localPosition = new Vector3(boss.x + manaCost.Width + spacer / 2.0f, boss.y, 3f);
+                manaSprite.transform.localPosition = new Vector3(nextPos.x + manaCost.Width + spacer / 2.0f, nextPos.y, 3f);
             }
             descShort.Text = item.Explanation;
 
@@ -569,7 +569,7 @@ public class ItemInfoPanel : InfoPanelBase
                 descShort.Text = "!#0.24,0.12,0#!" + descShort.Text;
             }
 
-            descShort.transform.localPosition = new Vector3(boss.x + 0.01f, boss.y + 0.25f + descShort.Height / 2, -0.1f);
+            descShort.transform.localPosition = new Vector3(nextPos.x + 0.01f, nextPos.y + 0.25f + descShort.Height / 2, -0.1f);
             descShort.NormalisePosition();
         }
         else
@@ -621,17 +621,16 @@ public class ItemInfoPanel : InfoPanelBase
         {
             return;
         }
-        Vector3 boss = new Vector3(spacer, maxHeight - 1.0f - spacer, -0.1f);
         // Starts from the text RefreshPanel left, which may already end in "...". Each pass
         // restores that text and cuts one more word.
         string initialdesc = descLong.Text;
         descLong.Text = "!#0.24,0.12,0#!" + item.Description + "\n!#0.24,0.12,0#!Hotkey: !#a#!" + _key;
-        float multi = 1.6f;
+        float spaceBelow = 1.6f;
         if (item.RemovedEffects.Count == 0 && item.AddedEffects.Count == 0)
         {
-            multi = 0.6f;
+            spaceBelow = 0.6f;
         }
-        while (descLong.Height > maxHeight - multi - 1.0f - spacer && initialdesc.LastIndexOf(" ") >= 0)
+        while (descLong.Height > maxHeight - spaceBelow - 1.0f - spacer && initialdesc.LastIndexOf(" ") >= 0)
         {
             descLong.Text = initialdesc;
             int lastSpace = descLong.Text.LastIndexOf(" ");
