@@ -29,7 +29,7 @@ public class ColumnSortButton : ButtonBase {
 			// becomes current whatever the hover state.
 			if (isToggled != value) {
 				normalSprite.Destroy();
-				normalSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(value ? toggledSpriteNumber : normalSpriteNumber, ni, height, myEdgeX, myEdgeY, false);
+				normalSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(value ? toggledSpriteNumber : normalSpriteNumber, width, height, myEdgeX, myEdgeY, false);
 				AddChild(normalSprite);
 				normalSprite.transform.localPosition = new Vector3(0, 0, 0);
 				currentSprite = normalSprite;
@@ -55,7 +55,7 @@ public class ColumnSortButton : ButtonBase {
 		button.clickedTexture = "textures/UI/buttons/buttonFrameClicked";
 		button.disabledTexture = "textures/UI/buttons/buttonFrameDisabled";
 		
-		button.ni = _width;
+		button.width = _width;
 		button.height = _height;
 		
 		SpriteSheets _spriteSheet = SpriteSheets.PaperButtonSmallSheet;

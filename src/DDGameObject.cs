@@ -12,11 +12,6 @@ public class DDGameObject : MonoBehaviour {
 
 	public DDGameObject() {}
 
-	protected float ni {
-		get { return width; }
-		set { width = value; }
-	}
-
 	public virtual float Width {
 		get { return width; }
 		set { width = value; }

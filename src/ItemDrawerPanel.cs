@@ -224,7 +224,7 @@ public class ItemDrawerPanel : DDGameObject
 		myPanel.tutorialArrow.AddChild(spriteBase);
 		spriteBase.transform.localPosition = new Vector3(0f, -0.1f, 0.01f);
 		myPanel.height = 5.2f;
-		myPanel.ni = 20f;
+		myPanel.width = 20f;
 		return myPanel;
 	}
 

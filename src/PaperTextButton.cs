@@ -173,10 +173,10 @@ public class PaperTextButton : ButtonBase
 		textButton.AddChild(textButton.textMesh);
 		textButton.textMesh.DefaultColor = new Color(0.24f, 0.12f, 0f);
 		textButton.Text = _text;
-		textButton.ni = _width;
+		textButton.width = _width;
 		textButton.height = _height;
 		
-		// The Text setter above positioned the text before ni and height were set, so it is run
+		// The Text setter above positioned the text before width and height were set, so it is run
 		// again here.
 		textButton.PositionText(); //sets the x,y position of the text
 		
@@ -193,10 +193,10 @@ public class PaperTextButton : ButtonBase
 			pos = shiftVector;
 		}
 		
-		// Centres the text. x = (ni - textWidth)/2 and y = height/2 + textHeight/2, so a height of
+		// Centres the text. x = (width - textWidth)/2 and y = height/2 + textHeight/2, so a height of
 		// 2 and a text height of 0.5 give y = 1.25. The shiftVector of (-0.05, 0.05) is added
 		// while shifted.
-		textMesh.transform.localPosition = new Vector3((ni / 2f) - (textMesh.Width / 2f), height - ((height / 2f) - (textMesh.Height / 2f)), -0.1f) + pos;
+		textMesh.transform.localPosition = new Vector3((width / 2f) - (textMesh.Width / 2f), height - ((height / 2f) - (textMesh.Height / 2f)), -0.1f) + pos;
 			
 		textMesh.NormalisePosition();
 	}
