@@ -37,230 +37,228 @@ public class MainStatPanel : InfoPanelBase
 
     protected override void PopulatePanel()
     {
-        Color color1 = new Color(0.24f, 0.12f, 0.0f);
-        Color color2 = new Color(byte.MaxValue / (float)byte.MaxValue, 238f / byte.MaxValue, 221f / byte.MaxValue);
+        Color darkTextColour = new Color(0.24f, 0.12f, 0.0f);
+        Color lightTextColour = new Color(byte.MaxValue / (float)byte.MaxValue, 238f / byte.MaxValue, 221f / byte.MaxValue);
         // Sizes and offsets throughout are written as a count over 180. For example, 3840/180 ≈
         // 21.33 wide and 2610/180 = 14.5 high for the paper background.
         SpriteBase paperSprite = SpriteLoader.GetSpriteLoader().CreatePaperSprite(3840f / 180f, 2610f / 180f, 3);
         SetBackground(paperSprite);
-        SpriteBase borderedSprite1 = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/ScoreAtlas", new Vector4(645f, 192f, 723f, 270f), paperSprite.Width, paperSprite.Height, 26, 26, false);
-        AddChild(borderedSprite1);
+        SpriteBase border = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/ScoreAtlas", new Vector4(645f, 192f, 723f, 270f), paperSprite.Width, paperSprite.Height, 26, 26, false);
+        AddChild(border);
         // The border sits slightly down-right of the paper and at a larger z than the content,
         // which keeps it behind the text and boxes.
-        borderedSprite1.transform.localPosition = new Vector3(0.2f, -0.2f, 0.1f);
-        string text1 = string.Empty;
+        border.transform.localPosition = new Vector3(0.2f, -0.2f, 0.1f);
+        string outcome = string.Empty;
         Vector4 headingRect;
         // Survival is checked first, so a run that did not survive always shows the defeat heading
         // whatever victory holds. Only surviving runs can show retreat or victory, and each
         // outcome selects its own strip from the score atlas.
         if (!scoreData.survival)
         {
-            text1 += TextManager.Text("Score_Heading_Defeat");
+            outcome += TextManager.Text("Score_Heading_Defeat");
             headingRect = new Vector4(2f, 2f, 636f, 65f);
         }
         else if (!scoreData.victory)
         {
-            text1 += TextManager.Text("Score_Heading_Retreat");
+            outcome += TextManager.Text("Score_Heading_Retreat");
             headingRect = new Vector4(2f, 134f, 636f, 197f);
         }
         else
         {
-            text1 += TextManager.Text("Score_Heading_Victory");
+            outcome += TextManager.Text("Score_Heading_Victory");
             headingRect = new Vector4(2f, 68f, 636f, 131f);
         }
-        string her2 = text1 + " " + InfoCarrier.GetInfoCarrier().DungeonName + " " + TextManager.Text("Score_Heading_As_A") + " ";
+        string heading = outcome + " " + InfoCarrier.GetInfoCarrier().DungeonName + " " + TextManager.Text("Score_Heading_As_A") + " ";
         // A race name that is null, empty or a single space is left out, giving "... as a Class!"
         // rather than "... as a  Class!" with a doubled space.
         if (InfoCarrier.GetInfoCarrier().RaceName == " " || string.IsNullOrEmpty(InfoCarrier.GetInfoCarrier().RaceName))
         {
-            her2 = her2 + InfoCarrier.GetInfoCarrier().ClassName + "!";
+            heading = heading + InfoCarrier.GetInfoCarrier().ClassName + "!";
         }
         else
         {
-            string her1 = her2;
-            her2 = her1 + InfoCarrier.GetInfoCarrier().RaceName + " " + InfoCarrier.GetInfoCarrier().ClassName + "!";
+            heading = heading + InfoCarrier.GetInfoCarrier().RaceName + " " + InfoCarrier.GetInfoCarrier().ClassName + "!";
         }
-        SpriteBase spriteBase1 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", headingRect, 3804f / 180f, 378f / 180f);
-        AddChild(spriteBase1);
+        SpriteBase headingStrip = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", headingRect, 3804f / 180f, 378f / 180f);
+        AddChild(headingStrip);
         // The heading strip is pinned to the top edge of the panel, so its y depends on Height
         // already being set by the background.
-        spriteBase1.transform.localPosition = new Vector3(0.0f, Height - spriteBase1.Height, -0.09f);
-        TextMeshBase textMeshBase1 = TextMeshBase.CreateNew("fonts/DDcalli_18");
-        AddChild(textMeshBase1);
-        textMeshBase1.DefaultColor = color2;
-        textMeshBase1.Width = 3840f / 180f;
-        textMeshBase1.Text = ((string)(her2));
-        textMeshBase1.transform.localPosition = new Vector3(480f / 180f, Height - 0.75f, -0.1f);
+        headingStrip.transform.localPosition = new Vector3(0.0f, Height - headingStrip.Height, -0.09f);
+        TextMeshBase headingText = TextMeshBase.CreateNew("fonts/DDcalli_18");
+        AddChild(headingText);
+        headingText.DefaultColor = lightTextColour;
+        headingText.Width = 3840f / 180f;
+        headingText.Text = heading;
+        headingText.transform.localPosition = new Vector3(480f / 180f, Height - 0.75f, -0.1f);
         // The recorded statistic is the composed heading text. It is already localised and
         // includes the dungeon, race and class names, not just an outcome code.
-        EventManager.AddEvent(new SaveStatEvent("RunEnd", her2));
+        EventManager.AddEvent(new SaveStatEvent("RunEnd", heading));
         float xOffset = 36f / 180f;
         // Stats box, top section. Its four sub-boxes are children of it, so their positions are
         // relative to its corner: two at the top inset by xOffset and 144/180 from the top, and
         // two at the bottom inset by xOffset on both axes.
-        SpriteBase borderedSprite2 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 912f / 180f, 744f / 180f, 12, 12, 26, 26);
-        AddChild(borderedSprite2);
-        borderedSprite2.transform.localPosition = new Vector3(480f / 180f, Height - borderedSprite2.Height - 312f / 180f, -0.05f);
-        TextMeshBase textMeshBase2 = TextMeshBase.CreateNew("fonts/DDcalli_18");
-        textMeshBase2.DefaultColor = color2;
-        textMeshBase2.Text = textManager.GetText("ScoreScreen_Stats");
-        AddChild(textMeshBase2);
-        textMeshBase2.transform.localPosition = new Vector3(borderedSprite2.transform.localPosition.x + 54f / 180f, borderedSprite2.transform.localPosition.y + borderedSprite2.Height - 45f / 180f, -0.1f);
-        SpriteBase borderedSprite3 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite2.AddChild(borderedSprite3);
-        borderedSprite3.transform.localPosition = new Vector3(xOffset, borderedSprite2.Height - borderedSprite3.Height - 144f / 180f, -0.05f);
-        TextMeshBase textMeshBase3 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase3.DefaultColor = color2;
-        textMeshBase3.Text = textManager.GetText("ScoreScreen_Time");
-        borderedSprite3.AddChild(textMeshBase3);
-        textMeshBase3.transform.localPosition = new Vector3(borderedSprite3.Width / 2f - textMeshBase3.Width / 2f, borderedSprite3.Height - 45f / 180f, -0.1f);
+        SpriteBase statsBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 912f / 180f, 744f / 180f, 12, 12, 26, 26);
+        AddChild(statsBox);
+        statsBox.transform.localPosition = new Vector3(480f / 180f, Height - statsBox.Height - 312f / 180f, -0.05f);
+        TextMeshBase statsLabel = TextMeshBase.CreateNew("fonts/DDcalli_18");
+        statsLabel.DefaultColor = lightTextColour;
+        statsLabel.Text = textManager.GetText("ScoreScreen_Stats");
+        AddChild(statsLabel);
+        statsLabel.transform.localPosition = new Vector3(statsBox.transform.localPosition.x + 54f / 180f, statsBox.transform.localPosition.y + statsBox.Height - 45f / 180f, -0.1f);
+        SpriteBase timeBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        statsBox.AddChild(timeBox);
+        timeBox.transform.localPosition = new Vector3(xOffset, statsBox.Height - timeBox.Height - 144f / 180f, -0.05f);
+        TextMeshBase timeLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        timeLabel.DefaultColor = lightTextColour;
+        timeLabel.Text = textManager.GetText("ScoreScreen_Time");
+        timeBox.AddChild(timeLabel);
+        timeLabel.transform.localPosition = new Vector3(timeBox.Width / 2f - timeLabel.Width / 2f, timeBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase timeValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        timeValue.DefaultColor = darkTextColour;
+        timeBox.AddChild(timeValue);
         // This splits playTime into minutes and zero-padded seconds. With integer seconds, 125
         // gives "2:05" and 59 gives "0:59".
-        var text2 = scoreData.playTime / 60 + ":" + string.Format("{0:00}", scoreData.playTime - scoreData.playTime / 60 * 60);
-        TextMeshBase textMeshBase4 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase4.DefaultColor = color1;
-        borderedSprite3.AddChild(textMeshBase4);
-        textMeshBase4.Text = text2;
+        timeValue.Text = scoreData.playTime / 60 + ":" + string.Format("{0:00}", scoreData.playTime - scoreData.playTime / 60 * 60);
         // The value sits near the bottom of its box and the label near the top, both centred
         // horizontally using their own measured widths. That means Text must be set before Width
         // is read.
-        textMeshBase4.transform.localPosition = new Vector3(borderedSprite3.Width / 2f - textMeshBase4.Width / 2f, textMeshBase4.Height + 27f / 180f, -0.1f);
-        SpriteBase borderedSprite4 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite2.AddChild(borderedSprite4);
-        borderedSprite4.transform.localPosition = new Vector3(borderedSprite2.Width - borderedSprite4.Width - xOffset, borderedSprite2.Height - borderedSprite4.Height - 144f / 180f, -0.05f);
-        TextMeshBase textMeshBase5 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase5.DefaultColor = color2;
-        textMeshBase5.Text = textManager.GetText("ScoreScreen_Damage");
-        borderedSprite4.AddChild(textMeshBase5);
-        textMeshBase5.transform.localPosition = new Vector3(borderedSprite3.Width / 2f - textMeshBase5.Width / 2f, borderedSprite3.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase6 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase6.DefaultColor = color1;
-        borderedSprite4.AddChild(textMeshBase6);
-        textMeshBase6.Text = scoreData.totalDamageDealt.ToString();
-        textMeshBase6.transform.localPosition = new Vector3(borderedSprite3.Width / 2f - textMeshBase6.Width / 2f, textMeshBase6.Height + 27f / 180f, -0.1f);
-        SpriteBase borderedSprite5 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite2.AddChild(borderedSprite5);
-        borderedSprite5.transform.localPosition = new Vector3(xOffset, xOffset, -0.05f);
-        TextMeshBase textMeshBase7 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase7.DefaultColor = color2;
-        textMeshBase7.Text = textManager.GetText("ScoreScreen_Attacks");
-        borderedSprite5.AddChild(textMeshBase7);
-        textMeshBase7.transform.localPosition = new Vector3(borderedSprite5.Width / 2f - textMeshBase7.Width / 2f, borderedSprite5.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase8 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase8.DefaultColor = color1;
-        borderedSprite5.AddChild(textMeshBase8);
-        textMeshBase8.Text = scoreData.numAttacks.ToString();
-        textMeshBase8.transform.localPosition = new Vector3(borderedSprite5.Width / 2f - textMeshBase8.Width / 2f, textMeshBase8.Height + 27f / 180f, -0.1f);
-        SpriteBase borderedSprite6 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite2.AddChild(borderedSprite6);
-        borderedSprite6.transform.localPosition = new Vector3(borderedSprite2.Width - borderedSprite6.Width - xOffset, xOffset, -0.05f);
-        TextMeshBase textMeshBase9 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase9.DefaultColor = color2;
-        textMeshBase9.Text = textManager.GetText("ScoreScreen_Mana");
-        borderedSprite6.AddChild(textMeshBase9);
-        textMeshBase9.transform.localPosition = new Vector3(borderedSprite5.Width / 2f - textMeshBase9.Width / 2f, borderedSprite5.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase10 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase10.DefaultColor = color1;
-        borderedSprite6.AddChild(textMeshBase10);
-        textMeshBase10.Text = scoreData.numManaSpend.ToString();
-        textMeshBase10.transform.localPosition = new Vector3(borderedSprite5.Width / 2f - textMeshBase10.Width / 2f, textMeshBase10.Height + 27f / 180f, -0.1f);
-        SpriteBase borderedSprite7 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 912f / 180f, 660f / 180f, 12, 12, 26, 26);
-        AddChild(borderedSprite7);
+        timeValue.transform.localPosition = new Vector3(timeBox.Width / 2f - timeValue.Width / 2f, timeValue.Height + 27f / 180f, -0.1f);
+        SpriteBase damageBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        statsBox.AddChild(damageBox);
+        damageBox.transform.localPosition = new Vector3(statsBox.Width - damageBox.Width - xOffset, statsBox.Height - damageBox.Height - 144f / 180f, -0.05f);
+        TextMeshBase damageLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        damageLabel.DefaultColor = lightTextColour;
+        damageLabel.Text = textManager.GetText("ScoreScreen_Damage");
+        damageBox.AddChild(damageLabel);
+        damageLabel.transform.localPosition = new Vector3(timeBox.Width / 2f - damageLabel.Width / 2f, timeBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase damageValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        damageValue.DefaultColor = darkTextColour;
+        damageBox.AddChild(damageValue);
+        damageValue.Text = scoreData.totalDamageDealt.ToString();
+        damageValue.transform.localPosition = new Vector3(timeBox.Width / 2f - damageValue.Width / 2f, damageValue.Height + 27f / 180f, -0.1f);
+        SpriteBase attacksBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        statsBox.AddChild(attacksBox);
+        attacksBox.transform.localPosition = new Vector3(xOffset, xOffset, -0.05f);
+        TextMeshBase attacksLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        attacksLabel.DefaultColor = lightTextColour;
+        attacksLabel.Text = textManager.GetText("ScoreScreen_Attacks");
+        attacksBox.AddChild(attacksLabel);
+        attacksLabel.transform.localPosition = new Vector3(attacksBox.Width / 2f - attacksLabel.Width / 2f, attacksBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase attacksValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        attacksValue.DefaultColor = darkTextColour;
+        attacksBox.AddChild(attacksValue);
+        attacksValue.Text = scoreData.numAttacks.ToString();
+        attacksValue.transform.localPosition = new Vector3(attacksBox.Width / 2f - attacksValue.Width / 2f, attacksValue.Height + 27f / 180f, -0.1f);
+        SpriteBase manaSpentBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        statsBox.AddChild(manaSpentBox);
+        manaSpentBox.transform.localPosition = new Vector3(statsBox.Width - manaSpentBox.Width - xOffset, xOffset, -0.05f);
+        TextMeshBase manaSpentLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        manaSpentLabel.DefaultColor = lightTextColour;
+        manaSpentLabel.Text = textManager.GetText("ScoreScreen_Mana");
+        manaSpentBox.AddChild(manaSpentLabel);
+        manaSpentLabel.transform.localPosition = new Vector3(attacksBox.Width / 2f - manaSpentLabel.Width / 2f, attacksBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase manaSpentValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        manaSpentValue.DefaultColor = darkTextColour;
+        manaSpentBox.AddChild(manaSpentValue);
+        manaSpentValue.Text = scoreData.numManaSpend.ToString();
+        manaSpentValue.transform.localPosition = new Vector3(attacksBox.Width / 2f - manaSpentValue.Width / 2f, manaSpentValue.Height + 27f / 180f, -0.1f);
+        SpriteBase regenBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 912f / 180f, 660f / 180f, 12, 12, 26, 26);
+        AddChild(regenBox);
         // The regen box is stacked directly below the stats box by subtracting its own height from
         // the stats box's y.
-        borderedSprite7.transform.localPosition = new Vector3(480f / 180f, borderedSprite2.transform.localPosition.y - borderedSprite7.Height, -0.05f);
-        TextMeshBase textMeshBase11 = TextMeshBase.CreateNew("fonts/DDcalli_18");
-        textMeshBase11.DefaultColor = color2;
-        textMeshBase11.Text = textManager.GetText("ScoreScreen_Regen");
-        AddChild(textMeshBase11);
-        textMeshBase11.transform.localPosition = new Vector3(borderedSprite7.transform.localPosition.x + 54f / 180f, borderedSprite7.transform.localPosition.y + borderedSprite7.Height - 45f / 180f, -0.1f);
-        SpriteBase borderedSprite8 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite7.AddChild(borderedSprite8);
-        borderedSprite8.transform.localPosition = new Vector3(borderedSprite7.Width - borderedSprite8.Width - xOffset, borderedSprite7.Height - borderedSprite8.Height - 144f / 180f, -0.05f);
-        TextMeshBase textMeshBase12 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase12.DefaultColor = color2;
-        textMeshBase12.Text = textManager.GetText("ScoreScreen_Mana");
-        borderedSprite8.AddChild(textMeshBase12);
-        textMeshBase12.transform.localPosition = new Vector3(borderedSprite8.Width / 2f - textMeshBase12.Width / 2f, borderedSprite8.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase13 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase13.DefaultColor = color1;
-        borderedSprite8.AddChild(textMeshBase13);
-        textMeshBase13.Text = scoreData.manaRegen.ToString();
-        textMeshBase13.transform.localPosition = new Vector3(borderedSprite8.Width / 2f - textMeshBase13.Width / 2f, textMeshBase13.Height + 27f / 180f, -0.1f);
-        SpriteBase borderedSprite9 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite7.AddChild(borderedSprite9);
-        borderedSprite9.transform.localPosition = new Vector3(xOffset, borderedSprite7.Height - borderedSprite9.Height - 144f / 180f, -0.05f);
-        TextMeshBase textMeshBase14 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase14.DefaultColor = color2;
-        textMeshBase14.Text = textManager.GetText("ScoreScreen_Health");
-        borderedSprite9.AddChild(textMeshBase14);
-        textMeshBase14.transform.localPosition = new Vector3(borderedSprite9.Width / 2f - textMeshBase14.Width / 2f, borderedSprite9.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase15 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase15.DefaultColor = color1;
-        borderedSprite9.AddChild(textMeshBase15);
-        textMeshBase15.Text = scoreData.healthRegen.ToString();
-        textMeshBase15.transform.localPosition = new Vector3(borderedSprite9.Width / 2f - textMeshBase15.Width / 2f, textMeshBase15.Height + 27f / 180f, -0.1f);
-        var color3 = new Color(207f / byte.MaxValue, 0.0f, 0.0f, 1f);
-        var color4 = new Color(0.0f, 76f / byte.MaxValue, 1f, 1f);
-        var color5 = new Color(44f / byte.MaxValue, 44f / byte.MaxValue, 44f / byte.MaxValue, 1f);
+        regenBox.transform.localPosition = new Vector3(480f / 180f, statsBox.transform.localPosition.y - regenBox.Height, -0.05f);
+        TextMeshBase regenLabel = TextMeshBase.CreateNew("fonts/DDcalli_18");
+        regenLabel.DefaultColor = lightTextColour;
+        regenLabel.Text = textManager.GetText("ScoreScreen_Regen");
+        AddChild(regenLabel);
+        regenLabel.transform.localPosition = new Vector3(regenBox.transform.localPosition.x + 54f / 180f, regenBox.transform.localPosition.y + regenBox.Height - 45f / 180f, -0.1f);
+        SpriteBase manaRegenBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        regenBox.AddChild(manaRegenBox);
+        manaRegenBox.transform.localPosition = new Vector3(regenBox.Width - manaRegenBox.Width - xOffset, regenBox.Height - manaRegenBox.Height - 144f / 180f, -0.05f);
+        TextMeshBase manaRegenLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        manaRegenLabel.DefaultColor = lightTextColour;
+        manaRegenLabel.Text = textManager.GetText("ScoreScreen_Mana");
+        manaRegenBox.AddChild(manaRegenLabel);
+        manaRegenLabel.transform.localPosition = new Vector3(manaRegenBox.Width / 2f - manaRegenLabel.Width / 2f, manaRegenBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase manaRegenValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        manaRegenValue.DefaultColor = darkTextColour;
+        manaRegenBox.AddChild(manaRegenValue);
+        manaRegenValue.Text = scoreData.manaRegen.ToString();
+        manaRegenValue.transform.localPosition = new Vector3(manaRegenBox.Width / 2f - manaRegenValue.Width / 2f, manaRegenValue.Height + 27f / 180f, -0.1f);
+        SpriteBase healthRegenBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        regenBox.AddChild(healthRegenBox);
+        healthRegenBox.transform.localPosition = new Vector3(xOffset, regenBox.Height - healthRegenBox.Height - 144f / 180f, -0.05f);
+        TextMeshBase healthRegenLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        healthRegenLabel.DefaultColor = lightTextColour;
+        healthRegenLabel.Text = textManager.GetText("ScoreScreen_Health");
+        healthRegenBox.AddChild(healthRegenLabel);
+        healthRegenLabel.transform.localPosition = new Vector3(healthRegenBox.Width / 2f - healthRegenLabel.Width / 2f, healthRegenBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase healthRegenValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        healthRegenValue.DefaultColor = darkTextColour;
+        healthRegenBox.AddChild(healthRegenValue);
+        healthRegenValue.Text = scoreData.healthRegen.ToString();
+        healthRegenValue.transform.localPosition = new Vector3(healthRegenBox.Width / 2f - healthRegenValue.Width / 2f, healthRegenValue.Height + 27f / 180f, -0.1f);
+        var healthBarColour = new Color(207f / byte.MaxValue, 0.0f, 0.0f, 1f);
+        var manaBarColour = new Color(0.0f, 76f / byte.MaxValue, 1f, 1f);
+        var barBackgroundColour = new Color(44f / byte.MaxValue, 44f / byte.MaxValue, 44f / byte.MaxValue, 1f);
         // The bar's maximum is tiles used plus tiles wasted, and its fill is tiles used. So 30
         // used and 10 wasted fills 3/4 of the bar, and the grey background shows the wasted share.
         // When both are zero, the maximum is zero.
-        StatBarDisplay statBarDisplay1 = StatBarDisplay.CreateNew(scoreData.healthTiles + scoreData.healthTilesWasted, scoreData.healthTiles, 780f / 180f, 60f / 180f, color5,
-            color3, color3, false, false, false);
-        borderedSprite7.AddChild(statBarDisplay1);
-        statBarDisplay1.transform.localPosition = new Vector3(0.35f, borderedSprite9.transform.localPosition.y - statBarDisplay1.Height, -0.1f);
-        statBarDisplay1.CurrentValue = scoreData.healthTiles;
-        TextMeshBase textMeshBase16 = TextMeshBase.CreateNew("fonts/Harmony");
-        statBarDisplay1.AddChild(textMeshBase16);
-        textMeshBase16.Text = scoreData.healthTiles.ToString();
+        StatBarDisplay healthTilesBar = StatBarDisplay.CreateNew(scoreData.healthTiles + scoreData.healthTilesWasted, scoreData.healthTiles, 780f / 180f, 60f / 180f, barBackgroundColour,
+            healthBarColour, healthBarColour, false, false, false);
+        regenBox.AddChild(healthTilesBar);
+        healthTilesBar.transform.localPosition = new Vector3(0.35f, healthRegenBox.transform.localPosition.y - healthTilesBar.Height, -0.1f);
+        healthTilesBar.CurrentValue = scoreData.healthTiles;
+        TextMeshBase healthUsedValue = TextMeshBase.CreateNew("fonts/Harmony");
+        healthTilesBar.AddChild(healthUsedValue);
+        healthUsedValue.Text = scoreData.healthTiles.ToString();
         // Used count goes at the left end just above the bar, and wasted count is right-aligned at
         // the other end.
-        textMeshBase16.transform.localPosition = new Vector3(6f / 180f, statBarDisplay1.Height, -0.1f);
-        TextMeshBase textMeshBase17 = TextMeshBase.CreateNew("fonts/Harmony");
-        statBarDisplay1.AddChild(textMeshBase17);
-        textMeshBase17.Text = scoreData.healthTilesWasted.ToString();
-        textMeshBase17.transform.localPosition = new Vector3(statBarDisplay1.Width - textMeshBase17.Width - 6f / 180f, statBarDisplay1.Height, -0.1f);
-        StatBarDisplay statBarDisplay2 = StatBarDisplay.CreateNew(scoreData.manaTiles + scoreData.manaTilesWasted, scoreData.manaTiles, 780f / 180f, 60f / 180f, color5,
-            color4, color4, false, false, false);
-        borderedSprite7.AddChild(statBarDisplay2);
+        healthUsedValue.transform.localPosition = new Vector3(6f / 180f, healthTilesBar.Height, -0.1f);
+        TextMeshBase healthWastedValue = TextMeshBase.CreateNew("fonts/Harmony");
+        healthTilesBar.AddChild(healthWastedValue);
+        healthWastedValue.Text = scoreData.healthTilesWasted.ToString();
+        healthWastedValue.transform.localPosition = new Vector3(healthTilesBar.Width - healthWastedValue.Width - 6f / 180f, healthTilesBar.Height, -0.1f);
+        StatBarDisplay manaTilesBar = StatBarDisplay.CreateNew(scoreData.manaTiles + scoreData.manaTilesWasted, scoreData.manaTiles, 780f / 180f, 60f / 180f, barBackgroundColour,
+            manaBarColour, manaBarColour, false, false, false);
+        regenBox.AddChild(manaTilesBar);
         // The mana bar sits directly under the health bar, one bar-height lower.
-        statBarDisplay2.transform.localPosition = new Vector3(0.35f, statBarDisplay1.transform.localPosition.y - statBarDisplay1.Height, -0.1f);
-        statBarDisplay2.CurrentValue = scoreData.manaTiles;
-        TextMeshBase textMeshBase18 = TextMeshBase.CreateNew("fonts/Harmony");
-        statBarDisplay2.AddChild(textMeshBase18);
-        textMeshBase18.Text = scoreData.manaTiles.ToString();
-        textMeshBase18.transform.localPosition = new Vector3(6f / 180f, statBarDisplay2.Height, -0.1f);
-        TextMeshBase textMeshBase19 = TextMeshBase.CreateNew("fonts/Harmony");
-        statBarDisplay2.AddChild(textMeshBase19);
-        textMeshBase19.Text = scoreData.manaTilesWasted.ToString();
-        textMeshBase19.transform.localPosition = new Vector3(statBarDisplay2.Width - textMeshBase19.Width - 6f / 180f, statBarDisplay2.Height, -0.1f);
+        manaTilesBar.transform.localPosition = new Vector3(0.35f, healthTilesBar.transform.localPosition.y - healthTilesBar.Height, -0.1f);
+        manaTilesBar.CurrentValue = scoreData.manaTiles;
+        TextMeshBase manaUsedValue = TextMeshBase.CreateNew("fonts/Harmony");
+        manaTilesBar.AddChild(manaUsedValue);
+        manaUsedValue.Text = scoreData.manaTiles.ToString();
+        manaUsedValue.transform.localPosition = new Vector3(6f / 180f, manaTilesBar.Height, -0.1f);
+        TextMeshBase manaWastedValue = TextMeshBase.CreateNew("fonts/Harmony");
+        manaTilesBar.AddChild(manaWastedValue);
+        manaWastedValue.Text = scoreData.manaTilesWasted.ToString();
+        manaWastedValue.transform.localPosition = new Vector3(manaTilesBar.Width - manaWastedValue.Width - 6f / 180f, manaTilesBar.Height, -0.1f);
         // A small grey swatch is drawn in the bar background colour, next to the "Wasted" label,
         // as a key for the unfilled part of the bars. The "Tiles" label sits at the left on the
         // same row.
         SpriteBase blankSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(36f / 180f, 54f / 180f, false);
-        borderedSprite7.AddChild(blankSprite);
-        blankSprite.SetColor(color5, 0.0f);
-        blankSprite.transform.localPosition = new Vector3(0.35f + statBarDisplay1.Width - blankSprite.Width, statBarDisplay2.transform.localPosition.y - blankSprite.Height - 6f / 180f, -0.1f);
-        TextMeshBase textMeshBase20 = TextMeshBase.CreateNew("fonts/Harmony");
-        borderedSprite7.AddChild(textMeshBase20);
-        textMeshBase20.DefaultColor = color1;
-        textMeshBase20.Text = textManager.GetText("ScoreScreen_Wasted");
-        textMeshBase20.transform.localPosition = new Vector3(blankSprite.transform.localPosition.x - textMeshBase20.Width - 36f / 180f, statBarDisplay2.transform.localPosition.y - 6f / 180f, -0.1f);
-        TextMeshBase textMeshBase21 = TextMeshBase.CreateNew("fonts/Harmony");
-        borderedSprite7.AddChild(textMeshBase21);
-        textMeshBase21.DefaultColor = color1;
-        textMeshBase21.Text = textManager.GetText("ScoreScreen_Tiles");
-        textMeshBase21.transform.localPosition = new Vector3(0.4f, statBarDisplay2.transform.localPosition.y - 6f / 180f, -0.1f);
-        SpriteBase borderedSprite10 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 912f / 180f, 840f / 180f, 12, 12, 26, 26);
-        AddChild(borderedSprite10);
+        regenBox.AddChild(blankSprite);
+        blankSprite.SetColor(barBackgroundColour, 0.0f);
+        blankSprite.transform.localPosition = new Vector3(0.35f + healthTilesBar.Width - blankSprite.Width, manaTilesBar.transform.localPosition.y - blankSprite.Height - 6f / 180f, -0.1f);
+        TextMeshBase wastedLabel = TextMeshBase.CreateNew("fonts/Harmony");
+        regenBox.AddChild(wastedLabel);
+        wastedLabel.DefaultColor = darkTextColour;
+        wastedLabel.Text = textManager.GetText("ScoreScreen_Wasted");
+        wastedLabel.transform.localPosition = new Vector3(blankSprite.transform.localPosition.x - wastedLabel.Width - 36f / 180f, manaTilesBar.transform.localPosition.y - 6f / 180f, -0.1f);
+        TextMeshBase tilesLabel = TextMeshBase.CreateNew("fonts/Harmony");
+        regenBox.AddChild(tilesLabel);
+        tilesLabel.DefaultColor = darkTextColour;
+        tilesLabel.Text = textManager.GetText("ScoreScreen_Tiles");
+        tilesLabel.transform.localPosition = new Vector3(0.4f, manaTilesBar.transform.localPosition.y - 6f / 180f, -0.1f);
+        SpriteBase expBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 912f / 180f, 840f / 180f, 12, 12, 26, 26);
+        AddChild(expBox);
         // The experience box is stacked below the regen box in the same way.
-        borderedSprite10.transform.localPosition = new Vector3(480f / 180f, borderedSprite7.transform.localPosition.y - borderedSprite10.Height, -0.05f);
-        TextMeshBase textMeshBase22 = TextMeshBase.CreateNew("fonts/DDcalli_18");
-        textMeshBase22.DefaultColor = color2;
-        textMeshBase22.Text = textManager.GetText("ScoreScreen_Exp");
-        AddChild(textMeshBase22);
-        textMeshBase22.transform.localPosition = new Vector3(borderedSprite10.transform.localPosition.x + 54f / 180f, borderedSprite10.transform.localPosition.y + borderedSprite10.Height - 45f / 180f, -0.1f);
+        expBox.transform.localPosition = new Vector3(480f / 180f, regenBox.transform.localPosition.y - expBox.Height, -0.05f);
+        TextMeshBase expLabel = TextMeshBase.CreateNew("fonts/DDcalli_18");
+        expLabel.DefaultColor = lightTextColour;
+        expLabel.Text = textManager.GetText("ScoreScreen_Exp");
+        AddChild(expLabel);
+        expLabel.transform.localPosition = new Vector3(expBox.transform.localPosition.x + 54f / 180f, expBox.transform.localPosition.y + expBox.Height - 45f / 180f, -0.1f);
         var numExp = 0;
         var numEnemies = 0;
         var maxExp = 0;
@@ -303,83 +301,83 @@ public class MainStatPanel : InfoPanelBase
             avgExp = 0.0f;
         }
 
-        SpriteBase borderedSprite11 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite10.AddChild(borderedSprite11);
-        borderedSprite11.transform.localPosition = new Vector3(xOffset, borderedSprite10.Height - borderedSprite11.Height - 144f / 180f, -0.05f);
-        TextMeshBase textMeshBase23 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase23.DefaultColor = color2;
-        textMeshBase23.Text = textManager.GetText("ScoreScreen_XP");
-        borderedSprite11.AddChild(textMeshBase23);
-        textMeshBase23.transform.localPosition = new Vector3(borderedSprite11.Width / 2f - textMeshBase23.Width / 2f, borderedSprite11.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase24 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase24.DefaultColor = color1;
-        borderedSprite11.AddChild(textMeshBase24);
-        textMeshBase24.Text = scoreData.totalXP.ToString();
-        textMeshBase24.transform.localPosition = new Vector3(borderedSprite11.Width / 2f - textMeshBase24.Width / 2f, textMeshBase24.Height + 27f / 180f, -0.1f);
-        SpriteBase borderedSprite12 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite10.AddChild(borderedSprite12);
-        borderedSprite12.transform.localPosition = new Vector3(borderedSprite10.Width - borderedSprite12.Width - xOffset, borderedSprite10.Height - borderedSprite12.Height - 144f / 180f, -0.05f);
-        TextMeshBase textMeshBase25 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase25.DefaultColor = color2;
-        textMeshBase25.Text = textManager.GetText("ScoreScreen_Bonus");
-        borderedSprite12.AddChild(textMeshBase25);
-        textMeshBase25.transform.localPosition = new Vector3(borderedSprite12.Width / 2f - textMeshBase25.Width / 2f, borderedSprite12.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase26 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase26.DefaultColor = color1;
-        borderedSprite12.AddChild(textMeshBase26);
-        textMeshBase26.Text = scoreData.bonusXP.ToString();
-        textMeshBase26.transform.localPosition = new Vector3(borderedSprite12.Width / 2f - textMeshBase26.Width / 2f, textMeshBase26.Height + 27f / 180f, -0.1f);
-        var color6 = new Color(0.0f, 128f / 256f, 0.0f, 1f);
-        var color7 = new Color(0.0f, 1f, 0.0f, 1f);
+        SpriteBase xpBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        expBox.AddChild(xpBox);
+        xpBox.transform.localPosition = new Vector3(xOffset, expBox.Height - xpBox.Height - 144f / 180f, -0.05f);
+        TextMeshBase xpLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        xpLabel.DefaultColor = lightTextColour;
+        xpLabel.Text = textManager.GetText("ScoreScreen_XP");
+        xpBox.AddChild(xpLabel);
+        xpLabel.transform.localPosition = new Vector3(xpBox.Width / 2f - xpLabel.Width / 2f, xpBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase xpValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        xpValue.DefaultColor = darkTextColour;
+        xpBox.AddChild(xpValue);
+        xpValue.Text = scoreData.totalXP.ToString();
+        xpValue.transform.localPosition = new Vector3(xpBox.Width / 2f - xpValue.Width / 2f, xpValue.Height + 27f / 180f, -0.1f);
+        SpriteBase bonusBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 420f / 180f, 288f / 180f, 12, 12, 26, 26);
+        expBox.AddChild(bonusBox);
+        bonusBox.transform.localPosition = new Vector3(expBox.Width - bonusBox.Width - xOffset, expBox.Height - bonusBox.Height - 144f / 180f, -0.05f);
+        TextMeshBase bonusLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        bonusLabel.DefaultColor = lightTextColour;
+        bonusLabel.Text = textManager.GetText("ScoreScreen_Bonus");
+        bonusBox.AddChild(bonusLabel);
+        bonusLabel.transform.localPosition = new Vector3(bonusBox.Width / 2f - bonusLabel.Width / 2f, bonusBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase bonusValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        bonusValue.DefaultColor = darkTextColour;
+        bonusBox.AddChild(bonusValue);
+        bonusValue.Text = scoreData.bonusXP.ToString();
+        bonusValue.transform.localPosition = new Vector3(bonusBox.Width / 2f - bonusValue.Width / 2f, bonusValue.Height + 27f / 180f, -0.1f);
+        var xpBarColour = new Color(0.0f, 128f / 256f, 0.0f, 1f);
+        var bonusXpColour = new Color(0.0f, 1f, 0.0f, 1f);
         // The XP bar's maximum is total XP and its fill is XP without the bonus. The bright green
         // background therefore shows the bonus share: 500 total with 100 bonus fills 400 of 500 in
         // dark green. If bonusXP exceeds totalXP, the fill goes negative.
-        StatBarDisplay statBarDisplay3 = StatBarDisplay.CreateNew(scoreData.totalXP, scoreData.totalXP - scoreData.bonusXP, 780f / 180f, 60f / 180f, color7, color6,
-            color6, false, false, false);
-        borderedSprite10.AddChild(statBarDisplay3);
-        // The spacing is taken from statBarDisplay1's height, which has the same 60/180 height as
+        StatBarDisplay xpBar = StatBarDisplay.CreateNew(scoreData.totalXP, scoreData.totalXP - scoreData.bonusXP, 780f / 180f, 60f / 180f, bonusXpColour, xpBarColour,
+            xpBarColour, false, false, false);
+        expBox.AddChild(xpBar);
+        // The spacing is taken from healthTilesBar's height, which has the same 60/180 height as
         // this bar.
-        statBarDisplay3.transform.localPosition = new Vector3(0.35f, borderedSprite11.transform.localPosition.y - statBarDisplay1.Height - 18f / 180f, -0.1f);
-        statBarDisplay3.CurrentValue = scoreData.totalXP - scoreData.bonusXP;
+        xpBar.transform.localPosition = new Vector3(0.35f, xpBox.transform.localPosition.y - healthTilesBar.Height - 18f / 180f, -0.1f);
+        xpBar.CurrentValue = scoreData.totalXP - scoreData.bonusXP;
         SpriteBase sprite = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(848f, 179f, 886f, 221f), 228f / 180f, 42f / 30f);
-        borderedSprite10.AddChild(sprite);
+        expBox.AddChild(sprite);
         // The level-difference strip is centred horizontally in the experience box. The average
         // and maximum boxes hang off its left and right edges, overlapping it by 18/180 on each
         // side.
-        sprite.transform.localPosition = new Vector3(borderedSprite10.Width / 2f - sprite.Width / 2f, 0.32f, -0.05f);
-        TextMeshBase textMeshBase27 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase27.Alignment = TextAlignment.Center;
-        textMeshBase27.DefaultColor = color2;
-        textMeshBase27.Text = textManager.GetText("ScoreScreen_lvlDiff");
-        sprite.AddChild(textMeshBase27);
-        textMeshBase27.transform.localPosition = new Vector3(sprite.Width / 2f - textMeshBase27.Width / 2f, sprite.Height - 54f / 180f, -0.1f);
-        SpriteBase borderedSprite13 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 282f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite10.AddChild(borderedSprite13);
-        borderedSprite13.transform.localPosition = new Vector3(sprite.transform.localPosition.x - borderedSprite13.Width + 18f / 180f, xOffset, -0.05f);
-        TextMeshBase textMeshBase28 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase28.DefaultColor = color2;
-        textMeshBase28.Text = textManager.GetText("ScoreScreen_Avg");
-        borderedSprite13.AddChild(textMeshBase28);
-        textMeshBase28.transform.localPosition = new Vector3(borderedSprite13.Width / 2f - textMeshBase28.Width / 2f, borderedSprite13.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase29 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase29.DefaultColor = color1;
-        borderedSprite13.AddChild(textMeshBase29);
+        sprite.transform.localPosition = new Vector3(expBox.Width / 2f - sprite.Width / 2f, 0.32f, -0.05f);
+        TextMeshBase lvlDiffLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        lvlDiffLabel.Alignment = TextAlignment.Center;
+        lvlDiffLabel.DefaultColor = lightTextColour;
+        lvlDiffLabel.Text = textManager.GetText("ScoreScreen_lvlDiff");
+        sprite.AddChild(lvlDiffLabel);
+        lvlDiffLabel.transform.localPosition = new Vector3(sprite.Width / 2f - lvlDiffLabel.Width / 2f, sprite.Height - 54f / 180f, -0.1f);
+        SpriteBase avgExpBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 282f / 180f, 288f / 180f, 12, 12, 26, 26);
+        expBox.AddChild(avgExpBox);
+        avgExpBox.transform.localPosition = new Vector3(sprite.transform.localPosition.x - avgExpBox.Width + 18f / 180f, xOffset, -0.05f);
+        TextMeshBase avgExpLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        avgExpLabel.DefaultColor = lightTextColour;
+        avgExpLabel.Text = textManager.GetText("ScoreScreen_Avg");
+        avgExpBox.AddChild(avgExpLabel);
+        avgExpLabel.transform.localPosition = new Vector3(avgExpBox.Width / 2f - avgExpLabel.Width / 2f, avgExpBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase avgExpValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        avgExpValue.DefaultColor = darkTextColour;
+        avgExpBox.AddChild(avgExpValue);
         // Shows up to two decimals with trailing zeros dropped, so 2 shows as "2" and 1.666… as
         // "1.67".
-        textMeshBase29.Text = string.Format("{0:0.##}", avgExp);
-        textMeshBase29.transform.localPosition = new Vector3(borderedSprite13.Width / 2f - textMeshBase29.Width / 2f, textMeshBase29.Height + 27f / 180f, -0.1f);
-        SpriteBase borderedSprite14 = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 282f / 180f, 288f / 180f, 12, 12, 26, 26);
-        borderedSprite10.AddChild(borderedSprite14);
-        borderedSprite14.transform.localPosition = new Vector3(sprite.transform.localPosition.x + sprite.Width - 18f / 180f, xOffset, -0.05f);
-        TextMeshBase textMeshBase30 = TextMeshBase.CreateNew("fonts/DDcalli_15");
-        textMeshBase30.DefaultColor = color2;
-        textMeshBase30.Text = textManager.GetText("ScoreScreen_Max");
-        borderedSprite14.AddChild(textMeshBase30);
-        textMeshBase30.transform.localPosition = new Vector3(borderedSprite14.Width / 2f - textMeshBase30.Width / 2f, borderedSprite14.Height - 45f / 180f, -0.1f);
-        TextMeshBase textMeshBase31 = TextMeshBase.CreateNew("fonts/PortCred_16");
-        textMeshBase31.DefaultColor = color1;
-        borderedSprite14.AddChild(textMeshBase31);
-        textMeshBase31.Text = maxExp.ToString();
-        textMeshBase31.transform.localPosition = new Vector3(borderedSprite14.Width / 2f - textMeshBase31.Width / 2f, textMeshBase31.Height + 27f / 180f, -0.1f);
+        avgExpValue.Text = string.Format("{0:0.##}", avgExp);
+        avgExpValue.transform.localPosition = new Vector3(avgExpBox.Width / 2f - avgExpValue.Width / 2f, avgExpValue.Height + 27f / 180f, -0.1f);
+        SpriteBase maxExpBox = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 2f, 230f, 54f), 282f / 180f, 288f / 180f, 12, 12, 26, 26);
+        expBox.AddChild(maxExpBox);
+        maxExpBox.transform.localPosition = new Vector3(sprite.transform.localPosition.x + sprite.Width - 18f / 180f, xOffset, -0.05f);
+        TextMeshBase maxExpLabel = TextMeshBase.CreateNew("fonts/DDcalli_15");
+        maxExpLabel.DefaultColor = lightTextColour;
+        maxExpLabel.Text = textManager.GetText("ScoreScreen_Max");
+        maxExpBox.AddChild(maxExpLabel);
+        maxExpLabel.transform.localPosition = new Vector3(maxExpBox.Width / 2f - maxExpLabel.Width / 2f, maxExpBox.Height - 45f / 180f, -0.1f);
+        TextMeshBase maxExpValue = TextMeshBase.CreateNew("fonts/PortCred_16");
+        maxExpValue.DefaultColor = darkTextColour;
+        maxExpBox.AddChild(maxExpValue);
+        maxExpValue.Text = maxExp.ToString();
+        maxExpValue.transform.localPosition = new Vector3(maxExpBox.Width / 2f - maxExpValue.Width / 2f, maxExpValue.Height + 27f / 180f, -0.1f);
     }
 }
