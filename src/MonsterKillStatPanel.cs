@@ -50,33 +50,33 @@ public class MonsterKillStatPanel : InfoPanelBase {
         foreach (ActivityListStruct item in scoreData.activityList)
         {
             if (item.enemy != null) {
-                SpriteBase sp1 = item.enemy.GetSprite(1, 1);
+                SpriteBase icon = item.enemy.GetSprite(1, 1);
                 // The level digit is ORed into a sprite number base, so a level 3 enemy asks for
                 // 7168 | 2.
-                SpriteBase lvl1 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(7168 | item.enemy.Level - 1, 0.5f, 0.5f);
-                sp1.AddChild(lvl1);
-                lvl1.transform.localPosition = new Vector3(0, 0, -0.3f);
-                SpriteBase back1 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(889, 178, 919, 208), 1, 1f);
-                back1.AddChild(sp1);
-                sp1.transform.localPosition = new Vector3(0, 0, - 0.01f);
-                levelList.AddItem(back1, "!#w#!"+item.enemy.Name, AnimatedListAnimTypeEnum.enemy);
+                SpriteBase levelSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(7168 | item.enemy.Level - 1, 0.5f, 0.5f);
+                icon.AddChild(levelSprite);
+                levelSprite.transform.localPosition = new Vector3(0, 0, -0.3f);
+                SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(889, 178, 919, 208), 1, 1f);
+                background.AddChild(icon);
+                icon.transform.localPosition = new Vector3(0, 0, - 0.01f);
+                levelList.AddItem(background, "!#w#!"+item.enemy.Name, AnimatedListAnimTypeEnum.enemy);
             }
             // Monster heads are left out of the event log; only subclasses are skipped, so a plain
             // MonsterHeadItem still shows.
             if (item.item != null && !item.item.GetType().IsSubclassOf(typeof(MonsterHeadItem))) {
-                SpriteBase sp2 = item.item.CreateSprite(1,1);
-                SpriteBase back2 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
-                back2.AddChild(sp2);
-                sp2.transform.localPosition = new Vector3(0, 0, -0.01f);
-                levelList.AddItem(back2, "!#w#!" + item.item.Name, AnimatedListAnimTypeEnum.item);
+                SpriteBase icon = item.item.CreateSprite(1,1);
+                SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
+                background.AddChild(icon);
+                icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                levelList.AddItem(background, "!#w#!" + item.item.Name, AnimatedListAnimTypeEnum.item);
             }
             if (item.god != null)
             {
-                SpriteBase sp4 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(item.god.SpriteNumber, 1, 1);
-                SpriteBase back4 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
-                back4.AddChild(sp4);
-                sp4.transform.localPosition = new Vector3(0, 0, -0.01f);
-                levelList.AddItem(back4, "!#w#!" + item.god.Name, AnimatedListAnimTypeEnum.god);
+                SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(item.god.SpriteNumber, 1, 1);
+                SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
+                background.AddChild(icon);
+                icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                levelList.AddItem(background, "!#w#!" + item.god.Name, AnimatedListAnimTypeEnum.god);
             }
             if (item.levelUp > 0)
             {
@@ -92,11 +92,11 @@ public class MonsterKillStatPanel : InfoPanelBase {
                 levelList.AddItem(newSprite, "!#w#!" + textManager.GetText("ScoreScreen_level") + boostedLevel, AnimatedListAnimTypeEnum.level);
             }
             if (item.boonTaken) {
-                SpriteBase spr6 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(item.boonTakenStruct.spriteNumber, 1,1);
-                SpriteBase back6 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(955, 178, 985, 208), 1,1);
-                back6.AddChild(spr6);
-                spr6.transform.localPosition = new Vector3(0, 0, -0.01f);
-                levelList.AddItem(back6, "!#w#!" + item.boonTakenStruct.toolTip, AnimatedListAnimTypeEnum.item);
+                SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(item.boonTakenStruct.spriteNumber, 1,1);
+                SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(955, 178, 985, 208), 1,1);
+                background.AddChild(icon);
+                icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                levelList.AddItem(background, "!#w#!" + item.boonTakenStruct.toolTip, AnimatedListAnimTypeEnum.item);
             }
             
         }
@@ -117,11 +117,11 @@ public class MonsterKillStatPanel : InfoPanelBase {
 
                 // Personal goldstorage if any
                 if (lootData.goldPocket > 0) {
-                    SpriteBase gs1 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
-                    SpriteBase back7 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
-                    back7.AddChild(gs1);
-                    gs1.transform.localPosition = new Vector3(0, 0, -0.01f);
-                    lootList.AddItem(back7, string.Format(textManager.GetText("ScoreScreen_goldPocket"), lootData.goldPocket) , AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, lootData.goldPocket);
+                    SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
+                    SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
+                    background.AddChild(icon);
+                    icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                    lootList.AddItem(background, string.Format(textManager.GetText("ScoreScreen_goldPocket"), lootData.goldPocket) , AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, lootData.goldPocket);
                 }
 
                 // Loot that is free to sell
@@ -147,11 +147,11 @@ public class MonsterKillStatPanel : InfoPanelBase {
                                 goldCountTotal += Mathf.FloorToInt(item.Value / 2f);
                                 if (Mathf.FloorToInt(item.Value / 2f) > 0)
                                 {
-                                    SpriteBase sp3 = item.CreateSprite(1, 1);
-                                    SpriteBase back3 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
-                                    back3.AddChild(sp3);
-                                    sp3.transform.localPosition = new Vector3(0, 0, -0.01f);
-                                    lootList.AddItem(back3, string.Format(textManager.GetText("ScoreScreen_itemSold"), item.Name, Mathf.FloorToInt(item.Value / 2f)), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, Mathf.FloorToInt(item.Value / 2f));
+                                    SpriteBase icon = item.CreateSprite(1, 1);
+                                    SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
+                                    background.AddChild(icon);
+                                    icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                                    lootList.AddItem(background, string.Format(textManager.GetText("ScoreScreen_itemSold"), item.Name, Mathf.FloorToInt(item.Value / 2f)), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, Mathf.FloorToInt(item.Value / 2f));
                                 }
                             }
                         }
@@ -184,12 +184,12 @@ public class MonsterKillStatPanel : InfoPanelBase {
                     {
                         goldCountTotal = 50;
                         classWinBonus = true;
-                        PlayerClass playC1 = (PlayerClass)InstanceBuilder.Build(InfoCarrier.GetInfoCarrier().ClassChoice);
-                        SpriteBase sp4 = playC1.GetSprite(false);
-                        SpriteBase back4 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
-                        back4.AddChild(sp4);
-                        sp4.transform.localPosition = new Vector3(0, 0, -0.01f);
-                        lootList.AddItem(back4, string.Format(textManager.GetText("ScoreScreen_firstClassWin"), playC1.Name, 50), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 50);
+                        PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(InfoCarrier.GetInfoCarrier().ClassChoice);
+                        SpriteBase icon = playerClass.GetSprite(false);
+                        SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
+                        background.AddChild(icon);
+                        icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                        lootList.AddItem(background, string.Format(textManager.GetText("ScoreScreen_firstClassWin"), playerClass.Name, 50), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 50);
                     }
 
                     // First time accolade wins
@@ -200,11 +200,11 @@ public class MonsterKillStatPanel : InfoPanelBase {
                             && (InfoCarrier.GetInfoCarrier().VictoryAccolades & accolade.FlagEnum) == 0)
                         {
                             goldCountTotal += accolade.Score;
-                            SpriteBase sp5 = accolade.GetSprite();
-                            SpriteBase back5 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
-                            back5.AddChild(sp5);
-                            sp5.transform.localPosition = new Vector3(0, 0, -0.01f);
-                            lootList.AddItem(back5, string.Format(textManager.GetText("ScoreScreen_firstClassWin"), accolade.Name, accolade.Score), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, accolade.Score);
+                            SpriteBase icon = accolade.GetSprite();
+                            SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
+                            background.AddChild(icon);
+                            icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                            lootList.AddItem(background, string.Format(textManager.GetText("ScoreScreen_firstClassWin"), accolade.Name, accolade.Score), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, accolade.Score);
                         }
                     }
 
@@ -214,11 +214,11 @@ public class MonsterKillStatPanel : InfoPanelBase {
                         victoryBonus = 200;
                         goldCountTotal += victoryBonus;
 
-                        SpriteBase sp6 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
-                        SpriteBase back6 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
-                        back6.AddChild(sp6);
-                        sp6.transform.localPosition = new Vector3(0, 0, -0.01f);
-                        lootList.AddItem(back6, textManager.GetText("ScoreScreen_halfClassWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 200);
+                        SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
+                        SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
+                        background.AddChild(icon);
+                        icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                        lootList.AddItem(background, textManager.GetText("ScoreScreen_halfClassWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 200);
                     }
 
                     if (classWinBonus && InfoCarrier.GetInfoCarrier().VictoryClasses.Count + 1 == classCount)
@@ -226,11 +226,11 @@ public class MonsterKillStatPanel : InfoPanelBase {
                         victoryBonus = 500;
                         goldCountTotal += victoryBonus;
 
-                        SpriteBase sp7 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
-                        SpriteBase back7 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
-                        back7.AddChild(sp7);
-                        sp7.transform.localPosition = new Vector3(0, 0, -0.01f);
-                        lootList.AddItem(back7, textManager.GetText("ScoreScreen_fullClassWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 500);
+                        SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
+                        SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
+                        background.AddChild(icon);
+                        icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                        lootList.AddItem(background, textManager.GetText("ScoreScreen_fullClassWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 500);
                     }
 
                     // Difficulty
@@ -245,22 +245,22 @@ public class MonsterKillStatPanel : InfoPanelBase {
                             addedVToken = true;
                             // Each ViciousToken preparation pays 300; two tokens pay 600.
                             victoryBonus += 300;
-                            SpriteBase sp8 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(slot.GetSpriteNumber(), 1, 1,slot.GetHueShift());
-                            SpriteBase back8 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
-                            back8.AddChild(sp8);
-                            sp8.transform.localPosition = new Vector3(0, 0, -0.01f);
-                            lootList.AddItem(back8, textManager.GetText("ScoreScreen_ViciousTokenWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 300);
+                            SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(slot.GetSpriteNumber(), 1, 1,slot.GetHueShift());
+                            SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
+                            background.AddChild(icon);
+                            icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                            lootList.AddItem(background, textManager.GetText("ScoreScreen_ViciousTokenWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 300);
                         }
                     }
 
                     if (scoreData.difficulty == Difficulty.Vicious)
                     {
                         victoryBonus += 200;
-                        SpriteBase sp9 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
-                        SpriteBase back9 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
-                        back9.AddChild(sp9);
-                        sp9.transform.localPosition = new Vector3(0, 0, -0.01f);
-                        lootList.AddItem(back9, textManager.GetText("ScoreScreen_ViciousWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 200);
+                        SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 1, 1);
+                        SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1);
+                        background.AddChild(icon);
+                        icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                        lootList.AddItem(background, textManager.GetText("ScoreScreen_ViciousWin"), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, 200);
                     }
 
                     // Difficulty pay is added only if either source applied, though victoryBonus
@@ -271,11 +271,11 @@ public class MonsterKillStatPanel : InfoPanelBase {
                     }
 
                     if (bestLoot != null) {
-                        SpriteBase sp10 = bestLoot.CreateSprite(1, 1);
-                        SpriteBase back10 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
-                        back10.AddChild(sp10);
-                        sp10.transform.localPosition = new Vector3(0, 0, -0.01f);
-                        lootList.AddItem(back10, string.Format(textManager.GetText("ScoreScreen_itemSold"), bestLoot.Name, bestLoot.Value), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, bestLoot.Value);
+                        SpriteBase icon = bestLoot.CreateSprite(1, 1);
+                        SpriteBase background = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922, 178, 952, 208), 1, 1f);
+                        background.AddChild(icon);
+                        icon.transform.localPosition = new Vector3(0, 0, -0.01f);
+                        lootList.AddItem(background, string.Format(textManager.GetText("ScoreScreen_itemSold"), bestLoot.Name, bestLoot.Value), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), goldText, bestLoot.Value);
                     }
                 }
             }
