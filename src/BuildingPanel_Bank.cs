@@ -112,20 +112,20 @@ public class BuildingPanel_Bank : BuildingSubPanel_Base
         lockerCostSprite.LockVisibility = true;
 
         lockerCostText = TextMeshBase.CreateNew("fonts/Arial 28");
-        lockerCostText.DefaultColor = new Color(0.24f, 0.12f, 0f);
+        lockerCostText.DefaultColor = TextManager.DefaultTextColour;
         AddChild(lockerCostText);
         lockerCostText.Text = "1000";
         lockerCostText.transform.localPosition = new Vector3(lockerCostSprite.transform.localPosition.x + lockerCostSprite.Width + 0.2f, lockerSlotBribeButton.transform.localPosition.y + lockerSlotBribeButton.Height / 2 + lockerCostText.Height / 2, -0.1f);
 
         lockerDesc = TextMeshBase.CreateNew("fonts/Arial 24");
-        lockerDesc.DefaultColor = new Color(0.24f, 0.12f, 0f);
+        lockerDesc.DefaultColor = TextManager.DefaultTextColour;
         AddChild(lockerDesc);
         lockerDesc.Text = textManager.GetText("Bank_BuyLocker_ToolTip");
         lockerDesc.Width = 6f;
         lockerDesc.transform.localPosition = new Vector3(Width/2 - lockerDesc.Width/2, lockerSlotBribeButton.transform.localPosition.y + lockerSlotBribeButton.Height + lockerDesc.Height + 0.2f, -0.1f);
 
         lockerHeader = TextMeshBase.CreateNew("fonts/PortCred_16");
-        lockerHeader.DefaultColor = new Color(0.24f, 0.12f, 0f);
+        lockerHeader.DefaultColor = TextManager.DefaultTextColour;
         AddChild(lockerHeader);
         lockerHeader.Text = textManager.GetText("BuildingPanel_bankLocker");
         lockerHeader.Width = 6f;
@@ -145,14 +145,14 @@ public class BuildingPanel_Bank : BuildingSubPanel_Base
 
 
         vetoCostText = TextMeshBase.CreateNew("fonts/Arial 28");
-        vetoCostText.DefaultColor = new Color(0.24f, 0.12f, 0f);
+        vetoCostText.DefaultColor = TextManager.DefaultTextColour;
         AddChild(vetoCostText);
         vetoCostText.Text = "1000";
         vetoCostText.transform.localPosition = new Vector3(vetoCostSprite.transform.localPosition.x + vetoCostSprite.Width + 0.2f, vetoSlotBribeButton.transform.localPosition.y + vetoSlotBribeButton.Height / 2 + vetoCostText.Height / 2, -0.1f);
 
 
         vetoDesc = TextMeshBase.CreateNew("fonts/Arial 24");
-        vetoDesc.DefaultColor = new Color(0.24f, 0.12f, 0f);
+        vetoDesc.DefaultColor = TextManager.DefaultTextColour;
         AddChild(vetoDesc);
         vetoDesc.Text = textManager.GetText("Bank_BuyVeto_ToolTip");
         vetoDesc.Width = 6f;
@@ -160,7 +160,7 @@ public class BuildingPanel_Bank : BuildingSubPanel_Base
 
 
         vetoHeader = TextMeshBase.CreateNew("fonts/PortCred_16");
-        vetoHeader.DefaultColor = new Color(0.24f, 0.12f, 0f);
+        vetoHeader.DefaultColor = TextManager.DefaultTextColour;
         AddChild(vetoHeader);
         vetoHeader.Text = textManager.GetText("BuildingPanel_bankVeto");
         vetoHeader.Width = 6f;

@@ -54,7 +54,7 @@ public class CodexBossPanel : CodexBasePanel {
 
         // description
         this.description = TextMeshBase.CreateNew("fonts/Arial 24");
-        this.description.DefaultColor = new Color((float)0.24, (float)0.12, (float)0);
+        this.description.DefaultColor = TextManager.DefaultTextColour;
         this.description.Width = Width;
         this.description.Text = boss.Description;
         AddChild(this.description);
@@ -69,7 +69,7 @@ public class CodexBossPanel : CodexBasePanel {
 
         // speech text
         this.speech = TextMeshBase.CreateNew("fonts/Arial 24");
-        this.speech.DefaultColor = new Color((float)0.24, (float)0.12, (float)0);
+        this.speech.DefaultColor = TextManager.DefaultTextColour;
         this.speech.Width = Width;
         this.speech.Text = boss.Speech;
         AddChild(this.speech);
@@ -109,7 +109,7 @@ public class CodexBossPanel : CodexBasePanel {
 
         // found in location header
         locationHeader = TextMeshBase.CreateNew("fonts/PortCred_16");
-        locationHeader.DefaultColor = new Color((float)0.24, (float)0.12, (float)0);
+        locationHeader.DefaultColor = TextManager.DefaultTextColour;
         AddChild(this.locationHeader);
         locationHeader.Text = this.textManager.GetText("Codex_FoundIn");
         locationHeader.transform.localPosition = new Vector3(locationBG.transform.localPosition.x + border, locationBG.transform.localPosition.y + locationBG.Height + locationHeader.Height, -0.1f);
@@ -136,7 +136,7 @@ public class CodexBossPanel : CodexBasePanel {
 
         // boss name
         this.name = TextMeshBase.CreateNew("fonts/PortCred_20");
-        this.name.DefaultColor = new Color((float)0.24, (float)0.12, (float)0);
+        this.name.DefaultColor = TextManager.DefaultTextColour;
         this.name.Text = boss.CodexName;
         AddChild(this.name);
         name.transform.localPosition = new Vector3(spriteBG.transform.localPosition.x + border, spriteBG.transform.localPosition.y + spriteBG.Height + name.Height, -0.1f);

@@ -39,7 +39,7 @@ public class CodexClassPanel : CodexBasePanel {
 
         // description text
         this.desc = TextMeshBase.CreateNew("fonts/Arial 24");
-        this.desc.DefaultColor = new Color((float)0.24, (float)0.12, (float)0);
+        this.desc.DefaultColor = TextManager.DefaultTextColour;
         this.desc.Width = Width;
         this.desc.Text = myClass.FlavourText;
         AddChild(this.desc);
@@ -52,7 +52,7 @@ public class CodexClassPanel : CodexBasePanel {
         for (int i=myClass.Traits.Count-1; i>=0; i--) {
             AppliedEffect trait = (AppliedEffect)InstanceBuilder.Build(myClass.Traits[i], new object[] { CodexMainPanel.effectManager});
             TextMeshBase traitText = TextMeshBase.CreateNew("fonts/Arial 24");
-            traitText.DefaultColor = new Color((float)0.24, (float)0.12, (float)0);
+            traitText.DefaultColor = TextManager.DefaultTextColour;
             traitText.Width = Width - border;
             traitText.Text = trait.CodexDescription;
             AddChild(traitText);
@@ -189,7 +189,7 @@ public class CodexClassPanel : CodexBasePanel {
 
         // name header
         this.name = TextMeshBase.CreateNew("fonts/PortCred_28");
-        this.name.DefaultColor = new Color((float)0.24, (float)0.12, (float)0);
+        this.name.DefaultColor = TextManager.DefaultTextColour;
         this.name.Text = myClass.Name;
         AddChild(this.name);
         name.transform.localPosition = new Vector3(buildingPortrait.transform.localPosition.x + buildingPortrait.Width/2 - name.Width/2, portrait.transform.localPosition.y + portrait.Height + border, -0.1f);

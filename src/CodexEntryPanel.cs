@@ -10,10 +10,10 @@ public class CodexEntryPanel : CodexBasePanel {
 	public static CodexEntryPanel CreateNew(string _name, string _description, float _width) {
 		CodexEntryPanel panel = new GameObject().AddComponent<CodexEntryPanel>();
 		panel.Width = _width;
-		panel.name = TextMeshBase.CreateNew("fonts/PortCred_20", new Color(0.24f, 0.12f, 0f));
+		panel.name = TextMeshBase.CreateNew("fonts/PortCred_20", TextManager.DefaultTextColour);
 		panel.name.Text = _name;
 		panel.AddChild(panel.name);
-		panel.description = TextMeshBase.CreateNew("fonts/Arial 24", new Color(0.24f, 0.12f, 0f));
+		panel.description = TextMeshBase.CreateNew("fonts/Arial 24", TextManager.DefaultTextColour);
 		panel.description.Width = _width;
 		panel.description.Text = _description;
 		panel.AddChild(panel.description);

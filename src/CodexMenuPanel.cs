@@ -34,7 +34,7 @@ public class CodexMenuPanel : CodexBasePanel
 	protected override void PopulatePanel()
 	{
 		// Brownish font colour
-		Color defScaleColour = new Color(0.24f, 0.12f, 0f);
+		Color defScaleColour = TextManager.DefaultTextColour;
 
 		lblMenu = TextMeshBase.CreateNew("fonts/DDcalli_32");
 		AddChild(lblMenu);

@@ -89,7 +89,7 @@ public class CodexQuestPanel : CodexBasePanel
 					badgeHolder.AddChild(badgeName);
 					badgeText.Add(badgeName);
 					badgeName.Width = Width - b.Width;
-					badgeName.DefaultColor = new Color(0.24f, 0.12f, 0f);
+					badgeName.DefaultColor = TextManager.DefaultTextColour;
 					badgeName.Text = a.Name;
 					
 					// Two columns: even counts at x 0, odd at Width/2; row is count/2, e.g. count

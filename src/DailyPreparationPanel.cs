@@ -37,7 +37,7 @@ public class DailyPreparationPanel : InfoPanelBase
 
 	protected override void PopulatePanel()
 	{
-		Color textColour = new Color(0.24f, 0.12f, 0f);
+		Color textColour = TextManager.DefaultTextColour;
 		SetBackground(SpriteLoader.GetSpriteLoader().CreatePaperSprite(12f, 12f, SpritePlane.Middle));
 
 		titleText = TextMeshBase.CreateNew("fonts/PortCred_20");

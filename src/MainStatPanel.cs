@@ -37,7 +37,7 @@ public class MainStatPanel : InfoPanelBase
 
     protected override void PopulatePanel()
     {
-        Color darkTextColour = new Color(0.24f, 0.12f, 0.0f);
+        Color darkTextColour = TextManager.DefaultTextColour;
         Color lightTextColour = new Color(byte.MaxValue / (float)byte.MaxValue, 238f / byte.MaxValue, 221f / byte.MaxValue);
         // Sizes and offsets throughout are written as a count over 180. For example, 3840/180 ≈
         // 21.33 wide and 2610/180 = 14.5 high for the paper background.

@@ -171,7 +171,7 @@ public class PaperTextButton : ButtonBase
 		
 		textButton.textMesh = TextMeshBase.CreateNew(_fontPath);
 		textButton.AddChild(textButton.textMesh);
-		textButton.textMesh.DefaultColor = new Color(0.24f, 0.12f, 0f);
+		textButton.textMesh.DefaultColor = TextManager.DefaultTextColour;
 		textButton.Text = _text;
 		textButton.width = _width;
 		textButton.height = _height;
@@ -224,7 +224,7 @@ public class PaperTextButton : ButtonBase
 	public override void LookEnabled ()
 	{
 		shifted = false;
-		textMesh.DefaultColor = new Color(0.24f, 0.12f, 0f);
+		textMesh.DefaultColor = TextManager.DefaultTextColour;
 		
 		base.LookEnabled ();
 	}

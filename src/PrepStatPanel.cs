@@ -26,7 +26,7 @@ public class PrepStatPanel : InfoPanelBase {
 
     protected override void PopulatePanel()
     {
-        Color textColor = new Color(0.24f, 0.12f, 0f);
+        Color textColor = TextManager.DefaultTextColour;
         Color textColorLight = new Color(1.0f, 0.93333334f, 0.8666667f);
         float margin = 0.2f;
 

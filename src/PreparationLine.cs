@@ -28,12 +28,12 @@ public class PreparationLine
 
 		nameText = TextMeshBase.CreateNew("fonts/PortCred_16");
 		baseObject.AddChild(nameText);
-		nameText.DefaultColor = new Color(0.24f, 0.12f, 0f);
+		nameText.DefaultColor = TextManager.DefaultTextColour;
 		nameText.transform.localPosition = new Vector3(0.7f, 0.6f, -0.1f);
 
 		costText = TextMeshBase.CreateNew("fonts/PortCred_16");
 		baseObject.AddChild(costText);
-		costText.DefaultColor = new Color(0.24f, 0.12f, 0f);
+		costText.DefaultColor = TextManager.DefaultTextColour;
 
 		baseObject.MoveOffScreen();
 	}
