@@ -244,9 +244,9 @@ public class ButtonBase : DDGameObject {
 		set {
 			// The look switches only when the value actually changes. Assigning the current value
 			// does nothing here and leaves the displayed sprite alone.
-			bool visibleBefore = buttonEnabled;
+			bool enabledBefore = buttonEnabled;
 			buttonEnabled = value;
-			if (buttonEnabled != visibleBefore) {
+			if (buttonEnabled != enabledBefore) {
 				if (buttonEnabled == false) {
 					LookDisabled();
 				} else {
